@@ -1,0 +1,226 @@
+namespace Alnonex.Framework.EvviTor
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Data;
+    using System.Drawing;
+    using System.Reflection;
+    using System.Windows.Forms;
+
+    internal class HSCategoryAttribute : CategoryAttribute
+    {
+        public HSCategoryAttribute() : base("Data")
+        {
+        }
+    }
+
+    public class HSControlUtility
+    {
+        internal const string DisplayTextJoinStr = ",";
+        internal const string DisplayValueJoinStr = ",";
+        internal const char CludesJoinStr = ',';
+
+        /// <summary>
+        /// Returns false for a null or whitespace-only s even when the array holds it. The match is
+        /// exact and case-sensitive, and a null ss throws.
+        /// </summary>
+        public static bool Has(string[] ss, string s)
+        {
+            bool flag = false;
+            if ((s == null) || (s.Trim() == ""))
+            {
+                return false;
+            }
+            foreach (string str in ss)
+            {
+                if (str == s)
+                {
+                    flag = true;
+                    break;
+                }
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// 计算字符串的长度
+        /// </summary>
+        /// <param name="str">要计算的字符串</param>
+        /// <returns>长度值</returns>
+        public static int CaculateWidth(Control ctrl, string str)
+        {
+            Graphics g = ctrl.CreateGraphics();
+            Font font = ctrl.Font;
+            // Trailing and leading spaces are trimmed before measuring, so they add no width. The
+            // float result is truncated, so 42.7 becomes 42. A null str throws.
+            int width = (int)g.MeasureString(str.Trim(), font).Width;
+            if (g != null)
+            {
+                g.Dispose();
+            }
+            return width;
+
+        }
+
+        /// <summary>
+        /// 计算字符串的高度
+        /// </summary>
+        /// <param name="str">要计算的字符串</param>
+        /// <returns>高度值</returns>
+        public static int CaculateHeight(Control ctrl, string str)
+        {
+            Graphics g = ctrl.CreateGraphics();
+            Font font = ctrl.Font;
+            int height = (int)g.MeasureString(str.Trim(), font).Height;
+            if (g != null)
+            {
+                g.Dispose();
+            }
+            return height;
+        }
+
+
+        /// <summary>  
+        /// 计算字符串的坐标大小
+        /// </summary>  
+        /// <param name="ctrl">控件对象名称</param>  
+        /// <param name="str">要计算的字符串</param>  
+        /// <returns>尺寸值</returns>  
+        public static Size MeasureString(Control ctrl, string str)
+        {
+            Graphics g = ctrl.CreateGraphics();
+            Font font = ctrl.Font;
+            System.Drawing.SizeF f2 = g.MeasureString(str.Trim(), font);
+            int height = (int)f2.Height;   //计算高度
+            int width = (int)g.MeasureString(str.Trim(), font).Width;
+            if (g != null)
+            {
+                g.Dispose();
+            }
+            return new Size(width, height);
+        }
+
+        public static bool IsDigit(char inputStr)
+        {
+            return Char.IsDigit(inputStr);
+        }
+
+        /// <summary> 
+        /// 是否汉字
+        /// </summary>
+        /// <param name="inputStr">传入的字符</param>  
+        /// <returns></returns>  
+        public static bool IsChinese(char inputStr)
+        {
+            //汉字的Unicode区间范围。0x4e00=19968；0x9fbb=40891
+            return (inputStr >= 0x4e00 && inputStr <= 0x9fbb);
+        }
+
+        /// <summary>
+        /// 是否是字母
+        /// </summary>
+        /// <param name="inputStr">字符</param>
+        /// <returns>布尔值</returns>
+        public static bool IsLetter(char inputStr)
+        {
+            int num = Convert.ToInt32(inputStr);
+            // Only ASCII A–Z (65–90) and a–z (97–122) count, so accented or full-width letters
+            // return false.
+            return (((num >= 0x41) && (num <= 90)) || ((num >= 0x61) && (num <= 0x7a)));
+        }
+
+        public static DataTable CreateDataSource(List<string> list, char splitChar)
+        {
+            DataTable table = new DataTable();
+            if ((list == null) || (list.Count == 0))
+            {
+                return table;
+            }
+            // The first string alone fixes the column count, with columns named "0", "1" and so
+            // on. With "a,b,c" first, a later "x" fills only column "0" and leaves the rest
+            // DBNull, while extra fields in a later string are dropped.
+            string[] strArray = list[0].Split(new char[] { splitChar });
+            int length = strArray.Length;
+            for (int i = 0; i < length; i++)
+            {
+                DataColumn column = new DataColumn(i.ToString(), typeof(string));
+                table.Columns.Add(column);
+            }
+            foreach (string str in list)
+            {
+                strArray = str.Split(new char[] { splitChar });
+                DataRow row = table.NewRow();
+                for (int j = 0; j < length; j++)
+                {
+                    if (j <= (strArray.Length - 1))
+                    {
+                        row[j] = strArray[j];
+                    }
+                }
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+
+        public static DataTable CreateDataSource(string s, char splitChar)
+        {
+            return CreateDataSource(new List<string> { s }, splitChar);
+        }
+
+        public static DataTable ListToDataTable<T>(List<T> entitys)
+        {
+            if ((entitys == null) || (entitys.Count < 1))
+            {
+                throw new Exception("需转换的集合为空");
+            }
+            // Columns come from the runtime type of the first element, and every other element
+            // must have exactly that type, so subclasses are rejected. A null first element
+            // throws.
+            Type type = entitys[0].GetType();
+            PropertyInfo[] properties = type.GetProperties();
+            DataTable table = new DataTable();
+            for (int i = 0; i < properties.Length; i++)
+            {
+                // Columns added by name only are string columns, so property values are stored as
+                // strings.
+                table.Columns.Add(properties[i].Name);
+            }
+            foreach (T local in entitys)
+            {
+                T local2 = local;
+                if (local2.GetType() != type)
+                {
+                    throw new Exception("要转换的集合元素类型不一致");
+                }
+                object[] values = new object[properties.Length];
+                for (int j = 0; j < properties.Length; j++)
+                {
+                    values[j] = properties[j].GetValue(local2, null);
+                }
+                table.Rows.Add(values);
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// An empty or null separator splits into single characters, so "abc" gives "a", "b", "c".
+        /// Otherwise empty entries are dropped, so "a,,b" gives "a", "b".
+        /// </summary>
+        public static string[] Split(string str, string joinStr)
+        {
+            int num;
+            if ((joinStr == null) || (joinStr == ""))
+            {
+                string[] strArray = new string[str.Length];
+                for (num = 0; num < strArray.Length; num++)
+                {
+                    strArray[num] = str[num].ToString();
+                }
+                return strArray;
+            }
+            string[] strArray2 = str.Split(new string[] { joinStr }, StringSplitOptions.RemoveEmptyEntries);
+            return strArray2;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Drawing;
+
+namespace Alnonex.Framework.EvviTor
+{
+    /// <summary>
+    /// SizeF carries separate horizontal and vertical factors, so width and height can scale
+    /// unequally.
+    /// </summary>
+    public interface IEvviTorcaleBase
+    {
+        /// <summary>
+        /// 根据缩放因子对控件进行缩放
+        /// </summary>
+        /// <param name="factor"></param>
+        void ControlScale(SizeF factor);
+    }
+}

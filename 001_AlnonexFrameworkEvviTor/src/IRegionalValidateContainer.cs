@@ -1,0 +1,10 @@
+namespace Alnonex.Framework.EvviTor
+{
+    /// <summary>
+    /// 区域校验的容器
+    /// </summary>
+    public interface IRegionalValidateContainer
+    {
+        
+    }
+}

@@ -1,0 +1,10 @@
+namespace Alnonex.Framework.EvviTor.NavPane
+{
+    public enum NavPaneAction
+    {
+        Selecting,
+        Selected,
+        Deselecting,
+        Deselected
+    }
+}

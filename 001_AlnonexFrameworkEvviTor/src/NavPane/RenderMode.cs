@@ -1,0 +1,9 @@
+namespace Alnonex.Framework.EvviTor.NavPane
+{
+    public enum RenderMode
+    {
+        Flat,
+        Gradient,
+        Glass
+    }
+}

@@ -1,0 +1,8 @@
+namespace Alnonex.Framework.EvviTor.NavPane
+{
+    public enum SplitBarDirection
+    {
+        Horizontal,
+        Vertical
+    }
+}

@@ -1,0 +1,7 @@
+namespace Alnonex.Framework.EvviTor.PushPanel
+{
+    public enum CaptionImageStyle
+    {
+        None, Image, Draw
+    }
+}

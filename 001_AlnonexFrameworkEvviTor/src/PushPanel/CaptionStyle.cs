@@ -1,0 +1,7 @@
+namespace Alnonex.Framework.EvviTor.PushPanel
+{
+    public enum CaptionStyle
+    {
+        Top, Left, Bottom, Right
+    }
+}

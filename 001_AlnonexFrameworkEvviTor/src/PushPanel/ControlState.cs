@@ -1,0 +1,7 @@
+namespace Alnonex.Framework.EvviTor.PushPanel
+{
+    public enum ControlState
+    {
+        Normal, Hover, Pressed, Focused
+    }
+}

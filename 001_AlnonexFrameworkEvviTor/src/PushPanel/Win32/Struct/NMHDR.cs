@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Alnonex.Framework.EvviTor.PushPanel.Win32.Struct
+{
+    /// <summary>
+    /// Sequential layout must follow the native header's field order, so fields must not be
+    /// reordered.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+    internal struct NMHDR
+    {
+        internal IntPtr hwndFrom;
+        internal int idFrom;
+        internal int code;
+
+        /// <summary>
+        /// Every field is zeroed whatever flag is passed.
+        /// </summary>
+        internal NMHDR(int flag)
+        {
+            this.hwndFrom = IntPtr.Zero;
+            this.idFrom = 0;
+            this.code = 0;
+        }
+    }
+}

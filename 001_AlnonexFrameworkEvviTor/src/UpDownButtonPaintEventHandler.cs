@@ -1,0 +1,4 @@
+namespace Alnonex.Framework.EvviTor
+{
+    public delegate void UpDownButtonPaintEventHandler(object sender, UpDownButtonPaintEventArgs e);
+}

@@ -1,0 +1,57 @@
+using System.Windows.Forms;
+using System.Drawing;
+using Alnonex.Framework.Log;
+using Alnonex.Framework.Quote.ChartElement;
+using Alnonex.Framework.Quote.StockInfo;
+using Alnonex.Framework.Communication;
+using Alnonex.Framework.Constant;
+using System.Drawing.Drawing2D;
+using System.Data.SQLite;
+using System.Runtime.InteropServices;
+using Alnonex.Framework.HSThemeWin32;
+
+namespace Alnonex.Framework.Quote
+{
+    partial class HistoryTrendChart : QuoteChart
+    {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        private ulong historyDate;
+        private decimal preClosePrice;
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+
+            this.BackColor = System.Drawing.Color.Black;
+
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        [DllImport("user32.dll", EntryPoint = "SetCursorPos")]
+        public static extern int SetCursorPos(int x, int y);
+    }
+}
