@@ -1,0 +1,16 @@
+using System;
+using System.Windows.Forms;
+
+namespace Alnonex.Framework.Client
+{
+    static class Program
+    {
+        /// <summary>The program's start.</summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+        }
+    }
+}
