@@ -1,9 +1,13 @@
 using System;
+using System.Configuration;
 using System.Windows.Forms;
+using Alnonex.Framework.AddIn;
+using Alnonex.Framework.IoC;
+using Alnonex.Framework.UIFrame;
 
 namespace Alnonex.Framework.Client
 {
-    static class Program
+    public static class Program
     {
         /// <summary>The program's start.</summary>
         [STAThread]
@@ -11,6 +15,21 @@ namespace Alnonex.Framework.Client
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            IoCContainer container = CreateContainer();
+            MainForm mainForm = (MainForm)container.Get(typeof(IAddInContainer));
+            mainForm.LoadToolStripItems();
+            mainForm.LoadDocument(ConfigurationManager.AppSettings["StartDocument"] ?? "aa");
+            Application.Run(mainForm);
+        }
+
+        /// <summary>
+        /// The container with the client's services: the main window as the add-in container.
+        /// </summary>
+        public static IoCContainer CreateContainer()
+        {
+            IoCContainer container = new IoCContainer();
+            container.Register<IAddInContainer>(new MainForm(container));
+            return container;
         }
     }
 }
