@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Windows.Forms;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.IoC;
@@ -18,7 +17,7 @@ namespace Alnonex.Framework.Client
             IoCContainer container = CreateContainer();
             MainForm mainForm = (MainForm)container.Get(typeof(IAddInContainer));
             mainForm.LoadToolStripItems();
-            mainForm.LoadDocument(ConfigurationManager.AppSettings["StartDocument"] ?? "aa");
+            mainForm.LoadDocument(AddInConfiguration.GetValue("StartDocument", "aa"));
             Application.Run(mainForm);
         }
 

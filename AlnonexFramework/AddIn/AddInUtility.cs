@@ -1,29 +1,20 @@
-using System.Configuration;
-
 namespace Alnonex.Framework.AddIn
 {
     /// <summary>
-    /// Flags shared by the client and its add-ins. The first two are read from the client's
-    /// configuration (appSettings "H5", "IsForceUpdate").
+    /// Switches shared by the client and its add-ins. H5 and IsForceUpdate are read from AddIn.config.
     /// </summary>
     public static class AddInUtility
     {
-        /// <summary>Whether the quote (H5) connection is used; default true.</summary>
-        public static bool H5 = ReadBool("H5", true);
+        /// <summary>Whether the quote (H5) connection is used: true unless AddIn.config sets &lt;H5&gt;false&lt;/H5&gt;.</summary>
+        public static bool H5 = AddInConfiguration.GetValue("H5", "true").ToLower() != "false";
 
-        /// <summary>Whether an update found must be installed before logging in; default false.</summary>
-        public static bool IsForceUpdate = ReadBool("IsForceUpdate", false);
+        /// <summary>Whether an update found must be installed before logging in: &lt;IsForceUpdate&gt;true&lt;/IsForceUpdate&gt;.</summary>
+        public static bool IsForceUpdate = AddInConfiguration.GetValue("IsForceUpdate", "false").ToLower() == "true";
 
         /// <summary>
         /// What closing the main window does: null asks the user first, false exits, true hides the
-        /// window in the notification area.
+        /// window (minimizes it).
         /// </summary>
         public static bool? IsHideSystemInNotify = false;
-
-        private static bool ReadBool(string key, bool defaultValue)
-        {
-            bool value;
-            return bool.TryParse(ConfigurationManager.AppSettings[key], out value) ? value : defaultValue;
-        }
     }
 }

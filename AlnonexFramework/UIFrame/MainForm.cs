@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Drawing;
 using System.Windows.Forms;
 using Alnonex.Framework.AddIn;
@@ -51,16 +50,16 @@ namespace Alnonex.Framework.UIFrame
 
         public string Language
         {
-            get { return ConfigurationManager.AppSettings["Language"] ?? "zh-CN"; }
+            get { return AddInConfiguration.GetValue("Language", "zh-CN"); }
         }
 
         /// <summary>
-        /// Creates the add-in part named <paramref name="name"/> (or named by the appSettings alias
-        /// "AddInPart.&lt;name&gt;") and shows it in place of the document shown now.
+        /// Creates the add-in part named <paramref name="name"/> (or the one AddIn.config names for
+        /// it) and shows it in place of the document shown now.
         /// </summary>
         public void LoadDocument(string name)
         {
-            Type type = IO.GetAddInPart(name) ?? IO.GetAddInPart(ConfigurationManager.AppSettings["AddInPart." + name] ?? name);
+            Type type = IO.GetAddInPart(name);
             if (type == null)
             {
                 string message = "未找到插件：" + name;

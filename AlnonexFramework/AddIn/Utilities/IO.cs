@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Linq;
 using System.Reflection;
+using System.Xml;
 using Alnonex.Framework.AddIn.WinForms;
 using Alnonex.Framework.Log;
 
@@ -10,12 +10,12 @@ namespace Alnonex.Framework.AddIn.Utilities
 {
     /// <summary>
     /// Finds the add-in objects: the [AddInPart] classes and the [AddInToolStripItem] classes of the
-    /// assemblies named in the client's configuration (appSettings "AddInAssemblies", names
-    /// separated by ';'; by default the add-ins assembly and the client itself).
+    /// assemblies named in AddIn.config (&lt;AddInAssemblies&gt;&lt;Assembly&gt;name&lt;/Assembly&gt;...;
+    /// by default the add-ins assembly and the client itself).
     /// </summary>
     public static class IO
     {
-        public const string DefaultAddInAssemblies = "Alnonex.Framework.AddIns;Alnonex.Framework.Client";
+        private static readonly string[] DefaultAddInAssemblies = { "Alnonex.Framework.AddIns", "Alnonex.Framework.Client" };
 
         private static readonly object sync = new object();
         private static Dictionary<string, Type> parts;
@@ -26,10 +26,10 @@ namespace Alnonex.Framework.AddIn.Utilities
         {
             get
             {
-                string names = ConfigurationManager.AppSettings["AddInAssemblies"];
-                if (string.IsNullOrEmpty(names))
-                    names = DefaultAddInAssemblies;
-                return names.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(n => n.Trim()).ToArray();
+                XmlNode node = AddInConfiguration.GetNode(AddInConfiguration.Root, "AddInAssemblies");
+                if (node == null)
+                    return DefaultAddInAssemblies;
+                return node.SelectNodes("Assembly").Cast<XmlNode>().Select(n => n.InnerText.Trim()).ToArray();
             }
         }
 
@@ -79,12 +79,20 @@ namespace Alnonex.Framework.AddIn.Utilities
             }
         }
 
-        /// <summary>The add-in part class named <paramref name="name"/>, or null.</summary>
+        /// <summary>
+        /// The add-in part class named <paramref name="name"/>, or, when no part carries that name,
+        /// the one that AddIn.config names for it (&lt;Documents&gt;&lt;Document Name="..." AddInPart="..."/&gt;);
+        /// null when there is none.
+        /// </summary>
         public static Type GetAddInPart(string name)
         {
             LoadAddInObjects();
             Type type;
-            parts.TryGetValue(name, out type);
+            if (parts.TryGetValue(name, out type))
+                return type;
+            XmlNode document = AddInConfiguration.GetNode(AddInConfiguration.Root, "Documents/Document[@Name='" + name.Replace("'", "") + "']");
+            if (document != null && document.Attributes["AddInPart"] != null)
+                parts.TryGetValue(document.Attributes["AddInPart"].Value, out type);
             return type;
         }
 
