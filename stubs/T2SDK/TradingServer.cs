@@ -337,3 +337,26 @@ namespace Alnonex.Framework.Communication
         }
     }
 }
+
+namespace Alnonex.Framework.Communication
+{
+    internal partial class TradingServer
+    {
+        /// <summary>For the unified sign-in stand-in, which shares the accounts.</summary>
+        internal static bool HasAccount(string id)
+        {
+            TradingServer server = Instance;
+            lock (sync) return server.FindAccount(id) != null;
+        }
+
+        internal static bool CheckPassword(string id, string password)
+        {
+            TradingServer server = Instance;
+            lock (sync)
+            {
+                Account a = server.FindAccount(id ?? "");
+                return a != null && a.Password == password;
+            }
+        }
+    }
+}
