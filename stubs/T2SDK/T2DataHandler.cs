@@ -186,7 +186,7 @@ namespace Alnonex.Framework.Communication
             msg.MsgBody = T2Packer.Pack(answer.Table);
             if (answer.EsbErrorNo != 0)
                 throw new T2Exception(answer.EsbErrorNo, answer.EsbErrorInfo);
-            return answer.Table;
+            return answer.Table;   // null when the answer has no result set
         }
 
         public DataTable GetDataTable(List<string> keys, List<object> values, int functionID, int timeout, IDictionary<string, string> tags = null)

@@ -53,6 +53,7 @@ namespace Alnonex.Framework.Communication
     {
         internal static byte[] Pack(DataTable dt)
         {
+            if (dt == null) return null;
             StringBuilder sb = new StringBuilder();
             List<string> names = new List<string>();
             foreach (DataColumn c in dt.Columns) names.Add(Escape(c.ColumnName));

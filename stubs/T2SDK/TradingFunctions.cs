@@ -41,6 +41,12 @@ namespace Alnonex.Framework.Communication
                         { 619000, ProductList },
                         { 610203, MarketList },
                         { 110103, BranchList },
+                        { 619603, AgentList },
+                        { 619800, OpenAccountCheck },
+                        { 619801, OpenClient },
+                        { 619802, OpenFundAccount },
+                        { 619803, OpenMoneyAccount },
+                        { 619840, OpenEquityAccount },
                     };
                 return handlers;
             }

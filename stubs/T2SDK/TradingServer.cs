@@ -47,6 +47,7 @@ namespace Alnonex.Framework.Communication
         private class Account
         {
             internal string ClientId, FundAccount, Password, FundPassword, ClientName, OtcAccount, HolderStatus, BranchNo, BankNo, OtcexchType, MoneyType;
+            internal string IdKind, IdNo, MobileTel;
             internal decimal CurrentBalance;
             internal decimal FrozenBalance;  // held back by open buy orders
             internal bool LoggedIn;
@@ -76,6 +77,7 @@ namespace Alnonex.Framework.Communication
         private readonly List<Deal> deals = new List<Deal>();
         private readonly List<KeyValuePair<string, string>> branches = new List<KeyValuePair<string, string>>();
         private readonly List<KeyValuePair<string, string>> markets = new List<KeyValuePair<string, string>>();
+        private readonly List<string[]> agents = new List<string[]>();   // branch_no, agent_no, agent_name
         private int nextEntrustNo = 1;
         private int nextBusinessNo = 1;
 
@@ -200,6 +202,8 @@ namespace Alnonex.Framework.Communication
                 server.branches.Add(new KeyValuePair<string, string>(Attr(e, "branch_no"), Attr(e, "branch_name")));
             foreach (XmlElement e in doc.DocumentElement.SelectNodes("market"))
                 server.markets.Add(new KeyValuePair<string, string>(Attr(e, "otcexch_type"), Attr(e, "name")));
+            foreach (XmlElement e in doc.DocumentElement.SelectNodes("agent"))
+                server.agents.Add(new[] { Attr(e, "branch_no"), Attr(e, "agent_no"), Attr(e, "agent_name") });
             foreach (XmlElement e in doc.DocumentElement.SelectNodes("product"))
             {
                 Product p = new Product();
@@ -221,6 +225,9 @@ namespace Alnonex.Framework.Communication
                     BankNo = Attr(e, "bank_no"),
                     OtcexchType = Attr(e, "otcexch_type"),
                     MoneyType = Attr(e, "money_type", "0"),
+                    IdKind = Attr(e, "id_kind", "0"),
+                    IdNo = Attr(e, "id_no"),
+                    MobileTel = Attr(e, "mobile_tel"),
                     CurrentBalance = Dec(Attr(e, "current_balance"))
                 };
                 foreach (XmlElement h in e.SelectNodes("holding"))
@@ -293,6 +300,12 @@ namespace Alnonex.Framework.Communication
                 dt.Rows.Add(row);
             }
             return dt;
+        }
+
+        /// <summary>An answer without a result set (the call returns no table).</summary>
+        private static Answer NoRecords()
+        {
+            return new Answer { Table = null };
         }
 
         private static Answer Rows(string[] fields, IEnumerable<object[]> records)
