@@ -38,22 +38,6 @@ namespace Alnonex.Framework.Communication
         public string ErrorInfo { get; private set; }
     }
 
-    /// <summary>A server address for the speed test (velocimetry) of the quote stations.</summary>
-    public class Endpoint
-    {
-        public string IP { get; set; }
-        public ushort Port { get; set; }
-        public byte[] UserData { get; set; }
-    }
-
-    /// <summary>Why a speed test of one endpoint failed.</summary>
-    public enum VelocimetryErrorNo
-    {
-        Timeout = 1,
-        ConnectFailed = 2,
-        Refused = 3
-    }
-
     /// <summary>A file the update server offers.</summary>
     public class T2UpdateFileInfo
     {
