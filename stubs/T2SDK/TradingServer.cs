@@ -47,7 +47,8 @@ namespace Alnonex.Framework.Communication
         private class Account
         {
             internal string ClientId, FundAccount, Password, FundPassword, ClientName, OtcAccount, HolderStatus, BranchNo, BankNo, OtcexchType, MoneyType;
-            internal string IdKind, IdNo, MobileTel;
+            internal string IdKind, IdNo, MobileTel, BankAccount, BankPassword;
+            internal decimal BankBalance;
             internal decimal CurrentBalance;
             internal decimal FrozenBalance;  // held back by open buy orders
             internal bool LoggedIn;
@@ -78,6 +79,7 @@ namespace Alnonex.Framework.Communication
         private readonly List<KeyValuePair<string, string>> branches = new List<KeyValuePair<string, string>>();
         private readonly List<KeyValuePair<string, string>> markets = new List<KeyValuePair<string, string>>();
         private readonly List<string[]> agents = new List<string[]>();   // branch_no, agent_no, agent_name
+        private readonly List<string[]> banks = new List<string[]>();    // bank_no, bank_name
         private int nextEntrustNo = 1;
         private int nextBusinessNo = 1;
 
@@ -204,6 +206,8 @@ namespace Alnonex.Framework.Communication
                 server.markets.Add(new KeyValuePair<string, string>(Attr(e, "otcexch_type"), Attr(e, "name")));
             foreach (XmlElement e in doc.DocumentElement.SelectNodes("agent"))
                 server.agents.Add(new[] { Attr(e, "branch_no"), Attr(e, "agent_no"), Attr(e, "agent_name") });
+            foreach (XmlElement e in doc.DocumentElement.SelectNodes("bank"))
+                server.banks.Add(new[] { Attr(e, "bank_no"), Attr(e, "bank_name") });
             foreach (XmlElement e in doc.DocumentElement.SelectNodes("product"))
             {
                 Product p = new Product();
@@ -228,6 +232,9 @@ namespace Alnonex.Framework.Communication
                     IdKind = Attr(e, "id_kind", "0"),
                     IdNo = Attr(e, "id_no"),
                     MobileTel = Attr(e, "mobile_tel"),
+                    BankAccount = Attr(e, "bank_account"),
+                    BankPassword = Attr(e, "bank_password"),
+                    BankBalance = Dec(Attr(e, "bank_balance")),
                     CurrentBalance = Dec(Attr(e, "current_balance"))
                 };
                 foreach (XmlElement h in e.SelectNodes("holding"))
