@@ -29,6 +29,7 @@ namespace Alnonex.Framework.Communication
                         { 619008, HoldingsQuery },
                         { 619003, r => Entrust(r, false) },
                         { 619020, r => Entrust(r, false) },   // batch (subscription) entrust
+                        { 619013, r => Entrust(r, false) },   // price, agreement, investor and market-maker orders
                         { 619021, r => Entrust(r, true) },    // pre-placed (alert) order
                         { 619004, Revoke },
                         { 619023, RevokeAlert },
