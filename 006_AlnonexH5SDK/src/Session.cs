@@ -44,11 +44,32 @@ namespace Alnonex.H5.SDK
         int AsyncConnect(string ip, ushort port);
 
         int AsyncSdkLogin(int timeout);
+
+        /// <summary>The client login (1001) made synchronously; callback null waits for the answer.</summary>
+        ILoginAnsInfo LoginByUser(string userName, string token, object callback);
+    }
+
+    /// <summary>The answer of a client login.</summary>
+    public interface ILoginAnsInfo
+    {
+        bool HasError { get; }
+
+        /// <summary>The server's error text ("Session Full" when the server takes no more users).</summary>
+        string Error { get; }
+    }
+
+    internal class LoginAnsInfo : ILoginAnsInfo
+    {
+        public bool HasError { get; set; }
+
+        public string Error { get; set; }
     }
 
     /// <summary>The managed session over a native CH5Session.</summary>
     public class Session : ISession
     {
+        private const int TAG_ERROR_NO = 9, TAG_ERROR_INFO = 10, TAG_USER_NAME = 20001, TAG_HQ_TOKEN = 20051;
+
         private readonly CH5Session native;
         private readonly H5SdkCallback callback;
 
@@ -144,6 +165,21 @@ namespace Alnonex.H5.SDK
         public int AsyncSdkLogin(int timeout)
         {
             return native.AsyncSdkLogin(timeout);
+        }
+
+        public ILoginAnsInfo LoginByUser(string userName, string token, object callback)
+        {
+            IHsCommMessage request = CreateMessage(3, 1001, 0);
+            request.GetItem(TAG_USER_NAME).SetString(userName, 0);
+            request.GetItem(TAG_HQ_TOKEN).SetString(token, 0);
+            IHsCommMessage response = new HsCommMessage();
+            SyncCall(request, response, 5000);
+            request.Dispose();
+            LoginAnsInfo answer = new LoginAnsInfo();
+            answer.HasError = response.GetHead().GetItem(TAG_ERROR_NO).GetInt32(0) != 0;
+            answer.Error = response.GetHead().GetItem(TAG_ERROR_INFO).GetString(0);
+            response.Dispose();
+            return answer;
         }
     }
 

@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
+using Alnonex.Framework.Communication;
 using Alnonex.H5.SDK;
 
-namespace Alnonex.Framework.Communication
+namespace h5sdkAdapter
 {
     /// <summary>
     /// The quote adapter over the logged-on H5 session (Session.Current): its requests are the same

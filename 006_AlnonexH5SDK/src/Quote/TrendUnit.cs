@@ -10,8 +10,9 @@ namespace Alnonex.Framework.Communication
         public ulong DealVolume { get; set; }
     }
 
-    /// <summary>A time-line minute as the time-line chart keeps it.</summary>
+    /// <summary>A time-line minute as the time-line chart keeps it, with the turnover.</summary>
     public class TrendUnitEx : TrendUnit
     {
+        public decimal DealBalance { get; set; }
     }
 }

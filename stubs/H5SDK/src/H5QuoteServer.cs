@@ -294,7 +294,7 @@ namespace h5sdkCSharp
                     sub.Key.Push(Push(inst));
         }
 
-        /// <summary>Sorts the instruments of the code types by a field ("" keeps the code order); sort type 1 is descending.</summary>
+        /// <summary>Sorts the instruments of the code types, or the listed codes, by a field ("" keeps the code order); sort type 1 is descending.</summary>
         private void Sort(CH5IRecord req, CH5IRecord body)
         {
             List<string> types = new List<string>();
@@ -311,7 +311,7 @@ namespace h5sdkCSharp
             int count = (int)req.GetItem(H5Tag.DATA_COUNT).GetInt32(0);
 
             List<H5Instrument> chosen = data.Instruments
-                .Where(i => (types.Count == 0 || types.Any(t => H5MarketData.InType(i, t))) && (codes.Count == 0 || codes.Contains(i.Code)))
+                .Where(i => (types.Count == 0 || types.Any(t => H5MarketData.InType(i, t))) && (prodGroup == null || codes.Contains(i.Code)))
                 .ToList();
             List<H5Instrument> sorted;
             if (field == "prod_code" || field == "")
