@@ -1,4 +1,5 @@
 using System;
+using Alnonex.Framework.EvviTor.PushPanel;
 using System.Drawing.Drawing2D;
 using System.Drawing;
 using System.Windows.Forms;

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Drawing;
 
-using Alnonex.Framework.AddIn;
 
 
 namespace Alnonex.Framework.EvviTor

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Alnonex.Framework.AddIn;
 
 namespace Alnonex.Framework.EvviTor
 {

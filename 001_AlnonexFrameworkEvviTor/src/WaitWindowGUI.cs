@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Alnonex.Framework.AddIn;
 using System.Runtime.InteropServices;
 using Alnonex.Framework.EvviTor.Properties;
 using System.Collections.Generic;

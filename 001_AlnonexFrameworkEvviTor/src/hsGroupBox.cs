@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Alnonex.Framework.NPlugin;
 using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
 using System.Windows.Forms.Design.Behavior;

@@ -8,10 +8,7 @@ using System.Windows.Forms.Design;
 using System.Security.Permissions;
 using System.Drawing.Drawing2D;
 
-using Alnonex.Framework.AddIn.Utils;
-using Alnonex.Framework.AddIn.Attributes;
 using Alnonex.Framework.EvviTor.Properties;
-using Alnonex.Framework.AddIn.UI;
 using Alnonex.Framework.EvviTor;
 
 namespace Alnonex.Framework.EvviTor

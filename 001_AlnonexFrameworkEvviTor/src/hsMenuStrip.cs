@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using Alnonex.Framework.AddIn.Controls;
 
 namespace Alnonex.Framework.EvviTor
 {

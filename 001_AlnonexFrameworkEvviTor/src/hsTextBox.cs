@@ -7,7 +7,6 @@ using System.Drawing.Design;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Alnonex.Framework.AddIn;
 using System.Runtime.InteropServices;
 using System.Drawing.Drawing2D;
 

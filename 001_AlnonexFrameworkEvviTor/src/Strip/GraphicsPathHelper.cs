@@ -1,4 +1,5 @@
 using System.Drawing;
+using Alnonex.Framework.EvviTor.PushPanel;
 using System.Drawing.Drawing2D;
 
 namespace Alnonex.Framework.EvviTor.Strip

@@ -1,7 +1,7 @@
 using System;
+using Alnonex.Framework.EvviTor.PushPanel;
 using System.Drawing.Drawing2D;
 using System.Drawing;
-using Alnonex.Framework.AddIn;
 
 namespace Alnonex.Framework.EvviTor.Strip
 {
