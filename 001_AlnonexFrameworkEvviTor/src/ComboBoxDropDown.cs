@@ -13,5 +13,7 @@ namespace Alnonex.Framework.EvviTor
         /// </summary>
         DropDown = 0,      
         DropDownList =1,      
+        Up = 2,
+        PopupByColumnName = 3,
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Alnonex.Framework.AddIn;
 using System.Xml;
 using System.Drawing;
 

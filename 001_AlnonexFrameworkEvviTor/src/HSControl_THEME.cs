@@ -35,7 +35,8 @@ namespace Alnonex.Framework.EvviTor
         /// <summary>
         /// 绿色 
         /// </summary>
-        Green = 6
+        Green = 6,
+        JAVA_DYNAMIC_THEME = 7
     }
 
 }

@@ -3,7 +3,7 @@ namespace Alnonex.Framework.EvviTor
     /// <summary>
     /// 区域校验的容器
     /// </summary>
-    public interface IRegionalValidateContainer
+    public partial interface IRegionalValidateContainer
     {
         
     }

@@ -15,6 +15,21 @@ namespace Alnonex.Framework.EvviTor
         private bool customTheme = true;
 
         /// <summary>
+        /// The skin the control and its parts take their colours from.
+        /// </summary>
+        protected HSControl_THEME hsTheme;
+
+        /// <summary>
+        /// The size a new control gets; the controls set their own in their constructors.
+        /// </summary>
+        protected Size DEFAULT_SIZE = new Size(220, 21);
+
+        protected override Size DefaultSize
+        {
+            get { return DEFAULT_SIZE; }
+        }
+
+        /// <summary>
         /// The input controls inside (the first one gets the validation tip).
         /// </summary>
         protected abstract Control[] GetInputControls();
@@ -38,7 +53,8 @@ namespace Alnonex.Framework.EvviTor
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public virtual HSControl_THEME HSTheme
         {
-            set { }
+            get { return hsTheme; }
+            set { hsTheme = value; }
         }
 
         public new virtual bool Focus()

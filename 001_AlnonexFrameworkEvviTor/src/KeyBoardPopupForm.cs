@@ -420,7 +420,7 @@ namespace Alnonex.Framework.EvviTor
             char key = (sender as BackspaceKey).KeyChar;
             // Backspace goes as WM_KEYDOWN with KeyChar as the virtual-key code, not as WM_CHAR
             // like the character keys.
-            PostMessage(targetInputControl.Handle.ToInt32(), KeyBoardPopupForm.WM_KEYDOWN, key, 0);
+            SendToTarget(KeyBoardPopupForm.WM_KEYDOWN, key);
         }
 
         private void Key_Click(object sender, EventArgs e)
@@ -434,7 +434,39 @@ namespace Alnonex.Framework.EvviTor
             // The sender must be a Key; PairCharKey and AlphaKey reach this handler through the
             // subscriptions made in the constructor.
             char key = (sender as Key).KeyChar;
-            PostMessage(targetInputControl.Handle.ToInt32(), KeyBoardPopupForm.WM_CHAR, key, 0);
+            SendToTarget(KeyBoardPopupForm.WM_CHAR, key);
+        }
+
+        /// <summary>
+        /// Posts the key to the input box where user32 is at hand (Windows); elsewhere (Mono) the
+        /// character goes, or Backspace takes one out, at the box's caret directly.
+        /// </summary>
+        private void SendToTarget(int msg, char key)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                PostMessage(targetInputControl.Handle.ToInt32(), msg, key, 0);
+                return;
+            }
+            TextBoxBase box = targetInputControl as TextBoxBase;
+            if (box == null)
+            {
+                return;
+            }
+            if (msg == KeyBoardPopupForm.WM_CHAR)
+            {
+                box.SelectedText = key.ToString();
+            }
+            else if (box.SelectionLength > 0)
+            {
+                box.SelectedText = "";
+            }
+            else if (box.SelectionStart > 0)
+            {
+                int position = box.SelectionStart - 1;
+                box.Text = box.Text.Remove(position, 1);
+                box.SelectionStart = position;
+            }
         }
 
         /// <summary>

@@ -8,7 +8,8 @@ namespace Alnonex.Framework.EvviTor
         public enum Direction
         {
             ASC,
-            DESC
+            DESC,
+            Default
         }
 
         public enum Target

@@ -1,4 +1,5 @@
 using System;
+using Alnonex.Framework.AddIn;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;

@@ -265,7 +265,7 @@ namespace Alnonex.Framework.EvviTor
             {
                 // Columns with no statistic or on the exclude list get an empty header and no
                 // footerList entry.
-                if (columnFooter.AggregateMode == Alnonex.Framework.EvviTor.AggregateMode.NoneStatistic)
+                if (columnFooter.AggregateMode == Alnonex.Framework.EvviTor.AggregateMode.None)
                 {
                     innerGrid.Columns[columnFooter.ColumnName].HeaderText = string.Empty;
                     continue;
@@ -328,7 +328,7 @@ namespace Alnonex.Framework.EvviTor
         {
             var excludeColumnNames = GetExcludeAggregateColumnNames();
 
-            if (cf.AggregateMode == Alnonex.Framework.EvviTor.AggregateMode.NoneStatistic)
+            if (cf.AggregateMode == Alnonex.Framework.EvviTor.AggregateMode.None)
             {
                 innerGrid.Columns[cf.ColumnName].HeaderText = string.Empty;
                 return;

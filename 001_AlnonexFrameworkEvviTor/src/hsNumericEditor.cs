@@ -986,7 +986,7 @@ namespace Alnonex.Framework.EvviTor
 
                     if (decimal.TryParse(ValueString, out tempDecimal))
                     {
-                        if (tempDecimal <= 0.9999999999m && selectInsertType == InsertType.Before)
+                        if (tempDecimal <= 0.9999999999m && selectInsertType == InsertType.BeforeSeparator)
                         {
                             isInfinity = true;
                         }
@@ -1077,7 +1077,7 @@ namespace Alnonex.Framework.EvviTor
             if (decimal.TryParse(valueStr, out tempValue))
             {
                 decimal maxValue = 0.9999999999m;
-                if (tempValue <= maxValue && insertType == InsertType.Before)
+                if (tempValue <= maxValue && insertType == InsertType.BeforeSeparator)
                 {
                     if (!isSelectInsert || (selectedOldValue <= 1 && !(digit.Length > 0 && char.IsDigit(digit[0]) && Convert.ToInt32(digit[0]) > 0 && tempValue == 0 && position == 0)))
                     {

@@ -159,9 +159,9 @@ namespace Alnonex.Framework.EvviTor
                             txtBox.Text = String.Empty;
                         }
                     }
-                    else if (item is hsScrollingText)
+                    else if (item is hsScrollingTextEx)
                     {
-                        (item as hsScrollingText).Text = String.Empty;
+                        (item as hsScrollingTextEx).Text = String.Empty;
                     }
                     else if (item is DateTimePicker)
                     {

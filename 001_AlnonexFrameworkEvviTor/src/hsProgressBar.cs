@@ -9,7 +9,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true), DesignTimeVisible(true)]
     public class hsProgressBar : ProgressBar, IHSControlBase, IEvviTorkinBase
     {
-        private HSControl_THEME hsTheme = null;
+        private HSControl_THEME hsTheme = HSControl_THEME.Default;
         bool useCustomTheme = true;
         private object tagEx = null;
 

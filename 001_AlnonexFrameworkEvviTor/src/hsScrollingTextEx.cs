@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Alnonex.Framework.EvviTor.Scroll;
+using ScrollEventArgs = Alnonex.Framework.EvviTor.Scroll.ScrollEventArgs;
 using System.Drawing.Imaging;
 using System.ComponentModel;
 

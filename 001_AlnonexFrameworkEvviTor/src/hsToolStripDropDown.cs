@@ -165,7 +165,7 @@ namespace Alnonex.Framework.EvviTor
             }
         }
 
-        public override System.Drawing.Color BackColor
+        public new System.Drawing.Color BackColor
         {
             get
             {

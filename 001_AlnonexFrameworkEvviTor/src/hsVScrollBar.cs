@@ -19,7 +19,7 @@ namespace Alnonex.Framework.EvviTor
         /// Only stored by the HSTheme setter. Nothing in this class reads it, so theming never
         /// changes this bar.
         /// </summary>
-        private HSControl_THEME   hsTheme = null;
+        private HSControl_THEME   hsTheme = HSControl_THEME.Default;
         bool                      useCustomTheme = true;
         private object            tagEx = null;   
  

@@ -139,14 +139,14 @@ namespace Alnonex.Framework.EvviTor.Scroll
                     throw new Exception(Properties.Resources.NoPic);
                 }
                 this.Img = img;
-                if (ParentControl.ScrollDirection == ScrollDirection.RightToLeft)
+                if (ParentControl.ScrollDirection == EvviTor.ScrollDirection.RightToLeft)
                 {
                     // Right to left: x is the left edge, with the image first and the text after
                     // it.
                     imgX = this.X;
                     textX = imgX + this.Img.Width + ParentControl.ImgGap;
                 }
-                else if (ParentControl.ScrollDirection == ScrollDirection.LeftToRight)
+                else if (ParentControl.ScrollDirection == EvviTor.ScrollDirection.LeftToRight)
                 {
                     // Left to right: x is the right edge, and X becomes the leftmost point. With x
                     // = 200, image 16, gap 4 and text 60: imgX = 184, textX = 120, X = 120.
@@ -178,7 +178,7 @@ namespace Alnonex.Framework.EvviTor.Scroll
                     throw new Exception(Properties.Resources.NoPic);
                 }
                 this.Img = img;
-                if (ParentControl.ScrollDirection == ScrollDirection.RightToLeft)
+                if (ParentControl.ScrollDirection == EvviTor.ScrollDirection.RightToLeft)
                 {
                     // X is always the left edge here. In the left-to-right case X is the text
                     // start that DoDraw set, so the image sits to the right of the text, at 120 +
@@ -186,7 +186,7 @@ namespace Alnonex.Framework.EvviTor.Scroll
                     imgX = this.X;
                     textX = imgX + this.Img.Width + ParentControl.ImgGap;
                 }
-                else if (ParentControl.ScrollDirection == ScrollDirection.LeftToRight)
+                else if (ParentControl.ScrollDirection == EvviTor.ScrollDirection.LeftToRight)
                 {
                     imgX = this.X + textSize.Width + ParentControl.ImgGap;
                     textX = this.X;
