@@ -1,7 +1,7 @@
 using System;
+using Alnonex.Framework.AddIn;
 using System.Drawing;
 using System.Windows.Forms;
-using Alnonex.Framework.AddIn;
 using System.Runtime.InteropServices;
 using Alnonex.Framework.EvviTor.Properties;
 using System.Collections.Generic;

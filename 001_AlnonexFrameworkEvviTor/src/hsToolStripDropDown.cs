@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using Alnonex.Framework.AddIn.Controls;
 
 namespace Alnonex.Framework.EvviTor
 {
@@ -166,7 +165,7 @@ namespace Alnonex.Framework.EvviTor
             }
         }
 
-        public override System.Drawing.Color BackColor
+        public new System.Drawing.Color BackColor
         {
             get
             {
