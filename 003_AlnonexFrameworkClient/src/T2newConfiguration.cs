@@ -1,4 +1,3 @@
-using Alnonex.Framework.UIFrame;
 
 namespace Alnonex.Framework.Client
 {
