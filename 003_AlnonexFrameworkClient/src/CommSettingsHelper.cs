@@ -1,8 +1,7 @@
 using System.Windows.Forms;
 using Alnonex.Framework.Communication;
+using Alnonex.Framework.Log;
 using Alnonex.Framework.EvviTor;
-using Alnonex.Framework.EvviTor.UserControls; 
-using AddIns_Global_View.Global_View;
 using System.Diagnostics.Eventing;
 
 namespace Alnonex.Framework.Client

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Runtime.InteropServices;
 using Alnonex.Framework.Communication;
+using Alnonex.Framework.Log;
 using Alnonex.Framework.Entity;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;
@@ -3518,7 +3519,8 @@ namespace Alnonex.Framework.Client
                 }
                 serverIndex = 1;
                 GlobalData.session = sdk.CreateSession(options);
-                GlobalData.session.OnStartEvent += new OnStartEventHandler(SdkCallback.session_OnStartEvent);
+                GlobalData.session.OnConnectEvent += new OnConnectEventHandler(SdkCallback.session_OnConnectEvent);
+                GlobalData.session.OnSdkLoginEvent += new OnSdkLoginEventHandler(SdkCallback.session_OnSdkLoginEvent);
                 GlobalData.session.OnCloseEvent += new OnCloseEventHandler(SdkCallback.session_OnCloseEvent);
                 GlobalData.session.OnErrorEvent += new OnErrorEventHandler(SdkCallback.session_OnErrorEvent);
                 GlobalData.session.OnCoreEvent += new OnCoreEventHandler(SdkCallback.session_OnCoreEvent);
