@@ -1,17 +1,12 @@
 using System;
 
-using UCLB = UnifiedCommunication.ClientApi.DataTypes;
-using UnifiedCommunication.ClientApi;
 
-using UnifiedLogin.ServerCommunication;
 
 
 using System.IO;
 using Alnonex.Framework.Communication;
-using h5sdkAdapter;
 using System.Windows.Forms;
 using System.Diagnostics;
-using UnifiedCommunication.ClientApi.Helper;
 using Alnonex.Framework.EvviTor;
 
 
