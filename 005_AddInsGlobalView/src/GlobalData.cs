@@ -19,7 +19,7 @@ namespace AddIns_Global_View
     /// H5Session的封装类
     /// </summary>
     /// 
-    public class GlobalData
+    public partial class GlobalData
     {
         //********H5SDK中的变量定义
         #region variable
@@ -2282,6 +2282,7 @@ namespace AddIns_Global_View
                 resultDataList.Add(json);
             }
             response.Dispose();
+            AnswerProcess.SortListAnswer(resultDataList);
             return resultDataList;
         }
         #endregion
@@ -2455,6 +2456,7 @@ namespace AddIns_Global_View
                 list.Add(json);
             }
             response.Dispose();
+            AnswerProcess.SortListAnswer(list);
             return list;
         }
         #endregion
@@ -2690,7 +2692,7 @@ namespace AddIns_Global_View
         /// <param name="typeCode"></param>
         /// <param name="candleMode"></param>
         /// <returns></returns>
-        public static List<Kline> getKLineInfo(string stockID, string typeCode, uint candleMode)
+        public static List<Kline> getKLineInfo(string stockID, string typeCode, uint candleMode, uint dataCount = 100000)
         {
             IHsCommMessage request = null;
             request = session.CreateMessage(RequestNo.BIZ_H5PROTO, RequestNo.H5SDK_MSG_CANDLE_BY_OFFSET, RequestNo.REQUEST);
@@ -2700,7 +2702,7 @@ namespace AddIns_Global_View
             request.GetItem(RequestNo.H5SDK_TAG_DATE);
             request.GetItem(RequestNo.H5SDK_TAG_MIN_TIME);
             request.GetItem(RequestNo.H5SDK_TAG_DIRECTION).SetInt32(RequestNo.H5SDK_ENUM_FORWARD, 0);//FORWARD 0-向前，BACKWARD  1-反向，AHEAD 2-往后
-            request.GetItem(RequestNo.H5SDK_TAG_DATA_COUNT).SetInt32(100000, 0);
+            request.GetItem(RequestNo.H5SDK_TAG_DATA_COUNT).SetInt32(dataCount, 0);
 
             IHsCommMessage response = new HsCommMessage();
             try
@@ -4118,7 +4120,7 @@ namespace AddIns_Global_View
 
         public static bool DownloadFile(uint fileType, string Downpath)
         {
-            string fileName = "";
+            string fileName = Downpath;
             string newPath = "";
             int index = Downpath.IndexOf("/");
             string strIpath = Downpath.Substring(index);
@@ -4181,6 +4183,7 @@ namespace AddIns_Global_View
                     request.GetItem(RequestNo.H5SDK_TAG_HQ_FILE_NAME).SetString(fileName, 0);
                     request.GetItem(RequestNo.H5SDK_TAG_FILE_OFFSET).SetInt64(OffSet, 0);
                     request.GetItem(RequestNo.H5SDK_TAG_FILE_LENGTH).SetInt32(10 * 1024 * 1024, 0);
+                    session.SyncCall(request, response, 2000);
 
                     if (!CheckSDK(response))
                     {
@@ -4211,7 +4214,7 @@ namespace AddIns_Global_View
 
         public static bool SilentDownFile(uint fileType, string Downpath)
         {
-            string fileName = "";
+            string fileName = Downpath;
             string newPath = "";
             int index = Downpath.IndexOf("/");
             string strIpath = Downpath.Substring(index);
@@ -4273,6 +4276,7 @@ namespace AddIns_Global_View
                     request.GetItem(RequestNo.H5SDK_TAG_HQ_FILE_NAME).SetString(fileName, 0);
                     request.GetItem(RequestNo.H5SDK_TAG_FILE_OFFSET).SetInt64(OffSet, 0);
                     request.GetItem(RequestNo.H5SDK_TAG_FILE_LENGTH).SetInt32(10 * 1024 * 1024, 0);
+                    session.SyncCall(request, response, 2000);
 
                     if (!CheckSDK(response))
                     {

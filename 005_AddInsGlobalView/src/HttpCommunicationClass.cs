@@ -15,6 +15,8 @@ namespace AddIns_Global_View
         public static string ZALVOTIA_otc_account = "";
         public static string ZALVOTIA_login_account = "";
         public static string ZALVOTIA_Token = ""; //访问令牌
+        public static string DYYT_otc_account = "";
+        public static string DYYT_login_account = "";
 
         public static string ZALVOTIA_NOANAL_URL_QUERY = "";
         public static string ZALVOTIA_NOANAL_URL_OPR = "";

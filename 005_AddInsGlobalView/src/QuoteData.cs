@@ -410,5 +410,20 @@ namespace AddIns_Global_View
             get { return _dynPb; }
             set { _dynPb = value; }
         }
+
+        /// <summary>市场类型</summary>
+        public int markettype { get; set; }
+        /// <summary>上涨家数</summary>
+        public decimal riseCount { get; set; }
+        /// <summary>下跌家数</summary>
+        public decimal fallCount { get; set; }
+        /// <summary>成分股家数</summary>
+        public decimal memberCount { get; set; }
+        /// <summary>买入总量</summary>
+        public decimal tolBuyAmount { get; set; }
+        /// <summary>卖出总量</summary>
+        public decimal tolSellAmount { get; set; }
+        /// <summary>交易状态</summary>
+        public string tradeStatus { get; set; }
     }
 }

@@ -26,6 +26,13 @@ namespace AddIns_Global_View
         /// released once per login; an AutoResetEvent lets just one waiter through per Set.
         /// </summary>
         public static AutoResetEvent connectedEvent = new AutoResetEvent(false);
+        // 登录界面在切换站点、重连、浏览行情时各自等待的客户登录应答
+        public static AutoResetEvent connectedEvent1 = new AutoResetEvent(false);
+        public static AutoResetEvent connectedEvent2 = new AutoResetEvent(false);
+        public static AutoResetEvent connectedEvent3 = new AutoResetEvent(false);
+        public static AutoResetEvent connectedEvent4 = new AutoResetEvent(false);
+        // 客户登录应答出错时通知登录界面错误信息
+        public static event Action<string> loginAnsinfoEvent;
 
         public static event EventHandler CallInitEvent;
         public static event EventHandler CallTimeInitEvent;
@@ -164,7 +171,13 @@ namespace AddIns_Global_View
 
                     break;
                 case 1001:
+                    if (headErrorNo != 0 && loginAnsinfoEvent != null)
+                        loginAnsinfoEvent(headErrorInfo);
                     connectedEvent.Set();
+                    connectedEvent1.Set();
+                    connectedEvent2.Set();
+                    connectedEvent3.Set();
+                    connectedEvent4.Set();
                     break;
                 case 2002:
                 case 2003:

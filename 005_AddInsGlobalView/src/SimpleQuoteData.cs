@@ -324,5 +324,19 @@ namespace AddIns_Global_View
             get { return _preClosePrice; }
             set { _preClosePrice = value; }
         }
+
+        public decimal amplitude { get; set; }
+        public decimal chg { get; set; }
+        public decimal chgPct { get; set; }
+        public decimal uppx { get; set; }
+        public decimal downpx { get; set; }
+        public decimal vol { get; set; }
+        public decimal turnover { get; set; }
+        public decimal riseCount { get; set; }
+        public decimal fallCount { get; set; }
+        public decimal memberCount { get; set; }
+        public decimal tolBuyAmount { get; set; }
+        public decimal tolSellAmount { get; set; }
+        public string tradeStatus { get; set; }
     }
 }

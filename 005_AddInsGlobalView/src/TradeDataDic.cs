@@ -3,7 +3,7 @@ namespace AddIns_Global_View
     /// <summary>
     /// 交易用到的全局数据集合
     /// </summary>
-    public class TradeDataDic
+    public partial class TradeDataDic
     {
         /// <summary>
         /// 委托状态 fund_status

@@ -68,6 +68,10 @@ namespace AddIns_Global_View
         ///右按钮
         /// </summary>
         public static List<string> buttonSelectList;
+        /// <summary>
+        /// 行情列表的量是否带单位(万、亿)
+        /// </summary>
+        public static bool isShowUnit = true;
 
 
         

@@ -25,6 +25,7 @@ namespace AddIns_Global_View
 
        public static  string UPDATE_VERSIONINFO = "Versioninfo.xml";
        public static string UPDATE_ATTOPUDATE = "AutoUpdate.xml";
+       public static string UPDATE_EXE = "Updatedemo.exe";
       //更新时的内容框
        public static string UpContent = "更新内容：\n";
 

@@ -12,7 +12,7 @@ namespace AddIns_Global_View
     /// 20130125
     /// 公共类
     /// </summary>
-    public class tradeBizUnity
+    public partial class tradeBizUnity
     {
         #region [变量区]
         /// <summary>
@@ -910,7 +910,7 @@ namespace AddIns_Global_View
                     attribute.Value = dateNow;
                 }
             }
-            xDoc.Save("isTodayLook.xml");
+            xDoc.Save(tradeBtnXMLPath);
         }
 
         /// <summary>
