@@ -1,7 +1,6 @@
 using System.Net.Sockets;
 using Microsoft.Win32;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Communication.Central.Assistor;
 using System.Windows.Forms;
 
 namespace AddIns_Global_View

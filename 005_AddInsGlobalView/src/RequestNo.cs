@@ -2,7 +2,6 @@ using System.Net.Sockets;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Communication.Central.Assistor;
 
 namespace AddIns_Global_View
 {
