@@ -1239,9 +1239,12 @@ namespace AddIns_Global_View
                 return listStockInit;
             }
 
+            request = session.CreateMessage(RequestNo.BIZ_H5PROTO, RequestNo.H5SDK_MSG_MARKET_TYPES, RequestNo.REQUEST);
+
             for (int i = 0; i < marketTypeList.Count; i++)
             {
-                request = session.CreateMessage(RequestNo.BIZ_H5PROTO, RequestNo.H5SDK_MSG_MARKET_TYPES, RequestNo.REQUEST);
+                if (i > 0)
+                    request = session.CreateMessage(RequestNo.BIZ_H5PROTO, RequestNo.H5SDK_MSG_MARKET_TYPES, RequestNo.REQUEST);
                 int markettype = marketTypeList[i];
                 mic = getStrMarket(markettype);
                 request.SetGroup(RequestNo.H5SDK_FINANCE_MIC_GRP).AddRecord().GetItem(RequestNo.H5SDK_TAG_FINANCE_MIC).SetString(mic, 0);
