@@ -7,10 +7,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Alnonex.Framework.Quote.ChartElement;
 using Alnonex.Framework.Quote.StockInfo;
-using Alnonex.Framework.Quote.TrendLinePackage;
 using Alnonex.Framework.Communication;
 using System.Data.SQLite;
-using Alnonex.Framework.Quote.IndicatorPackage;
 
 using AddIns_Global_View;
 

@@ -7,8 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Alnonex.Framework.Quote.ChartElement;
-using Alnonex.Framework.Quote.Class;
-using Alnonex.Framework.Quote.Communication;
 using Alnonex.Framework.EvviTor;
 using AddIns_Global_View;
 using Alnonex.Framework.Communication;
@@ -584,109 +582,6 @@ namespace Alnonex.Framework.Quote
                 return preClosePrice;
             }
             
-        }
-
-        /// <summary>
-        /// 获取合理的坐标值
-        /// </summary>
-        /// <param name="max">soucre max</param>
-        /// <param name="min">source min</param>
-        /// <returns>theoretical coordinates</returns>
-        private List<decimal> getZuoBiao(decimal max, decimal min)
-        {
-            decimal height = (max - min) / 4;
-            decimal startMark = 0;
-            bool includeZero = false;
-            int multiple = 0;
-            // min is greater than max only when the caller passes them swapped; the second
-            // condition covers that case.
-            if ((max > 0 && min < 0) || (max < 0 && min > 0))
-            {
-                // Starts the search for the smallest absolute value at Decimal.MaxValue so that
-                // the first mark always wins; equal distances keep the lower i.
-                decimal maxAbs = Decimal.MaxValue;
-                includeZero = true;
-                for (int i = 1; i < 4; i++)
-                {
-                    decimal temp = Math.Abs(min + i * height);
-                    if (maxAbs > temp)
-                    {
-                        maxAbs = temp;
-                        startMark = min + i * height;
-                        multiple = i;
-                    }
-                }
-            }
-
-            decimal lable1 = 0;
-            decimal lable2 = 0;
-            decimal lable3 = 0;
-            decimal lable4 = 0;
-            if (includeZero)
-            {
-                if (multiple == 1)
-                {
-                    lable1 = min + height - startMark;
-                    lable2 = min + height - startMark + max / 3;
-                    lable3 = min + height - startMark + max / 3 * 2;
-                    lable4 = max;
-
-                }
-                else if (multiple == 2)
-                {
-                    lable1 = min + 2 * height - startMark - max / 2;
-                    lable2 = min + 2 * height - startMark;
-                    lable3 = min + 2 * height - startMark + max / 2;
-                    lable4 = max;
-                }
-                else if (multiple == 3)
-                {
-                    lable1 = min + 3 * height - startMark - 2 * max;
-                    lable2 = min + 3 * height - startMark - max;
-                    lable3 = min + 3 * height - startMark;
-                    lable4 = max;
-                }
-            }
-            else
-            {
-                // With no zero crossing, startMark stays 0, so the labels are evenly spaced at a
-                // quarter of the range each. For example 10..18 gives 12, 14, 16 and 18.
-                lable1 = min + height - startMark;
-                lable2 = min + 2 * height - startMark;
-                lable3 = min + 3 * height - startMark;
-                lable4 = max;
-            }
-
-
-            List<decimal> finalList = new List<decimal>();
-            finalList.Add(lable1);
-            finalList.Add(lable2);
-            finalList.Add(lable3);
-            finalList.Add(lable4);
-
-            return finalList;
-        }
-
-        /// <summary>
-        /// Converts the gaps between consecutive labels into pixel heights over the total height,
-        /// listed from the top down; the top slot takes whatever is left above list[3]. A max equal
-        /// to min divides by zero.
-        /// </summary>
-        private List<decimal> getZuoBiaoSpace(decimal max, decimal min, decimal height, List<decimal> list)
-        {
-            decimal heightLeft = (list[3] - list[2]) * height / (max - min);
-            decimal heightCenter = (list[2] - list[1]) * height / (max - min);
-            decimal heightRight = (list[1] - list[0]) * height / (max - min);
-
-            decimal heightTop = height - heightRight - heightCenter - heightLeft;
-
-            List<decimal> finalList = new List<decimal>();
-            finalList.Add(heightTop);
-            finalList.Add(heightRight);
-            finalList.Add(heightCenter);
-            finalList.Add(heightLeft);
-
-            return finalList;
         }
     }
 }

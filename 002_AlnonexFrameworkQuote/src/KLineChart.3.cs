@@ -6,9 +6,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.Quote.StockInfo;
-using Alnonex.Framework.Quote.DataEngine;
 using Alnonex.Framework.Quote.ChartElement;
-using Alnonex.Framework.Quote.ChartElement.FormulaLib;
 
 namespace Alnonex.Framework.Quote
 {

@@ -8,8 +8,6 @@ using System.Data.SQLite;
 using System.Data.Common;
 using AddIns_Global_View;
 using Alnonex.Framework.Quote.StockInfo;
-using Alnonex.Framework.Quote.ActionProcess;
-using Alnonex.Framework.Quote.TransmitBuffer;
 
 namespace Alnonex.Framework.Quote
 {
@@ -421,6 +419,11 @@ namespace Alnonex.Framework.Quote
             }
             
         }
+
+        /// <summary>
+        /// Taken while one panel is painted.
+        /// </summary>
+        private readonly object drawingLock = new object();
 
         /// <summary>
         /// 为指定的ChartPanel对象绘图

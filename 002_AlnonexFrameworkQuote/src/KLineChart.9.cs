@@ -9,13 +9,8 @@ using Alnonex.Framework.EvviTor;
 using Alnonex.Framework.Quote.ChartElement;
 using Alnonex.Framework.Quote.StockInfo;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Communication.Http;
-using Alnonex.Framework.Common.Utility;
 using System.Drawing.Drawing2D;
 using System.Data.SQLite;
-using Alnonex.Framework.Common.UI;
-using Alnonex.Framework.Communication.H5Http;
-using Alnonex.Framework.Communication.Netty;
 using System.Net.Security;
 using System.ComponentModel;
 

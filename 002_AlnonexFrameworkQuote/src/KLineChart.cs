@@ -55,7 +55,6 @@ namespace Alnonex.Framework.Quote
         /// <summary>
         /// 自定义委托
         /// </summary>
-        public delegate void changeDataDelegate(ImageKNew1 sender);
         public changeDataDelegate changeDataD;
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Drawing;
 
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.Quote;
-using Alnonex.Framework.Quote.Help;
 
 using AddIns_Global_View;
 

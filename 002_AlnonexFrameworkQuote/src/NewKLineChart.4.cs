@@ -8,9 +8,7 @@ using System.Data.SQLite;
 using System.Timers;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Alnonex.Framework.EvviTor.DropDown;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.EvviTor.ToolTip;
 
 using Alnonex.Framework.Quote.ChartElement;
 using Alnonex.Framework.Quote.StockInfo;

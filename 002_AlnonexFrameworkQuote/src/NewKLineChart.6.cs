@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Alnonex.Framework.Communication;
 using System.Windows.Forms;
-using Alnonex.Framework.Quote.Storage;
-using Alnonex.Framework.Communication.Utilities;
 using Alnonex.Framework.Quote;
 using Alnonex.Framework.Quote.ChartElement;
 

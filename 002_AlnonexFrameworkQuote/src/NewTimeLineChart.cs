@@ -7,10 +7,7 @@ using System.Security.Cryptography;
 using System.Runtime.InteropServices;
 
 using Alnonex.Framework.Quote.ChartElement;
-using Alnonex.Framework.Quote.XmlUtils;
-using Alnonex.Framework.Quote.ChartSeries;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Quote.DataUtils;
 using Alnonex.Framework.Quote.StockInfo;
 
 namespace Alnonex.Framework.Quote

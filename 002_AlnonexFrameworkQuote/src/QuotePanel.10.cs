@@ -5,7 +5,6 @@ using System.IO;
 using System.Text;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Alnonex.Framework.Communication.Entity;
 using Alnonex.Framework.EvviTor;
 using AddIns_Global_View;
 using System.Security.Cryptography;

@@ -1,5 +1,4 @@
 using AddIns_Global_View;
-using Alnonex.Framework.EvviTor.ColorDiy;
 using Alnonex.Framework.Quote.ChartElement;
 using System;
 using System.ComponentModel;

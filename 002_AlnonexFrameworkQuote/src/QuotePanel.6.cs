@@ -1,19 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Alnonex.Framework.Quote.Data;
-using Alnonex.Framework.Communication.Protocol.T2;
 using System.Drawing.Imaging;
 using System.Collections.Generic;
-using Alnonex.Framework.Communication.HSpackAPI;
 using Alnonex.Framework.Quote.ChartElement;
 using AddIns_Global_View;
 using System.Timers;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Quote.Request;
-using Alnonex.Framework.Quote.Response;
-using Alnonex.Framework.Communication.Protocol;
-using ChartElements;
 
 namespace Alnonex.Framework.Quote
 {

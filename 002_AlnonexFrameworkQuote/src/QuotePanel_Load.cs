@@ -6,7 +6,6 @@ using System.Data;
 using System.Xml;
 using Alnonex.Framework.Quote;
 using Alnonex.Framework.Quote.ChartElement;
-using AddIns_Global_View.Communication;
 using Alnonex.Framework.Communication;
 using AddIns_Global_View;
 

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Alnonex.Framework.Quote.StockInfo;
 using AddIns_Global_View;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Communication.Data;
-using Alnonex.Framework.Quote.MMP.CK;
 namespace Alnonex.Framework.Quote
 {
     public partial class StockInfoPanel : ContainerControl

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Alnonex.Framework.Quote.StockInfo;
-using Alnonex.Framework.Packet;
 using System.Resources;
-using Alnonex.Framework.Function;
 using System.Data.SQLite;
 
 namespace Alnonex.Framework.Quote

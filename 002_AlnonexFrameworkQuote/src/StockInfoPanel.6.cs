@@ -7,7 +7,6 @@ using Alnonex.Framework.Quote.StockInfo;
 using Alnonex.Framework.Log;
 using System.Drawing.Drawing2D;
 using Alnonex.Framework.EvviTor;
-using Alnonex.Framework.EvviTor.render.toolstriprender;
 using AddIns_Global_View;
 using h5sdkAdapter;
 

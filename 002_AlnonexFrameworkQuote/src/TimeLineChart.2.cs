@@ -1,25 +1,13 @@
-using AddIns_Global_View.Chart;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Communication.CommunicationService;
-using Alnonex.Framework.Communication.Handler;
-using Alnonex.Framework.Communication.Messages;
-using Alnonex.Framework.EvviTor.Controls;
-using Alnonex.Framework.ThirdParty.PowerPacks;
 using Alnonex.Framework.Quote.ChartElement;
-using Alnonex.Framework.Quote.CodeTables;
-using Alnonex.Framework.Quote.Foundation;
-using Alnonex.Framework.Quote.ServerRepository.Entity;
-using Alnonex.Framework.Quote.TechnicalAnalysis;
 using AddIns_Global_View;
 using Alnonex.Framework.Quote.StockInfo;
-using Alnonex.Framework.Quote.Utilities.Tools;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Linq;
 using System.Windows.Forms;
-using Alnonex.Framework.Quote.Utilities;
 
 
 namespace Alnonex.Framework.Quote

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Alnonex.Framework.Quote.ChartEvent;
 using System.Drawing;
 using System.Reflection;
 using Alnonex.Framework.Quote.ChartElement;
 using Alnonex.Framework.Quote;
 using Alnonex.Framework.Communication;
 using System.Data;
-using FW;
 using Alnonex.Framework.EvviTor;
 namespace Alnonex.Framework.Quote
 {

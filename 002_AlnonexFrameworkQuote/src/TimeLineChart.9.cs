@@ -5,27 +5,12 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using Alnonex.Framework.Quote.ChartElement;
-using Alnonex.Framework.Quote.Struct;
 using Alnonex.Framework.Quote.StockInfo;
-using Alnonex.Framework.Quote.Regist;
-using Alnonex.Framework.Gui.Menumanagement;
-using Alnonex.T2.ClientComponent.MessageBox;
-using Alnonex.Framework.Communication.Struct;
-using Alnonex.T2.ClientComponent.PublicParams;
 
-using Alnonex.Framework.Message;
-using Alnonex.Framework.Message.Struct;
 
-using Alnonex.Framework.Gui.Eventmanagement;
-using Alnonex.Framework.Svc.Serverkernel;
 using h5sdkAdapter;
-using Alnonex.T2.ClientComponent.Log;
 
 using AddIns_Global_View;
-using Alnonex.Framework.Gui.UIframework.Managers;
-using Alnonex.Framework.Gui.UIframework.UIUtilities;
-using Alnonex.Framework.Gui.UIframework;
-using Alnonex.Framework.Gui.Pagegather.PopForm;
 
 namespace Alnonex.Framework.Quote
 {

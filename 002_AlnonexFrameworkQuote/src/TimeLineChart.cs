@@ -4,19 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using Alnonex.Framework.Quote.ChartElement;
 using System.Threading;
-using Alnonex.Framework.EvviTor.HSLabel;
 using System.Collections.Concurrent;
 using System.Runtime.InteropServices;
-using Alnonex.Framework.Quote.InitIndicator;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.Quote.StockInfo;
-using Alnonex.Framework.Quote.DataServer;
 using AddIns_Global_View;
-using AddIns_Global_View.Subscribe;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using AddIns_Global_View.WebRequest;
-using AddIns_Global_View.Forward_Back_Cformer;
 using System.Linq.Expressions;
 
 namespace Alnonex.Framework.Quote
