@@ -41,5 +41,15 @@ namespace Alnonex.Framework.Quote.Properties
         internal static Icon D_G { get { return BlankIcon(); } }
         internal static Icon E_R { get { return BlankIcon(); } }
         internal static Icon E_G { get { return BlankIcon(); } }
+
+        /// <summary>Quote column window: button faces, close and minimise marks, background.</summary>
+        internal static Bitmap 按钮11 { get { return Blank(79, 24); } }
+        internal static Bitmap 按钮12 { get { return Blank(76, 24); } }
+        internal static Bitmap 按钮13 { get { return Blank(76, 24); } }
+        internal static Bitmap 按钮14 { get { return Blank(76, 24); } }
+        internal static Bitmap 按钮15 { get { return Blank(76, 24); } }
+        internal static Bitmap 按钮16 { get { return Blank(76, 24); } }
+        internal static Bitmap 关闭11 { get { return Blank(16, 15); } }
+        internal static Bitmap 背景1 { get { return Blank(589, 420); } }
     }
 }
