@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Alnonex.Framework.Quote.ChartElement;
 using System.Drawing;
 using Alnonex.Framework.Quote.StockInfo;
-using Alnonex.Framework.Log;
 namespace Alnonex.Framework.Quote
 {
     public partial class KLineChart : QuoteChart

@@ -4,7 +4,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq;
-using Microsoft.VisualBasic.PowerPacks;
 using Alnonex.Framework.Quote.Properties;
 using Alnonex.Framework.EvviTor;
 

@@ -7,7 +7,6 @@ using System.Timers;
 using AddIns_Global_View;
 using Alnonex.Framework.Communication;
 using System.Linq;
-using Alnonex.Framework.Common;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Alnonex.Framework.Quote

@@ -10,7 +10,6 @@ using AddIns_Global_View;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.EvviTor;
 using System.Data.SQLite;
-using h5sdkAdapter;
 
 namespace Alnonex.Framework.Quote
 {

@@ -4,11 +4,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Alnonex.Framework.Quote.StockInfo;
-using Alnonex.Framework.Log;
 using System.Drawing.Drawing2D;
 using Alnonex.Framework.EvviTor;
 using AddIns_Global_View;
-using h5sdkAdapter;
+using Alnonex.Framework.Communication;
 
 namespace Alnonex.Framework.Quote
 {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
-using Microsoft.VisualBasic.PowerPacks;
 using System.Linq;
 using System.Reflection;
 using Alnonex.Framework.Quote.StockInfo;

@@ -8,7 +8,7 @@ using Alnonex.Framework.Quote.ChartElement;
 using Alnonex.Framework.Quote.StockInfo;
 
 
-using h5sdkAdapter;
+using Alnonex.Framework.Communication;
 
 using AddIns_Global_View;
 

@@ -133,7 +133,7 @@ namespace Alnonex.Framework.Quote.ChartElement
         /// <summary>
         /// Store the simple quotes, and pass them one by one.
         /// </summary>
-        protected Queue<ISimpleQuote> simpleQuotes = new Queue<ISimpleQuote>();
+        protected Queue<SimpleQuoteData> simpleQuotes = new Queue<SimpleQuoteData>();
 
         /// <summary>
         /// Store the simple quotes and stock codes of history minute timeline. 

@@ -1009,7 +1009,7 @@ namespace Alnonex.Framework.Quote.ChartElement
         /// Indicate that want use anther thread to control this control.
         /// </summary>
         /// <param name="simpleQuote"></param>
-        protected delegate void ControlInvoke(ISimpleQuote simpleQuote);
+        protected delegate void ControlInvoke(SimpleQuoteData simpleQuote);
 
         /// <summary>
         /// Indicate that want use anther thread to control this control.
