@@ -6,21 +6,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Alnonex.Framework.Quote.ChartElement;
-using Alnonex.Framework.Quote.Utilities;
-using Alnonex.Framework.Communction.Common.Protocol;
-using Alnonex.Framework.Quote.quoteComm;
 using AddIns_Global_View;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.EvviTor;
-using Alnonex.Framework.Communction.Utilities;
-using Alnonex.Framework.Quote.ChartElement.TradeClass;
-using Alnonex.Framework.Communication.protocol.quote;
-using Alnonex.Framework.Quote.ChartElement.SettingClass;
-using Alnonex.Framework.Communication.utilities;
-using Alnonex.Framework.Quote.HushenL2;
-using Alnonex.Framework.Quote.ChartElement.QuoteCellControl;
 using System.Data.SQLite;
-using h5sdkAdapter;
 
 namespace Alnonex.Framework.Quote
 {
