@@ -9,8 +9,6 @@ using Alnonex.Framework.EvviTor;
 using DevExpress.XtraGrid.Columns;
 using System.Drawing;
 using Microsoft.VisualBasic;
-using DevExpress.XtraSplashScreen;
-using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Data.SQLite;
 using Alnonex.Framework.Quote;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Communication.DataProtocol;
 using System.Drawing.Drawing2D;
 using System.Threading;
 

@@ -5,12 +5,9 @@ using System.Drawing;
 using System.Collections.Generic;
 using Alnonex.Framework.Quote.StockInfo;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Communication.InfoPackage;
-using Alnonex.Framework.Quote.ModelView;
 using AddIns_Global_View;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.MVP;
-using Alnonex.Framework.UIFrame.ModelDefine.MVP;
 
 namespace Alnonex.Framework.AddIns
 {

@@ -11,11 +11,7 @@ using Alnonex.Framework.EvviTor;
 using AddIns_Global_View;
 using System.Collections.Generic;
 using Alnonex.Framework.Entity;
-using DevExpress.XtraEditors;
 using System.Threading;
-using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraEditors.Repository;
 using Alnonex.Framework.IoC;
 
 namespace Alnonex.Framework.AddIns

@@ -2,21 +2,13 @@ using System;
 using System.Collections.Generic;
 
 using System.Windows.Forms;
-using Alnonex.Framework.Communication.API;
-using Alnonex.Framework.Communication.Message;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.StockApp.Controls;
 using System.Drawing;
 using Microsoft.VisualBasic;
 using Alnonex.Framework.Quote;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraPrintingLinks;
 using System.Drawing.Printing;
-using DevExpress.XtraPrinting.Preview;
 using Alnonex.Framework.AddIns.Properties;
 using Alnonex.Framework.EvviTor;
-using Alnonex.Framework.AddIns.Interfaces.State;
-using Alnonex.Framework.AddIns.Presenters;
 
 namespace Alnonex.Framework.AddIns
 {

@@ -17,7 +17,6 @@ using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.EvviTor;
 using Alnonex.Framework.Quote;
-using Alnonex.Framework.Quote.Header;
 using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.MVP;
 using AddIns_Global_View;

@@ -1,11 +1,8 @@
 namespace Alnonex.Framework.AddIns
 {
-    using AddIn;
     using AddIns_Global_View;
     using DevExpress.Utils;
-    using DevExpress.XtraEditors;
     using DevExpress.XtraNavBar;
-    using Alnonex.Framework.Client.UI.EvviTor;
     using Alnonex.Framework.Quote;
     using Alnonex.Framework.UIFrame;
     using System;

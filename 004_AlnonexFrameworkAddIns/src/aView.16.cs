@@ -19,7 +19,6 @@ using Alnonex.Framework.MVP.Event;
 using Alnonex.Framework.Quote;
 using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.AddIns.Properties;
-using Alnonex.Framework.Communication.Tcp;
 
 namespace Alnonex.Framework.AddIns
 {

@@ -2,9 +2,7 @@ namespace Alnonex.Framework.AddIns
 {
     using AddIns_Global_View;
     using Alnonex.Framework.AddIn;
-    using Alnonex.Framework.AddIns.Plugin;
     using Alnonex.Framework.AddIns.Properties;
-    using Alnonex.Framework.AddIns.Service;
     using Alnonex.Framework.Client;
     using Alnonex.Framework.Communication;
     using Alnonex.Framework.EvviTor;

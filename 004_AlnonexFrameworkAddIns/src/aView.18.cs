@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.UIFrame;
-using AddIns_Global_View.Service;
 using AddIns_Global_View;
 using Alnonex.Framework.EvviTor;
 using DevExpress.XtraNavBar;

@@ -10,7 +10,6 @@ using Alnonex.Framework.AddIns.Properties;
 
 namespace Alnonex.Framework.AddIns
 {
-    [AddInPart("aa", "模版", "dev00001", "1.0.0", "提供开发模版样例详细说明", "Template")]
     public partial class aView : AddInPartBase
     {
         private void btnCCFresh_Click(object sender, EventArgs e)

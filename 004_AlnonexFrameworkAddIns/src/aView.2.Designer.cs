@@ -2,16 +2,10 @@ using Alnonex.Framework.AddIn.WinForms;
 using Alnonex.Framework.UIFrame;
 using DevExpress.XtraGrid.Columns;
 using Alnonex.Framework.Quote;
-using Alnonex.Framework.AddIn.AlnonexUserControls;
 using System;
-using DevExpress.Printing;
 using System.Windows.Forms;
 using System.Drawing;
 using DevExpress.Data;
-using Alnonex.Framework.AddIn.AlnonexUserControls.Cs.CustomControl.PrintTemplateDemo;
-using Alnonex.Framework.AddIn.AlnonexUserControls.Cs.Carousel.UnionAction;
-using Alnonex.Framework.AddIn.AlnonexUserControls.Cs.Carousel.WinFormControl;
-using Alnonex.Framework.AddIn.AlnonexUserControls.Cs.Carousel.AddInAction;
 
 
 namespace Alnonex.Framework.AddIns

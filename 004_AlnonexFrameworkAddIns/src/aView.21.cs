@@ -6,11 +6,8 @@ using System.Windows.Forms;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.EvviTor;
-using HsCommStatic_UIService_Interface;
 using AddIns_Global_View;
-using Alnonex.Framework.Comm.Msg;
 using Alnonex.Framework.Client;
-using Alnonex.Framework.Tools;
 
 namespace Alnonex.Framework.AddIns
 {

@@ -12,10 +12,7 @@ using AddIns_Global_View;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.Entity;
 using Alnonex.Framework.EvviTor.Controls;
-using DevExpress.XtraPrinting;
-using Alnonex.Framework.Components;
 using Alnonex.Framework.Quote;
-using Alnonex.Framework.Client.Business.MultiListTable.UserData;
 using System.Media;
 using Alnonex.Framework.MVP;
 using Microsoft.VisualBasic.PowerPacks;
@@ -24,7 +21,6 @@ namespace Alnonex.Framework.AddIns {
     /// <summary>
     /// 视图解释器
     /// </summary>
-    [AddInPart("aa", "模版", "devuser01", "1.0.0", "提供开发模版样例详细说明", AddInDeveloperType.Template)]
     public partial class aView : AddInPartBase {
 
         #region 表格格式化

@@ -4,26 +4,17 @@ using System.Drawing;
 
 using Alnonex.Framework.IoC;
 using Alnonex.Framework.Log;
-using Alnonex.Framework.Core;
 using Alnonex.Framework.Client;
 
-using Alnonex.Framework.Plugin;
 using Alnonex.Framework.Quote;
 using Alnonex.Framework.MVP;
 using Alnonex.Framework.EvviTor;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;
-using Alnonex.Framework.Entity.Quote;
 using Alnonex.Framework.Entity;
-using Alnonex.Framework.AppFile;
-using Alnonex.Framework.AddIn.Forms;
-using Alnonex.Framework.Entity.Event;
 
-using Alnonex.Framework.Event;
 using Alnonex.Framework.Data;
-using Alnonex.Framework.EvviTor.CommonControl;
-using Alnonex.Framework.PluginInterface;
 using AddIns_Global_View;
 using Alnonex.Framework.UIFrame;
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
-using DevExpress.XtraPrinting;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;
 using Alnonex.Framework.Client;
@@ -13,8 +11,6 @@ using Alnonex.Framework.Communication;
 using Alnonex.Framework.EvviTor;
 using Alnonex.Framework.Quote;
 using Alnonex.Framework.UIFrame;
-using AddInAdviceView;
-using Alnonex.Framework.Client.Services;
 using Microsoft.Win32;
 using System.Data.SQLite;
 

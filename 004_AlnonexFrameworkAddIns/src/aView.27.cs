@@ -7,12 +7,10 @@ using Microsoft.VisualBasic.PowerPacks;
 using Alnonex.Framework.AddIn.WinForms;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.MVP;
-using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using Alnonex.Framework.IoC;
 using DevExpress.XtraGrid;
 using Alnonex.Framework.Quote;
-using DevExpress.XtraEditors;
 using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.AddIn;
 

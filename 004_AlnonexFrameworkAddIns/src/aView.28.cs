@@ -13,17 +13,11 @@ using Alnonex.Framework.EvviTor;
 using System.Data;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.Quote;
-using MABStockControl.DefineClass;
-using MABStockControl.Quote;
-using MABStockControl;
-using MABStockControl.TradeBLL;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Timers;
 using AddIns_Global_View;
 using DevExpress.XtraGrid;
 using Alnonex.Framework.AddIns.Properties;
-using MABSpecialBusinessAddIn.BLL;
-using MABSpecialBusinessAddIn.Model;
 namespace Alnonex.Framework.AddIns
 {
     public partial class aView : AddInPartBase

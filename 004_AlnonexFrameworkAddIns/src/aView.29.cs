@@ -9,16 +9,10 @@ namespace Alnonex.Framework.AddIns
 
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Grid;
-    using DevExpress.XtraEditors;
 
     using Alnonex.Framework.AddIn;
     using Alnonex.Framework.AddIn.WinForms;
     using Alnonex.Framework.Client;
-    using Alnonex.Framework.Client.QuoteClass;
-    using Alnonex.Framework.Client.QuoteControl;
-    using Alnonex.Framework.Client.QuotesDataCenter;
-    using Alnonex.Framework.Client.HQComponents;
-    using Alnonex.Framework.Client.QuotesDataCenters;
     using Alnonex.Framework.Communication;
     using Alnonex.Framework.Entity;
     using Alnonex.Framework.EvviTor;

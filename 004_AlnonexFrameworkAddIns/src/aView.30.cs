@@ -7,10 +7,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Resources;
 
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraNavBar;
-using DevExpress.XtraPrinting;
 
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;

@@ -5,11 +5,9 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using AddIns_Global_View;
-using Alnonex.Framework.Entity.Networking.UF20;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;
 using Alnonex.Framework.AddIns.Properties;
-using DevExpress.XtraEditors;
 using Alnonex.Framework.UIFrame;
 
 namespace Alnonex.Framework.AddIns

@@ -4,29 +4,15 @@ using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.Data;
 using System.Data;
-using Alnonex.Framework.Data.Request;
-using Alnonex.Framework.Client.Data;
-using Alnonex.Framework.UIFrame.Language;
-using Alnonex.Framework.UIFrame.GridStyle;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using Alnonex.Framework.EvviTor.HSTabControl;
-using Alnonex.Framework.Client.BizUnit.Query.Option.Entrust;
-using Alnonex.Framework.AddIns.Quote.BizUnit.Query;
-using Alnonex.Framework.AddIns.Quote.BizUnit.Query.Quote;
-using Alnonex.Framework.Entity.Services;
-using Alnonex.Framework.Serializer;
-using Alnonex.Framework.AddIns.Quote.BizUnit.Common;
 using Alnonex.Framework.EvviTor;
-using Alnonex.Framework.AddIns.Common;
 using Alnonex.Framework.Communication.Data;
-using Alnonex.Framework.AddIns.PageFieldMapping;
 using System.Linq;
 using AddIns_Global_View;
 
 namespace Alnonex.Framework.AddIns
 {
-    [AddInPartAttribute("aa", "模版", "devuser01", "1.0.0", "提供开发模版样例详细说明", "Template")]
 
     public partial class aView : AddInPartBase
     {

@@ -7,15 +7,12 @@ using Alnonex.Framework.AddIn;
 using Alnonex.Framework.UIFrame;
 using AddIns_Global_View;
 using Alnonex.Framework.AddIn.WinForms;
-using Alnonex.Framework.AddIn.Communication;
 using System.Net.Mail;
 using Microsoft.VisualBasic.PowerPacks;
 using DevExpress.XtraNavBar;
 using Alnonex.Framework.AddIns;
-using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using System.Threading;
-using DevExpress.XtraPrinting;
 using System.Data.Odbc;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
@@ -25,7 +22,6 @@ namespace Alnonex.Framework.AddIns
     /// <summary>
     /// 模块及插件开发样例
     /// </summary>
-    [ AddInPart( "aa", "模版", "devuser01", "1.0.0", "提供开发模版样例详细说明", "Template" ) ]
     public partial class aView : AddInPartBase
     {                
 

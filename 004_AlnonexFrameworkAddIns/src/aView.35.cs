@@ -11,7 +11,6 @@ namespace Alnonex.Framework.AddIns
     using Alnonex.Framework.UIFrame;
     using AddIns_Global_View;
 
-    [global::Alnonex.Framework.AddIn.AddInPart("aa", "模版", "dev00001", "1.0.0", "提供开发模版样例详细说明", "Template")]
     public partial class aView : global::Alnonex.Framework.UIFrame.AddInPartBase
     {
         // 标题栏、顶部按钮及滚动公告的设置

@@ -4,18 +4,11 @@ using System.Windows.Forms;
 using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.AddIn;
 using System.Drawing;
-using Alnonex.Framework.Model.AC;
-using Alnonex.Framework.Tool;
-using Alnonex.Framework.DelegateCommand;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Entity.AC;
 using System.IO.Compression;
 using System.Xml.Serialization;
-using DevExpress.XtraEditors;
 using Alnonex.Framework.Quote;
 using Alnonex.Framework.Constant;
-using Alnonex.Framework.Model.AC_Trade;
-using Alnonex.Framework.AddIns.AC_Voucher;
 
 namespace Alnonex.Framework.AddIns
 {

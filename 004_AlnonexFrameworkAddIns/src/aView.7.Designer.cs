@@ -5,12 +5,10 @@ namespace Alnonex.Framework.AddIns
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using AlnonexCommunication;
     using System.Collections.Generic;
     using Alnonex.Framework.Client;
     using Alnonex.Framework.Entity;
     using Alnonex.Framework.Communication;
-    using Alnonex.Framework.MessageBoxPlus;
 
     public partial class aView
     {

@@ -18,7 +18,6 @@ namespace Alnonex.Framework.AddIns
     /// <summary>
     /// 模版插件视图
     /// </summary>
-    [AddInPart("aa", "模版", "author01", "1.0.0", "提供开发模版样例详细说明", "Template")]
     public partial class aView : AddInPartBase
     {
         private Alnonex.Framework.EvviTor.hsPanel hsPanelAgreementBuy;
@@ -28,14 +27,6 @@ namespace Alnonex.Framework.AddIns
         private string T2errorInfo;
         private int functionID; //委托历史、成交历史的functionID
         public IT2DataHandler T2;
-        private int panelFourFlag; //四个子界面的标志
-        private bool isPriceReturn = false;//是否初始化成功
-
-
-        public ICommunication Communication
-        {
-            set { ; }
-        }
 
         /// <summary>
         /// 出入金历史查询

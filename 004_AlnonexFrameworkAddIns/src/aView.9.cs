@@ -4,7 +4,6 @@ using System.Data;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using DevExpress.XtraTab;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.UIFrame;

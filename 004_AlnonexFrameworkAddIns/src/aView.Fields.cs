@@ -744,8 +744,6 @@ namespace Alnonex.Framework.AddIns
         private Alnonex.Framework.EvviTor.hsPanel hsPanelAgreeBuyTab2;
         private Alnonex.Framework.EvviTor.hsPanel hsPanelAgreeSellTab1;
         private Alnonex.Framework.EvviTor.hsPanel hsPanelAgreeSellTab2;
-        private Alnonex.Framework.EvviTor.hsPanel hsPanelAgreementBuy;
-        private Alnonex.Framework.EvviTor.hsPanel hsPanelAgreementSell;
         private Alnonex.Framework.EvviTor.hsPanel hsPanelAppointmentHosting;
         private Alnonex.Framework.EvviTor.hsPanel hsPanelBankExWeb;
         private Alnonex.Framework.EvviTor.hsPanel hsPanelBankMoney;
@@ -778,8 +776,6 @@ namespace Alnonex.Framework.AddIns
         private Alnonex.Framework.EvviTor.hsPanel hsPanelPassword;
         private Alnonex.Framework.EvviTor.hsPanel hsPanelPasswordEdit;
         private Alnonex.Framework.EvviTor.hsPanel hsPanelPeihao;
-        private Alnonex.Framework.EvviTor.hsPanel hsPanelPriceBuy;
-        private Alnonex.Framework.EvviTor.hsPanel hsPanelPriceSell;
         private Alnonex.Framework.EvviTor.hsPanel hsPanelProductInfo;
         private Alnonex.Framework.EvviTor.hsPanel hsPanelSecond;
         private Alnonex.Framework.EvviTor.hsPanel hsPanelSell;

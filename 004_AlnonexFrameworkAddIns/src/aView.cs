@@ -1,14 +1,10 @@
 using System.Windows.Forms;
-using Alnonex.Framework.Utilities.IoC;
 using Alnonex.Framework.IoC;
 using Alnonex.Framework.Log;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.Entity;
 using Alnonex.Framework.MVP;
-using Alnonex.Framework.Configuration;
-using Alnonex.Framework.Configuration.API;
-using Alnonex.Framework.Configuration.API.IConf;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.Quote;
@@ -840,7 +836,6 @@ namespace Alnonex.Framework.AddIns
             InitializeComponentPart10();
             InitializeComponentPart11();
             InitializeComponentPart12();
-            InitializeComponentPart13();
             InitializeComponentPart14();
             InitializeComponentPart15();
             InitializeComponentPart16();
