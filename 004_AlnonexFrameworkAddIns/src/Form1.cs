@@ -5,11 +5,9 @@ namespace Alnonex.Framework.AddIns
 	using System.Drawing;
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
-    using Alnonex.Framework.Entity;
     using AddIns_Global_View;
     using System.Data.SQLite;
     using System.Security.Cryptography;
-    using Alnonex.Framework.AddIns.AddIn_Quote_DB;
 
     public class Form1 : System.Windows.Forms.Form
     {

@@ -10,7 +10,6 @@ using Alnonex.Framework.Quote;
 using Alnonex.Framework.EvviTor;
 using AddIns_Global_View;
 using System.Collections.Generic;
-using Alnonex.Framework.Entity;
 using System.Threading;
 using Alnonex.Framework.IoC;
 

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;
-using Alnonex.Framework.Entity;
 using Alnonex.Framework.IoC;
 using DevExpress.Utils;
 using DevExpress.XtraGrid;

@@ -10,7 +10,6 @@ using Alnonex.Framework.Quote;
 using Alnonex.Framework.MVP;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Entity;
 using Alnonex.Framework.IoC;
 using AddIns_Global_View;
 using Alnonex.Framework.AddIn.WinForms;

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Entity;
 using Alnonex.Framework.UIFrame;
 using AddIns_Global_View;
 

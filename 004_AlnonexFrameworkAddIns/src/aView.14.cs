@@ -8,7 +8,6 @@ using Alnonex.Framework.IoC;
 using System.ComponentModel;
 using Alnonex.Framework.EvviTor;
 using Alnonex.Framework.Quote;
-using Alnonex.Framework.Entity;
 using Alnonex.Framework.MVP;
 using Alnonex.Framework.Communication;
 using System.Net.Sockets;

@@ -5,7 +5,6 @@ using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Entity;
 using Alnonex.Framework.EvviTor;
 using Alnonex.Framework.IoC;
 using Alnonex.Framework.Quote;

@@ -7,7 +7,6 @@ namespace Alnonex.Framework.AddIns
     using Alnonex.Framework.Communication;
     using Alnonex.Framework.EvviTor;
     using Alnonex.Framework.MVP.Collections;
-    using Alnonex.Framework.MVP.Events;
     using Alnonex.Framework.Quote;
     using Alnonex.Framework.Quote.QuoteControl;
     using Alnonex.Framework.UIFrame;

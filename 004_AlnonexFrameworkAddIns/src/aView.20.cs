@@ -4,7 +4,6 @@ using AddIns_Global_View;
     using Alnonex.Framework.AddIn;
     using Alnonex.Framework.AddIn.WinForms;
     using Alnonex.Framework.Client;
-    using Alnonex.Framework.Entity;
     using Alnonex.Framework.EvviTor;
     using Alnonex.Framework.IoC;
     using Alnonex.Framework.MVP;

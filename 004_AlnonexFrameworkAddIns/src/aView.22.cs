@@ -10,8 +10,6 @@ using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.AddIn.WinForms;
 using AddIns_Global_View;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Entity;
-using Alnonex.Framework.EvviTor.Controls;
 using Alnonex.Framework.Quote;
 using System.Media;
 using Alnonex.Framework.MVP;

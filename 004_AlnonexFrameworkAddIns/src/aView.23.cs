@@ -5,11 +5,9 @@ using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;
 using Alnonex.Framework.IoC;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Entity;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.MVP;
 using Alnonex.Framework.Quote;
-using Alnonex.Framework.Quote.Data;
 using Alnonex.Framework.EvviTor;
 using System.Drawing;
 

@@ -12,9 +12,7 @@ using Alnonex.Framework.EvviTor;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;
-using Alnonex.Framework.Entity;
 
-using Alnonex.Framework.Data;
 using AddIns_Global_View;
 using Alnonex.Framework.UIFrame;
 

@@ -6,7 +6,6 @@ using System.IO;
 using System.Resources;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Communication.Data;
 using Alnonex.Framework.EvviTor;
 using Alnonex.Framework.UIFrame;
 using System.Windows.Forms;

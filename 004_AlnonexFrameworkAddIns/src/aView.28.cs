@@ -7,7 +7,6 @@ using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.IoC;
-using Alnonex.Framework.Entity;
 using System.ComponentModel;
 using Alnonex.Framework.EvviTor;
 using System.Data;

@@ -14,7 +14,6 @@ namespace Alnonex.Framework.AddIns
     using Alnonex.Framework.AddIn.WinForms;
     using Alnonex.Framework.Client;
     using Alnonex.Framework.Communication;
-    using Alnonex.Framework.Entity;
     using Alnonex.Framework.EvviTor;
     using Alnonex.Framework.IoC;
     using Alnonex.Framework.MVP;

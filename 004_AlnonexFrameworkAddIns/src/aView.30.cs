@@ -17,7 +17,6 @@ using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.MVP;
-using Alnonex.Framework.Entity;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.PowerPacks;
 using System.Data;

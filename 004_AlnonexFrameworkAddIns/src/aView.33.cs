@@ -2,12 +2,10 @@ using System;
 using System.Windows.Forms;
 using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.AddIn;
-using Alnonex.Framework.Data;
 using System.Data;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Alnonex.Framework.EvviTor;
-using Alnonex.Framework.Communication.Data;
 using System.Linq;
 using AddIns_Global_View;
 

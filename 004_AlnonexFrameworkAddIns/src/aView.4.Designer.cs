@@ -20,37 +20,13 @@ namespace Alnonex.Framework.AddIns
 	using global::Alnonex.Framework.AddIn;
 	using global::Alnonex.Framework.AddIn.WinForms;
 	using global::Alnonex.Framework.Client;
-	using global::Alnonex.Framework.Client.Toolkit;
-	using global::Alnonex.Framework.Client.DataReport;
-	using global::Alnonex.Framework.Client.DataReport.Model;
-	using global::Alnonex.Framework.Client.DataReport.Parser.FORMULA;
-	using global::Alnonex.Framework.Client.DataReport.Parser.TRANSACTION;
-	using global::Alnonex.Framework.Client.PubTool;
-	using global::Alnonex.Framework.Client.Quote;
 	using global::Alnonex.Framework.Communication;
-	using global::Alnonex.Framework.Communication.Channel;
-	using global::Alnonex.Framework.Communication.Serialize;
-	using global::Alnonex.Framework.Controls.Components;
-	using global::Alnonex.Framework.Controls.Components.MultipleGrid;
-	using global::Alnonex.Framework.Controls.Controls;
-	using global::Alnonex.Framework.Controls.Controls.Forms;
-	using global::Alnonex.Framework.Controls.Controls.LedControl;
-	using global::Alnonex.Framework.Controls.Controls.MultipleGrid;
-	using global::Alnonex.Framework.Controls.Globals;
-	using global::Alnonex.Framework.Controls.PublicControl;
-	using global::Alnonex.Framework.Entity;
 	using global::Alnonex.Framework.EvviTor;
-	using global::Alnonex.Framework.EvviTor.Components;
-	using global::Alnonex.Framework.EvviTor.Controls;
 	using global::Alnonex.Framework.IoC;
 	using global::Alnonex.Framework.Log;
 	using global::Alnonex.Framework.MVP;
-	using global::Alnonex.Framework.MVP.Views.WinForms;
 	using global::Alnonex.Framework.Quote;
-	using global::Alnonex.Framework.Quote.Entity;
 	using global::Alnonex.Framework.UIFrame;
-	using global::Alnonex.Framework.UIFrame.Termination;
-	using global::Alnonex.Framework.UIFrame.Theme;
 
 	public partial class aView : AddInPartBase
 	{

@@ -8,7 +8,6 @@ using Alnonex.Framework.Communication;
 using System.IO.Compression;
 using System.Xml.Serialization;
 using Alnonex.Framework.Quote;
-using Alnonex.Framework.Constant;
 
 namespace Alnonex.Framework.AddIns
 {

@@ -7,7 +7,6 @@ namespace Alnonex.Framework.AddIns
     using System.Windows.Forms;
     using System.Collections.Generic;
     using Alnonex.Framework.Client;
-    using Alnonex.Framework.Entity;
     using Alnonex.Framework.Communication;
 
     public partial class aView

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Entity;
 using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.IoC;
 using AddIns_Global_View;

@@ -11,7 +11,6 @@ using System.Data.SQLite;
 using Alnonex.Framework.Quote;
 using AddIns_Global_View;
 using Alnonex.Framework.Client;
-using Alnonex.Framework.Entity;
 using Microsoft.VisualBasic.PowerPacks;
 
 

@@ -4,7 +4,6 @@ using System;
 using Alnonex.Framework.EvviTor;
 using System.Windows.Forms;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Entity;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.MVP;
 using Alnonex.Framework.UIFrame;

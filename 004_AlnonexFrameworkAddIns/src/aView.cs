@@ -3,7 +3,6 @@ using Alnonex.Framework.IoC;
 using Alnonex.Framework.Log;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.UIFrame;
-using Alnonex.Framework.Entity;
 using Alnonex.Framework.MVP;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;

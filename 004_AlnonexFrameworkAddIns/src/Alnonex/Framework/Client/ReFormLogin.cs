@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Entity;
 using Alnonex.Framework.EvviTor;
 using Alnonex.Framework.IoC;
 using Alnonex.Framework.MVP.SmartParts;
