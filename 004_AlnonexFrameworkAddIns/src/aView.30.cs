@@ -7,10 +7,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Resources;
 
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraNavBar;
-using DevExpress.XtraPrinting;
 
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;
@@ -20,7 +17,6 @@ using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.MVP;
-using Alnonex.Framework.Entity;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.PowerPacks;
 using System.Data;
