@@ -11,6 +11,9 @@ namespace Alnonex.Framework.Communication
     {
         /// <summary>The logged-in operator, or null.</summary>
         IIdentity Identity { get; }
+
+        /// <summary>The trading (T2) data handler of this factory.</summary>
+        IT2DataHandler GetT2Data();
     }
 
     /// <summary>Identity of an operator.</summary>
