@@ -106,12 +106,12 @@ namespace Alnonex.Tests
             Login(t2, "100002", "222222");
             decimal before = EnableBalance(t2);
 
-            // below the last price (8.20): the order stays open
+            // below the last price (9.76): the order stays open
             DataRow buy = AsyCall(t2, 619003, AccountKeys("otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way"),
-                AccountValues("600001", 100m, 8.00m, "0B0", "A", "7")).Rows[0];
+                AccountValues("600200", 100m, 9.50m, "0B0", "A", "7")).Rows[0];
             Assert.Equal("0", Convert.ToString(buy["error_no"]));
             string entrustNo = Convert.ToString(buy["entrust_no"]);
-            Assert.Equal(before - 800m, EnableBalance(t2));
+            Assert.Equal(before - 950m, EnableBalance(t2));
             DataTable open = AsyCall(t2, 619005, AccountKeys("request_num"), AccountValues(10000));
             Assert.Contains(open.Rows.Cast<DataRow>(), r => Convert.ToString(r["entrust_no"]) == entrustNo);
 
