@@ -51,6 +51,9 @@ namespace h5sdkCSharp
         /// <summary>The trading day of the minute bars.</summary>
         public uint TradeDate;
 
+        /// <summary>The folder whose files message 2001 serves (line "files|folder"; relative to the program's folder).</summary>
+        public string FileFolder = "h5files";
+
         public static H5MarketData Load()
         {
             return Parse(File.ReadAllLines(Locate(), Encoding.UTF8));
@@ -88,6 +91,9 @@ namespace h5sdkCSharp
                 string[] f = line.Split('|');
                 switch (f[0])
                 {
+                    case "files":
+                        data.FileFolder = f[1];
+                        break;
                     case "stock":
                         H5Instrument inst = new H5Instrument
                         {

@@ -3,7 +3,7 @@
 // 2003, snapshots 3001, keyboard wizard 3002, subscriptions 4001 with pushes, sort 5001, trend
 // 6001, candles 6002/6003, ticks 6005), each computed from the market data file (H5MarketData):
 // snapshots from the last bars, candles of every period aggregated from the minute and day bars.
-// Files (2001) are served from the folder "h5files" beside the program, when it holds them.
+// Files (2001) are served from the folder that the data file's "files|" line names (h5files beside the program).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -44,9 +44,6 @@ namespace h5sdkCSharp
 
         /// <summary>Milliseconds between two pushes of the subscribed snapshots.</summary>
         public static int PushPeriodMs = 5000;
-
-        /// <summary>The folder of the files served by message 2001.</summary>
-        public const string FileFolder = "h5files";
 
         private static H5QuoteServer instance;
         private static readonly object instanceLock = new object();
@@ -448,8 +445,8 @@ namespace h5sdkCSharp
         }
 
         /// <summary>
-        /// A slice of a file of the folder h5files: FILE_OFFSET where it starts, FILE_LENGTH the
-        /// bytes still left after it, CRC the file's checksum. A file type without a name asks for
+        /// A slice of a file of the file folder: FILE_OFFSET where the next slice starts, FILE_LENGTH
+        /// the bytes still left after this one, CRC the file's checksum. A file type without a name asks for
         /// that type's file (4 WELCOME.HTM, 5 DYNNEWS.INI, 6 BLOCK.INI, ...).
         /// </summary>
         private CH5IHsCommMessage File(CH5IHsCommMessage request, CH5IHsCommMessage answer)
@@ -457,7 +454,7 @@ namespace h5sdkCSharp
             CH5IRecord req = request.GetBody();
             string name = Encoding.UTF8.GetString(req.GetItem(H5Tag.HQ_FILE_NAME).GetRawData(0)).Replace('\\', '/').TrimStart('/');
             if (name.Length == 0) name = DefaultFileName(req.GetItem(H5Tag.HQ_FILE_TYPE).GetInt32(0));
-            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FileFolder);
+            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, data.FileFolder);
             string path = Path.GetFullPath(Path.Combine(root, name));
             if (name.Length == 0 || !path.StartsWith(Path.GetFullPath(root)) || !System.IO.File.Exists(path))
                 return ErrorAnswer(request, 3, "文件不存在" + name);
@@ -470,7 +467,7 @@ namespace h5sdkCSharp
             CH5IRecord body = answer.GetBody();
             body.GetItem(H5Tag.HQ_FILE_NAME).SetString(name, 0);
             body.GetItem(H5Tag.ORGINAL_DATA).SetRawData(slice, 0);
-            body.GetItem(H5Tag.FILE_OFFSET).SetInt64(offset, 0);
+            body.GetItem(H5Tag.FILE_OFFSET).SetInt64(offset + (ulong)length, 0);
             body.GetItem(H5Tag.FILE_LENGTH).SetInt32((uint)((ulong)content.Length - offset - (ulong)length), 0);
             body.GetItem(H5Tag.CRC).SetInt32(Crc(content), 0);
             return answer;
