@@ -115,5 +115,13 @@ namespace Alnonex.Framework.EvviTor
             // Returns the raw result so that callers can tell No from Cancel.
             return MessageBox.Show(prompt, Resources.ShowConfirm, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
         }
+
+        /// <summary>
+        /// The window the next message belongs to: the active one.
+        /// </summary>
+        public static Alnonex.Framework.EvviTor.CommonControl.MessageInfo GetMessageInfo()
+        {
+            return new Alnonex.Framework.EvviTor.CommonControl.MessageInfo { Owner = Form.ActiveForm };
+        }
     }
 }

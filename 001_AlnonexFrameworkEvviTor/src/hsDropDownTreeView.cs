@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using Alnonex.Framework.EvviTor.Properties;
-using Alnonex.Framework.EvviTor.XPanderControls;
 
 namespace Alnonex.Framework.EvviTor
 {

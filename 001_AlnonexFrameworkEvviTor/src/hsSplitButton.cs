@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.ComponentModel;
 
 using Alnonex.Framework.EvviTor.Properties;
-using Alnonex.Framework.EvviTor.XPanderControls;
 
 namespace Alnonex.Framework.EvviTor
 {
