@@ -32,37 +32,93 @@ namespace Alnonex.Framework.EvviTor
             public byte[] rgbReserved;
         }
 
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        public static extern IntPtr FindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpszClass, string lpszWindow);
+        // user32 is only at hand on Windows; elsewhere (Mono) the tab strip has no native up-down
+        // window, so the calls answer "none": no window, not visible, empty rectangles, keys up.
+        private static bool IsWindows
+        {
+            get { return Environment.OSVersion.Platform == PlatformID.Win32NT; }
+        }
 
-        [DllImport("user32.dll")]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        public static extern bool IsWindowVisible(IntPtr hWnd);
+        public static IntPtr FindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpszClass, string lpszWindow)
+        {
+            return IsWindows ? User32.FindWindowEx(hwndParent, hwndChildAfter, lpszClass, lpszWindow) : IntPtr.Zero;
+        }
 
-        [DllImport("user32.dll")]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        public static extern bool GetWindowRect(IntPtr hWnd, ref RECT lpRect);
+        public static bool IsWindowVisible(IntPtr hWnd)
+        {
+            return IsWindows && User32.IsWindowVisible(hWnd);
+        }
 
-        [DllImport("user32.dll")]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        public static extern bool GetClientRect(IntPtr hWnd, ref RECT lpRect);
+        public static bool GetWindowRect(IntPtr hWnd, ref RECT lpRect)
+        {
+            return IsWindows && User32.GetWindowRect(hWnd, ref lpRect);
+        }
 
-        [DllImport("user32.dll")]
-        public static extern short GetKeyState(int nVirtKey);
+        public static bool GetClientRect(IntPtr hWnd, ref RECT lpRect)
+        {
+            return IsWindows && User32.GetClientRect(hWnd, ref lpRect);
+        }
 
-        [DllImport("user32.dll")]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        public static extern bool GetCursorPos(ref Point lpPoint);
+        public static short GetKeyState(int nVirtKey)
+        {
+            return IsWindows ? User32.GetKeyState(nVirtKey) : (short)0;
+        }
 
-        [DllImport("user32.dll")]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        public static extern bool PtInRect(ref RECT lprc, Point pt);
+        public static bool GetCursorPos(ref Point lpPoint)
+        {
+            if (!IsWindows)
+            {
+                lpPoint = System.Windows.Forms.Cursor.Position;
+                return true;
+            }
+            return User32.GetCursorPos(ref lpPoint);
+        }
 
-        [DllImport("user32.dll")]
-        public static extern IntPtr BeginPaint(IntPtr hWnd, ref PAINTSTRUCT lpPaint);
+        public static bool PtInRect(ref RECT lprc, Point pt)
+        {
+            return pt.X >= lprc.Left && pt.X < lprc.Right && pt.Y >= lprc.Top && pt.Y < lprc.Bottom;
+        }
 
-        [DllImport("user32.dll")]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        public static extern bool EndPaint(IntPtr hWnd, ref PAINTSTRUCT lpPaint);
+        public static IntPtr BeginPaint(IntPtr hWnd, ref PAINTSTRUCT lpPaint)
+        {
+            return IsWindows ? User32.BeginPaint(hWnd, ref lpPaint) : IntPtr.Zero;
+        }
+
+        public static bool EndPaint(IntPtr hWnd, ref PAINTSTRUCT lpPaint)
+        {
+            return IsWindows && User32.EndPaint(hWnd, ref lpPaint);
+        }
+
+        private static class User32
+        {
+            [DllImport("user32.dll", CharSet = CharSet.Auto)]
+            public static extern IntPtr FindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpszClass, string lpszWindow);
+
+            [DllImport("user32.dll")]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool IsWindowVisible(IntPtr hWnd);
+
+            [DllImport("user32.dll")]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool GetWindowRect(IntPtr hWnd, ref RECT lpRect);
+
+            [DllImport("user32.dll")]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool GetClientRect(IntPtr hWnd, ref RECT lpRect);
+
+            [DllImport("user32.dll")]
+            public static extern short GetKeyState(int nVirtKey);
+
+            [DllImport("user32.dll")]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool GetCursorPos(ref Point lpPoint);
+
+            [DllImport("user32.dll")]
+            public static extern IntPtr BeginPaint(IntPtr hWnd, ref PAINTSTRUCT lpPaint);
+
+            [DllImport("user32.dll")]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool EndPaint(IntPtr hWnd, ref PAINTSTRUCT lpPaint);
+        }
     }
 }

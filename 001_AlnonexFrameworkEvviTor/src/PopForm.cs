@@ -260,11 +260,11 @@ namespace Alnonex.Framework.EvviTor
             {
                 // Slides up from the bottom edge and activates the form. AnimateWindow runs for
                 // the full 1000 ms before returning.
-                AnimateWindow(Handle, 1000, PopFormVFX.AW_VER_NEGATIVE | PopFormVFX.AW_ACTIVE | PopFormVFX.AW_SLIDE);
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT) AnimateWindow(Handle, 1000, PopFormVFX.AW_VER_NEGATIVE | PopFormVFX.AW_ACTIVE | PopFormVFX.AW_SLIDE);
             }
             else
             {
-                AnimateWindow(Handle, 1000, PopFormVFX.AW_HIDE | PopFormVFX.AW_BLEND);
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT) AnimateWindow(Handle, 1000, PopFormVFX.AW_HIDE | PopFormVFX.AW_BLEND);
             }  
         }
 

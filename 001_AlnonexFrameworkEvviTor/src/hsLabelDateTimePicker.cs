@@ -29,8 +29,8 @@ namespace Alnonex.Framework.EvviTor
         public hsLabelDateTimePicker()
         {
             InitializeComponent();
-            this.hsDateTimePicker1.MaxDate = DateTime.MaxValue;
-            this.hsDateTimePicker1.MinDate = DateTime.MinValue;
+            this.hsDateTimePicker1.MaxDate = DateTimePicker.MaximumDateTime;
+            this.hsDateTimePicker1.MinDate = DateTimePicker.MinimumDateTime;
             //必须设置
             this.hsDateTimePicker1.EnableInstantValidation = false;
             // ctrlValidator receives both this control and the inner picker.

@@ -702,7 +702,7 @@ namespace Alnonex.Framework.EvviTor
 
                     // The window DC covers the whole window, border included, so the line can sit
                     // on the bottom edge rather than inside the client area.
-                    IntPtr hdc = GetWindowDC(m.HWnd);
+                    IntPtr hdc = Environment.OSVersion.Platform == PlatformID.Win32NT ? GetWindowDC(m.HWnd) : IntPtr.Zero;
 
                     if (hdc.ToInt32() == 0)
                     {

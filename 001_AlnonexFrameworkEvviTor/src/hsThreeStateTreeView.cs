@@ -74,11 +74,34 @@ namespace Alnonex.Framework.EvviTor
             // 
             this.m_TriStateImages.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("m_TriStateImages.ImageStream")));
             this.m_TriStateImages.TransparentColor = System.Drawing.Color.Magenta;
+            if (this.m_TriStateImages.Images.Count == 0)
+                this.m_TriStateImages.Images.AddRange(DrawTriStateImages());
             this.m_TriStateImages.Images.SetKeyName(0, "Indeterminate.png");
             this.m_TriStateImages.Images.SetKeyName(1, "UnChecked.png");
             this.m_TriStateImages.Images.SetKeyName(2, "Checked.png");
             this.ResumeLayout(false);
 
+        }
+
+        /// <summary>
+        /// The three state pictures (indeterminate, unchecked, checked) drawn as check boxes, where
+        /// the resources hold none.
+        /// </summary>
+        private static System.Drawing.Image[] DrawTriStateImages()
+        {
+            ButtonState[] states = { ButtonState.Checked | ButtonState.Inactive, ButtonState.Normal, ButtonState.Checked };
+            System.Drawing.Image[] images = new System.Drawing.Image[states.Length];
+            for (int i = 0; i < states.Length; i++)
+            {
+                System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(16, 16);
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+                {
+                    g.Clear(System.Drawing.Color.Magenta);
+                    ControlPaint.DrawCheckBox(g, 2, 2, 13, 13, states[i] | ButtonState.Flat);
+                }
+                images[i] = bitmap;
+            }
+            return images;
         }
 
         #endregion

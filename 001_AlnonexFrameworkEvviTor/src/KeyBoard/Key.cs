@@ -41,7 +41,7 @@ namespace Alnonex.Framework.EvviTor.KeyBoard
         protected override void OnMouseEnter(EventArgs e)
         {
             _isMouseHover = true;
-            IntPtr hdc = GetWindowDC(Handle);
+            IntPtr hdc = Environment.OSVersion.Platform == PlatformID.Win32NT ? GetWindowDC(Handle) : IntPtr.Zero;
             // A zero handle means no device context was obtained, so the redraw is skipped and the
             // hover state is picked up by the next normal paint.
             if (hdc.ToInt32() == 0)
@@ -85,7 +85,7 @@ namespace Alnonex.Framework.EvviTor.KeyBoard
             // Clearing the pressed state first makes this redraw show hover or normal colours
             // again.
             OnMouseUpDeal(e);
-            IntPtr hdc = GetWindowDC(Handle);
+            IntPtr hdc = Environment.OSVersion.Platform == PlatformID.Win32NT ? GetWindowDC(Handle) : IntPtr.Zero;
             if (hdc.ToInt32() == 0)
             {
                 return;
