@@ -392,11 +392,18 @@ namespace Alnonex.Framework.EvviTor
             get { return dataSourceEx; }
         }
 
-        [Browsable(false)]
+        /// <summary>
+        /// How many items the open list shows at once.
+        /// </summary>
+        [DefaultValue(8)]
         public int ItemCount
         {
-            get { return this.Items.Count; }
-            set { }
+            get { return this.MaxDropDownItems; }
+            set
+            {
+                if (value > 0)
+                    this.MaxDropDownItems = value;
+            }
         }
 
         internal List<string> ShowColumnNames
