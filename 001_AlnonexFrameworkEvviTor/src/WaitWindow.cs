@@ -30,14 +30,6 @@ namespace Alnonex.Framework.EvviTor
         internal Control Parent { get; private set; }
 
         /// <summary>
-        /// True once the user closed the box before the work was done.
-        /// </summary>
-        public bool Cancelled
-        {
-            get { return _Cancelled; }
-        }
-
-        /// <summary>
         /// Changes the message while the work runs.
         /// </summary>
         public string Message

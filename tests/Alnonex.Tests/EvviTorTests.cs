@@ -93,7 +93,7 @@ namespace Alnonex.Tests
                 pager.TargetGrid = grid;
                 pager.TargetDataSource = table;
 
-                Func<List<int>> shown = () => ((IEnumerable<DataRowView>)((System.Collections.IEnumerable)GridRows(grid)).Cast<DataRowView>()).Select(r => (int)r["id"]).ToList();
+                Func<List<int>> shown = () => GridRows(grid).Cast<DataRowView>().Select(r => (int)r["id"]).ToList();
 
                 Assert.Equal(3, pager.PageCount);
                 Assert.Equal(Enumerable.Range(1, 10), shown());
