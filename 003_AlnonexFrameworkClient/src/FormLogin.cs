@@ -354,7 +354,7 @@ namespace Alnonex.Framework.Client
                             string isDistributed = row["char_config"].ToString();
                             if (isDistributed.Equals("1"))
                             {
-                                GlobalData.isDangDianLogin = true;
+                                GlobalData.isDanDianLogin = true;
                             }
                         }
 
@@ -1173,17 +1173,11 @@ namespace Alnonex.Framework.Client
 
                 if (tradeBizUnity.loginAccount == null)
                 {
-                    tradeBizUnity.loginAccount = new List<AccountInfo>();
+                    tradeBizUnity.loginAccount = new List<string>();
                 }
-                AccountInfo ai = new AccountInfo();
-                ai.accountAndName = accountAndName;
-                ai.holderName = GlobalData.holderName;
-                ai.otcexchTypeStr = tradeBizUnity.otcexchTypeStr;
-                ai.account = GlobalData.account;
-                ai.password = GlobalData.password;
-                ai.fundAccount = GlobalData.fundAccount;
-                ai.otcAccount = GlobalData.otcAccount;
-                ai.branchNo = GlobalData.branchNo;
+                // One entry "account[name],account,password,fund,otc", the form the account list
+                // of the global view splits.
+                string ai = accountAndName + "," + GlobalData.account + "," + GlobalData.password + "," + GlobalData.fundAccount + "," + GlobalData.otcAccount;
 
                 if (!tradeBizUnity.loginAccount.Contains(ai))
                 {
