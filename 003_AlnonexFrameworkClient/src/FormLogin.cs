@@ -1387,7 +1387,7 @@ namespace Alnonex.Framework.Client
         {
             if (GlobalData.xinYongHuZhuCeURL == "")
             {
-                this.hsLinkLabel1.Visible = false;
+                // No registration web page: the link opens the client's own registration form.
             }
             else
             {
@@ -2572,6 +2572,7 @@ namespace Alnonex.Framework.Client
             {
                 if (GlobalData.xinYongHuZhuCeURL == "")
                 {
+                    new FormRegister(communication.DBFactory.GetT2Data()).ShowDialog(this);
                     return;
                 }
                 System.Diagnostics.Process.Start(GlobalData.xinYongHuZhuCeURL);
