@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using AddIns_Global_View;
+using Alnonex.Framework.Communication;
+using Alnonex.H5.SDK;
+using Xunit;
+
+namespace Alnonex.Tests
+{
+    /// <summary>
+    /// 005 GlobalView as the program joins it: trading requests of tradeBizUnity to the trading
+    /// stand-in, quote requests and pushes through GlobalData/SdkCallback/Subscribe to the quote
+    /// stand-in.
+    /// </summary>
+    public class GlobalViewTests
+    {
+        private static readonly object sessionLock = new object();
+
+        /// <summary>GlobalData.session made and logged on the way FormLogin does it, with SdkCallback's handlers.</summary>
+        private static void QuoteSession()
+        {
+            lock (sessionLock)
+            {
+                if (GlobalData.session != null && GlobalData.PriceScale != 0)
+                    return;
+                IH5SdkAdapter sdk = H5SDK.CreateH5SdkAdapter("xxx-xxx-xxx", "yyy-yyy-yyy", null, null, true);
+                ISessionOptions options = sdk.CreateSessionOptions();
+                options.SetServerIp("127.0.0.1", 0);
+                options.SetServerPort(9999, 0);
+                SdkCallback.connectedEvent.Reset();
+                GlobalData.session = sdk.CreateSession(options);
+                GlobalData.session.OnConnectEvent += SdkCallback.session_OnConnectEvent;
+                GlobalData.session.OnSdkLoginEvent += SdkCallback.session_OnSdkLoginEvent;
+                GlobalData.session.OnReceivedEvent += SdkCallback.session_OnReceivedEvent;
+                sdk.StartAllSessions(false);
+                Assert.True(SdkCallback.connectedEvent.WaitOne(10000), "no answer to the 1001 client login");
+                GlobalData.marketTypes = new List<int> { 257 };
+                GlobalData.insertStockInit(GlobalData.getStockInitInformationList(GlobalData.marketTypes));
+            }
+        }
+
+        /// <summary>A stock (not an index) of the quote stand-in's code list.</summary>
+        private static string AStock()
+        {
+            return GlobalData.getStockInitDt().Rows.Cast<DataRow>().First(r => Convert.ToString(r["CodeType"]).EndsWith(".ESA"))["StockID"].ToString();
+        }
+
+        private static IT2DataHandler TradingSession()
+        {
+            string ini = Path.Combine(Path.GetTempPath(), "t2sdk-globalview.ini");
+            File.WriteAllText(ini, "[t2sdk]\r\nservers=127.0.0.1:9001\r\nlicense_file=\r\nlicense_no=\r\n");
+            IT2DataHandler t2 = new T2DataHandler();
+            t2.Init(ini);
+            t2.Connect(3000);
+            return t2;
+        }
+
+        [Fact]
+        public void HistoryDealQueryOfTradeBizUnityFillsTheTableAndTheLocalStore()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "globalview-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            string oldRoot = tradeBizUnity.rootDirectory;
+            try
+            {
+                tradeBizUnity.rootDirectory = root;
+                GlobalData.T2 = TradingSession();
+                GlobalData.account = "100001";
+                GlobalData.password = "111111";
+                GlobalData.fundAccount = "100001";
+
+                DataTable deals = tradeBizUnity.getHistoryDealInfo(0, 20000101, 20991231);
+
+                Assert.NotNull(deals);
+                List<string> codes = deals.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["otc_code"])).ToList();
+                Assert.Contains("600000", codes);
+                Assert.Contains("000001", codes);
+                // the deals of earlier days are stored and read back by account and date range
+                Assert.Equal(deals.Rows.Count, tradeBizUnity.getBackDealInfoNum("100001", 20000101, 20991231));
+                Assert.Equal(deals.Rows.Count - 1, tradeBizUnity.getBackDealInfoList(1, "100001", 20000101, 20991231).Count);
+                Assert.Equal(0, tradeBizUnity.getBackDealInfoNum("100002", 20000101, 20991231));
+                Assert.NotNull(tradeBizUnity.getLatestDealInfo(20000101));
+                // a wrong password reaches the stand-in too and comes back as its error row
+                GlobalData.password = "000000";
+                DataTable refused = tradeBizUnity.getHistoryDealInfo(0, 20000101, 20991231);
+                Assert.NotEqual("0", Convert.ToString(refused.Rows[0]["error_no"]));
+            }
+            finally
+            {
+                tradeBizUnity.rootDirectory = oldRoot;
+                GlobalData.password = "";
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
+        public void SubscribedQuoteComesBackThroughSdkCallbackIntoGlobalData()
+        {
+            QuoteSession();
+            string code = AStock();
+            QuoteData snapshot = GlobalData.getQuoteInfo(code);
+            QuoteData pushed = null;
+            ManualResetEvent arrived = new ManualResetEvent(false);
+            Action<QuoteData> handler = q => { if (q.StockID == code) { pushed = q; arrived.Set(); } };
+            Subscribe.CallBackEventTrade += handler;
+            try
+            {
+                GlobalData.subscribeCodes(new List<string> { code });
+                Assert.True(arrived.WaitOne(10000), "no push of the subscribed code");
+            }
+            finally
+            {
+                Subscribe.CallBackEventTrade -= handler;
+            }
+            Assert.Equal(snapshot.last, pushed.last);
+            Assert.Equal(snapshot.preClose, pushed.preClose);
+            Assert.True(pushed.last > 0);
+            Assert.True(GlobalData.difPricelist.ContainsKey(code));
+        }
+
+        [Fact]
+        public void AsynchronousKLineRequestAnswersThroughAnswerProcess()
+        {
+            QuoteSession();
+            string code = AStock();
+            List<Kline> answer = null;
+            ManualResetEvent arrived = new ManualResetEvent(false);
+            Action<List<Kline>> handler = k => { answer = k; arrived.Set(); };
+            AnswerProcess.AnswerKineListChange += handler;
+            try
+            {
+                GlobalData.AsyngetKLineInfo(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_DAY, "changeKLine");
+                Assert.True(arrived.WaitOne(10000));
+            }
+            finally
+            {
+                AnswerProcess.AnswerKineListChange -= handler;
+            }
+            List<Kline> last10 = GlobalData.getKLineInfoByRange(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_DAY, "", false);
+            Assert.True(answer.Count > 10);
+            Assert.Equal(10, last10.Count);
+            Assert.Equal(answer.Last().Time, last10.Last().Time);
+            Assert.True(answer.All(k => k.LowPrice <= k.OpenPrice && k.OpenPrice <= k.HighPrice && k.LowPrice <= k.ClosePrice && k.ClosePrice <= k.HighPrice));
+        }
+    }
+}
