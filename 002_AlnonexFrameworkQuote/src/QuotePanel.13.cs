@@ -1,11 +1,9 @@
 using AddIns_Global_View;
-using Alnonex.Framework.EvviTor.ColorDiy;
 using Alnonex.Framework.Quote.ChartElement;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq;
-using Microsoft.VisualBasic.PowerPacks;
 using Alnonex.Framework.Quote.Properties;
 using Alnonex.Framework.EvviTor;
 

@@ -4,12 +4,9 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Alnonex.Framework.Quote.ChartElement;
 using System.Timers;
-using Alnonex.Framework.Windows.Forms;
 using AddIns_Global_View;
 using Alnonex.Framework.Communication;
-using AlnonexHscomm;
 using System.Linq;
-using Alnonex.Framework.Common;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Alnonex.Framework.Quote
