@@ -1,8 +1,8 @@
 using System;
+using Alnonex.Framework.AddIn;
 using System.Xml;
 using System.Drawing;
 
-using Alnonex.Framework.AddIn;
 
 
 namespace Alnonex.Framework.EvviTor

@@ -10,16 +10,13 @@ using DevExpress.XtraNavBar;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;
 using Alnonex.Framework.Client;
-using Alnonex.Framework.Entity;
 using Alnonex.Framework.EvviTor;
 using Alnonex.Framework.IoC;
 using Alnonex.Framework.MVP;
 using Alnonex.Framework.MVP.Collections;
-using Alnonex.Framework.MVP.Event;
 using Alnonex.Framework.Quote;
 using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.AddIns.Properties;
-using Alnonex.Framework.Communication.Tcp;
 
 namespace Alnonex.Framework.AddIns
 {

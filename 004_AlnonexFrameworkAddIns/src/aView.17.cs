@@ -2,14 +2,11 @@ namespace Alnonex.Framework.AddIns
 {
     using AddIns_Global_View;
     using Alnonex.Framework.AddIn;
-    using Alnonex.Framework.AddIns.Plugin;
     using Alnonex.Framework.AddIns.Properties;
-    using Alnonex.Framework.AddIns.Service;
     using Alnonex.Framework.Client;
     using Alnonex.Framework.Communication;
     using Alnonex.Framework.EvviTor;
     using Alnonex.Framework.MVP.Collections;
-    using Alnonex.Framework.MVP.Events;
     using Alnonex.Framework.Quote;
     using Alnonex.Framework.Quote.QuoteControl;
     using Alnonex.Framework.UIFrame;

@@ -7,23 +7,16 @@ using Alnonex.Framework.UIFrame;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.IoC;
-using Alnonex.Framework.Entity;
 using System.ComponentModel;
 using Alnonex.Framework.EvviTor;
 using System.Data;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.Quote;
-using MABStockControl.DefineClass;
-using MABStockControl.Quote;
-using MABStockControl;
-using MABStockControl.TradeBLL;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Timers;
 using AddIns_Global_View;
 using DevExpress.XtraGrid;
 using Alnonex.Framework.AddIns.Properties;
-using MABSpecialBusinessAddIn.BLL;
-using MABSpecialBusinessAddIn.Model;
 namespace Alnonex.Framework.AddIns
 {
     public partial class aView : AddInPartBase

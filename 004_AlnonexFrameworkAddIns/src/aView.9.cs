@@ -4,7 +4,6 @@ using System.Data;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using DevExpress.XtraTab;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.UIFrame;
@@ -12,7 +11,6 @@ using System.Data.SQLite;
 using Alnonex.Framework.Quote;
 using AddIns_Global_View;
 using Alnonex.Framework.Client;
-using Alnonex.Framework.Entity;
 using Microsoft.VisualBasic.PowerPacks;
 
 
