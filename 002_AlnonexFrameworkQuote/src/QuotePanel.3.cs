@@ -192,9 +192,9 @@ namespace Alnonex.Framework.Quote
         /// <summary>
         /// 异步接收订阅的数据
         /// </summary>
-        private void Asyn_SendSuccess(List<QuoteData> sender)
+        private void Asyn_SendSuccess(QuoteData sender)
         {
-            List<QuoteData> getList = sender;
+            List<QuoteData> getList = new List<QuoteData> { sender };
             QuoteData quoteData = null;
             for (int i = 0; i < getList.Count; i++)
             {
