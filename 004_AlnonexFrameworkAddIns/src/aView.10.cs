@@ -226,7 +226,7 @@ namespace Alnonex.Framework.AddIns
         }
 
         /// <summary>
-        /// Writes the scaled bank balance into txtOutMoney.
+        /// Writes the bank balance into hsTextBox4.
         /// </summary>
         private void DealBankMoneyData(DataTable dt)
         {
@@ -236,13 +236,11 @@ namespace Alnonex.Framework.AddIns
                     if (this.IsDisposed) return;
 
                     DataTable data = dt.Copy();
-                    // The bank balance is scaled by HqDecimalType.price_multiply before display,
-                    // e.g. a bank_money of 12.5 with a multiplier of 100 shows 1250; an empty
-                    // reply clears the box.
+                    // An empty reply clears the box.
                     if (data.Rows.Count > 0)
-                        txtOutMoney.Text = (Convert.ToDecimal(data.Rows[0]["bank_money"]) * HqDecimalType.price_multiply).ToString();
+                        hsTextBox4.Text = Convert.ToDecimal(data.Rows[0]["bank_money"]).ToString();
                     else
-                        txtOutMoney.Text = "";
+                        hsTextBox4.Text = "";
                 });
         }
         #endregion
@@ -435,7 +433,7 @@ namespace Alnonex.Framework.AddIns
                     DataTable data = dt.Copy();
 
                     //委托类型为美金时
-                    if (txtMoneyType.Text == "USD")
+                    if (hsLabelComboBox1.GetValueToString(0) == "USD")
                     {
                         // In USD, rows are filtered on withdraw_flag and deposit_flag equal to 2,
                         // using the view's RowFilter.
@@ -579,8 +577,7 @@ namespace Alnonex.Framework.AddIns
 
         #region 权益代码查询
         /// <summary>
-        /// Loads all instruments for branch 11 into gridControlOtcCode; no client credentials are
-        /// sent.
+        /// Loads all instruments for branch 11; no client credentials are sent.
         /// </summary>
         private void otcCodeQuery()
         {
@@ -617,7 +614,7 @@ namespace Alnonex.Framework.AddIns
         }
 
         /// <summary>
-        /// Binds the instrument list to the grid and may set the current instrument in GlobalData.
+        /// May set the current instrument in GlobalData.
         /// </summary>
         private void DealOtcCodeData(DataTable dt)
         {
@@ -627,10 +624,10 @@ namespace Alnonex.Framework.AddIns
                     if (this.IsDisposed) return;
 
                     DataTable data = dt.Copy();
-                    gridControlOtcCode.DataSource = data;
+
                     // The instrument is chosen automatically only when exactly one row comes back;
-                    // with none or several, the GlobalData otc fields keep their earlier values
-                    // and the grid is the only output.
+                    // with none or several, the GlobalData otc fields keep their earlier values.
+
                     if (data.Rows.Count == 1)
                     {
                         GlobalData.otcCode = Convert.ToString(data.Rows[0]["otc_code"]);

@@ -22,7 +22,6 @@ namespace Alnonex.Framework.AddIns
                 ThreadPool.QueueUserWorkItem(no=>
                 {
                     showTip("互保卖权行权成功！");
-                    FormSwitch(button11,panel12,e12);
                 });
             }
             
@@ -110,7 +109,6 @@ namespace Alnonex.Framework.AddIns
                 ThreadPool.QueueUserWorkItem(no =>
                 {
                     showTip("银证转入（hk）请求已接受！");
-                    FormSwitch(btnChuRuJin,panel10,eventArgs10);
                 });
             }
 
@@ -185,7 +183,6 @@ namespace Alnonex.Framework.AddIns
                 ThreadPool.QueueUserWorkItem(no =>
                 {
                     showTip("银证转入（hk）撤销已接受！");
-                    FormSwitch(btnChuRuJin, panel10, eventArgs10);
                 });
             }
 
@@ -304,7 +301,6 @@ namespace Alnonex.Framework.AddIns
                 {
                     showTip("银证转入（bf）请求已接受！");
                     // Unlike the HK transfer, this returns to panel11.
-                    FormSwitch(btnChuRuJin, panel11, eventArgs11);
                 });
             }
         }

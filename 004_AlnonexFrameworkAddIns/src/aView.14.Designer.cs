@@ -189,62 +189,20 @@ namespace Alnonex.Framework.AddIns
         }
 
 
-        //交易成功后，取消按钮高亮，转到当日委托查询页面
+        //代码输入后，取得其名称、最小买卖单位和价格最小变动单位
         private void initBuyCodeData(string stockCode, string flag)
         {
-            tradeSuc(stockCode);
-        }
-
-        private void tradeSuc(string stockCode)
-        {
-            if (IsHandleCreated && (!IsDisposed))
+            buyPrice = AddIns_Global_View.tradeBizUnity.getBuyUnit(stockCode);
+            sellPrice = buyPrice;
+            buyFloatnum = AddIns_Global_View.tradeBizUnity.getFloatnum(stockCode);
+            sellFloatnum = buyFloatnum;
+            if (flag.Equals("generalSell"))
             {
-                ThreadPool.QueueUserWorkItem(delegate
-                {
-                    Invoke((MethodInvoker)delegate
-                    {
-                        ChangeButtonStatus(btnbuyOp);
-                        if (autoJump())
-                        {
-
-                            if (!IsDisposed && IsHandleCreated)
-                            {
-                  
-                                ThreadPool.QueueUserWorkItem(delegate
-                                {
-                                    Invoke((MethodInvoker)delegate
-                                    {
-
-                                        btnTodayWtCheck_Click(null, null);
-                                    });
-                                });
-
-                            }
-
-                        }
-
-
-                        else
-                        {
-                            if (!IsDisposed && IsHandleCreated)
-                            {
-
-                                ThreadPool.QueueUserWorkItem(delegate
-                                {
-                                    Invoke((MethodInvoker)delegate
-                                    {
-
-                                        isQuickTradeBuy = true;
-                                        tradeClear("market", stockCode, "market");
-                                        isQuickTradeBuy = false;
-
-                                    });
-                                });
-
-                            }
-                        }
-                    });
-                });
+                hsLabel32.Text = nameMostLeng(getOtcName(stockCode));
+            }
+            else if (flag.Equals("generalBuy") || flag.Equals("shenGou"))
+            {
+                lbStockName.Text = nameMostLeng(getOtcName(stockCode));
             }
         }
 

@@ -173,14 +173,8 @@ namespace Alnonex.Framework.AddIns
         {
             // Each handler is removed before it is added, so calling initTrade again does not
             // subscribe twice.
-            this.tradeSuccess -= trade_SendSuccess;
-            this.tradeSuccess += trade_SendSuccess;
             this.quoteSuccess -= quote_SendSuccess;
             this.quoteSuccess += quote_SendSuccess;
-            this.allStockInfoSuccess -= allStockInfo_SendSuccess;
-            this.allStockInfoSuccess += allStockInfo_SendSuccess;
-            this.initAllStockInfoSuccess -= initAllStockInfo_SendSuccess;
-            this.initAllStockInfoSuccess += initAllStockInfo_SendSuccess;
             Subscribe.CallBackEventTrade -= Asyn_SendSuccess;
             Subscribe.CallBackEventTrade += Asyn_SendSuccess;
             // Ordering matters: labels and stock info are set up first, and initPanelAndBtn then

@@ -760,7 +760,7 @@ namespace Alnonex.Framework.AddIns
         {
             if (e.KeyCode == System.Windows.Forms.Keys.Enter)
             {
-                btnOutOprHK_Click(null, null);
+                btnOutOpr_Click(null, null);
             }
         }
 
@@ -769,7 +769,7 @@ namespace Alnonex.Framework.AddIns
             int keyChar = e.KeyChar;
             if (keyChar == 0x0d)
             {
-                btnInOprHK_Click(null, null);
+                btnOutOpr_Click(null, null);
             }
 
             if ((keyChar < 0x30 || keyChar > 0x39) && keyChar != 0x08 && keyChar != 0x2e)
@@ -879,7 +879,7 @@ namespace Alnonex.Framework.AddIns
         {
             if (e.KeyCode == System.Windows.Forms.Keys.Enter)
             {
-                btnTransQueryHK_Click(null, null);
+                btnTransQuery_Click(null, null);
             }
         }
 

@@ -10,6 +10,7 @@ namespace Alnonex.Framework.AddIns
     using Alnonex.Framework.AddIn;
     using Alnonex.Framework.Communication;
     using Alnonex.Framework.UIFrame;
+    using Alnonex.Framework.EvviTor;
     using AddIns_Global_View;
 
     /// <summary>
@@ -87,6 +88,435 @@ namespace Alnonex.Framework.AddIns
             if (strArray[0] != "")
             {
                 setPanelVisibleText(strArray[0]);
+            }
+        }
+
+        #endregion
+    
+
+        #region 锁屏解锁面板
+
+        private void tbPassword_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                btnLogin_Click(null, null);
+            }
+        }
+
+        private void tbAccount_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                tbPassword.Focus();
+            }
+        }
+
+        private void lbLoginPassword_Click(object sender, EventArgs e)
+        {
+            tbPassword.Focus();
+        }
+
+        private void btnCancleLogin_Click(object sender, EventArgs e)
+        {
+            tbPassword.Clear();
+            tbPassword.Focus();
+        }
+
+        /// <summary>
+        /// 退出系统：与关闭按钮相同，关闭主窗体
+        /// </summary>
+        private void btnLoginExit_Click(object sender, EventArgs e)
+        {
+            btnTopClose_Click(null, null);
+        }
+
+        private void btnQuote_MouseHover(object sender, EventArgs e)
+        {
+            btnQuote.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.hangqing;
+        }
+
+        private void btnQuote_MouseLeave(object sender, EventArgs e)
+        {
+            btnQuote.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.hangqing;
+        }
+
+        private void btnTrade_MouseHover(object sender, EventArgs e)
+        {
+            btnTrade.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.jiaoyi;
+        }
+
+        private void btnTrade_MouseLeave(object sender, EventArgs e)
+        {
+            btnTrade.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.jiaoyi;
+        }
+
+        #endregion
+
+        #region 软键盘
+
+        /// <summary>软键盘窗口：解锁面板的“软键盘”按钮打开，按键输入到交易密码框</summary>
+        private Form softKeyBoardForm;
+        private bool softKeyBoardUpper = false;
+        private bool softKeyBoardShift = false;
+
+        private void btnSoftKeyBoard_Click(object sender, EventArgs e)
+        {
+            if (softKeyBoardForm == null || softKeyBoardForm.IsDisposed)
+            {
+                softKeyBoardForm = new Form();
+                softKeyBoardForm.Text = "软键盘";
+                softKeyBoardForm.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+                softKeyBoardForm.ShowInTaskbar = false;
+                softKeyBoardForm.StartPosition = FormStartPosition.Manual;
+                softKeyBoardForm.ClientSize = new System.Drawing.Size(13 * 30 + 6, 5 * 30 + 6);
+                FlowLayoutPanel keyPanel = new FlowLayoutPanel();
+                keyPanel.Dock = DockStyle.Fill;
+                keyPanel.Padding = new Padding(3);
+                foreach (Control key in new Control[] { btnSoftKeyBoard1, btnSoftKeyBoard2, btnSoftKeyBoard3, btnSoftKeyBoard4, btnSoftKeyBoard5, btnSoftKeyBoard6, btnSoftKeyBoard7, btnSoftKeyBoard8, btnSoftKeyBoard9, btnSoftKeyBoard10, btnSoftKeyBoard11, btnSoftKeyBoard12, btnSoftKeyBoard13, btnSoftKeyBoard14, btnSoftKeyBoard15, btnSoftKeyBoard16, btnSoftKeyBoard17, btnSoftKeyBoard18, btnSoftKeyBoard19, btnSoftKeyBoard20, btnSoftKeyBoard21, btnSoftKeyBoard22, btnSoftKeyBoard23, btnSoftKeyBoard24, btnSoftKeyBoard25, btnSoftKeyBoard26, btnSoftKeyBoard27, btnSoftKeyBoard28, btnSoftKeyBoard29, btnSoftKeyBoard30, btnSoftKeyBoard31, btnSoftKeyBoard32, btnSoftKeyBoard33, btnSoftKeyBoard34, btnSoftKeyBoard35, btnSoftKeyBoard36, btnSoftKeyBoard37, btnSoftKeyBoard38, btnSoftKeyBoard39, btnSoftKeyBoard40, btnSoftKeyBoard41, btnSoftKeyBoard42, btnSoftKeyBoard43, btnSoftKeyBoard44, btnSoftKeyBoard45, btnSoftKeyBoard46, btnSoftKeyBoard47, hsButton74, hsButton48, hsButton59, hsButton80 })
+                {
+                    key.Margin = new Padding(3);
+                    key.Visible = true;
+                    keyPanel.Controls.Add(key);
+                }
+                hsButton74.Size = hsButton48.Size = hsButton59.Size = hsButton80.Size = new System.Drawing.Size(54, 24);
+                softKeyBoardForm.Controls.Add(keyPanel);
+                // The keys stay with this view: closing the window only hides it.
+                softKeyBoardForm.FormClosing += (s, args) => { args.Cancel = true; softKeyBoardForm.Hide(); };
+            }
+            softKeyBoardForm.Location = btnSoftKeyBoard.PointToScreen(new System.Drawing.Point(btnSoftKeyBoard.Width, 0));
+            if (!softKeyBoardForm.Visible)
+            {
+                softKeyBoardForm.Show(this.FindForm());
+            }
+            tbPassword.Focus();
+        }
+
+        /// <summary>
+        /// 按键输入：字母随大写/shift 状态变大写，shift 只作用一次
+        /// </summary>
+        private void softKeyBoardInput(string key)
+        {
+            if ((softKeyBoardUpper ^ softKeyBoardShift) && key.Length == 1 && char.IsLetter(key[0]))
+            {
+                key = key.ToUpper();
+            }
+            softKeyBoardShift = false;
+            if (tbPassword.MaxLength > 0 && tbPassword.Text.Length >= tbPassword.MaxLength) return;
+            tbPassword.Text += key;
+            tbPassword.SelectionStart = tbPassword.Text.Length;
+            tbPassword.Focus();
+        }
+
+        private void btnSoftKeyBoard1_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard1.Text); }
+        private void btnSoftKeyBoard2_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard2.Text); }
+        private void btnSoftKeyBoard3_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard3.Text); }
+        private void btnSoftKeyBoard4_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard4.Text); }
+        private void btnSoftKeyBoard5_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard5.Text); }
+        private void btnSoftKeyBoard6_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard6.Text); }
+        private void btnSoftKeyBoard7_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard7.Text); }
+        private void btnSoftKeyBoard8_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard8.Text); }
+        private void btnSoftKeyBoard9_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard9.Text); }
+        private void btnSoftKeyBoard10_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard10.Text); }
+        private void btnSoftKeyBoard11_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard11.Text); }
+        private void btnSoftKeyBoard12_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard12.Text); }
+        private void btnSoftKeyBoard13_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard13.Text); }
+        private void btnSoftKeyBoard14_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard14.Text); }
+        private void btnSoftKeyBoard15_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard15.Text); }
+        private void btnSoftKeyBoard16_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard16.Text); }
+        private void btnSoftKeyBoard17_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard17.Text); }
+        private void btnSoftKeyBoard18_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard18.Text); }
+        private void btnSoftKeyBoard19_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard19.Text); }
+        private void btnSoftKeyBoard20_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard20.Text); }
+        private void btnSoftKeyBoard21_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard21.Text); }
+        private void btnSoftKeyBoard22_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard22.Text); }
+        private void btnSoftKeyBoard23_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard23.Text); }
+        private void btnSoftKeyBoard24_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard24.Text); }
+        private void btnSoftKeyBoard25_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard25.Text); }
+        private void btnSoftKeyBoard26_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard26.Text); }
+        private void btnSoftKeyBoard27_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard27.Text); }
+        private void btnSoftKeyBoard28_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard28.Text); }
+        private void btnSoftKeyBoard29_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard29.Text); }
+        private void btnSoftKeyBoard30_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard30.Text); }
+        private void btnSoftKeyBoard31_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard31.Text); }
+        private void btnSoftKeyBoard32_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard32.Text); }
+        private void btnSoftKeyBoard33_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard33.Text); }
+        private void btnSoftKeyBoard34_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard34.Text); }
+        private void btnSoftKeyBoard35_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard35.Text); }
+        private void btnSoftKeyBoard36_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard36.Text); }
+        private void btnSoftKeyBoard37_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard37.Text); }
+        private void btnSoftKeyBoard38_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard38.Text); }
+        private void btnSoftKeyBoard39_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard39.Text); }
+        private void btnSoftKeyBoard40_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard40.Text); }
+        private void btnSoftKeyBoard41_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard41.Text); }
+        private void btnSoftKeyBoard42_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard42.Text); }
+        private void btnSoftKeyBoard43_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard43.Text); }
+        private void btnSoftKeyBoard44_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard44.Text); }
+        private void btnSoftKeyBoard45_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard45.Text); }
+        private void btnSoftKeyBoard46_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard46.Text); }
+        private void btnSoftKeyBoard47_Click(object sender, EventArgs e) { softKeyBoardInput(btnSoftKeyBoard47.Text); }
+
+        //退格
+        private void hsButton74_Click(object sender, EventArgs e)
+        {
+            if (tbPassword.Text.Length > 0)
+            {
+                tbPassword.Text = tbPassword.Text.Substring(0, tbPassword.Text.Length - 1);
+                tbPassword.SelectionStart = tbPassword.Text.Length;
+            }
+            tbPassword.Focus();
+        }
+
+        //大写
+        private void hsButton48_Click(object sender, EventArgs e)
+        {
+            softKeyBoardUpper = !softKeyBoardUpper;
+            tbPassword.Focus();
+        }
+
+        //shift
+        private void hsButton59_Click(object sender, EventArgs e)
+        {
+            softKeyBoardShift = !softKeyBoardShift;
+            tbPassword.Focus();
+        }
+
+        //关闭
+        private void hsButton80_Click(object sender, EventArgs e)
+        {
+            if (softKeyBoardForm != null && !softKeyBoardForm.IsDisposed)
+            {
+                softKeyBoardForm.Hide();
+            }
+            tbPassword.Focus();
+        }
+
+        #endregion
+            #region 银证转账（港币）面板
+
+        private void btnLeftBankToExHK_Click(object sender, EventArgs e)
+        {
+            setBackCor(btnLeftBankToExHK);
+            setButtunImage(null);
+            setButtonTag(null);
+            setTextCor(null);
+            setPanelVisible(hsPanelBankToExHK);
+            clearInHKPanel();
+            btnInQueryHK_Click(null, null);
+        }
+
+        private void btnLeftExToBankHK_Click(object sender, EventArgs e)
+        {
+            setBackCor(btnLeftExToBankHK);
+            setButtunImage(null);
+            setButtonTag(null);
+            setTextCor(null);
+            setPanelVisible(hsPanelExToBankHK);
+            clearOutHKPanel();
+            btnOutQueryHK_Click(null, null);
+        }
+
+        private void btnLeftTransferHK_Click(object sender, EventArgs e)
+        {
+            setBackCor(btnLeftTransferHK);
+            setButtunImage(null);
+            setButtonTag(null);
+            setTextCor(null);
+            setPanelVisible(hsPanelTransferHK);
+            clearTransHKPanel();
+            dtpTransStartDateHK.Value = DateTime.Now.AddDays(-7);
+            btnTransQueryHK_Click(null, null);
+        }
+
+        private void inputEnterToTab(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                SendKeys.Send("{Tab}");
+            }
+        }
+
+        private void dtpInStartDateHK_KeyDown(object sender, KeyEventArgs e) { inputEnterToTab(e); }
+        private void dtpInEndDateHK_KeyDown(object sender, KeyEventArgs e) { inputEnterToTab(e); }
+        private void dtpOutStartDateHK_KeyDown(object sender, KeyEventArgs e) { inputEnterToTab(e); }
+        private void dtpOutEndDateHK_KeyDown(object sender, KeyEventArgs e) { inputEnterToTab(e); }
+        private void dtpTransStartDateHK_KeyDown(object sender, KeyEventArgs e) { inputEnterToTab(e); }
+        private void dtpTransEndDateHK_KeyDown(object sender, KeyEventArgs e) { inputEnterToTab(e); }
+        private void cmbInMoneyTypeHK_KeyDown(object sender, KeyEventArgs e) { inputEnterToTab(e); }
+        private void cmbInBankAccountHK_KeyDown(object sender, KeyEventArgs e) { inputEnterToTab(e); }
+        private void cmbInBankNameHK_KeyDown(object sender, KeyEventArgs e) { inputEnterToTab(e); }
+        private void cmbOutBnakAccountHK_KeyDown(object sender, KeyEventArgs e) { inputEnterToTab(e); }
+        private void cmbOutBnakNameHK_KeyDown(object sender, KeyEventArgs e) { inputEnterToTab(e); }
+
+        private void cmbInBankNameHK_ValueChanged(object sender, ComboBoxValueChangedEventArgs e)
+        {
+        }
+
+        private void cmbOutBnakNameHK_ValueChanged(object sender, ComboBoxValueChangedEventArgs e)
+        {
+        }
+
+        private void cmbTransTypeHK_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                btnTransQueryHK_Click(null, null);
+            }
+        }
+
+        private void btnInOprHK_Enter(object sender, EventArgs e)
+        {
+        }
+
+        private void btnOutOprHK_Enter(object sender, EventArgs e)
+        {
+        }
+
+        private void tbInApplyAmountHK_Enter(object sender, EventArgs e)
+        {
+            tbInApplyAmountHK.SelectAll();
+        }
+
+        private void tbOutAmountHK_Enter(object sender, EventArgs e)
+        {
+            tbOutAmountHK.SelectAll();
+        }
+
+        private void tbInApplyAmountHK_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                btnInOprHK_Click(null, null);
+            }
+        }
+
+        private void tbOutAmountHK_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                btnOutOprHK_Click(null, null);
+            }
+        }
+
+        //金额只能输入数字、小数点和退格
+        private void tbInApplyAmountHK_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            int keyChar = e.KeyChar;
+            if ((keyChar < 0x30 || keyChar > 0x39) && keyChar != 0x08 && keyChar != 0x2e)
+            {
+                e.Handled = true;
+            }
+        }
+
+        private void tbOutAmountHK_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            int keyChar = e.KeyChar;
+            if ((keyChar < 0x30 || keyChar > 0x39) && keyChar != 0x08 && keyChar != 0x2e)
+            {
+                e.Handled = true;
+            }
+        }
+
+        //申请金额按汇率折算为入金金额
+        private void tbInApplyAmountHK_TextChanged(object sender, EventArgs e)
+        {
+            if (tbInApplyAmountHK.Text != "" && !tbInApplyAmountHK.Text.StartsWith("."))
+            {
+                decimal applyAmount = Convert.ToDecimal(tbInApplyAmountHK.Text);
+                if (exchangeRate != 0)
+                {
+                    applyAmount = applyAmount / exchangeRate;
+                }
+                tbInAmountHK.Text = Convert.ToString(applyAmount);
+            }
+            else
+            {
+                tbInAmountHK.Text = "";
+            }
+        }
+
+        private void btnInQueryHK_Click(object sender, EventArgs e)
+        {
+            decimal startDate = Convert.ToDecimal(dtpInStartDateHK.Value.ToString("yyyyMMdd"));
+            decimal endDate = Convert.ToDecimal(dtpInEndDateHK.Value.ToString("yyyyMMdd"));
+            if (startDate > endDate)
+            {
+                showTip("起始日期不能大于终止日期，请重新输入！");
+                return;
+            }
+            PaymentQueryHK(startDate, endDate, "01");
+        }
+
+        private void btnOutQueryHK_Click(object sender, EventArgs e)
+        {
+            decimal startDate = Convert.ToDecimal(dtpOutStartDateHK.Value.ToString("yyyyMMdd"));
+            decimal endDate = Convert.ToDecimal(dtpOutEndDateHK.Value.ToString("yyyyMMdd"));
+            if (startDate > endDate)
+            {
+                showTip("起始日期不能大于终止日期，请重新输入！");
+                return;
+            }
+            PaymentQueryHK(startDate, endDate, "02");
+        }
+
+        private void btnTransQueryHK_Click(object sender, EventArgs e)
+        {
+            decimal startDate = Convert.ToDecimal(dtpTransStartDateHK.Value.ToString("yyyyMMdd"));
+            decimal endDate = Convert.ToDecimal(dtpTransEndDateHK.Value.ToString("yyyyMMdd"));
+            string direction = cmbTransTypeHK.GetValueToString(0);
+            if (direction.Equals("00"))
+            {
+                direction = "";
+            }
+            if (startDate > endDate)
+            {
+                showTip("起始日期不能大于终止日期，请重新输入！");
+                return;
+            }
+            PaymentHistoryQueryHK(startDate, endDate, direction);
+        }
+
+        private void btnInOprHK_Click(object sender, EventArgs e)
+        {
+            if (cmbInBankNameHK.GetValueToString("bank_no_name").Equals(""))
+            {
+                showTip("银行名称不能为空，请重新输入！");
+                return;
+            }
+            if (tbInAmountHK.Text.Equals(""))
+            {
+                showTip("入金金额不能为空，请重新输入！");
+                return;
+            }
+            string title = "银行名称：" + cmbInBankNameHK.GetValueToString("bank_name") + "\n";
+            title += "入金金额：" + tbInAmountHK.Text + "\n";
+            title += "\n\n确定要入金吗？";
+            if (MessageUtility.ShowTipsYesNo(title) == DialogResult.Yes)
+            {
+                payMentTrade = "in";
+                PaymentInOperate(cmbInBankNameHK.GetValueToString("bank_no"), cmbInBankAccountHK.GetValueToString(0), Convert.ToDecimal(tbInAmountHK.Text), "1");
+            }
+        }
+
+        private void btnOutOprHK_Click(object sender, EventArgs e)
+        {
+            if (cmbOutBnakNameHK.GetValueToString("bank_no_name").Equals(""))
+            {
+                showTip("银行名称不能为空，请重新输入！");
+                return;
+            }
+            if (tbOutAmountHK.Text.Equals(""))
+            {
+                showTip("转账金额不能为空，请重新输入！");
+                return;
+            }
+            string title = "银行名称：" + cmbOutBnakNameHK.GetValueToString("bank_name") + "\n";
+            title += "转账金额：" + tbOutAmountHK.Text + "\n";
+            title += "\n\n确定要出金吗？";
+            if (MessageUtility.ShowTipsYesNo(title) == DialogResult.Yes)
+            {
+                payMentTrade = "out";
+                PaymentInOperate(cmbOutBnakNameHK.GetValueToString("bank_no"), cmbOutBnakAccountHK.GetValueToString(0), Convert.ToDecimal(tbOutAmountHK.Text), "2");
             }
         }
 
