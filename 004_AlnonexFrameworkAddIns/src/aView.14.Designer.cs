@@ -189,20 +189,17 @@ namespace Alnonex.Framework.AddIns
         }
 
 
-        //代码输入后，取得其名称、最小买卖单位和价格最小变动单位
+        //代码的资料取得后，显示名称并恢复下单按钮
         private void initBuyCodeData(string stockCode, string flag)
         {
-            buyPrice = AddIns_Global_View.tradeBizUnity.getBuyUnit(stockCode);
-            sellPrice = buyPrice;
-            buyFloatnum = AddIns_Global_View.tradeBizUnity.getFloatnum(stockCode);
-            sellFloatnum = buyFloatnum;
             if (flag.Equals("generalSell"))
             {
-                hsLabel32.Text = nameMostLeng(getOtcName(stockCode));
+                btnSellDeal.Enabled = true;
             }
             else if (flag.Equals("generalBuy") || flag.Equals("shenGou"))
             {
                 lbStockName.Text = nameMostLeng(getOtcName(stockCode));
+                btnbuyOp.Enabled = true;
             }
         }
 

@@ -521,5 +521,243 @@ namespace Alnonex.Framework.AddIns
         }
 
         #endregion
+            #region 委托后刷新
+
+        /// <summary>
+        /// 委托应答后刷新：当日可撤委托、当日委托与资金
+        /// </summary>
+        private void EntrustQuery()
+        {
+            RevokeCancleQuery();
+            RevokeQuery();
+            fundQuery();
+        }
+
+        #endregion
+
+        #region 标题栏与公告
+
+        private sealed partial class TitleBarState
+        {
+            public aView km;
+            public string SoftVersion;
+        }
+
+        /// <summary>
+        /// 标题栏、顶部按钮和滚动公告在界面线程上设置
+        /// </summary>
+        private void addFormCaption()
+        {
+            TitleBarState state = new TitleBarState();
+            state.km = this;
+            state.SoftVersion = Convert.ToString(new Version(Application.ProductVersion));
+            if (IsHandleCreated && !IsDisposed)
+            {
+                BeginInvoke(new MethodInvoker(state.Apply));
+            }
+        }
+
+        /// <summary>
+        /// 顶部按钮初始图片：报价盘选中，返回不可用
+        /// </summary>
+        private void initImage()
+        {
+            setButtonPic(hsPictureBoxBJP);
+            setButtonImage(btnBJPCD);
+            hsPictureBoxBack.Image = Alnonex.Framework.AddIns.Properties.Resources.btn1_0;
+            hsPictureBoxBack.Enabled = historyBackList.Count > 0;
+            btnBackCD.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.newfanhui;
+            btnBackCD.Enabled = historyBackList.Count > 0;
+            hsPictureBoxBJP.Image = Alnonex.Framework.AddIns.Properties.Resources.btn4_1;
+            btnBJPCD.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.newbaojia_1;
+            hsPictureBoxTime.Image = Alnonex.Framework.AddIns.Properties.Resources.btn2;
+            btnTimeCD.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.newfenshi;
+            hsPictureBoxKLine.Image = Alnonex.Framework.AddIns.Properties.Resources.btn3;
+            btnKLineCD.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.newkxian;
+        }
+
+        /// <summary>
+        /// 取滚动快讯文件（每行“标题=内容”），有公告时返回真
+        /// </summary>
+        private bool requestGongGao()
+        {
+            string filePath = GlobalData.getGongGaoFileByte(RequestNo.H5SDK_ENUM_FT_DYNAMIC_NEWS_FILE, "DYNNEWS.INI");
+            if (string.IsNullOrEmpty(filePath) || !System.IO.File.Exists(filePath))
+            {
+                return false;
+            }
+            dicPaoMaDengTitle = new List<string>();
+            dicPaoMaDengContent = new List<string>();
+            foreach (string line in System.IO.File.ReadAllLines(filePath, System.Text.Encoding.GetEncoding("GBK")))
+            {
+                int pos = line.IndexOf('=');
+                if (pos <= 0) continue;
+                dicPaoMaDengTitle.Add(line.Substring(0, pos).Trim());
+                dicPaoMaDengContent.Add(line.Substring(pos + 1).Trim());
+            }
+            return dicPaoMaDengTitle.Count > 0;
+        }
+
+        /// <summary>
+        /// 跑马灯文字：各公告标题依次排列；同时记下每条所占的宽度和它的内容，点击时据此找到公告
+        /// </summary>
+        private string paoMaDengStr()
+        {
+            dicPaoMaDengInt = new Dictionary<int, string>();
+            dicPaoMaDengLength = new List<float>();
+            System.Text.StringBuilder text = new System.Text.StringBuilder();
+            for (int i = 0; i < dicPaoMaDengTitle.Count; i++)
+            {
+                string item = dicPaoMaDengTitle[i] + "        ";
+                text.Append(item);
+                dicPaoMaDengInt[i] = dicPaoMaDengContent[i];
+                dicPaoMaDengLength.Add(TextRenderer.MeasureText(item, lbzixun.Font).Width);
+            }
+            return text.ToString();
+        }
+
+        #endregion
+
+        #region 自动锁屏
+
+        /// <summary>
+        /// 记录最后一次键盘、鼠标输入的时刻
+        /// </summary>
+        private sealed class InputIdleFilter : IMessageFilter
+        {
+            public DateTime LastInput = DateTime.Now;
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                // WM_KEYDOWN..WM_KEYUP, WM_MOUSEMOVE..WM_MOUSEWHEEL
+                if ((m.Msg >= 0x0100 && m.Msg <= 0x0101) || (m.Msg >= 0x0200 && m.Msg <= 0x020A))
+                {
+                    LastInput = DateTime.Now;
+                }
+                return false;
+            }
+        }
+
+        private InputIdleFilter inputIdleFilter;
+
+        /// <summary>
+        /// 启动锁屏计时：无操作超过 lockTime 分钟时锁定交易界面
+        /// </summary>
+        private void startTimer()
+        {
+            if (!IsHandleCreated || IsDisposed) return;
+            BeginInvoke(new MethodInvoker(() =>
+            {
+                if (inputIdleFilter == null)
+                {
+                    inputIdleFilter = new InputIdleFilter();
+                    Application.AddMessageFilter(inputIdleFilter);
+                    lockTimer.Tick += lockTimer_Tick;
+                }
+                lockTimer.Start();
+            }));
+        }
+
+        private void lockTimer_Tick(object sender, EventArgs e)
+        {
+            if (isLock || GlobalData.account == "" || tradeSystemPara.lockTime <= 0) return;
+            if ((DateTime.Now - inputIdleFilter.LastInput).TotalMinutes >= tradeSystemPara.lockTime)
+            {
+                btnLock_Click(null, null);
+            }
+        }
+
+        /// <summary>
+        /// 锁屏（等待重新输入密码）时为真
+        /// </summary>
+        private bool IsLogon()
+        {
+            return isLock;
+        }
+
+        #endregion
+
+        #region 其他
+
+        /// <summary>
+        /// 切换账号后清空可见交易面板的输入
+        /// </summary>
+        private void clearVisiblePanel()
+        {
+            if (hsPanelBuy.Visible) clearBuyPanel();
+            if (hsPanelSell.Visible) clearSellPanel();
+            if (hsPanelPriceBuy.Visible) clearPriceBuyPanel();
+            if (hsPanelPriceSell.Visible) clearPriceSellPanel();
+            if (hsPanelHistoryOrder.Visible) clearHistoryOrderPanel();
+            if (hsPanelHistoryDeal.Visible) clearHistoryDealPanel();
+        }
+
+        private void hsTextBox1_TextChanged(object sender, EventArgs e)
+        {
+            hsTextBox1_ValueChanged_1(sender, null);
+        }
+
+        private void btnMin_MouseLeave(object sender, EventArgs e)
+        {
+            btnMin.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.shouqi;
+        }
+
+        /// <summary>
+        /// 关闭闪电买卖窗口
+        /// </summary>
+        private void cw(object sender, EventArgs e)
+        {
+            if (closeFormSuccess != null)
+            {
+                closeFormSuccess(sender, e);
+            }
+        }
+
+        private EventHandler cancelQuickTrade
+        {
+            get { return cw; }
+        }
+
+        /// <summary>切换股票代码（带入交易面板）</summary>
+        private EventHandler cr
+        {
+            get { return quote_codeChange; }
+        }
+
+        private const int WM_SYSCOMMAND = 0x0112;
+
+        /// <summary>
+        /// 按住标题栏拖动主窗体
+        /// </summary>
+        private void dragMainForm(object sender, MouseEventArgs e)
+        {
+            Control bar = sender as Control;
+            Form mainForm = this.FindForm();
+            if (e.Button != MouseButtons.Left || bar == null || mainForm == null || mainForm.WindowState == FormWindowState.Maximized) return;
+            System.Drawing.Point start = Control.MousePosition;
+            System.Drawing.Point formStart = mainForm.Location;
+            MouseEventHandler move = null;
+            MouseEventHandler up = null;
+            move = (s, args) =>
+            {
+                System.Drawing.Point now = Control.MousePosition;
+                mainForm.Location = new System.Drawing.Point(formStart.X + now.X - start.X, formStart.Y + now.Y - start.Y);
+            };
+            up = (s, args) =>
+            {
+                bar.MouseMove -= move;
+                bar.MouseUp -= up;
+            };
+            bar.MouseMove += move;
+            bar.MouseUp += up;
+        }
+
+        private void hsPanel14_MouseDown(object sender, MouseEventArgs e) { dragMainForm(sender, e); }
+        private void hsPanel17_MouseDown(object sender, MouseEventArgs e) { dragMainForm(sender, e); }
+        private void hsFlowLayoutPanel14_MouseDown(object sender, MouseEventArgs e) { dragMainForm(sender, e); }
+        private void hsFlowLayoutPanel15_MouseDown(object sender, MouseEventArgs e) { dragMainForm(sender, e); }
+        private void hsLabel185_MouseDown(object sender, MouseEventArgs e) { dragMainForm(sender, e); }
+
+        #endregion
     }
 }
