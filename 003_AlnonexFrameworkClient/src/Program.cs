@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Alnonex.Framework.AddIn;
+using Alnonex.Framework.Communication;
 using Alnonex.Framework.IoC;
 using Alnonex.Framework.UIFrame;
 
@@ -22,11 +23,13 @@ namespace Alnonex.Framework.Client
         }
 
         /// <summary>
-        /// The container with the client's services: the main window as the add-in container.
+        /// The container with the client's services: the communication service and the main
+        /// window as the add-in container.
         /// </summary>
         public static IoCContainer CreateContainer()
         {
             IoCContainer container = new IoCContainer();
+            container.Register<ICommunication>(new Communication());
             container.Register<IAddInContainer>(new MainForm(container));
             return container;
         }

@@ -8,6 +8,7 @@ namespace Alnonex.Framework.Communication
     {
         private readonly object sync = new object();
         private IT2DataHandler t2;
+        private IH5Adapter h5;
 
         public IIdentity Identity { get; set; }
 
@@ -18,6 +19,16 @@ namespace Alnonex.Framework.Communication
                 if (t2 == null)
                     t2 = new T2DataHandler();
                 return t2;
+            }
+        }
+
+        public IH5Adapter GetH5Data()
+        {
+            lock (sync)
+            {
+                if (h5 == null)
+                    h5 = new h5sdkAdapter.H5Adapter();
+                return h5;
             }
         }
     }

@@ -14,6 +14,9 @@ namespace Alnonex.Framework.Communication
 
         /// <summary>The trading (T2) data handler of this factory.</summary>
         IT2DataHandler GetT2Data();
+
+        /// <summary>The quote (H5) adapter of this factory.</summary>
+        IH5Adapter GetH5Data();
     }
 
     /// <summary>Identity of an operator.</summary>

@@ -2,14 +2,42 @@ using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Alnonex.Framework.AddIn;
+using Alnonex.Framework.AddIns;
+using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
+using Alnonex.Framework.IoC;
 using Alnonex.Framework.Log;
+using Alnonex.Framework.MVP.WinForms;
+using Alnonex.Framework.UIFrame;
 using Xunit;
 
 namespace Alnonex.Tests
 {
     public class FwTests
     {
+        private static object Field(object item, string name)
+        {
+            return item.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item);
+        }
+
+        [Fact]
+        public void MainWindowShowsTheClientsToolStripItemsBuiltUpWithTheServices()
+        {
+            IoCContainer container = Program.CreateContainer();
+            using (MainForm mainForm = (MainForm)container.Get(typeof(IAddInContainer)))
+            {
+                mainForm.LoadToolStripItems();
+                ToolStripItem[] items = mainForm.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).ToArray();
+                UserInfoToolStripItem userInfo = Assert.Single(items.OfType<UserInfoToolStripItem>());
+                Assert.Same(userInfo, AddInController.AddInWorkItem.Items.Get("UserInfoToolStripItem"));
+                Assert.Same(mainForm, Field(userInfo, "addInContainer"));
+            }
+        }
+
         [Fact]
         public void HSLogAppendsLevelSourceAndMessageToTodaysFile()
         {
