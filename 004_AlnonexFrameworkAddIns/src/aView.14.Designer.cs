@@ -189,62 +189,17 @@ namespace Alnonex.Framework.AddIns
         }
 
 
-        //交易成功后，取消按钮高亮，转到当日委托查询页面
+        //代码的资料取得后，显示名称并恢复下单按钮
         private void initBuyCodeData(string stockCode, string flag)
         {
-            tradeSuc(stockCode);
-        }
-
-        private void tradeSuc(string stockCode)
-        {
-            if (IsHandleCreated && (!IsDisposed))
+            if (flag.Equals("generalSell"))
             {
-                ThreadPool.QueueUserWorkItem(delegate
-                {
-                    Invoke((MethodInvoker)delegate
-                    {
-                        ChangeButtonStatus(btnbuyOp);
-                        if (autoJump())
-                        {
-
-                            if (!IsDisposed && IsHandleCreated)
-                            {
-                  
-                                ThreadPool.QueueUserWorkItem(delegate
-                                {
-                                    Invoke((MethodInvoker)delegate
-                                    {
-
-                                        btnTodayWtCheck_Click(null, null);
-                                    });
-                                });
-
-                            }
-
-                        }
-
-
-                        else
-                        {
-                            if (!IsDisposed && IsHandleCreated)
-                            {
-
-                                ThreadPool.QueueUserWorkItem(delegate
-                                {
-                                    Invoke((MethodInvoker)delegate
-                                    {
-
-                                        isQuickTradeBuy = true;
-                                        tradeClear("market", stockCode, "market");
-                                        isQuickTradeBuy = false;
-
-                                    });
-                                });
-
-                            }
-                        }
-                    });
-                });
+                btnSellDeal.Enabled = true;
+            }
+            else if (flag.Equals("generalBuy") || flag.Equals("shenGou"))
+            {
+                lbStockName.Text = nameMostLeng(getOtcName(stockCode));
+                btnbuyOp.Enabled = true;
             }
         }
 
