@@ -14,7 +14,7 @@ namespace Alnonex.Tests
     /// <summary>
     /// 005 GlobalView as the program joins it: trading requests of tradeBizUnity to the trading
     /// stand-in, quote requests and pushes through GlobalData/SdkCallback/Subscribe to the quote
-    /// stand-in.
+    /// stand-in, and the update check of AutoUpdate.
     /// </summary>
     public class GlobalViewTests
     {
@@ -75,13 +75,19 @@ namespace Alnonex.Tests
 
                 DataTable deals = tradeBizUnity.getHistoryDealInfo(0, 20000101, 20991231);
 
+                // the stand-in's seed deals of the account come back in the table
+                List<string> seeded = System.Xml.Linq.XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "t2server.xml"))
+                    .Descendants("account").First(a => (string)a.Attribute("client_id") == "100001")
+                    .Elements("deal").Select(d => (string)d.Attribute("otc_code")).OrderBy(c => c).ToList();
                 Assert.NotNull(deals);
-                List<string> codes = deals.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["otc_code"])).ToList();
-                Assert.Contains("600000", codes);
-                Assert.Contains("000001", codes);
+                List<string> codes = deals.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["otc_code"])).OrderBy(c => c).ToList();
+                Assert.Equal(seeded, codes);
                 // the deals of earlier days are stored and read back by account and date range
-                Assert.Equal(deals.Rows.Count, tradeBizUnity.getBackDealInfoNum("100001", 20000101, 20991231));
-                Assert.Equal(deals.Rows.Count - 1, tradeBizUnity.getBackDealInfoList(1, "100001", 20000101, 20991231).Count);
+                string today = DateTime.Now.ToString("yyyyMMdd");
+                int earlier = deals.Rows.Cast<DataRow>().Count(r => string.Compare(Convert.ToString(r["init_date"]), today) < 0);
+                Assert.True(earlier > 0);
+                Assert.Equal(earlier, tradeBizUnity.getBackDealInfoNum("100001", 20000101, 20991231));
+                Assert.Equal(earlier - 1, tradeBizUnity.getBackDealInfoList(1, "100001", 20000101, 20991231).Count);
                 Assert.Equal(0, tradeBizUnity.getBackDealInfoNum("100002", 20000101, 20991231));
                 Assert.NotNull(tradeBizUnity.getLatestDealInfo(20000101));
                 // a wrong password reaches the stand-in too and comes back as its error row
@@ -145,6 +151,47 @@ namespace Alnonex.Tests
             Assert.Equal(10, last10.Count);
             Assert.Equal(answer.Last().Time, last10.Last().Time);
             Assert.True(answer.All(k => k.LowPrice <= k.OpenPrice && k.OpenPrice <= k.HighPrice && k.LowPrice <= k.ClosePrice && k.ClosePrice <= k.HighPrice));
+        }
+
+        /// <summary>A version file as the update server keeps it: every version, oldest first, with its content.</summary>
+        private static void WriteVersion(string path, params string[] versions)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Update><Soft Name=\"Client\">"
+                + string.Concat(versions.Select(v => "<Version Num=\"" + v + "\"><Content Info=\"changes of " + v + "\" /></Version>")) + "</Soft></Update>");
+        }
+
+        [Fact]
+        public void UpdateCheckTellsUpToDateFromNewerVersion()
+        {
+            QuoteSession();
+            string serverFiles = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "h5files");
+            string work = Path.Combine(Path.GetTempPath(), "globalview-update-" + Guid.NewGuid().ToString("N"));
+            string oldDir = Directory.GetCurrentDirectory();
+            Directory.CreateDirectory(work);
+            try
+            {
+                Directory.SetCurrentDirectory(work);
+                WriteVersion(Path.Combine(work, UpdateData.UPDATE_VERSIONINFO), "1.0.0.0");
+                AutoUpdate au = new AutoUpdate();
+
+                WriteVersion(Path.Combine(serverFiles, "UpdateSame", "Versioninfo.xml"), "1.0.0.0");
+                Assert.True(GlobalData.DownloadFile(RequestNo.H5SDK_ENUM_FT_COMMON_FILE, "UpdateSame/Versioninfo.xml"));
+                Assert.True(au.JudgeVersion());
+
+                WriteVersion(Path.Combine(serverFiles, "UpdateNewer", "Versioninfo.xml"), "1.0.0.0", "1.0.1.0");
+                Assert.True(GlobalData.DownloadFile(RequestNo.H5SDK_ENUM_FT_COMMON_FILE, "UpdateNewer/Versioninfo.xml"));
+                Assert.False(au.JudgeVersion());
+                au.GetContent();
+                Assert.Equal("1.0.1.0 版本:changes of 1.0.1.0\n", UpdateData.UpContent);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(oldDir);
+                Directory.Delete(work, true);
+                Directory.Delete(Path.Combine(serverFiles, "UpdateSame"), true);
+                Directory.Delete(Path.Combine(serverFiles, "UpdateNewer"), true);
+            }
         }
     }
 }
