@@ -52,9 +52,6 @@ namespace AddIns_Global_View
 
         #region 交易
         public static DataTable stockAccountDT;                 //股东账户
-        public static string exchtype = "";
-        public static string stkbd = "";
-        public static string trdstatus = "";
         public static string t0_channel = "";
         public static decimal exchangeRate = 0;                 //可交割部分汇率
         public static string otcCode = "";
@@ -62,11 +59,6 @@ namespace AddIns_Global_View
         public static string otcJcNumber = "";                  //缴存数量
         public static string otcQyNumber = "";                  //起缴数量
         public static bool isZALVOTIAShenGou = false;
-        public static bool buyAndSellIps = false;
-        public static decimal agreeBuyFund = 0;
-        public static decimal agreeSellAmount = 0;
-        public static decimal houBaobuyAmount = 0;
-        public static decimal huBaoSellAmount = 0;
         #endregion
 
         #region 行情界面
@@ -98,8 +90,6 @@ namespace AddIns_Global_View
         public static event EventHandler KLineFromMin;
         public static event EventHandler kLineChangeLocation;
         public static event EventHandler FenBiChangeSizeSuccess;
-        public static event EventHandler InfoChangeSizeSuccess;
-        public static event EventHandler BlockTypeChange;
 
         private static DataTable newOptionalStocksDT()
         {
@@ -119,28 +109,19 @@ namespace AddIns_Global_View
             kLineChangeLocation = null;
         }
 
-        public static void minKLineInfoForm()
-        {
-            if (KLineFromMin != null)
-                KLineFromMin(null, null);
-        }
-
-        public static void changeKLineInfoLocation()
-        {
-            if (kLineChangeLocation != null)
-                kLineChangeLocation(null, null);
-        }
-
         public static void FenBiChangeSize()
         {
             if (FenBiChangeSizeSuccess != null)
                 FenBiChangeSizeSuccess(null, null);
         }
 
+        /// <summary>
+        /// 行情区大小改变时让K线信息窗口跟着移动
+        /// </summary>
         public static void InfoChangeSize()
         {
-            if (InfoChangeSizeSuccess != null)
-                InfoChangeSizeSuccess(null, null);
+            if (kLineChangeLocation != null)
+                kLineChangeLocation(null, null);
         }
 
         /// <summary>
@@ -150,21 +131,11 @@ namespace AddIns_Global_View
         {
             if (codeTypeCNameList.ContainsKey(MarketType + blockCodeType))
                 codeTypeCNameList[MarketType + blockCodeType] = blockName;
-            if (isChange && BlockTypeChange != null)
-                BlockTypeChange(codeTypeName, null);
         }
 
         public static void showTip(string text)
         {
             MessageUtility.ShowTips(text);
-        }
-
-        /// <summary>
-        /// 价格类型
-        /// </summary>
-        public static string getPriceTypeOpt(int marketType)
-        {
-            return getStrMarket(marketType) == "" ? "限价" : "限价委托";
         }
         #endregion
 

@@ -411,8 +411,6 @@ namespace AddIns_Global_View
             set { _dynPb = value; }
         }
 
-        /// <summary>市场类型</summary>
-        public int markettype { get; set; }
         /// <summary>上涨家数</summary>
         public decimal riseCount { get; set; }
         /// <summary>下跌家数</summary>
