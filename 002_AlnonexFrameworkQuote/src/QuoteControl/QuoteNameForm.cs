@@ -111,7 +111,7 @@ namespace Alnonex.Framework.Quote.QuoteControl
             this.DialogResult = DialogResult.OK;
             // Global state is updated before the file is rewritten, and the file is deleted before
             // writing, so the new file never keeps old content.
-            AddIns_Global_View.tradeBizUnity.editIsTodayShow();
+            AddIns_Global_View.tradeBizUnity.editIsTodayShow(AddIns_Global_View.tradeBizUnity.getIsTodayShow() ? "1" : "0");
             AddIns_Global_View.tradeSystemPara.isShowUnit = this.hsCheckBox1.Checked;
             this.removeXML();
             this.writeToXML();
