@@ -4,11 +4,9 @@ using Alnonex.Framework.Log;
 using Alnonex.Framework.Quote.ChartElement;
 using Alnonex.Framework.Quote.StockInfo;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Constant;
 using System.Drawing.Drawing2D;
 using System.Data.SQLite;
 using System.Runtime.InteropServices;
-using Alnonex.Framework.HSThemeWin32;
 
 namespace Alnonex.Framework.Quote
 {

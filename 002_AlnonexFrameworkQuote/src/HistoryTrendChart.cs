@@ -7,10 +7,8 @@ using Alnonex.Framework.Log;
 using Alnonex.Framework.Quote.ChartElement;
 using Alnonex.Framework.Quote.StockInfo;
 using Alnonex.Framework.Communication;
-using Alnonex.Framework.Constant;
 using System.Drawing.Drawing2D;
 using System.Data.SQLite;
-using Alnonex.Framework.HSThemeWin32;
 using System.ComponentModel;
 
 namespace Alnonex.Framework.Quote
