@@ -1,0 +1,1 @@
+namespace Alnonex.Framework.EvviTor { }
