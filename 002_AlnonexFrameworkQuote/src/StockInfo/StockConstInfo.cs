@@ -2,13 +2,15 @@ namespace Alnonex.Framework.Quote.StockInfo
 {
     using System;
     using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SQLite;
     using AddIns_Global_View;
     using Alnonex.Framework.Communication;
 
     /// <summary>
     /// Constant facts of a stock and of its market that the charts need: name, code type and market
     /// of a code (from the code table that GlobalData loads from the quote server), the trading
-    /// session and its breaks, and the price format.
+    /// session and its breaks (from the TradeTime table of Quotation.db3), and the price format.
     /// </summary>
     public static class StockConstInfo
     {
@@ -44,13 +46,36 @@ namespace Alnonex.Framework.Quote.StockInfo
         }
 
         /// <summary>
+        /// The market's row of the trading session table (TradeTime of Quotation.db3): StartTime,
+        /// EndTime as HHmm and BreakTime as HHmm~HHmm ranges joined by ','. A market without a row
+        /// takes the first row (the markets share one session).
+        /// </summary>
+        private static DataRow TradeTime(int marketType)
+        {
+            SQLiteDataHandler handler = new SQLiteDataHandler("Quotation.db3", "");
+            DataTable table = handler.ExecuteDataTable("Select StartTime, EndTime, BreakTime From TradeTime Where MarketType = @type",
+                new List<SQLiteParameter> { new SQLiteParameter("@type", Convert.ToString(marketType)) });
+            if (table == null || table.Rows.Count == 0)
+                table = handler.ExecuteDataTable("Select StartTime, EndTime, BreakTime From TradeTime Limit 1");
+            return table.Rows[0];
+        }
+
+        /// <summary>
+        /// HHmm as a time of today.
+        /// </summary>
+        private static DateTime Today(string hhmm)
+        {
+            return DateTime.Today.AddHours(Convert.ToInt32(hhmm.Substring(0, 2))).AddMinutes(Convert.ToInt32(hhmm.Substring(2, 2)));
+        }
+
+        /// <summary>
         /// The session of the market today: Key is the market type, Value[0] the opening time and
         /// Value[1] the closing time.
         /// </summary>
         public static KeyValuePair<int, DateTime[]> GetStartAndEndTime(int marketType)
         {
-            DateTime today = DateTime.Today;
-            return new KeyValuePair<int, DateTime[]>(marketType, new DateTime[] { today.AddHours(9).AddMinutes(30), today.AddHours(15) });
+            DataRow row = TradeTime(marketType);
+            return new KeyValuePair<int, DateTime[]>(marketType, new DateTime[] { Today(Convert.ToString(row["StartTime"])), Today(Convert.ToString(row["EndTime"])) });
         }
 
         /// <summary>
@@ -58,17 +83,19 @@ namespace Alnonex.Framework.Quote.StockInfo
         /// </summary>
         public static List<KeyValuePair<DateTime, DateTime>> GetBreakTime(int marketType)
         {
-            DateTime today = DateTime.Today;
-            return new List<KeyValuePair<DateTime, DateTime>>
+            List<KeyValuePair<DateTime, DateTime>> breaks = new List<KeyValuePair<DateTime, DateTime>>();
+            foreach (string range in Convert.ToString(TradeTime(marketType)["BreakTime"]).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                new KeyValuePair<DateTime, DateTime>(today.AddHours(11).AddMinutes(30), today.AddHours(13))
-            };
+                string[] ends = range.Split('~');
+                breaks.Add(new KeyValuePair<DateTime, DateTime>(Today(ends[0]), Today(ends[1])));
+            }
+            return breaks;
         }
 
         /// <summary>
-        /// The minute layout of the session: for each break longer than 30 minutes the trading
-        /// minutes counted up to it and its length, then the trading minutes of the whole day
-        /// (the opening minute counts as one), e.g. 121, 90, 241.
+        /// The minute layout of the session: the trading minutes counted from the open (the
+        /// opening minute counts as one) to the start of each break, then to the close, e.g.
+        /// 121, 241. The time-line chart reads entry i as the last minute of session i.
         /// </summary>
         public static int[] GetIntervalCapacity(int marketType)
         {
@@ -78,17 +105,8 @@ namespace Alnonex.Framework.Quote.StockInfo
             DateTime from = session.Value[0];
             foreach (KeyValuePair<DateTime, DateTime> breakTime in GetBreakTime(marketType))
             {
-                int breakLength = (int)breakTime.Value.Subtract(breakTime.Key).TotalMinutes;
                 elapsed += (int)breakTime.Key.Subtract(from).TotalMinutes;
-                if (breakLength > 30)
-                {
-                    capacity.Add(elapsed);
-                    capacity.Add(breakLength);
-                }
-                else
-                {
-                    elapsed += breakLength;
-                }
+                capacity.Add(elapsed);
                 from = breakTime.Value;
             }
             capacity.Add(elapsed + (int)session.Value[1].Subtract(from).TotalMinutes);

@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using AddIns_Global_View;
+using Alnonex.Framework.Communication;
+using Alnonex.Framework.Quote;
+using Alnonex.Framework.Quote.ChartElement;
+using Alnonex.H5.SDK;
+using Xunit;
+
+namespace Alnonex.Tests
+{
+    /// <summary>
+    /// 002 quote screens as the main window uses them: each chart or board is given a stock code
+    /// and LoadQuoteData, and gets its data from the quote stand-in through 005's GlobalData.
+    /// </summary>
+    public class QuoteTests
+    {
+        private static readonly object sessionLock = new object();
+
+        /// <summary>GlobalData.session made and logged on the way FormLogin does it.</summary>
+        private static void QuoteSession()
+        {
+            lock (sessionLock)
+            {
+                if (GlobalData.session != null && GlobalData.PriceScale != 0)
+                    return;
+                IH5SdkAdapter sdk = H5SDK.CreateH5SdkAdapter("xxx-xxx-xxx", "yyy-yyy-yyy", null, null, true);
+                ISessionOptions options = sdk.CreateSessionOptions();
+                options.SetServerIp("127.0.0.1", 0);
+                options.SetServerPort(9999, 0);
+                SdkCallback.connectedEvent.Reset();
+                GlobalData.session = sdk.CreateSession(options);
+                GlobalData.session.OnConnectEvent += SdkCallback.session_OnConnectEvent;
+                GlobalData.session.OnSdkLoginEvent += SdkCallback.session_OnSdkLoginEvent;
+                GlobalData.session.OnReceivedEvent += SdkCallback.session_OnReceivedEvent;
+                sdk.StartAllSessions(false);
+                Assert.True(SdkCallback.connectedEvent.WaitOne(10000), "no answer to the 1001 client login");
+                GlobalData.marketTypes = new List<int> { 257 };
+                GlobalData.insertStockInit(GlobalData.getStockInitInformationList(GlobalData.marketTypes));
+            }
+        }
+
+        private static string AStock()
+        {
+            return GlobalData.getStockInitDt().Rows.Cast<DataRow>().First(r => Convert.ToString(r["CodeType"]).EndsWith(".ESA"))["StockID"].ToString();
+        }
+
+        /// <summary>Runs the window's messages until the condition holds (or 10 s pass).</summary>
+        private static bool Pump(Func<bool> done)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Application.DoEvents();
+            return done();
+        }
+
+        private static ToolStripMenuItem MenuItem(ToolStripItemCollection items, string text)
+        {
+            return items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
+        }
+
+        [Fact]
+        public void KLineChartShowsTheRangeOfTheDaysBarsAndSwitchesToWeeks()
+        {
+            QuoteSession();
+            string code = AStock();
+            List<Kline> days = GlobalData.getKLineInfo(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_DAY);
+            using (Form form = new Form { Size = new Size(900, 650) })
+            {
+                KLineChart chart = new KLineChart { Dock = DockStyle.Fill };
+                form.Controls.Add(chart);
+                form.Show();
+                chart.StockCode = code;
+                chart.LoadQuoteData();
+                Assert.True(Pump(() => chart.KLines.Count == days.Count && chart.ChartPanels.ContainsKey("KLine")), "the day bars did not reach the chart");
+
+                CandleStickSeries candles = chart.ChartPanels["KLine"].FindCandleStickSeries("KLine");
+                Assert.Equal(days.Last().ClosePrice, candles.CandleStickPoints.Last().ClosePrice);
+                Assert.True(candles.IndexOfMax >= 0 && candles.IndexOfMin >= 0);
+                Assert.Equal(candles.VisibleMaxValue, candles.CandleStickPoints[candles.IndexOfMax].HighPrice);
+                Assert.Equal(candles.VisibleMinValue, candles.CandleStickPoints[candles.IndexOfMin].LowPrice);
+                Assert.Equal(days.Skip(candles.FirstVisibleNotNullRecord).Max(k => k.HighPrice), candles.VisibleMaxValue);
+                Assert.Equal(days.Skip(candles.FirstVisibleNotNullRecord).Min(k => k.LowPrice), candles.VisibleMinValue);
+
+                MenuItem(MenuItem(chart.ContextMenuStrip.Items, "分析周期").DropDownItems, "周").PerformClick();
+                Assert.Equal(RequestNo.H5SDK_ENUM_PEROID_WEEK, chart.CurrentKType);
+                Assert.True(Pump(() => chart.KLines.Count > 0 && chart.KLines.Count < days.Count), "the week bars did not replace the day bars");
+                Assert.Equal(days.Last().ClosePrice, chart.KLines.Last().ClosePrice);
+                Assert.Equal(days.Max(k => k.HighPrice), chart.KLines.Max(k => k.HighPrice));
+            }
+        }
+
+        [Fact]
+        public void TimeLineChartAveragePriceAndVolumeFollowTheMinuteBars()
+        {
+            QuoteSession();
+            string code = AStock();
+            List<TrendUnit> minutes = GlobalData.getTrendUnitInfo(code, "XSHG");
+            Assert.True(minutes.Count > 1);
+            using (Form form = new Form { Size = new Size(900, 650) })
+            {
+                TimeLineChart chart = new TimeLineChart { Dock = DockStyle.Fill };
+                form.Controls.Add(chart);
+                form.Show();
+                chart.StockCode = code;
+                chart.LoadQuoteData();
+                Func<TrendLineSeries> average = () => chart.ChartPanels.ContainsKey("TimeLine") ? chart.ChartPanels["TimeLine"].FindTrendLineSeries("均价") : null;
+                Assert.True(Pump(() => average() != null && average().TrendLinePoints.Count == minutes.Count), "the minute bars did not reach the chart");
+
+                List<decimal> averages = average().TrendLinePoints.Select(p => p.Data).ToList();
+                List<decimal> prices = chart.ChartPanels["TimeLine"].FindTrendLineSeries("最新").TrendLinePoints.Select(p => p.Data).ToList();
+                List<decimal> volumes = chart.ChartPanels["Volume"].FindColumnSeries("TradeVolume").ColumnPoints.Select(p => p.Data).ToList();
+                Assert.Equal(minutes.Select(m => m.AveragePrice), averages);
+                Assert.Equal(minutes.Select(m => m.LastPrice), prices);
+                // the bars carry the day's running volume; each column is one minute's part of it
+                Assert.Equal(minutes.Select((m, i) => (decimal)(m.DealVolume - (i == 0 ? 0 : minutes[i - 1].DealVolume))), volumes);
+            }
+        }
+    }
+}
