@@ -28,6 +28,17 @@ namespace Alnonex.Tests
         {
             lock (sessionLock)
             {
+                if (tradeBizUnity.quoteStrToName == null || tradeBizUnity.quoteStrToName.Count == 0)
+                {
+                    // the quote columns' names, as the login reads them from QuoteAll.xml
+                    tradeBizUnity.quoteStrToName = new Dictionary<string, string>();
+                    tradeBizUnity.quoteNameToStr = new Dictionary<string, string>();
+                    foreach (System.Xml.Linq.XElement column in System.Xml.Linq.XDocument.Load(System.IO.Path.Combine(Application.StartupPath, "QuoteAll.xml")).Root.Elements("column"))
+                    {
+                        tradeBizUnity.quoteStrToName[(string)column.Element("value")] = (string)column.Element("name");
+                        tradeBizUnity.quoteNameToStr[(string)column.Element("name")] = (string)column.Element("value");
+                    }
+                }
                 if (GlobalData.session != null && GlobalData.PriceScale != 0)
                     return;
                 IH5SdkAdapter sdk = H5SDK.CreateH5SdkAdapter("xxx-xxx-xxx", "yyy-yyy-yyy", null, null, true);
@@ -124,6 +135,65 @@ namespace Alnonex.Tests
                 Assert.Equal(minutes.Select(m => m.LastPrice), prices);
                 // the bars carry the day's running volume; each column is one minute's part of it
                 Assert.Equal(minutes.Select((m, i) => (decimal)(m.DealVolume - (i == 0 ? 0 : minutes[i - 1].DealVolume))), volumes);
+            }
+        }
+
+        /// <summary>The quote board with the mouse and keys of a user.</summary>
+        private class Board : QuotePanel
+        {
+            public void ClickHeader(string header)
+            {
+                IList<Column> columns = (IList<Column>)typeof(QuotePanel).GetField("columnCollection", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(this);
+                RectangleF bounds;
+                using (Graphics graphics = CreateGraphics())
+                    bounds = columns.First(c => c.HeaderName == header).LocationRegion.GetBounds(graphics);
+                // near the header's right end: the board draws its column-scroll arrow over the left part
+                MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (int)(bounds.Right - 6), 10, 0);
+                OnMouseDown(e);
+                OnMouseUp(e);
+            }
+
+            public void Press(Keys key)
+            {
+                OnPreviewKeyDown(new PreviewKeyDownEventArgs(key));
+            }
+        }
+
+        private static decimal Cell(Row row, string column)
+        {
+            return decimal.Parse(row.Contents[column].Replace("%", ""));
+        }
+
+        [Fact]
+        public void QuoteBoardSortsByTheClickedColumnAndPages()
+        {
+            QuoteSession();
+            string price = tradeBizUnity.getQuoteName("XIANJIAItemName");
+            using (Form form = new Form { Size = new Size(900, 150) })
+            {
+                Board board = new Board { Dock = DockStyle.Fill };
+                form.Controls.Add(board);
+                form.Show();
+                board.LoadQuoteData();
+                Assert.True(Pump(() => board.RowCollection.Count > 0 && board.RowCollection[0].Contents[price] != "—"), "the board got no quotes");
+                int all = board.RowCollection.Count;
+
+                board.ClickHeader(price);
+                Assert.True(Pump(() => board.RowCollection[0].Contents[price] != "—"));
+                List<decimal> first = board.RowCollection.TakeWhile(r => r.Contents[price] != "—").Select(r => Cell(r, price)).ToList();
+                board.ClickHeader(price);
+                Assert.True(Pump(() => board.RowCollection[0].Contents[price] != "—" && Cell(board.RowCollection[0], price) != first[0]), "the second click did not sort the other way");
+                List<decimal> second = board.RowCollection.TakeWhile(r => r.Contents[price] != "—").Select(r => Cell(r, price)).ToList();
+                Assert.True(first.Count > 1 && second.Count > 1);
+                Assert.Equal(first.OrderByDescending(v => v), first);
+                Assert.Equal(second.OrderBy(v => v), second);
+
+                Assert.Equal(0, board.FirstVisibleRowIndex);
+                board.Press(Keys.PageDown);
+                // the next page is shown and gets its quotes
+                Assert.True(board.FirstVisibleRowIndex > 0);
+                Assert.Equal(all, board.RowCollection.Count);
+                Assert.True(Pump(() => board.RowCollection[board.FirstVisibleRowIndex].Contents[price] != "—"), "the next page got no quotes");
             }
         }
     }
