@@ -196,5 +196,35 @@ namespace Alnonex.Tests
                 Assert.True(Pump(() => board.RowCollection[board.FirstVisibleRowIndex].Contents[price] != "—"), "the next page got no quotes");
             }
         }
+
+        [Fact]
+        public void StockInfoPanelShowsTheFiveLevelsAndTheDeals()
+        {
+            QuoteSession();
+            string code = AStock();
+            QuoteData quote = GlobalData.getQuoteInfo(code);
+            using (Form form = new Form { Size = new Size(1000, 700) })
+            {
+                // laid out as the quote view lays it out: the chart, and the info panel at its right
+                TimeLineChart chart = new TimeLineChart { Dock = DockStyle.Fill };
+                StockInfoPanel panel = new StockInfoPanel { Dock = DockStyle.Right, Width = 250 };
+                form.Controls.Add(chart);
+                form.Controls.Add(panel);
+                form.Show();
+                GlobalData.FirstViewHeight = 642;
+                chart.StockCode = code;
+                chart.LoadQuoteData();
+                panel.StockCode = code;
+                panel.LoadQuoteData();
+                Queue<Alnonex.Framework.Quote.StockInfo.TradeDetail> deals = (Queue<Alnonex.Framework.Quote.StockInfo.TradeDetail>)typeof(StockInfoPanel).GetField("tradeDetails", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(panel);
+                Assert.True(Pump(() => panel.buyLevels.Count == 5 && panel.sellLevels.Count == 5 && deals.Count > 0), "the levels or the deals did not reach the panel");
+
+                // buy one on top, sell five on top (the sell side is drawn upside down)
+                Assert.Equal(quote.bidPriceList.Take(5), panel.buyLevels.Select(l => l.Price));
+                Assert.Equal(quote.offerPriceList.Take(5).Reverse(), panel.sellLevels.Select(l => l.Price));
+                Assert.Equal(quote.bidList.Take(5).Select(v => (long)v), panel.buyLevels.Select(l => l.Volume));
+                Assert.All(deals, d => Assert.InRange(d.TradePrice, quote.low, quote.high));
+            }
+        }
     }
 }
