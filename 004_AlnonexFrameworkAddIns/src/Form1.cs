@@ -5,6 +5,7 @@ namespace Alnonex.Framework.AddIns
 	using System.Drawing;
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
+    using Alnonex.Framework.Entity;
     using AddIns_Global_View;
     using System.Data.SQLite;
     using System.Security.Cryptography;

@@ -31,28 +31,9 @@ namespace Alnonex.Framework.AddIns
         private void OnReceivedDataTableAddAccount(IT2ESBMessage esbmsg, DataTable dt)
         {
             dealT2Package(esbmsg, dt);
-            DealAddAccountData(dt);
+            addressPackingQueryback(dt);
         }
 
-        /// <summary>
-        /// 开户接口返回信息处理
-        /// </summary>
-        private void DealAddAccountData(DataTable dt)
-        {
-            if (IsHandleCreated && !(IsDisposed))
-            {
-                // The reply is handled on a pool thread; only the first row's return_code and
-                // prompt are read, so an empty table throws there rather than on the calling
-                // thread.
-                ThreadPool.QueueUserWorkItem(o =>
-                {
-                    //HTTP请求执行返回
-                    DealAddAccountData(dt.Rows[0]["return_code"].ToString(),
-                                        dt.Rows[0]["prompt"].ToString(),
-                                        GlobalData.account);
-                });
-            }
-        }
 
         #endregion
 

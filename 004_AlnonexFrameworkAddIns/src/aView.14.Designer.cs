@@ -9,6 +9,7 @@ using AddIns_Global_View;
 using System.Data;
 using System.Data.SQLite;
 using Alnonex.Framework.Communication;
+using Alnonex.Framework.UIFrame;
 
 namespace Alnonex.Framework.AddIns
 {

@@ -9,6 +9,7 @@ using Alnonex.Framework.Client;
 using Alnonex.Framework.Quote;
 using Alnonex.Framework.MVP;
 using Alnonex.Framework.EvviTor;
+using Alnonex.Framework.EvviTor.CommonControl;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;

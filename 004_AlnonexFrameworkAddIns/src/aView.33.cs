@@ -41,7 +41,7 @@ namespace Alnonex.Framework.AddIns
                         DataRow dr = dt.Rows[0];
                         if (!dr.Table.Columns.Contains("error_no") || Convert.ToString(dr["error_no"]) == "0")
                         {
-                            GlobalData.stockAccountDt = dt;
+                            GlobalData.stockAccountDT = dt;
                         }
                         
                     }
@@ -789,17 +789,17 @@ namespace Alnonex.Framework.AddIns
                             btnAgreeMentBuy.Enabled = true;
                             btnAgreement2.Enabled = true;
                             // Only the amount on the active tab is cleared, and this happens only
-                            // when isClear is set.
-                            if (isClear)
+                            // when isClearInfo is set.
+                            if (tradeSystemPara.isClearInfo)
                             {
                                 if (hsTabControl1.SelectedIndex == 0)
                                 {
 
-                                    nupAgreementAmountBuy.Clear();
+                                    nupAgreementBuyAmount.Clear();
                                 }
                                 else
                                 {
-                                    nupAgreementAmountBuy2.Clear();
+                                    nudAgreementBuyAmount2.Clear();
                                 }
                             }
                             btnAllFresh_Click(null, null);
@@ -807,11 +807,11 @@ namespace Alnonex.Framework.AddIns
                             // switched tabs meanwhile, focus goes to the tab now selected.
                             if (hsTabControl1.SelectedIndex == 0)
                             {
-                                nupAgreementPriceBuy.Focus();
+                                nudAgreementBuyPrice.Focus();
                             }
                             else
                             {
-                                nupAgreementPriceBuy2.Focus();
+                                nudAgreementPrice2.Focus();
                             }
                             MessageBox.Show("委托成功！委托编号为" + (dr["entrust_no"]), "委托成功", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
@@ -852,25 +852,25 @@ namespace Alnonex.Framework.AddIns
                             btnAgreeSell2.Enabled = true;
                             // This mirrors the agreement buy callback, with hsTabControl2 choosing
                             // between the two sell tabs.
-                            if (this.isClear)
+                            if (tradeSystemPara.isClearInfo)
                             {
                                 if (this.hsTabControl2.SelectedIndex == 0)
                                 {
-                                    nupAgreementAmountSell.Clear();
+                                    nudAgreeSellAmount.Clear();
                                 }
                                 else
                                 {
-                                    nupAgreementAmountSell2.Clear();
+                                    nudAgreeSellAmount2.Clear();
                                 }
                             }
                             btnAllFresh_Click(null, null);
                             if (this.hsTabControl2.SelectedIndex == 0)
                             {
-                                nupAgreementPriceSell.Focus();
+                                nudAgreeSellPrice.Focus();
                             }
                             else
                             {
-                                nupAgreementPriceSell2.Focus();
+                                nudAgreeSellPrice2.Focus();
                             }
                             MessageBox.Show("委托成功！委托编号为" + (dr["entrust_no"]), "委托成功", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }

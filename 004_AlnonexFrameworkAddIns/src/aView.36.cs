@@ -47,6 +47,10 @@ namespace Alnonex.Framework.AddIns
 
         private int isTopFrameFour = 0;
 
+        /// <summary>股票账户表</summary>
+        private DataTable stockAccount;
+
+
         private ToolTip toolTipBase = new ToolTip();
 
         #endregion
