@@ -763,5 +763,81 @@ namespace Alnonex.Framework.AddIns
         private void hsLabel185_MouseDown(object sender, MouseEventArgs e) { dragMainForm(sender, e); }
 
         #endregion
+            #region 历史委托、历史成交
+
+        private delegate void updateDgvHistoryOrderViewHandler(DataTable dt, int flag);
+        private delegate void updateDgvHistoryDealViewHandler(DataTable dt, int flag);
+
+        /// <summary>历史查询的账号：当前登录账号</summary>
+        private string account
+        {
+            get { return GlobalData.account; }
+        }
+
+        /// <summary>历史查询限定的代码，空为全部</summary>
+        private string moneyType = "";
+
+        /// <summary>
+        /// 历史委托（T2 查询，以前各日入库）
+        /// </summary>
+        private DataTable getHistoryOrderInfo(decimal startDate, decimal endDate)
+        {
+            return tradeBizUnity.getHistoryOrderInfo(0, startDate, endDate);
+        }
+
+        private DataTable getHistoryDealInfo(decimal startDate, decimal endDate)
+        {
+            return tradeBizUnity.getHistoryDealInfo(0, startDate, endDate);
+        }
+
+        /// <summary>
+        /// 入库记录中当日的委托
+        /// </summary>
+        private List<BackOrderInfo> getTodayOrderInfo(decimal startDate)
+        {
+            decimal today = Convert.ToDecimal(DateTime.Now.ToString("yyyyMMdd"));
+            return tradeBizUnity.getBackOrderInfoList(0, account, today, today);
+        }
+
+        private List<BackDealInfo> getTodayDealInfo(decimal startDate)
+        {
+            decimal today = Convert.ToDecimal(DateTime.Now.ToString("yyyyMMdd"));
+            return tradeBizUnity.getBackDealInfoList(0, account, today, today);
+        }
+
+        /// <summary>
+        /// 历史委托显示到表格；flag 为查询走过的分支，显示方式相同
+        /// </summary>
+        private void updateDgvHistoryOrderView(DataTable dt, int flag)
+        {
+            if (!IsHandleCreated || IsDisposed) return;
+            if (dt == null)
+            {
+                sstUserInfo("查询失败！" + T2errorInfo);
+            }
+            else
+            {
+                sstUserInfo("");
+                dgvHistoryOrder.DataSource = changeOrderTime(dt);
+            }
+            GlobalData.isInitHisTory = 2;
+        }
+
+        private void updateDgvHistoryDealView(DataTable dt, int flag)
+        {
+            if (!IsHandleCreated || IsDisposed) return;
+            if (dt == null)
+            {
+                sstUserInfo("查询失败！" + T2errorInfo);
+            }
+            else
+            {
+                sstUserInfo("");
+                dgvHistoryDeal.DataSource = changeHisDealTime(dt);
+            }
+            GlobalData.isInitHisToryDeal = 2;
+        }
+
+        #endregion
     }
 }
