@@ -17,7 +17,7 @@ namespace Alnonex.Tests
         private const int TAG_PROD_CODE = 48, TAG_HQ_TYPE_CODE = 167, TAG_CANDLE_PEROID = 20044, TAG_DIRECTION = 20046,
             TAG_DATA_COUNT = 20047, TAG_CANDLE_GRP = 20050, TAG_DATE = 20041, TAG_OPEN_PX = 10018, TAG_HIGH_PX = 332,
             TAG_LOW_PX = 333, TAG_CLOSE_PX = 10204, TAG_BUSINESS_AMOUNT = 387, TAG_PROD_GRP = 20030, TAG_LAST_PX = 31,
-            TAG_SUB_TYPE = 13, TAG_ERROR_NO = 9;
+            TAG_SUB_TYPE = 13, TAG_ERROR_NO = 9, TAG_TREND_GRP = 20043, TAG_HQ_PRICE = 44, TAG_WAVG_PX = 50;
 
         /// <summary>Day bars of the data file: code -> [date, open, high, low, close, volume].</summary>
         private static List<string[]> DayBars(string code)
@@ -106,6 +106,29 @@ namespace Alnonex.Tests
             Assert.Equal(week.Min(d => Px(d[3])), lastWeek[3]);
             Assert.Equal(Px(week[week.Count - 1][4]), lastWeek[4]);
             Assert.Equal((uint)week.Sum(d => long.Parse(d[5])), lastWeek[5]);
+        }
+
+        [Fact]
+        public void TheTimeLineOfAnEarlierDayComesFromItsMinuteBars()
+        {
+            ISession session = LoggedOnSession(null);
+            List<string[]> days = DayBars("600300");
+            string[] day = days[days.Count - 4];
+
+            IHsCommMessage request = session.CreateMessage(3, 6001, 0);
+            request.GetItem(TAG_PROD_CODE).SetString("600300", 0);
+            request.GetItem(TAG_HQ_TYPE_CODE).SetString("XSHG.ESA", 0);
+            request.GetItem(TAG_DATE).SetInt32(uint.Parse(day[0]), 0);
+            IHsCommMessage response = new HsCommMessage();
+            session.SyncCall(request, response, 2000);
+
+            IGroup trend = response.GetGroup(TAG_TREND_GRP);
+            Assert.Equal(240, trend.RecordCount);
+            IRecord last = trend.GetRecord(239);
+            Assert.Equal(Px(day[4]), last.GetItem(TAG_HQ_PRICE).GetInt32(0));
+            // The average price at the close is the day's turnover over its volume.
+            decimal average = decimal.Parse(day[6]) / decimal.Parse(day[5]);
+            Assert.Equal((uint)Math.Round(average * 1000), last.GetItem(TAG_WAVG_PX).GetInt32(0));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 // Part of the H5 quote server stand-in: the market data it answers from, read from the data file
-// h5marketdata.txt shipped beside this assembly (a few made-up stocks and an index, minute bars of
-// one trading day and day bars of some months). Candles of the other periods are aggregated here.
+// h5marketdata.txt shipped beside this assembly (a few made-up stocks and an index, day bars of some
+// months and minute bars of the last ten of those days). Candles of the other periods are
+// aggregated here.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -38,6 +39,12 @@ namespace h5sdkCSharp
 
         public bool IsIndex { get { return TypeCode == "MRI"; } }
 
+        /// <summary>The minute bars of one day (none for a day without them).</summary>
+        public List<H5Bar> MinutesOf(uint date)
+        {
+            return Minutes.FindAll(bar => bar.Date == date);
+        }
+
         /// <summary>"XSHG.ESA": the code type the client keeps for the instrument.</summary>
         public string FullType { get { return Mic + "." + TypeCode; } }
     }
@@ -48,7 +55,7 @@ namespace h5sdkCSharp
 
         public readonly List<H5Instrument> Instruments = new List<H5Instrument>();
 
-        /// <summary>The trading day of the minute bars.</summary>
+        /// <summary>The trading day: the last day of the minute bars.</summary>
         public uint TradeDate;
 
         /// <summary>The folder whose files message 2001 serves (line "files|folder"; relative to the program's folder).</summary>
@@ -172,6 +179,7 @@ namespace h5sdkCSharp
                 case 3: return ByCount(inst.Minutes, 15);
                 case 4: return ByCount(inst.Minutes, 30);
                 case 5: return ByCount(inst.Minutes, 60);
+
                 case 7: return ByKey(inst.Days, WeekKey);
                 case 8: return ByKey(inst.Days, d => d / 100);
                 case 9: return ByKey(inst.Days, d => d / 10000);
@@ -179,11 +187,19 @@ namespace h5sdkCSharp
             }
         }
 
+        /// <summary>Every size minute bars of a day make one candle (a day's last candle may be shorter).</summary>
         private static List<H5Bar> ByCount(List<H5Bar> bars, int size)
         {
             List<H5Bar> result = new List<H5Bar>();
-            for (int i = 0; i < bars.Count; i += size)
-                result.Add(Merge(bars.GetRange(i, Math.Min(size, bars.Count - i))));
+            int start = 0;
+            for (int i = 1; i <= bars.Count; i++)
+            {
+                if (i == bars.Count || i - start == size || bars[i].Date != bars[start].Date)
+                {
+                    result.Add(Merge(bars.GetRange(start, i - start)));
+                    start = i;
+                }
+            }
             return result;
         }
 

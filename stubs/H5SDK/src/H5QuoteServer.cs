@@ -316,7 +316,7 @@ namespace h5sdkCSharp
             else if (field == "prod_name")
                 sorted = chosen.OrderBy(i => i.Name, StringComparer.Ordinal).ToList();
             else
-                sorted = chosen.OrderBy(i => SortValue(Snapshot.Of(i), field)).ThenBy(i => i.Code, StringComparer.Ordinal).ToList();
+                sorted = chosen.OrderBy(i => SortValue(Snapshot.Of(i, i.MinutesOf(data.TradeDate)), field)).ThenBy(i => i.Code, StringComparer.Ordinal).ToList();
             if (descending) sorted.Reverse();
             CH5IGroup group = body.SetGroup(H5Tag.SORT_PROD_GRP);
             foreach (H5Instrument inst in sorted.Skip(start).Take(count > 0 ? count : sorted.Count))
@@ -345,7 +345,7 @@ namespace h5sdkCSharp
             }
         }
 
-        /// <summary>The time line of the trading day: one point per minute bar with the running average price.</summary>
+        /// <summary>The time line of the trading day (or of the DATE asked): one point per minute bar with the running average price; empty for a day without minute bars.</summary>
         private CH5IHsCommMessage Trend(CH5IHsCommMessage request, CH5IHsCommMessage answer)
         {
             CH5IRecord req = request.GetBody();
@@ -354,10 +354,9 @@ namespace h5sdkCSharp
             uint date = req.GetItem(H5Tag.DATE).GetInt32(0);
             CH5IGroup group = answer.GetBody().SetGroup(H5Tag.TREND_GRP);
             answer.GetBody().GetItem(H5Tag.PROD_CODE).SetString(inst.Code, 0);
-            if (date != 0 && date != data.TradeDate) return answer; // minute bars are kept for one day only
             decimal turnover = 0;
             ulong volume = 0;
-            foreach (H5Bar bar in inst.Minutes)
+            foreach (H5Bar bar in inst.MinutesOf(date == 0 ? data.TradeDate : date))
             {
                 turnover += bar.Turnover;
                 volume += bar.Volume;
@@ -417,7 +416,7 @@ namespace h5sdkCSharp
         }
 
         /// <summary>
-        /// Deals of the day, one per minute bar at the last second of its minute (HHmmssmmm), at the
+        /// Deals of the trading day (or of DATE), one per minute bar at the last second of its minute (HHmmssmmm), at the
         /// bar's close with its volume; a bar that closes at or above its open is a buy (1), else a
         /// sell (0). DIRECTION 1 with DATA_COUNT n gives the last n deals; otherwise all of them.
         /// </summary>
@@ -428,7 +427,8 @@ namespace h5sdkCSharp
             if (inst == null) return ErrorAnswer(request, 2, "代码不存在");
             uint count = req.GetItem(H5Tag.DATA_COUNT).GetInt32(0);
             uint direction = req.GetItem(H5Tag.DIRECTION).GetInt32(0);
-            List<H5Bar> bars = inst.Minutes;
+            uint date = req.GetItem(H5Tag.DATE).GetInt32(0);
+            List<H5Bar> bars = inst.MinutesOf(date == 0 ? data.TradeDate : date);
             if (direction == 1 && count > 0 && count < bars.Count) bars = bars.GetRange(bars.Count - (int)count, (int)count);
             CH5IGroup group = answer.GetBody().SetGroup(H5Tag.TICK_GRP);
             foreach (H5Bar bar in bars)
@@ -510,7 +510,7 @@ namespace h5sdkCSharp
             public ulong Volume, CurrentAmount, VolumeIn, VolumeOut;
             public uint TradeMins, Time;
 
-            public static Snapshot Of(H5Instrument inst)
+            public static Snapshot Of(H5Instrument inst, List<H5Bar> minutes)
             {
                 Snapshot s = new Snapshot { Inst = inst };
                 List<H5Bar> days = inst.Days;
@@ -522,11 +522,11 @@ namespace h5sdkCSharp
                 s.Last = today.Close;
                 s.Volume = today.Volume;
                 s.Turnover = today.Turnover;
-                s.TradeMins = (uint)inst.Minutes.Count;
-                H5Bar lastMinute = inst.Minutes.Count > 0 ? inst.Minutes[inst.Minutes.Count - 1] : today;
+                s.TradeMins = (uint)minutes.Count;
+                H5Bar lastMinute = minutes.Count > 0 ? minutes[minutes.Count - 1] : today;
                 s.CurrentAmount = lastMinute.Volume;
                 s.Time = lastMinute.Time * 100;
-                foreach (H5Bar bar in inst.Minutes)
+                foreach (H5Bar bar in minutes)
                 {
                     if (bar.Close >= bar.Open) s.VolumeOut += bar.Volume;
                     else s.VolumeIn += bar.Volume;
@@ -549,7 +549,8 @@ namespace h5sdkCSharp
 
         private void FillSnapshot(CH5IRecord r, H5Instrument inst)
         {
-            Snapshot s = Snapshot.Of(inst);
+            List<H5Bar> minutes = inst.MinutesOf(data.TradeDate);
+            Snapshot s = Snapshot.Of(inst, minutes);
             r.GetItem(H5Tag.PROD_CODE).SetString(inst.Code, 0);
             r.GetItem(H5Tag.PROD_NAME).SetRawData(Encoding.UTF8.GetBytes(inst.Name), 0);
             r.GetItem(H5Tag.HQ_TYPE_CODE).SetString(inst.FullType, 0);
@@ -587,7 +588,6 @@ namespace h5sdkCSharp
             // Five levels around the last price: bid k at last - k ticks, offer k at last + (k+1)
             // ticks; the amounts are the volumes of the last ten minute bars (bids the five
             // newest, offers the five before), in whole lots.
-            List<H5Bar> minutes = inst.Minutes;
             CH5IGroup bids = r.SetGroup(H5Tag.BID_GRP);
             CH5IGroup offers = r.SetGroup(H5Tag.OFFER_GRP);
             ulong bidTotal = 0, offerTotal = 0;
