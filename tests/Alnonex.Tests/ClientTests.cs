@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using AddIns_Global_View;
 using Alnonex.Framework.Client;
@@ -9,7 +10,11 @@ using Xunit;
 
 namespace Alnonex.Tests
 {
-    /// <summary>The client's settings dialog, driven through its own handlers.</summary>
+    /// <summary>
+    /// The client's login window and settings dialog, driven through their own handlers: the
+    /// login window joined to the trading stand-in the way the program joins it (one
+    /// Communication, its T2 link read from t2sdk.ini and connected).
+    /// </summary>
     public class ClientTests
     {
         static ClientTests()
@@ -33,6 +38,80 @@ namespace Alnonex.Tests
         {
             target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null,
                 new Type[] { typeof(object), typeof(EventArgs) }, null).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        private static FormLogin LoginForm(string account, string password)
+        {
+            Communication communication = new Communication();
+            IT2DataHandler t2 = communication.DBFactory.GetT2Data();
+            t2.Init(Settings("t2sdk.ini"));
+            t2.Connect(5000);
+            FormLogin form = new FormLogin();
+            form.Communication = communication;
+            IntPtr handle = form.Handle; // its messages come back through BeginInvoke
+            ((ComboBox)Field(form, "cmbAccount")).Text = account; // clears the password box
+            ((TextBox)Field(form, "txtPwd")).Text = password;
+            return form;
+        }
+
+        /// <summary>Lets the window's queued messages run until its message label shows text.</summary>
+        private static string MessageShown(FormLogin form)
+        {
+            Label message = (Label)Field(form, "lblMessage");
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (message.Text == "" && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return message.Text;
+        }
+
+        private static void Close(FormLogin form)
+        {
+            // a login window closed without OK ends the program (FormLogin.OnClosing)
+            form.DialogResult = DialogResult.OK;
+            form.Dispose();
+        }
+
+        [Fact]
+        public void Login_WithAnAccountOfTheTradingServer_ClosesWithOK()
+        {
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            FormLogin form = LoginForm("100001", "111111");
+            Click(form, "btnLogin_Click");
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal("100001", GlobalData.account);
+            // the account joins the remembered accounts (written on a worker thread)
+            string accounts = Settings("accountInfo.xml");
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (!(File.GetLastWriteTime(accounts) > start && File.ReadAllText(accounts).Contains("<account>100001</account>")) && DateTime.Now < until)
+            {
+                Thread.Sleep(50);
+            }
+            Assert.Contains("<account>100001</account>", File.ReadAllText(accounts));
+            Close(form);
+        }
+
+        [Fact]
+        public void Login_WithAWrongPassword_ShowsTheServersMessageAndStays()
+        {
+            FormLogin form = LoginForm("100001", "000000");
+            Click(form, "btnLogin_Click");
+            Assert.Equal("登录密码错误", MessageShown(form)); // the server's "客户交易密码错误", as the window words it
+            Assert.NotEqual(DialogResult.OK, form.DialogResult);
+            Close(form);
+        }
+
+        [Fact]
+        public void Login_WithNoAccount_AsksForTheAccount()
+        {
+            GlobalData.isLoginSuc = true; // the quote session is logged in
+            FormLogin form = LoginForm("", "");
+            Click(form, "hsButton4_Click");
+            Assert.Equal("登录账号不能为空！", MessageShown(form));
+            Assert.NotEqual(DialogResult.OK, form.DialogResult);
+            Close(form);
         }
 
         [Fact]
