@@ -13,7 +13,7 @@ CREATE TABLE OptionalStocks (
 
 -- Indicators the charts offer. Name is the panel name and names the chart's Calculate<Name> method;
 -- Period, LineName and LineCategory are '/'-separated lists (LineCategory: Trend, Column, Aid).
--- Category: 'Index/Stock' = K-line indicator menu, 'Index' = K-line panel not in the menu,
+-- Category: 'Index/Stock' = K-line indicator menu (Volume first: the chart selects it by default),
 -- 'TimeLine' = time-line indicator menu.
 CREATE TABLE IndicatorIntroduction (
     Name TEXT PRIMARY KEY,
@@ -42,7 +42,7 @@ CREATE TABLE StockCollection (
     StockName TEXT
 );
 
-INSERT INTO IndicatorIntroduction VALUES ('Volume', '5/10/20', 'Index', 'VOL/MA1/MA2/MA3', 'Column/Trend/Trend/Trend');
+INSERT INTO IndicatorIntroduction VALUES ('Volume', '5/10/20', 'Index/Stock', 'Vol/MAVOL5/MAVOL10/MAVOL20', 'Column/Trend/Trend/Trend');
 INSERT INTO IndicatorIntroduction VALUES ('MACD', '12/26/9', 'Index/Stock', 'DIFF/DEA/MACD', 'Trend/Trend/Column');
 INSERT INTO IndicatorIntroduction VALUES ('KDJ', '9/3/3', 'Index/Stock', 'K/D/J', 'Trend/Trend/Trend');
 INSERT INTO IndicatorIntroduction VALUES ('RSI', '6/12/24', 'Index/Stock', 'RSI1/RSI2/RSI3', 'Trend/Trend/Trend');

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Alnonex.Framework.Quote.ChartElement;
 
@@ -21,8 +22,29 @@ namespace Alnonex.Framework.Quote
         /// For a K-line chart panel.
         /// </summary>
         public NewAdjustParameterForm(KLineChart kLineChart, string panelName)
-            : this(kLineChart, panelName, periods => kLineChart.UpdateNewPeriodToIndicatorPanel(panelName, periods))
+            : this(kLineChart, panelName, periods => ApplyToKLineChart(kLineChart, panelName, periods))
         {
+        }
+
+        /// <summary>
+        /// The price and volume panels carry moving averages (MA5.., MAVOL5..) of the close and of
+        /// the volume, which are rebuilt for the new periods; an indicator panel is recalculated
+        /// by the chart.
+        /// </summary>
+        private static void ApplyToKLineChart(KLineChart chart, string panelName, List<int> periods)
+        {
+            if (panelName == "KLine" || panelName == "Volume")
+            {
+                ChartPanel panel = chart.ChartPanels[panelName];
+                string prefix = panelName == "KLine" ? "MA" : "MAVOL";
+                List<decimal> values = panelName == "KLine" ? chart.ClosePrices : chart.KLines.Select(k => (decimal)k.TotalVolume).ToList();
+                panel.TrendLineSeriesList.RemoveAll(t => t.TrendLineName.StartsWith(prefix));
+                for (int i = 0; i < periods.Count; i++)
+                    chart.AddSimpleMovingAverageTrendLine(panelName, prefix + periods[i], values, new Pen(panel.ColorCollection[i % panel.ColorCollection.Length], 0.1f), periods[i]);
+                chart.Refresh();
+            }
+            else
+                chart.UpdateNewPeriodToIndicatorPanel(panelName, periods);
         }
 
         protected NewAdjustParameterForm(QuoteChart chart, string panelName, Action<List<int>> apply)

@@ -226,5 +226,63 @@ namespace Alnonex.Tests
                 Assert.All(deals, d => Assert.InRange(d.TradePrice, quote.low, quote.high));
             }
         }
+
+        /// <summary>Exponential average seeded with the first value, as the chart's indicators take it.</summary>
+        private static List<decimal> Ema(List<decimal> values, int period)
+        {
+            decimal factor = 2m / (period + 1);
+            List<decimal> result = new List<decimal> { values[0] };
+            for (int i = 1; i < values.Count; i++)
+                result.Add(factor * values[i] + (1 - factor) * result[i - 1]);
+            return result;
+        }
+
+        [Fact]
+        public void KLineChartShowsTheChosenIndicatorWithTheAdjustedPeriods()
+        {
+            QuoteSession();
+            string code = AStock();
+            using (Form form = new Form { Size = new Size(900, 650) })
+            {
+                KLineChart chart = new KLineChart { Dock = DockStyle.Fill };
+                form.Controls.Add(chart);
+                form.Show();
+                chart.StockCode = code;
+                chart.LoadQuoteData();
+                Assert.True(Pump(() => chart.KLines.Count > 0 && chart.ChartPanels.ContainsKey("Volume")), "the bars did not reach the chart");
+
+                // the user clicks MACD in the chart's indicator menu
+                System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                UseMenuItem macd = ((List<UseMenuItem>)typeof(KLineChart).GetField("indicatorMenuItems", hidden).GetValue(chart)).First(item => item.MenuItemName == "MACD");
+                RectangleF bounds;
+                using (Graphics graphics = chart.CreateGraphics())
+                    bounds = macd.LocationRegion.GetBounds(graphics);
+                typeof(KLineChart).GetMethod("OnMouseClickIndicatorMenuPanel", hidden).Invoke(chart, new object[] { new Point((int)(bounds.X + bounds.Width / 2), (int)(bounds.Y + bounds.Height / 2)) });
+                Assert.False(chart.ChartPanels.ContainsKey("Volume"));
+                Assert.Equal(new List<int> { 12, 26, 9 }, chart.ChartPanels["MACD"].Periods);
+
+                // and gives it other periods in the parameter window
+                using (NewAdjustParameterForm parameters = new NewAdjustParameterForm(chart, "MACD"))
+                {
+                    parameters.Show();
+                    List<NumericUpDown> boxes = parameters.Controls.OfType<NumericUpDown>().ToList();
+                    Assert.Equal(3, boxes.Count);
+                    boxes[0].Value = 5;
+                    boxes[1].Value = 10;
+                    parameters.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                }
+
+                ChartPanel panel = chart.ChartPanels["MACD"];
+                List<decimal> closes = chart.KLines.Select(k => k.ClosePrice).ToList();
+                List<decimal> diff = Ema(closes, 5).Zip(Ema(closes, 10), (s, l) => s - l).ToList();
+                List<decimal> shown = panel.FindTrendLineSeries("DIFF").TrendLinePoints.Select(p => p.Data).ToList();
+                List<decimal> dea = panel.FindTrendLineSeries("DEA").TrendLinePoints.Select(p => p.Data).ToList();
+                List<decimal> bars = panel.FindColumnSeries("MACD").ColumnPoints.Select(p => p.Data).ToList();
+                Assert.Equal(new List<int> { 5, 10, 9 }, panel.Periods);
+                Assert.Equal(closes.Count, shown.Count);
+                Assert.Equal(diff.Skip(1), shown.Skip(1));
+                Assert.Equal(shown.Zip(dea, (d, e) => 2 * (d - e)).Skip(1), bars.Skip(1));
+            }
+        }
     }
 }
