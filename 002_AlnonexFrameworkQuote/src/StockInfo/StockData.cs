@@ -16,6 +16,6 @@ namespace Alnonex.Framework.Quote.StockInfo
         /// Values start at 1, so a default byte 0 is not a valid state.
         /// </summary>
         Reported = 1,	//已报
-        Dealed = 2		//已成
+        Deal = 2		//已成
     }
 }
