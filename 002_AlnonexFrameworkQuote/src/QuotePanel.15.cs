@@ -525,6 +525,15 @@ namespace Alnonex.Framework.Quote
         }
 
         /// <summary>
+        /// 取得交易数据: the quote of the code (levels, prices) that the trade panel shows as the
+        /// five levels when a code is typed there; null when the quote server has none.
+        /// </summary>
+        public QuoteData getTradeData(string stockCode)
+        {
+            return GlobalData.getQuoteInfo(stockCode);
+        }
+
+        /// <summary>
         ///  根据卖出方式返回卖出价格
         /// </summary>
         /// <returns>卖出价格</returns>
