@@ -172,6 +172,9 @@ namespace Alnonex.Tests
             using (Form form = new Form { Size = new Size(900, 150) })
             {
                 Board board = new Board { Dock = DockStyle.Fill };
+                // the main window follows the board's selected code
+                List<string> selected = new List<string>();
+                board.quoteCodeChangeBJP += (sender, e) => selected.Add((string)sender);
                 form.Controls.Add(board);
                 form.Show();
                 board.LoadQuoteData();
@@ -187,6 +190,7 @@ namespace Alnonex.Tests
                 Assert.True(first.Count > 1 && second.Count > 1);
                 Assert.Equal(first.OrderByDescending(v => v), first);
                 Assert.Equal(second.OrderBy(v => v), second);
+                Assert.Contains(board.RowCollection[0].MainIndex + ",BJP", selected);
 
                 Assert.Equal(0, board.FirstVisibleRowIndex);
                 board.Press(Keys.PageDown);
@@ -284,5 +288,6 @@ namespace Alnonex.Tests
                 Assert.Equal(shown.Zip(dea, (d, e) => 2 * (d - e)).Skip(1), bars.Skip(1));
             }
         }
+
     }
 }
