@@ -52,6 +52,7 @@ namespace Alnonex.Tests
                 GlobalData.session.OnReceivedEvent += SdkCallback.session_OnReceivedEvent;
                 sdk.StartAllSessions(false);
                 Assert.True(SdkCallback.connectedEvent.WaitOne(10000), "no answer to the 1001 client login");
+                GlobalData.MarketType = "XSHG";
                 GlobalData.marketTypes = new List<int> { 257 };
                 GlobalData.insertStockInit(GlobalData.getStockInitInformationList(GlobalData.marketTypes));
             }
@@ -177,6 +178,7 @@ namespace Alnonex.Tests
                 board.quoteCodeChangeBJP += (sender, e) => selected.Add((string)sender);
                 form.Controls.Add(board);
                 form.Show();
+                GlobalData.initCodeType = GlobalData.MarketType + ".00";
                 board.LoadQuoteData();
                 Assert.True(Pump(() => board.RowCollection.Count > 0 && board.RowCollection[0].Contents[price] != "—"), "the board got no quotes");
                 int all = board.RowCollection.Count;
@@ -289,5 +291,40 @@ namespace Alnonex.Tests
             }
         }
 
+
+        [Fact]
+        public void QuoteBoardOwnStockListTakesAndDropsTheSelectedStock()
+        {
+            QuoteSession();
+            SQLiteDataHandler database = new SQLiteDataHandler("Quotation.db3", "");
+            Func<List<string>> stored = () => database.ExecuteDataTable("Select 代码 From OptionalStocks").Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])).ToList();
+            Assert.Empty(stored());
+            using (Form form = new Form { Size = new Size(900, 300) })
+            {
+                Board board = new Board { Dock = DockStyle.Fill };
+                board.quoteCodeChangeBJP += (sender, e) => { };
+                form.Controls.Add(board);
+                form.Show();
+                GlobalData.initCodeType = GlobalData.MarketType + ".00";
+                board.LoadQuoteData();
+                Assert.True(Pump(() => board.RowCollection.Count > 2));
+                board.SelectIndex = 2;
+                string code = board.getSelectCode();
+
+                // 加入自选: stored, and the own-stock block of the board lists it
+                board.addSelcetStock();
+                Assert.Equal(new List<string> { code }, stored());
+                GlobalData.initCodeType = GlobalData.MarketType + ".ZX";
+                board.LoadQuoteData();
+                Assert.Equal(new List<string> { code }, board.RowCollection.Select(r => r.MainIndex).ToList());
+
+                // 删除自选 on the own-stock block
+                board.SelectIndex = 0;
+                board.moveSelcetStock();
+                Assert.Empty(stored());
+                Assert.Empty(board.RowCollection);
+                Assert.DoesNotContain(code, GlobalData.optionCode);
+            }
+        }
     }
 }
