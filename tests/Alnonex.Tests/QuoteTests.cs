@@ -39,6 +39,8 @@ namespace Alnonex.Tests
                         tradeBizUnity.quoteNameToStr[(string)column.Element("name")] = (string)column.Element("value");
                     }
                 }
+                // the market the login takes from h5sdk.xml (supportmkttypes)
+                GlobalData.MarketType = "XSHG";
                 if (GlobalData.session != null && GlobalData.PriceScale != 0)
                     return;
                 IH5SdkAdapter sdk = H5SDK.CreateH5SdkAdapter("xxx-xxx-xxx", "yyy-yyy-yyy", null, null, true);
@@ -52,7 +54,6 @@ namespace Alnonex.Tests
                 GlobalData.session.OnReceivedEvent += SdkCallback.session_OnReceivedEvent;
                 sdk.StartAllSessions(false);
                 Assert.True(SdkCallback.connectedEvent.WaitOne(10000), "no answer to the 1001 client login");
-                GlobalData.MarketType = "XSHG";
                 GlobalData.marketTypes = new List<int> { 257 };
                 GlobalData.insertStockInit(GlobalData.getStockInitInformationList(GlobalData.marketTypes));
             }
