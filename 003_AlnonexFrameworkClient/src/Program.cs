@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using AddIns_Global_View;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.IoC;
@@ -9,16 +11,28 @@ namespace Alnonex.Framework.Client
 {
     public static class Program
     {
-        /// <summary>The program's start.</summary>
+        /// <summary>
+        /// The program's start: the login window first; when it closes with OK, the main window
+        /// with the add-in parts. (FormLogin ends the program itself when it closes otherwise.)
+        /// </summary>
         [STAThread]
         static void Main()
         {
+            // The client reads its settings files by names relative to the current folder.
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             IoCContainer container = CreateContainer();
             MainForm mainForm = (MainForm)container.Get(typeof(IAddInContainer));
+            // The main window waits minimized behind the login, so that the parts loaded into it
+            // during the login are created and loaded.
+            mainForm.WindowState = FormWindowState.Minimized;
+            mainForm.Show();
             mainForm.LoadToolStripItems();
-            mainForm.LoadDocument(AddInConfiguration.GetValue("StartDocument", "aa"));
+            FormLogin login = CreateLogin(container);
+            if (login.ShowDialog() != DialogResult.OK)
+                return;
+            mainForm.WindowState = FormWindowState.Maximized;
             Application.Run(mainForm);
         }
 
@@ -32,6 +46,24 @@ namespace Alnonex.Framework.Client
             container.Register<ICommunication>(new Communication());
             container.Register<IAddInContainer>(new MainForm(container));
             return container;
+        }
+
+        /// <summary>
+        /// The login window, built up by the container. Each time it has the quote data in
+        /// (ReInitPart, raised on a worker thread at every login try) the start document is loaded
+        /// into the main window, once, and GlobalData.initAviewOK tells the login that it is there.
+        /// </summary>
+        public static FormLogin CreateLogin(IoCContainer container)
+        {
+            FormLogin login = container.Create<FormLogin>();
+            MainForm mainForm = (MainForm)container.Get(typeof(IAddInContainer));
+            login.ReInitPart += (sender, e) => login.Invoke((Action)(() =>
+            {
+                if (mainForm.Document == null)
+                    mainForm.LoadDocument(AddInConfiguration.GetValue("StartDocument", "aa"));
+                GlobalData.initAviewOK.Set();
+            }));
+            return login;
         }
     }
 }

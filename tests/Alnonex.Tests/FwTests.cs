@@ -11,6 +11,7 @@ using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.IoC;
 using Alnonex.Framework.Log;
+using Alnonex.Framework.MVP.SmartParts;
 using Alnonex.Framework.MVP.WinForms;
 using Alnonex.Framework.UIFrame;
 using Xunit;
@@ -25,6 +26,19 @@ namespace Alnonex.Tests
         }
 
         [Fact]
+        public void LoginWindowFromTheStartGetsTheServicesAndANewLoginController()
+        {
+            IoCContainer container = Program.CreateContainer();
+            FormLogin login = Program.CreateLogin(container);
+            Assert.Same(container.Get(typeof(ICommunication)), Field(login, "communication"));
+            Assert.Same(container.Get(typeof(IAddInContainer)), Field(login, "addInContainer"));
+            Assert.IsType<LoginController>(Field(login, "loginController"));
+            // a login window closed without OK ends the program (FormLogin.OnClosing)
+            login.DialogResult = DialogResult.OK;
+            login.Dispose();
+        }
+
+        [Fact]
         public void MainWindowShowsTheClientsToolStripItemsBuiltUpWithTheServices()
         {
             IoCContainer container = Program.CreateContainer();
@@ -35,6 +49,7 @@ namespace Alnonex.Tests
                 UserInfoToolStripItem userInfo = Assert.Single(items.OfType<UserInfoToolStripItem>());
                 Assert.Same(userInfo, AddInController.AddInWorkItem.Items.Get("UserInfoToolStripItem"));
                 Assert.Same(mainForm, Field(userInfo, "addInContainer"));
+                Assert.Same(mainForm, Field(Assert.Single(items.OfType<BJPMenuItem>()), "addInContainer"));
             }
         }
 
