@@ -3,14 +3,18 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
 using Xunit;
 
 namespace Alnonex.Tests
 {
-    // Trading through the T2 interfaces, called as FormLogin (login 331100) and aView (entrust
-    // 619003, funds 619014, orders 619005, revoke 619004) call them.
+    // Trading: the settings dialog's test connection through T2newConfig's own code; buy and
+    // revoke through the T2 interfaces, called as aView calls them (entrust 619003, funds 619014,
+    // orders 619005/619006, revoke 619004), while aView is not in the build yet.
     public class TradingTests
     {
         private static IT2DataHandler Connect()
@@ -85,18 +89,31 @@ namespace Alnonex.Tests
             return Convert.ToDecimal(funds.Rows[0]["enable_balance"]);
         }
 
+        /// <summary>The settings dialog's "test connection" (T2newConfig.ServerIsAvailable) reaches the
+        /// trading server on this machine, and is refused with the licence message once a licence
+        /// file is chosen: no licence is issued for this server.</summary>
         [Fact]
-        public void LoginWithGoodPasswordGivesTheAccountAndWithWrongOneTheServersMessage()
+        public void TestConnectionOfTheSettingsDialogPassesWithoutLicenceAndIsRefusedWithOne()
         {
-            IT2DataHandler t2 = Connect();
+            string ini = Path.Combine(Path.GetTempPath(), "t2-licence.ini");
+            File.WriteAllText(ini, "[t2sdk]\r\nservers=127.0.0.1:9001\r\nlicense_file=\r\nlicense_no=\r\n");
+            T2DataHandler t2 = new T2DataHandler();
+            t2.Init(ini);
+            T2Configuration configuration = t2.Configuration;
+            using (T2newConfig dialog = new T2newConfig(ref configuration))
+            {
+                MethodInfo test = typeof(T2newConfig).GetMethod("ServerIsAvailable", BindingFlags.Instance | BindingFlags.NonPublic);
+                dialog.txtIP.Text = "127.0.0.1";
+                dialog.txtPort.Text = "9001";
+                object[] args = { "127.0.0.1", 9001, null };
+                Assert.True((bool)test.Invoke(dialog, args));
 
-            DataRow good = Login(t2, "100001", "111111").Rows[0];
-            Assert.Equal("0", Convert.ToString(good["error_no"]));
-            Assert.Equal("100001", Convert.ToString(good["fund_account"]));
-
-            DataRow bad = Login(t2, "100001", "999999").Rows[0];
-            Assert.NotEqual("0", Convert.ToString(bad["error_no"]));
-            Assert.Equal("客户交易密码错误", Convert.ToString(bad["error_info"]));
+                ComboBox licence = (ComboBox)typeof(T2newConfig).GetField("cboLicenseFile", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                licence.Items.Add("client_license.dat");
+                licence.SelectedIndex = licence.Items.Count - 1;
+                Assert.False((bool)test.Invoke(dialog, args));
+                Assert.Equal("许可证无效。", args[2]);
+            }
         }
 
         [Fact]
