@@ -427,10 +427,12 @@ namespace Alnonex.Framework.AddIns
 
         private void ConnectStatus_SendSuccess(object sender, EventArgs e)
         {
-            // Looks up the status item by the key "ConnetStatusItem", which must match the key
-            // used when it was registered. The cast throws if the item has a different type.
-            ConnectStatusItem statusItem = (ConnectStatusItem)((Controller)AddInController).WorkItem.Items.Get("ConnetStatusItem");
-            statusItem.changeConnectStatus(sender as string);
+            // The status icon in the view's own status strip shows "Connect" or "UnConnect".
+            ConnectStatusState state = new ConnectStatusState();
+            state.view = this;
+            state.sender = sender;
+            state.Apply();
+
         }
 
         private void ConnectStatusChange_SendSuccess(object sender, EventArgs e)

@@ -170,17 +170,24 @@ namespace Alnonex.Framework.AddIns
         }
 
         /// <summary>
-        /// The wizard view is fetched from the shared work item by name and receives only non-blank
-        /// text. Whitespace or null input leaves its string as it was.
+        /// The keyboard wizard opens with the typed text only when it is not blank.
         /// </summary>
         private void getKeyBoard(string vlaue)
         {
-            KeyBoardWizardView item = (KeyBoardWizardView)base.AddInController.WorkItem.Items.Get("KeyBoardWizardView");
             if (!string.IsNullOrWhiteSpace(vlaue))
             {
-                item.setStr(vlaue);
+                KeyBoardForm form = new KeyBoardForm(vlaue);
+                form.keyBoardSendCodeToBJP -= new EventHandler(this.keyBoradSelect_codeBJP);
+                form.keyBoardSendCodeToBJP += new EventHandler(this.keyBoradSelect_codeBJP);
+                form.keyBoardSendCode -= new EventHandler(this.keyBoradSelect_TextChanged);
+                form.keyBoardSendCode += new EventHandler(this.keyBoradSelect_TextChanged);
+                form.StartPosition = FormStartPosition.Manual;
+                form.Size = new Size(140, 0xc5);
+                form.Location = new Point(this.quotePanel1.WorkSpaceRectangle.Width - form.Size.Width, (this.quotePanel1.WorkSpaceRectangle.Height - form.Size.Height) + 70);
+                form.Show();
             }
         }
+
 
         /// <summary>
         /// This returns from the chart view to the quote board. Focus is set both before and after
