@@ -456,7 +456,7 @@ namespace Alnonex.Framework.AddIns
             this.quotePanel1.IsSelected = false;
             this.quotePanel1.Location = new System.Drawing.Point(0, 0);
             this.quotePanel1.Name = "quotePanel1";
-            this.quotePanel1.RowCollection = ((System.Collections.Generic.List<Alnonex.Framework.Quote.ChartElement.Row>)(resources.GetObject("quotePanel1.RowCollection")));
+            this.quotePanel1.RowCollection = new System.Collections.Generic.List<Alnonex.Framework.Quote.ChartElement.Row>();
             this.quotePanel1.SelectIndex = 0;
             this.quotePanel1.SelectRow = null;
             this.quotePanel1.SelectStockCode = null;

@@ -9,7 +9,6 @@ using Alnonex.Framework.Client;
 using Alnonex.Framework.Quote;
 using Alnonex.Framework.MVP;
 using Alnonex.Framework.EvviTor;
-using Alnonex.Framework.EvviTor.CommonControl;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIn.WinForms;
@@ -157,14 +156,13 @@ namespace Alnonex.Framework.AddIns
             // from any thread.
             if (this.IsHandleCreated && this.IsDisposed == false)
             {
-                this.BeginInvoke((Action)(() =>
-                {
-                    // The message box is shown asynchronously. The caller carries on without
-                    // waiting for it to close.
-                    HSInfoException hSInfoException = new HSInfoException();
-                    hSInfoException.ShowInfoException("提示", str, MessageUtility.GetMessageInfo(), IInfoException.InfoType.Information);
-                }));
+                // The text goes to the status strip (StatusTextState); the caller carries on at once.
+                StatusTextState state = new StatusTextState();
+                state.view = this;
+                state.str = str;
+                this.BeginInvoke(new MethodInvoker(state.Apply));
             }
+
         }
 
         private void hsTextBox1_ValueChanged_1(object sender, ComboBoxValueChangedEventArgs e)
