@@ -764,7 +764,7 @@ namespace Alnonex.Framework.AddIns
                     order.OrderDirection = Alnonex.Framework.Quote.StockInfo.OrderDirectionCategory.Sell;
                     order.DealAveragePrice = 0;
                     order.DealVolume = 100;
-                    order.OrderState = Alnonex.Framework.Quote.StockInfo.OrderStateCategory.Dealed;
+                    order.OrderState = Alnonex.Framework.Quote.StockInfo.OrderStateCategory.Deal;
                     this.timeLineChart.AddOrderInfo(order);
 
                     Alnonex.Framework.Quote.StockInfo.DealInfo deal = new DealInfo();

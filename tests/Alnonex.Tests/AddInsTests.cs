@@ -1,0 +1,293 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AddIns_Global_View;
+using Alnonex.Framework.AddIns;
+using Alnonex.Framework.Communication;
+using Alnonex.H5.SDK;
+using Xunit;
+
+namespace Alnonex.Tests
+{
+    /// <summary>
+    /// 004 AddIns: the main window's part aView as the program joins it after login (trading through its
+    /// own T2 requests to the trading stand-in, quotes from the quote stand-in), driven through the
+    /// view's own handlers.
+    /// </summary>
+    public class AddInsTests
+    {
+        private static readonly object sessionLock = new object();
+
+        /// <summary>The quote session FormLogin makes, with SdkCallback's handlers.</summary>
+        private static void QuoteSession()
+        {
+            lock (sessionLock)
+            {
+                if (GlobalData.session != null && GlobalData.PriceScale != 0)
+                    return;
+                IH5SdkAdapter sdk = H5SDK.CreateH5SdkAdapter("xxx-xxx-xxx", "yyy-yyy-yyy", null, null, true);
+                ISessionOptions options = sdk.CreateSessionOptions();
+                options.SetServerIp("127.0.0.1", 0);
+                options.SetServerPort(9999, 0);
+                SdkCallback.connectedEvent.Reset();
+                GlobalData.session = sdk.CreateSession(options);
+                GlobalData.session.OnConnectEvent += SdkCallback.session_OnConnectEvent;
+                GlobalData.session.OnSdkLoginEvent += SdkCallback.session_OnSdkLoginEvent;
+                GlobalData.session.OnReceivedEvent += SdkCallback.session_OnReceivedEvent;
+                sdk.StartAllSessions(false);
+                Assert.True(SdkCallback.connectedEvent.WaitOne(10000), "no answer to the 1001 client login");
+                GlobalData.marketTypes = new List<int> { 257 };
+                GlobalData.insertStockInit(GlobalData.getStockInitInformationList(GlobalData.marketTypes));
+            }
+        }
+
+        /// <summary>Logged in to the trading stand-in as FormLogin leaves it (account 100001).</summary>
+        private static void TradingSession()
+        {
+            string ini = Path.Combine(Path.GetTempPath(), "t2sdk-addins.ini");
+            File.WriteAllText(ini, "[t2sdk]\r\nservers=127.0.0.1:9001\r\nlicense_file=\r\nlicense_no=\r\n");
+            IT2DataHandler t2 = new T2DataHandler();
+            t2.Init(ini);
+            t2.Connect(3000);
+            GlobalData.T2 = t2;
+            GlobalData.account = "100001";
+            GlobalData.password = "111111";
+            GlobalData.fundAccount = "100001";
+        }
+
+        private static object Get(aView view, string field)
+        {
+            return typeof(aView).GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(view);
+        }
+
+        private static void Call(aView view, string handler)
+        {
+            typeof(aView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(object), typeof(EventArgs) }, null)
+                .Invoke(view, new object[] { null, null });
+        }
+
+        /// <summary>Runs the message loop until the condition holds (replies come back through BeginInvoke).</summary>
+        private static bool WaitFor(Func<bool> condition, int milliseconds = 8000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (condition()) return true;
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        private static DataTable Rows(aView view, string grid)
+        {
+            return ((DevExpress.XtraGrid.GridControl)Get(view, grid)).DataSource as DataTable;
+        }
+
+        /// <summary>The main window's part, shown in a window after login.</summary>
+        private static aView OpenView(out Form host)
+        {
+            QuoteSession();
+            TradingSession();
+            tradeSystemPara.isCancleTip = false;
+            aView view = new aView();
+            host = new Form();
+            host.Size = new System.Drawing.Size(1400, 900);
+            view.Dock = DockStyle.Fill;
+            host.Controls.Add(view);
+            host.Show();
+            Application.DoEvents();
+            // the layouts beside the program (the runner's start-up folder is not the program's)
+            typeof(aView).GetMethod("loadLayoutFromFile", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(view, new object[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "ColumnLayout.xml") });
+            return view;
+
+        }
+
+        /// <summary>
+        /// A product of the trading stand-in (its product list, 619000) and its lower price limit: a buy at
+        /// that price is accepted and stays below the last price, so the order stays open.
+        /// </summary>
+        private static DataRow Product()
+        {
+            DataTable products = GlobalData.T2.GetDataTable(new List<string> { "branch_no" }, new List<object> { 11 }, 619000, 5000, null);
+            return products.Rows[0];
+        }
+
+        private static decimal EnableBalance(aView view)
+        {
+            DataTable funds = null;
+            Call(view, "btnFund_Click");
+            Assert.True(WaitFor(() => (funds = Rows(view, "dgvAssetsInfo")) != null && funds.Rows.Count > 0), "no funds shown");
+            return Convert.ToDecimal(funds.Rows[0]["enable_balance"]);
+        }
+
+        private static HashSet<string> TodaysOrders(aView view)
+        {
+            DataTable orders = null;
+            ((DevExpress.XtraGrid.GridControl)Get(view, "dgvRevokeDeal1")).DataSource = null;
+            Call(view, "btnNowDayOrder_Click");
+            Assert.True(WaitFor(() => (orders = Rows(view, "dgvRevokeDeal1")) != null), "no orders shown");
+            return new HashSet<string>(orders.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["entrust_no"])));
+        }
+
+        /// <summary>Buys one lot at the low price through the buy screen; returns the new order's entrust_no.</summary>
+        private static string Buy(aView view, string code, decimal price, decimal amount)
+        {
+            HashSet<string> before = TodaysOrders(view);
+            Call(view, "btnBuy_Click");
+            ((Control)Get(view, "hsTextBox1")).Text = code;
+            ((NumericUpDown)Get(view, "nupBuyPrice")).Value = price;
+            ((NumericUpDown)Get(view, "nupBuyAmount")).Value = amount;
+            Call(view, "btnbuyOp_Click");
+            string entrustNo = null;
+            Assert.True(WaitFor(() =>
+            {
+                HashSet<string> now = TodaysOrders(view);
+                entrustNo = now.FirstOrDefault(n => !before.Contains(n));
+                return entrustNo != null;
+            }, 15000), "the buy entrust does not appear in today's orders");
+            return entrustNo;
+        }
+
+        /// <summary>
+        /// The main window's part with its trading side set up as after a login (the view's initTrade; the
+        /// runner's start-up folder holds no column layouts, so those come from beside the tests).
+        /// </summary>
+        private static aView OpenTradingView(out Form host)
+        {
+            GlobalData.aViewInitCount = 0;
+            aView view = OpenView(out host);
+            typeof(aView).GetMethod("initTrade", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, null);
+            return view;
+        }
+
+        [Fact]
+        public void BuyEntrustAppearsInTodaysOrdersAndLowersTheFunds()
+        {
+            Form host;
+            aView view = OpenTradingView(out host);
+            try
+            {
+                DataRow product = Product();
+                string code = Convert.ToString(product["otc_code"]);
+                decimal price = Convert.ToDecimal(product["down_price"]);
+                decimal lot = Convert.ToDecimal(product["buy_unit"]);
+                decimal fundsBefore = EnableBalance(view);
+
+                string entrustNo = Buy(view, code, price, lot);
+
+                DataRow order = Rows(view, "dgvRevokeDeal1").Rows.Cast<DataRow>().First(r => Convert.ToString(r["entrust_no"]) == entrustNo);
+                Assert.Equal(code, Convert.ToString(order["otc_code"]));
+                Assert.Equal(lot, Convert.ToDecimal(order["entrust_amount"]));
+                Assert.True(WaitFor(() => EnableBalance(view) <= fundsBefore - price * lot), "the funds were not lowered by the order");
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void RevokeCancelsTheOrderAndFreesTheFunds()
+        {
+            Form host;
+            aView view = OpenTradingView(out host);
+            try
+            {
+                DataRow product = Product();
+                decimal price = Convert.ToDecimal(product["down_price"]);
+                decimal lot = Convert.ToDecimal(product["buy_unit"]);
+                string entrustNo = Buy(view, Convert.ToString(product["otc_code"]), price, lot);
+                decimal fundsAfterBuy = EnableBalance(view);
+
+                // the revoke screen lists the open order; a double click on it revokes it
+                Call(view, "btnRevoke_Click");
+                DataTable open = null;
+                Assert.True(WaitFor(() => (open = Rows(view, "dgvRevokeDeal")) != null
+                    && open.Rows.Cast<DataRow>().Any(r => Convert.ToString(r["entrust_no"]) == entrustNo)), "the open order is not listed for revoking");
+                var grid = (DevExpress.XtraGrid.Views.Grid.GridView)Get(view, "dgvRevokeDealView");
+                int row = Enumerable.Range(0, grid.RowCount).First(h => Convert.ToString(grid.GetDataRow(h)["entrust_no"]) == entrustNo);
+                grid.FocusedRowHandle = row;
+                Call(view, "dgvRevokeDealView_DoubleClick");
+
+                Assert.True(WaitFor(() =>
+                {
+                    TodaysOrders(view);
+                    DataRow order = Rows(view, "dgvRevokeDeal1").Rows.Cast<DataRow>().FirstOrDefault(r => Convert.ToString(r["entrust_no"]) == entrustNo);
+                    return order != null && Convert.ToString(order["entrust_status"]) == "6";
+                }, 15000), "the order was not cancelled");
+                Assert.True(EnableBalance(view) >= fundsAfterBuy + price * lot, "the revoke did not free the order's funds");
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        /// <summary>Text of the message box the view shows, read and closed from inside its modal loop.</summary>
+        private static string CatchMessageBox(Action action)
+        {
+            string text = null;
+            System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer();
+            watch.Interval = 50;
+            watch.Tick += (o, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().FullName != "System.Windows.Forms.MessageBox+MessageBoxForm") continue;
+                    foreach (FieldInfo field in form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                    {
+                        if (field.FieldType == typeof(string) && (string)field.GetValue(form) != form.Text && text == null)
+                            text = (string)field.GetValue(form);
+                    }
+                    form.Close();
+                }
+            };
+            watch.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                watch.Stop();
+                watch.Dispose();
+            }
+            return text;
+        }
+
+        [Fact]
+        public void EntrustWithAnEmptyPriceIsRefusedWithTheViewsMessage()
+        {
+            Form host;
+            aView view = OpenTradingView(out host);
+            try
+            {
+                DataRow product = Product();
+                HashSet<string> before = TodaysOrders(view);
+                Call(view, "btnBuy_Click");
+                ((Control)Get(view, "hsTextBox1")).Text = Convert.ToString(product["otc_code"]);
+                ((NumericUpDown)Get(view, "nupBuyPrice")).Text = "";
+                ((NumericUpDown)Get(view, "nupBuyPrice")).Value = 0;
+                ((NumericUpDown)Get(view, "nupBuyAmount")).Value = Convert.ToDecimal(product["buy_unit"]);
+
+                string message = CatchMessageBox(() => Call(view, "btnbuyOp_Click"));
+
+                Assert.Equal("买入价格不能为0，请重新输入！", message);
+                Assert.True(((Control)Get(view, "btnbuyOp")).Enabled);
+                Thread.Sleep(300);
+                Assert.Equal(before, TodaysOrders(view));
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+    }
+}
