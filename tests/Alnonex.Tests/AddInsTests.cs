@@ -102,9 +102,6 @@ namespace Alnonex.Tests
             host.Controls.Add(view);
             host.Show();
             Application.DoEvents();
-            // the layouts beside the program (the runner's start-up folder is not the program's)
-            typeof(aView).GetMethod("loadLayoutFromFile", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(view, new object[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "ColumnLayout.xml") });
             return view;
 
         }
@@ -156,15 +153,13 @@ namespace Alnonex.Tests
         }
 
         /// <summary>
-        /// The main window's part with its trading side set up as after a login (the view's initTrade; the
-        /// runner's start-up folder holds no column layouts, so those come from beside the tests).
+        /// The main window's part loaded again after a login (a later load of the part reads the column
+        /// layouts and sets up its trading side).
         /// </summary>
         private static aView OpenTradingView(out Form host)
         {
-            GlobalData.aViewInitCount = 0;
-            aView view = OpenView(out host);
-            typeof(aView).GetMethod("initTrade", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, null);
-            return view;
+            GlobalData.aViewInitCount = 1;
+            return OpenView(out host);
         }
 
         [Fact]
