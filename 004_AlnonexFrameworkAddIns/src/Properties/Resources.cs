@@ -13,6 +13,17 @@ namespace Alnonex.Framework.AddIns.Properties
             return new Bitmap(width, height);
         }
 
+        private static Bitmap Filled(int width, int height, Color color)
+        {
+            Bitmap image = new Bitmap(width, height);
+            using (Graphics g = Graphics.FromImage(image))
+            {
+                g.Clear(color);
+            }
+            return image;
+        }
+
+
         internal static Bitmap About_Min { get { return Blank(24, 24); } }
         internal static Bitmap About_close { get { return Blank(24, 24); } }
         internal static Bitmap Connect { get { return Blank(24, 24); } }
@@ -65,7 +76,8 @@ namespace Alnonex.Framework.AddIns.Properties
         internal static Bitmap jiaoyi { get { return Blank(24, 24); } }
         internal static Bitmap laba { get { return Blank(24, 24); } }
         internal static Bitmap left_btn_0_0 { get { return Blank(24, 24); } }
-        internal static Bitmap left_btn_0_0_hover { get { return Blank(24, 24); } }
+        /// <summary>Background of the chosen link of the left menu, whose caption turns white: a plain dark fill.</summary>
+        internal static Bitmap left_btn_0_0_hover { get { return Filled(24, 24, Color.FromArgb(189, 71, 69)); } }
         internal static Bitmap min { get { return Blank(24, 24); } }
         internal static Bitmap min_1 { get { return Blank(24, 24); } }
         internal static Bitmap newbaojia { get { return Blank(24, 24); } }
