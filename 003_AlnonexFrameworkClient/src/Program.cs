@@ -5,6 +5,7 @@ using AddIns_Global_View;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.IoC;
+using Alnonex.Framework.Log;
 using Alnonex.Framework.UIFrame;
 
 namespace Alnonex.Framework.Client
@@ -22,6 +23,12 @@ namespace Alnonex.Framework.Client
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An exception in a window's handler is logged and shown, and the program goes on.
+            Application.ThreadException += (sender, e) =>
+            {
+                HSLog.LogClient.WriteLog(HSLogLevel.Error, "Program", e.Exception.ToString());
+                MsgBoxUtility.ShowError(e.Exception.Message, null, false);
+            };
             IoCContainer container = CreateContainer();
             MainForm mainForm = (MainForm)container.Get(typeof(IAddInContainer));
             // The main window waits minimized behind the login, so that the parts loaded into it

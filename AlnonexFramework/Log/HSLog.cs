@@ -22,12 +22,16 @@ namespace Alnonex.Framework.Log
     {
         private static readonly HSLog logT2 = new HSLog("T2");
         private static readonly HSLog logUpgrade = new HSLog("Upgrade");
+        private static readonly HSLog logClient = new HSLog("Client");
 
         /// <summary>Log of the trading (T2) connection.</summary>
         public static HSLog LogT2 { get { return logT2; } }
 
         /// <summary>Log of the update check.</summary>
         public static HSLog LogUpgrade { get { return logUpgrade; } }
+
+        /// <summary>Log of the client's own errors.</summary>
+        public static HSLog LogClient { get { return logClient; } }
 
         private readonly string name;
         private readonly object sync = new object();

@@ -4,7 +4,9 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using AddIns_Global_View;
 using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIns;
 using Alnonex.Framework.Client;
@@ -36,6 +38,48 @@ namespace Alnonex.Tests
             // a login window closed without OK ends the program (FormLogin.OnClosing)
             login.DialogResult = DialogResult.OK;
             login.Dispose();
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        [Fact]
+        public void LoginsReInitPartLoadsTheStartPartIntoTheMainWindowAndTheBJPItemLoadsItAgain()
+        {
+            // the quote session that the login has made by then (aView subscribes its quotes)
+            typeof(AddInsTests).GetMethod("QuoteSession", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            IoCContainer container = Program.CreateContainer();
+            MainForm mainForm = (MainForm)container.Get(typeof(IAddInContainer));
+            mainForm.Show();
+            mainForm.LoadToolStripItems();
+            FormLogin login = Program.CreateLogin(container);
+            IntPtr handle = login.Handle;
+            GlobalData.initAviewOK.Reset();
+            // FormLogin raises ReInitPart on a worker thread once the quote data is in
+            EventHandler reInitPart = (EventHandler)Field(login, "ReInitPart");
+            ThreadPool.QueueUserWorkItem(o => reInitPart(null, null));
+            Assert.True(WaitFor(() => mainForm.Document != null), "no part loaded");
+            aView view = Assert.IsType<aView>(mainForm.Document);
+            Assert.Same(mainForm, view.AddInContainer);
+            Assert.True(GlobalData.initAviewOK.WaitOne(5000));
+
+            // the menu item "BJPan" closes the document and loads "BJP", which AddIn.config names aView
+            mainForm.Controls.OfType<MenuStrip>().Single().Items.OfType<BJPMenuItem>().Single().PerformClick();
+            Assert.True(view.IsDisposed);
+            Assert.IsType<aView>(mainForm.Document);
+            Assert.NotSame(view, mainForm.Document);
+
+            login.DialogResult = DialogResult.OK;
+            login.Dispose();
+            mainForm.Dispose();
         }
 
         [Fact]
