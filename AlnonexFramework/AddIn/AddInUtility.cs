@@ -11,10 +11,7 @@ namespace Alnonex.Framework.AddIn
         /// <summary>Whether an update found must be installed before logging in: &lt;IsForceUpdate&gt;true&lt;/IsForceUpdate&gt;.</summary>
         public static bool IsForceUpdate = AddInConfiguration.GetValue("IsForceUpdate", "false").ToLower() == "true";
 
-        /// <summary>
-        /// What closing the main window does: null asks the user first, false exits, true hides the
-        /// window (minimizes it).
-        /// </summary>
+        /// <summary>Closing the main window: null asks the user first (the exit tip is on), false exits at once.</summary>
         public static bool? IsHideSystemInNotify = false;
     }
 }

@@ -97,22 +97,14 @@ namespace Alnonex.Framework.UIFrame
 
         /// <summary>
         /// Closing asks first when the add-ins have left <see cref="AddInUtility.IsHideSystemInNotify"/>
-        /// unset (the exit tip is on); when it is true the window is only hidden.
+        /// unset (their exit tip is on).
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing)
+            if (e.CloseReason == CloseReason.UserClosing && AddInUtility.IsHideSystemInNotify == null
+                && MessageBox.Show(this, "确定要退出系统吗？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
             {
-                if (AddInUtility.IsHideSystemInNotify == true)
-                {
-                    e.Cancel = true;
-                    WindowState = FormWindowState.Minimized;
-                }
-                else if (AddInUtility.IsHideSystemInNotify == null
-                    && MessageBox.Show(this, "确定要退出系统吗？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
-                {
-                    e.Cancel = true;
-                }
+                e.Cancel = true;
             }
             base.OnFormClosing(e);
         }
