@@ -39,8 +39,19 @@ namespace Alnonex.Framework.Client
             FormLogin login = CreateLogin(container);
             if (login.ShowDialog() != DialogResult.OK)
                 return;
-            mainForm.WindowState = FormWindowState.Maximized;
+            ShowMainWindow(mainForm);
             Application.Run(mainForm);
+        }
+
+        /// <summary>
+        /// The main window after the login: the part loaded during the login loads again, now for
+        /// the user logged in (with a trading account its trading side, without one the quotes
+        /// alone), and the window comes up.
+        /// </summary>
+        public static void ShowMainWindow(MainForm mainForm)
+        {
+            mainForm.ReloadDocument();
+            mainForm.WindowState = FormWindowState.Maximized;
         }
 
         /// <summary>

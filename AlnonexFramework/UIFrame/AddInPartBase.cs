@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Alnonex.Framework.MVP.WinForms;
@@ -17,6 +18,16 @@ namespace Alnonex.Framework.UIFrame
         public AddInController AddInController
         {
             get { return addInController; }
+        }
+
+        /// <summary>
+        /// Runs the part's load again. The main window does so when it opens after the login: the
+        /// part was first loaded during the login, and its second load sets it up for the user
+        /// who logged in.
+        /// </summary>
+        public void Reload()
+        {
+            OnLoad(EventArgs.Empty);
         }
     }
 }

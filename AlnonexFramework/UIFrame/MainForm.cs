@@ -74,6 +74,14 @@ namespace Alnonex.Framework.UIFrame
             document = part;
         }
 
+        /// <summary>Runs the load of the document shown now again (see <see cref="AddInPartBase.Reload"/>).</summary>
+        public void ReloadDocument()
+        {
+            AddInPartBase part = document as AddInPartBase;
+            if (part != null)
+                part.Reload();
+        }
+
         public void CloseDocument()
         {
             if (document == null)

@@ -52,10 +52,12 @@ namespace Alnonex.Tests
         }
 
         [Fact]
-        public void LoginsReInitPartLoadsTheStartPartIntoTheMainWindowAndTheBJPItemLoadsItAgain()
+        public void QuoteOnlyLogin_LoadsTheStartPartDuringTheLoginAndShowsItWithoutTrading()
         {
             // the quote session that the login has made by then (aView subscribes its quotes)
             typeof(AddInsTests).GetMethod("QuoteSession", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            GlobalData.aViewInitCount = 0; // as at the program's start
+            GlobalData.account = ""; // "浏览行情": no trading account
             IoCContainer container = Program.CreateContainer();
             MainForm mainForm = (MainForm)container.Get(typeof(IAddInContainer));
             mainForm.Show();
@@ -70,6 +72,10 @@ namespace Alnonex.Tests
             aView view = Assert.IsType<aView>(mainForm.Document);
             Assert.Same(mainForm, view.AddInContainer);
             Assert.True(GlobalData.initAviewOK.WaitOne(5000));
+
+            // the login closes with OK: the part loads again, for a user without trading
+            Program.ShowMainWindow(mainForm);
+            Assert.False(((Control)Field(view, "hsPictureBoxBUY")).Enabled);
 
             // the menu item "BJPan" closes the document and loads "BJP", which AddIn.config names aView
             mainForm.Controls.OfType<MenuStrip>().Single().Items.OfType<BJPMenuItem>().Single().PerformClick();
