@@ -74,6 +74,14 @@ namespace Alnonex.Framework.UIFrame
             document = part;
         }
 
+        /// <summary>Runs the load of the document shown now again (see <see cref="AddInPartBase.Reload"/>).</summary>
+        public void ReloadDocument()
+        {
+            AddInPartBase part = document as AddInPartBase;
+            if (part != null)
+                part.Reload();
+        }
+
         public void CloseDocument()
         {
             if (document == null)
@@ -97,22 +105,14 @@ namespace Alnonex.Framework.UIFrame
 
         /// <summary>
         /// Closing asks first when the add-ins have left <see cref="AddInUtility.IsHideSystemInNotify"/>
-        /// unset (the exit tip is on); when it is true the window is only hidden.
+        /// unset (their exit tip is on).
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing)
+            if (e.CloseReason == CloseReason.UserClosing && AddInUtility.IsHideSystemInNotify == null
+                && MessageBox.Show(this, "确定要退出系统吗？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
             {
-                if (AddInUtility.IsHideSystemInNotify == true)
-                {
-                    e.Cancel = true;
-                    WindowState = FormWindowState.Minimized;
-                }
-                else if (AddInUtility.IsHideSystemInNotify == null
-                    && MessageBox.Show(this, "确定要退出系统吗？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
-                {
-                    e.Cancel = true;
-                }
+                e.Cancel = true;
             }
             base.OnFormClosing(e);
         }
