@@ -202,8 +202,12 @@ namespace Alnonex.Framework.Communication
             }
         }
 
-        /// <summary>Sends the request and returns at once; the answer comes to onReceived on a worker
-        /// thread, with its own answer message (the request message may be released meanwhile).</summary>
+        private readonly System.Collections.Concurrent.BlockingCollection<Action> answers = new System.Collections.Concurrent.BlockingCollection<Action>();
+        private Thread receiver;
+
+        /// <summary>Sends the request and returns at once. The answers of this connection come to their
+        /// onReceived one at a time, in request order, on the connection's receiving thread, each
+        /// with its own answer message (the request message may be released meanwhile).</summary>
         public void AsyGetDataTable(IT2ESBMessage esbmsg, OnReceivedDataTableDelegate onReceived, List<string> keys, List<object> values)
         {
             CheckConnected();
@@ -211,7 +215,20 @@ namespace Alnonex.Framework.Communication
             int functionID = request.FunctionID;
             T2ESBMessage reply = new T2ESBMessage(request.Route, functionID) { SystemNo = request.SystemNo };
             Dictionary<string, string> fields = Fields(keys, values);
-            ThreadPool.QueueUserWorkItem(o =>
+            lock (answers)
+            {
+                if (receiver == null)
+                {
+                    receiver = new Thread(() =>
+                    {
+                        foreach (Action deliver in answers.GetConsumingEnumerable()) deliver();
+                    });
+                    receiver.IsBackground = true;
+                    receiver.Name = "T2 receiver";
+                    receiver.Start();
+                }
+            }
+            answers.Add(() =>
             {
                 TradingServer.Answer answer = TradingServer.Instance.Handle(functionID, fields);
                 reply.ErrorNo = answer.EsbErrorNo;
