@@ -345,7 +345,7 @@ namespace h5sdkCSharp
             }
         }
 
-        /// <summary>The time line of the trading day (or of the DATE asked): one point per minute bar with the running average price; empty for a day without minute bars.</summary>
+        /// <summary>The time line of the trading day (or of the DATE asked): one point per minute bar with its close, the running average price and the running volume and turnover of the day; empty for a day without minute bars.</summary>
         private CH5IHsCommMessage Trend(CH5IHsCommMessage request, CH5IHsCommMessage answer)
         {
             CH5IRecord req = request.GetBody();
@@ -364,8 +364,8 @@ namespace h5sdkCSharp
                 r.GetItem(H5Tag.MIN_TIME).SetInt32(bar.Time, 0);
                 r.GetItem(H5Tag.HQ_PRICE).SetInt32(Px(bar.Close), 0);
                 r.GetItem(H5Tag.WAVG_PX).SetInt32(Px(inst.IsIndex || volume == 0 ? bar.Close : turnover / volume), 0);
-                r.GetItem(H5Tag.BUSINESS_AMOUNT).SetInt64(bar.Volume, 0);
-                r.GetItem(H5Tag.TURNOVER).SetInt64((ulong)bar.Turnover, 0);
+                r.GetItem(H5Tag.BUSINESS_AMOUNT).SetInt64(volume, 0);
+                r.GetItem(H5Tag.TURNOVER).SetInt64((ulong)turnover, 0);
             }
             return answer;
         }
