@@ -64,7 +64,8 @@ namespace Alnonex.Tests
         {
             string root = Path.Combine(Path.GetTempPath(), "globalview-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(root);
-            string oldRoot = tradeBizUnity.rootDirectory;
+            string oldRoot = tradeBizUnity.rootDirectory, oldAccount = GlobalData.account, oldPassword = GlobalData.password, oldFund = GlobalData.fundAccount;
+            IT2DataHandler oldT2 = GlobalData.T2;
             try
             {
                 tradeBizUnity.rootDirectory = root;
@@ -98,7 +99,10 @@ namespace Alnonex.Tests
             finally
             {
                 tradeBizUnity.rootDirectory = oldRoot;
-                GlobalData.password = "";
+                GlobalData.T2 = oldT2;
+                GlobalData.account = oldAccount;
+                GlobalData.password = oldPassword;
+                GlobalData.fundAccount = oldFund;
                 Directory.Delete(root, true);
             }
         }
