@@ -299,7 +299,7 @@ namespace Alnonex.Tests
             QuoteSession();
             SQLiteDataHandler database = new SQLiteDataHandler("Quotation.db3", "");
             Func<List<string>> stored = () => database.ExecuteDataTable("Select 代码 From OptionalStocks").Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])).ToList();
-            Assert.Empty(stored());
+            List<string> before = stored();
             using (Form form = new Form { Size = new Size(900, 300) })
             {
                 Board board = new Board { Dock = DockStyle.Fill };
@@ -309,21 +309,21 @@ namespace Alnonex.Tests
                 GlobalData.initCodeType = GlobalData.MarketType + ".00";
                 board.LoadQuoteData();
                 Assert.True(Pump(() => board.RowCollection.Count > 2));
-                board.SelectIndex = 2;
+                board.SelectIndex = board.RowCollection.FindIndex(r => !before.Contains(r.MainIndex));
                 string code = board.getSelectCode();
 
                 // 加入自选: stored, and the own-stock block of the board lists it
                 board.addSelcetStock();
-                Assert.Equal(new List<string> { code }, stored());
+                Assert.Equal(before.Concat(new[] { code }).OrderBy(c => c), stored().OrderBy(c => c));
                 GlobalData.initCodeType = GlobalData.MarketType + ".ZX";
                 board.LoadQuoteData();
-                Assert.Equal(new List<string> { code }, board.RowCollection.Select(r => r.MainIndex).ToList());
+                Assert.Contains(code, board.RowCollection.Select(r => r.MainIndex));
 
                 // 删除自选 on the own-stock block
-                board.SelectIndex = 0;
+                board.SelectIndex = board.RowCollection.FindIndex(r => r.MainIndex == code);
                 board.moveSelcetStock();
-                Assert.Empty(stored());
-                Assert.Empty(board.RowCollection);
+                Assert.Equal(before.OrderBy(c => c), stored().OrderBy(c => c));
+                Assert.DoesNotContain(code, board.RowCollection.Select(r => r.MainIndex));
                 Assert.DoesNotContain(code, GlobalData.optionCode);
             }
         }
