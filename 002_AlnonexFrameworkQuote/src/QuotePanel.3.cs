@@ -303,9 +303,9 @@ namespace Alnonex.Framework.Quote
         {
             try
             {
-                // The mutex is released only on the normal path inside the lock. An early return
-                // for an empty collection, or an exception while rows are filled, leaves it held
-                // by this thread. A later WaitOne from another thread would then block.
+                // The mutex is released on the normal path and on the early returns inside the
+                // lock. An exception while rows are filled leaves it held by this thread. A later
+                // WaitOne from another thread would then block.
                 m.WaitOne();
                 lock (ansy_lock)
                 {
@@ -315,6 +315,7 @@ namespace Alnonex.Framework.Quote
                     int end_list = 0;
                     if (count <= 0)
                     {
+                        m.ReleaseMutex();
                         return;
                     }
                     else if (count <= this.allowVisibleRowCount)
@@ -360,6 +361,7 @@ namespace Alnonex.Framework.Quote
                     Row stockRow = null;
                     if (quoteDataList == null)
                     {
+                        m.ReleaseMutex();
                         return;
                     }
                     for (int i = start_list; i < end_list; i++)

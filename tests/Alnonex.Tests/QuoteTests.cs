@@ -327,5 +327,6 @@ namespace Alnonex.Tests
                 Assert.DoesNotContain(code, GlobalData.optionCode);
             }
         }
+
     }
 }
