@@ -327,6 +327,5 @@ namespace Alnonex.Tests
                 Assert.DoesNotContain(code, GlobalData.optionCode);
             }
         }
-
     }
 }
