@@ -812,6 +812,10 @@ namespace Alnonex.Framework.Quote
             // height. The layout is left unchanged in that case.
             if (Size.Width == 0 || Size.Height == 0)
                 return;
+            // Under Mono a window Graphics keeps the clip of the size it was made at, so the
+            // chart draws through one made again for the new size.
+            if (IsHandleCreated)
+                _graphics = CreateGraphics();
 
             int tempYPosition = 0;
             foreach (ChartPanel chartPanel in chartPanels.Values)

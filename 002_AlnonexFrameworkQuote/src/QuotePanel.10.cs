@@ -568,6 +568,10 @@ namespace Alnonex.Framework.Quote
             if (this.Width == 0 || this.Height == 0)
                 return;
             GlobalData.isSizeChange = true;
+            // Under Mono a window Graphics keeps the clip of the size it was made at, so the
+            // chart draws through one made again for the new size.
+            if (this.IsHandleCreated)
+                _graphics = this.CreateGraphics();
             VFlagArrow = false;
             UpdateColumnHeaderRegion();
             UpdateRowRegion(firstVisibleRowIndex);

@@ -554,6 +554,10 @@ namespace Alnonex.Framework.Quote
 
         protected override void OnSizeChanged(EventArgs e)
         {
+            // Under Mono a window Graphics keeps the clip of the size it was made at, so the
+            // chart draws through one made again for the new size.
+            if (this.IsHandleCreated)
+                _graphics = this.CreateGraphics();
             try
             {
                 int loaction_Y = this.Location.Y;

@@ -189,6 +189,10 @@ namespace Alnonex.Framework.Quote
         {
             if (this.Size.Width == 0 || this.Size.Height == 0)
                 return;
+            // Under Mono a window Graphics keeps the clip of the size it was made at, so the
+            // chart draws through one made again for the new size.
+            if (this.IsHandleCreated)
+                _graphics = this.CreateGraphics();
             //计算每个Panel所在的绘图区域
             int top = 0;
             foreach (ChartPanel chartPanel in chartPanels.Values)
