@@ -58,7 +58,10 @@ namespace Alnonex.Tests
             GlobalData.account = "100001";
             GlobalData.password = "111111";
             GlobalData.fundAccount = "100001";
+            // the account list of the login, in FormLogin's form "account[name],account,password,fund,otc"
+            tradeBizUnity.loginAccount = new List<string> { "100001[]," + GlobalData.account + "," + GlobalData.password + "," + GlobalData.fundAccount + "," + GlobalData.otcAccount };
         }
+
 
         private static object Get(aView view, string field)
         {
@@ -94,7 +97,6 @@ namespace Alnonex.Tests
         {
             QuoteSession();
             TradingSession();
-            tradeSystemPara.isCancleTip = false;
             aView view = new aView();
             host = new Form();
             host.Size = new System.Drawing.Size(1400, 900);
@@ -141,7 +143,8 @@ namespace Alnonex.Tests
             ((Control)Get(view, "hsTextBox1")).Text = code;
             ((NumericUpDown)Get(view, "nupBuyPrice")).Value = price;
             ((NumericUpDown)Get(view, "nupBuyAmount")).Value = amount;
-            Call(view, "btnbuyOp_Click");
+            // the view asks to confirm the order when its settings say so: the answer is yes
+            Answer(DialogResult.Yes, () => Call(view, "btnbuyOp_Click"));
             string entrustNo = null;
             Assert.True(WaitFor(() =>
             {
@@ -209,7 +212,7 @@ namespace Alnonex.Tests
                 var grid = (DevExpress.XtraGrid.Views.Grid.GridView)Get(view, "dgvRevokeDealView");
                 int row = Enumerable.Range(0, grid.RowCount).First(h => Convert.ToString(grid.GetDataRow(h)["entrust_no"]) == entrustNo);
                 grid.FocusedRowHandle = row;
-                Call(view, "dgvRevokeDealView_DoubleClick");
+                Answer(DialogResult.Yes, () => Call(view, "dgvRevokeDealView_DoubleClick"));
 
                 Assert.True(WaitFor(() =>
                 {
@@ -225,10 +228,13 @@ namespace Alnonex.Tests
             }
         }
 
-        /// <summary>Text of the message box the view shows, read and closed from inside its modal loop.</summary>
-        private static string CatchMessageBox(Action action)
+        /// <summary>
+        /// Runs the action and answers every message box the view shows meanwhile (from inside the box's
+        /// modal loop, as a user would); returns the boxes' texts.
+        /// </summary>
+        private static List<string> Answer(DialogResult answer, Action action)
         {
-            string text = null;
+            List<string> texts = new List<string>();
             System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer();
             watch.Interval = 50;
             watch.Tick += (o, e) =>
@@ -238,9 +244,11 @@ namespace Alnonex.Tests
                     if (form.GetType().FullName != "System.Windows.Forms.MessageBox+MessageBoxForm") continue;
                     foreach (FieldInfo field in form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
                     {
-                        if (field.FieldType == typeof(string) && (string)field.GetValue(form) != form.Text && text == null)
-                            text = (string)field.GetValue(form);
+                        string value = field.FieldType == typeof(string) ? (string)field.GetValue(form) : null;
+                        if (!string.IsNullOrEmpty(value) && value != form.Text)
+                            texts.Add(value);
                     }
+                    form.DialogResult = answer;
                     form.Close();
                 }
             };
@@ -254,7 +262,7 @@ namespace Alnonex.Tests
                 watch.Stop();
                 watch.Dispose();
             }
-            return text;
+            return texts;
         }
 
         [Fact]
@@ -272,12 +280,45 @@ namespace Alnonex.Tests
                 ((NumericUpDown)Get(view, "nupBuyPrice")).Value = 0;
                 ((NumericUpDown)Get(view, "nupBuyAmount")).Value = Convert.ToDecimal(product["buy_unit"]);
 
-                string message = CatchMessageBox(() => Call(view, "btnbuyOp_Click"));
+                List<string> messages = Answer(DialogResult.OK, () => Call(view, "btnbuyOp_Click"));
 
-                Assert.Equal("买入价格不能为0，请重新输入！", message);
+                Assert.Equal(new List<string> { "买入价格不能为0，请重新输入！" }, messages);
                 Assert.True(((Control)Get(view, "btnbuyOp")).Enabled);
                 Thread.Sleep(300);
                 Assert.Equal(before, TodaysOrders(view));
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void LockScreenRefusesAWrongPasswordAndUnlocksWithTheOneTypedOnTheSoftKeyboard()
+        {
+            Form host;
+            aView view = OpenTradingView(out host);
+            try
+            {
+                GlobalData.loginClickCount = 0;
+                Control tradePanel = (Control)Get(view, "hsPanel5");
+                Control lockPanel = (Control)Get(view, "hsPanel12");
+                Control password = (Control)Get(view, "tbPassword");
+                Call(view, "btnLock_Click");
+                Assert.True(lockPanel.Visible && !tradePanel.Visible);
+
+                Call(view, "btnSoftKeyBoard_Click");
+                Call(view, "btnSoftKeyBoard1_Click");
+                Assert.Equal("p", password.Text);
+                Call(view, "btnLogin_Click");
+                Assert.StartsWith("密码错误", ((Control)Get(view, "hsLabel40")).Text);
+                Assert.False(tradePanel.Visible);
+
+                for (int i = 0; i < GlobalData.password.Length; i++)
+                    Call(view, "btnSoftKeyBoard23_Click");
+                Assert.Equal(GlobalData.password, password.Text);
+                Call(view, "btnLogin_Click");
+                Assert.True(tradePanel.Visible && !lockPanel.Visible);
             }
             finally
             {
