@@ -299,7 +299,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     if (this.IsDisposed) return;
 
-                    DataTable data = dt.Copy();
+                    MoneyTypeResponse(dt);
                 });
         }
         #endregion
@@ -352,7 +352,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     if (this.IsDisposed) return;
 
-                    DataTable data = dt.Copy();
+                    balanceFundResponse(dt);
 
                 });
         }
@@ -505,7 +505,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     if (this.IsDisposed) return;
 
-                    DataTable data = dt.Copy();
+                    sellQueryback(dt);
 
                 });
         }
@@ -569,7 +569,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     if (this.IsDisposed) return;
 
-                    DataTable data = dt.Copy();
+                    buyQueryback(dt);
 
                 });
         }
@@ -623,9 +623,12 @@ namespace Alnonex.Framework.AddIns
                 {
                     if (this.IsDisposed) return;
 
+                    // The product list is the table the trade screens look codes up in.
+                    getExchTypeFormOTCConfigback(dt);
                     DataTable data = dt.Copy();
 
                     // The instrument is chosen automatically only when exactly one row comes back;
+
                     // with none or several, the GlobalData otc fields keep their earlier values.
 
                     if (data.Rows.Count == 1)
@@ -691,7 +694,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     if (this.IsDisposed) return;
 
-                    DataTable data = dt.Copy();
+                    getExchTypeFormOTCConfigbackForPrice(dt);
 
                 });
         }
@@ -740,7 +743,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     if (this.IsDisposed) return;
 
-                    DataTable data = dt.Copy();
+                    stockAccountQueryback(dt);
                 });
         }
         #endregion

@@ -454,6 +454,8 @@ namespace Alnonex.Framework.AddIns
                     ucQuoteEx1.stockDoubleClickSuccess += new System.EventHandler(stockDoubleClick_SendSuccess);
                     quotePanel1.quoteCodeChangeBJP -= new System.EventHandler(quote_codeChange);
                     quotePanel1.quoteCodeChangeBJP += new System.EventHandler(quote_codeChange);
+                    quotePanel1.QuoteSetOnClick -= new System.EventHandler(hsPictureBoxSet_Click);
+                    quotePanel1.QuoteSetOnClick += new System.EventHandler(hsPictureBoxSet_Click);
                     ucQuoteEx1.quoteCodeChangeTime -= new System.EventHandler(quote_codeChange);
                     ucQuoteEx1.quoteCodeChangeTime += new System.EventHandler(quote_codeChange);
                     ucQuoteEx1.stockInfoPanel.SendSuccess -= new System.EventHandler(Click_SendSuccess);
@@ -490,8 +492,15 @@ namespace Alnonex.Framework.AddIns
                 dealHoldTable();
 
                 quotePanel1.Focus();
+
+                // Loaded once after a trading login: the logged-in part of a later load runs too.
+                if (GlobalData.account != "")
+                {
+                    OnLoad(e);
+                }
             }
         }
+
 
         #region 列布局
 

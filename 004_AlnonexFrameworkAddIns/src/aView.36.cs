@@ -84,16 +84,17 @@ namespace Alnonex.Framework.AddIns
         }
 
         /// <summary>
-        /// 行情选中的代码改变（sender 为 "代码,来源"），带入当前可见的交易面板
+        /// 行情选中的代码改变（sender 为 "代码,来源"），可交易的代码带入当前可见的交易面板
         /// </summary>
         private void quote_codeChange(object sender, EventArgs e)
         {
             string[] strArray = Convert.ToString(sender).Split(',');
-            if (strArray[0] != "")
+            if (isLegelStockNo(strArray[0]))
             {
                 setPanelVisibleText(strArray[0]);
             }
         }
+
 
         #endregion
     
