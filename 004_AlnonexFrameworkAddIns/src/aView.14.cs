@@ -492,14 +492,9 @@ namespace Alnonex.Framework.AddIns
                 dealHoldTable();
 
                 quotePanel1.Focus();
-
-                // Loaded once after a trading login: the logged-in part of a later load runs too.
-                if (GlobalData.account != "")
-                {
-                    OnLoad(e);
-                }
             }
         }
+
 
 
         #region 列布局

@@ -99,6 +99,12 @@ namespace Alnonex.Tests
             TradingSession();
             aView view = new aView();
             host = new Form();
+            // no dialog of the view may block a test: every modal window it opens is answered and closed
+            System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer();
+            watch.Interval = 50;
+            watch.Tick += AnswerDialogs;
+            watch.Start();
+            host.FormClosed += (o, e) => { watch.Stop(); watch.Dispose(); };
             host.Size = new System.Drawing.Size(1400, 900);
             view.Dock = DockStyle.Fill;
             host.Controls.Add(view);
@@ -228,41 +234,46 @@ namespace Alnonex.Tests
             }
         }
 
+        private static DialogResult answer = DialogResult.Yes;
+        private static readonly List<string> dialogTexts = new List<string>();
+
         /// <summary>
-        /// Runs the action and answers every message box the view shows meanwhile (from inside the box's
-        /// modal loop, as a user would); returns the boxes' texts.
+        /// Answers and closes the modal windows the view opens (from inside their modal loops, as a user
+        /// would), keeping the texts of the message boxes.
         /// </summary>
-        private static List<string> Answer(DialogResult answer, Action action)
+        private static void AnswerDialogs(object sender, EventArgs e)
         {
-            List<string> texts = new List<string>();
-            System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer();
-            watch.Interval = 50;
-            watch.Tick += (o, e) =>
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                if (!form.Modal) continue;
+                if (form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
                 {
-                    if (form.GetType().FullName != "System.Windows.Forms.MessageBox+MessageBoxForm") continue;
                     foreach (FieldInfo field in form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
                     {
                         string value = field.FieldType == typeof(string) ? (string)field.GetValue(form) : null;
                         if (!string.IsNullOrEmpty(value) && value != form.Text)
-                            texts.Add(value);
+                            dialogTexts.Add(value);
                     }
-                    form.DialogResult = answer;
-                    form.Close();
                 }
-            };
-            watch.Start();
+                form.DialogResult = answer;
+                form.Close();
+            }
+        }
+
+        /// <summary>Runs the action giving the answer to its dialogs; returns the texts of its message boxes.</summary>
+        private static List<string> Answer(DialogResult given, Action action)
+        {
+            dialogTexts.Clear();
+            answer = given;
             try
             {
                 action();
             }
             finally
             {
-                watch.Stop();
-                watch.Dispose();
+                answer = DialogResult.Yes;
             }
-            return texts;
+            return new List<string>(dialogTexts);
         }
 
         [Fact]
