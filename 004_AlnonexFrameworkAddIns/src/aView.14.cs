@@ -374,11 +374,13 @@ namespace Alnonex.Framework.AddIns
                 this.T2 = GlobalData.T2;
             }
            
-            // The shared counter tells the first load of this view apart from later ones. Only the
+            // The counter tells the first load of this view apart from later ones. Only the
             // first load wires quote events and the caption; later loads build the trade side if
             // an account is logged in, or disable trading if not.
             GlobalData.aViewInitCount += 1;
-            if (GlobalData.aViewInitCount > 1)
+            loadCount += 1;
+            if (loadCount > 1)
+
             {
                 if (GlobalData.account != "")
                 {

@@ -47,6 +47,10 @@ namespace Alnonex.Framework.AddIns
 
         private int isTopFrameFour = 0;
 
+        /// <summary>这个视图已加载的次数（主窗体登录后再加载一次）</summary>
+        private int loadCount = 0;
+
+
         /// <summary>股票账户表</summary>
         private DataTable stockAccount;
 

@@ -162,13 +162,15 @@ namespace Alnonex.Tests
         }
 
         /// <summary>
-        /// The main window's part loaded again after a login (a later load of the part reads the column
-        /// layouts and sets up its trading side).
+        /// The main window's part as the start leaves it after a trading login: loaded, then loaded again
+        /// once the login is done (the second load sets up the trading side).
         /// </summary>
         private static aView OpenTradingView(out Form host)
         {
-            GlobalData.aViewInitCount = 1;
-            return OpenView(out host);
+            aView view = OpenView(out host);
+            typeof(aView).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { EventArgs.Empty });
+            Application.DoEvents();
+            return view;
         }
 
         [Fact]
