@@ -374,11 +374,13 @@ namespace Alnonex.Framework.AddIns
                 this.T2 = GlobalData.T2;
             }
            
-            // The shared counter tells the first load of this view apart from later ones. Only the
+            // The counter tells the first load of this view apart from later ones. Only the
             // first load wires quote events and the caption; later loads build the trade side if
             // an account is logged in, or disable trading if not.
             GlobalData.aViewInitCount += 1;
-            if (GlobalData.aViewInitCount > 1)
+            loadCount += 1;
+            if (loadCount > 1)
+
             {
                 if (GlobalData.account != "")
                 {
@@ -454,6 +456,8 @@ namespace Alnonex.Framework.AddIns
                     ucQuoteEx1.stockDoubleClickSuccess += new System.EventHandler(stockDoubleClick_SendSuccess);
                     quotePanel1.quoteCodeChangeBJP -= new System.EventHandler(quote_codeChange);
                     quotePanel1.quoteCodeChangeBJP += new System.EventHandler(quote_codeChange);
+                    quotePanel1.QuoteSetOnClick -= new System.EventHandler(hsPictureBoxSet_Click);
+                    quotePanel1.QuoteSetOnClick += new System.EventHandler(hsPictureBoxSet_Click);
                     ucQuoteEx1.quoteCodeChangeTime -= new System.EventHandler(quote_codeChange);
                     ucQuoteEx1.quoteCodeChangeTime += new System.EventHandler(quote_codeChange);
                     ucQuoteEx1.stockInfoPanel.SendSuccess -= new System.EventHandler(Click_SendSuccess);
@@ -492,6 +496,8 @@ namespace Alnonex.Framework.AddIns
                 quotePanel1.Focus();
             }
         }
+
+
 
         #region 列布局
 

@@ -47,6 +47,10 @@ namespace Alnonex.Framework.AddIns
 
         private int isTopFrameFour = 0;
 
+        /// <summary>这个视图已加载的次数（主窗体登录后再加载一次）</summary>
+        private int loadCount = 0;
+
+
         /// <summary>股票账户表</summary>
         private DataTable stockAccount;
 
@@ -84,16 +88,17 @@ namespace Alnonex.Framework.AddIns
         }
 
         /// <summary>
-        /// 行情选中的代码改变（sender 为 "代码,来源"），带入当前可见的交易面板
+        /// 行情选中的代码改变（sender 为 "代码,来源"），可交易的代码带入当前可见的交易面板
         /// </summary>
         private void quote_codeChange(object sender, EventArgs e)
         {
             string[] strArray = Convert.ToString(sender).Split(',');
-            if (strArray[0] != "")
+            if (isLegelStockNo(strArray[0]))
             {
                 setPanelVisibleText(strArray[0]);
             }
         }
+
 
         #endregion
     

@@ -58,7 +58,10 @@ namespace Alnonex.Tests
             GlobalData.account = "100001";
             GlobalData.password = "111111";
             GlobalData.fundAccount = "100001";
+            // the account list of the login, in FormLogin's form "account[name],account,password,fund,otc"
+            tradeBizUnity.loginAccount = new List<string> { "100001[]," + GlobalData.account + "," + GlobalData.password + "," + GlobalData.fundAccount + "," + GlobalData.otcAccount };
         }
+
 
         private static object Get(aView view, string field)
         {
@@ -94,9 +97,14 @@ namespace Alnonex.Tests
         {
             QuoteSession();
             TradingSession();
-            tradeSystemPara.isCancleTip = false;
             aView view = new aView();
             host = new Form();
+            // no dialog of the view may block a test: every modal window it opens is answered and closed
+            System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer();
+            watch.Interval = 50;
+            watch.Tick += AnswerDialogs;
+            watch.Start();
+            host.FormClosed += (o, e) => { watch.Stop(); watch.Dispose(); };
             host.Size = new System.Drawing.Size(1400, 900);
             view.Dock = DockStyle.Fill;
             host.Controls.Add(view);
@@ -141,7 +149,8 @@ namespace Alnonex.Tests
             ((Control)Get(view, "hsTextBox1")).Text = code;
             ((NumericUpDown)Get(view, "nupBuyPrice")).Value = price;
             ((NumericUpDown)Get(view, "nupBuyAmount")).Value = amount;
-            Call(view, "btnbuyOp_Click");
+            // the view asks to confirm the order when its settings say so: the answer is yes
+            Answer(DialogResult.Yes, () => Call(view, "btnbuyOp_Click"));
             string entrustNo = null;
             Assert.True(WaitFor(() =>
             {
@@ -153,13 +162,15 @@ namespace Alnonex.Tests
         }
 
         /// <summary>
-        /// The main window's part loaded again after a login (a later load of the part reads the column
-        /// layouts and sets up its trading side).
+        /// The main window's part as the start leaves it after a trading login: loaded, then loaded again
+        /// once the login is done (the second load sets up the trading side).
         /// </summary>
         private static aView OpenTradingView(out Form host)
         {
-            GlobalData.aViewInitCount = 1;
-            return OpenView(out host);
+            aView view = OpenView(out host);
+            typeof(aView).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { EventArgs.Empty });
+            Application.DoEvents();
+            return view;
         }
 
         [Fact]
@@ -209,7 +220,7 @@ namespace Alnonex.Tests
                 var grid = (DevExpress.XtraGrid.Views.Grid.GridView)Get(view, "dgvRevokeDealView");
                 int row = Enumerable.Range(0, grid.RowCount).First(h => Convert.ToString(grid.GetDataRow(h)["entrust_no"]) == entrustNo);
                 grid.FocusedRowHandle = row;
-                Call(view, "dgvRevokeDealView_DoubleClick");
+                Answer(DialogResult.Yes, () => Call(view, "dgvRevokeDealView_DoubleClick"));
 
                 Assert.True(WaitFor(() =>
                 {
@@ -225,36 +236,46 @@ namespace Alnonex.Tests
             }
         }
 
-        /// <summary>Text of the message box the view shows, read and closed from inside its modal loop.</summary>
-        private static string CatchMessageBox(Action action)
+        private static DialogResult answer = DialogResult.Yes;
+        private static readonly List<string> dialogTexts = new List<string>();
+
+        /// <summary>
+        /// Answers and closes the modal windows the view opens (from inside their modal loops, as a user
+        /// would), keeping the texts of the message boxes.
+        /// </summary>
+        private static void AnswerDialogs(object sender, EventArgs e)
         {
-            string text = null;
-            System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer();
-            watch.Interval = 50;
-            watch.Tick += (o, e) =>
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                if (!form.Modal) continue;
+                if (form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
                 {
-                    if (form.GetType().FullName != "System.Windows.Forms.MessageBox+MessageBoxForm") continue;
                     foreach (FieldInfo field in form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
                     {
-                        if (field.FieldType == typeof(string) && (string)field.GetValue(form) != form.Text && text == null)
-                            text = (string)field.GetValue(form);
+                        string value = field.FieldType == typeof(string) ? (string)field.GetValue(form) : null;
+                        if (!string.IsNullOrEmpty(value) && value != form.Text)
+                            dialogTexts.Add(value);
                     }
-                    form.Close();
                 }
-            };
-            watch.Start();
+                form.DialogResult = answer;
+                form.Close();
+            }
+        }
+
+        /// <summary>Runs the action giving the answer to its dialogs; returns the texts of its message boxes.</summary>
+        private static List<string> Answer(DialogResult given, Action action)
+        {
+            dialogTexts.Clear();
+            answer = given;
             try
             {
                 action();
             }
             finally
             {
-                watch.Stop();
-                watch.Dispose();
+                answer = DialogResult.Yes;
             }
-            return text;
+            return new List<string>(dialogTexts);
         }
 
         [Fact]
@@ -272,12 +293,45 @@ namespace Alnonex.Tests
                 ((NumericUpDown)Get(view, "nupBuyPrice")).Value = 0;
                 ((NumericUpDown)Get(view, "nupBuyAmount")).Value = Convert.ToDecimal(product["buy_unit"]);
 
-                string message = CatchMessageBox(() => Call(view, "btnbuyOp_Click"));
+                List<string> messages = Answer(DialogResult.OK, () => Call(view, "btnbuyOp_Click"));
 
-                Assert.Equal("买入价格不能为0，请重新输入！", message);
+                Assert.Equal(new List<string> { "买入价格不能为0，请重新输入！" }, messages);
                 Assert.True(((Control)Get(view, "btnbuyOp")).Enabled);
                 Thread.Sleep(300);
                 Assert.Equal(before, TodaysOrders(view));
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void LockScreenRefusesAWrongPasswordAndUnlocksWithTheOneTypedOnTheSoftKeyboard()
+        {
+            Form host;
+            aView view = OpenTradingView(out host);
+            try
+            {
+                GlobalData.loginClickCount = 0;
+                Control tradePanel = (Control)Get(view, "hsPanel5");
+                Control lockPanel = (Control)Get(view, "hsPanel12");
+                Control password = (Control)Get(view, "tbPassword");
+                Call(view, "btnLock_Click");
+                Assert.True(lockPanel.Visible && !tradePanel.Visible);
+
+                Call(view, "btnSoftKeyBoard_Click");
+                Call(view, "btnSoftKeyBoard1_Click");
+                Assert.Equal("p", password.Text);
+                Call(view, "btnLogin_Click");
+                Assert.StartsWith("密码错误", ((Control)Get(view, "hsLabel40")).Text);
+                Assert.False(tradePanel.Visible);
+
+                for (int i = 0; i < GlobalData.password.Length; i++)
+                    Call(view, "btnSoftKeyBoard23_Click");
+                Assert.Equal(GlobalData.password, password.Text);
+                Call(view, "btnLogin_Click");
+                Assert.True(tradePanel.Visible && !lockPanel.Visible);
             }
             finally
             {
