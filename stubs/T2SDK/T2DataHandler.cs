@@ -140,10 +140,9 @@ namespace Alnonex.Framework.Communication
             return new T2ESBMessage(route, functionID);
         }
 
+        /// <summary>Gives the message back (nothing to free here: the answers carry their own messages).</summary>
         public void ReleaseT2Esbmsg(IT2ESBMessage esbmsg)
         {
-            T2ESBMessage msg = esbmsg as T2ESBMessage;
-            if (msg != null) msg.Released = true;
         }
 
         public IT2UnPacker GetT2UnPacker(byte[] msgBody)

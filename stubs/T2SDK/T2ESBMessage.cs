@@ -42,7 +42,6 @@ namespace Alnonex.Framework.Communication
         public int ErrorNo { get; internal set; }
         public string ErrorInfo { get; internal set; }
         public byte[] MsgBody { get; internal set; }
-        internal bool Released { get; set; }
     }
 
     /// <summary>

@@ -100,12 +100,6 @@ namespace Alnonex.Framework.Communication
             }
         }
 
-        /// <summary>Starts again from the data file (for a fresh trading day).</summary>
-        internal static void Reset()
-        {
-            lock (sync) instance = null;
-        }
-
         #region connection
 
         internal static List<string> SplitServers(string servers)
