@@ -287,6 +287,9 @@ namespace Alnonex.Framework.Quote
             // The "initKLine" tag routes the answer to the handler registered for the initial
             // load. Nothing is drawn from this call directly.
             GlobalData.AsyngetKLineInfo(stockCode, srtMarket, currentKType, "initKLine");//异步请求
+            // The day bar gives the day's volume and turnover so far, from which the live pushes
+            // are counted (as on a period change).
+            GlobalData.AsyngetKLineInfo(stockCode, srtMarket, RequestNo.H5SDK_ENUM_PEROID_DAY, "volumKLine");
         }
 
         #endregion
