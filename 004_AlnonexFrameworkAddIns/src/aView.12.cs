@@ -305,7 +305,52 @@ namespace Alnonex.Framework.AddIns
                             {
                                 if (this.IsHandleCreated && !this.IsDisposed)
                                 {
-                                    btnAllFresh_Click(null, null);
+                                    // This is reset before any branch runs, so it is cleared even
+                                    // when the reply only moves focus back to the code box.
+                                    isEnableMakeNoUse = false;
+                                    // When the selection sits on these area and cell pairs, the
+                                    // reply only returns focus to the stock-code box and skips the
+                                    // refresh and quick-trade handling. The same test appears in
+                                    // every reply handler below.
+                                    if (((485 == iCurSelectArea || 464 == iCurSelectArea) && 1 == iCurSelectCell) ||
+                                        (467 == iCurSelectArea && 2 == iCurSelectCell))
+                                    {
+                                        tbStockCode.Focus();
+                                    }
+                                    else
+                                    {
+                                        if (hsPanelMaiDanSell != null && hsPanelMaiDanSell.Visible)
+                                        {
+                                            btnAllFresh_Click(null, null);
+                                            // dealQuickTradeFlag is passed as a callback, so on
+                                            // this path it runs after the upload record is
+                                            // written, not right away.
+                                            mysqliteConnLocal.AddUploadRecordExecute(codeAndDate, new Action(() =>
+                                            {
+                                                dealQuickTradeFlag();
+                                            }));
+                                        }
+                                        else
+                                        {
+                                            //先恢复一键买卖
+                                            nudPriceBuy.Enabled = btOptBAutoPB.Enabled;
+                                            hsnBuyPriceBtAdd.Enabled = btOptBAutoPB.Enabled;
+                                            hsnBuyPriceBtReduce.Enabled = btOptBAutoPB.Enabled;
+
+                                            nudPriceSSell.Enabled = btOptBAutoPS.Enabled;
+                                            hsnSellPriceBtAdd.Enabled = btOptBAutoPS.Enabled;
+                                            hsnSellPriceBtReduce.Enabled = btOptBAutoPS.Enabled;
+
+                                            // Both the buy and the redundant-sell lists are
+                                            // refreshed, because a one-click trade can change
+                                            // either side.
+                                            btnBuyQFresh_Click(null, null);
+                                            btnSellRedundancyFresh_Click(null, null);
+
+                                            dealQuickTradeFlag();
+                                        }
+
+                                    }
                                 }
                             }
                             ));
@@ -373,7 +418,16 @@ namespace Alnonex.Framework.AddIns
                             {
                                 if (this.IsHandleCreated && !this.IsDisposed)
                                 {
-                                    btnAllFresh_Click(null, null);
+                                    if (((485 == iCurSelectArea || 464 == iCurSelectArea) && 1 == iCurSelectCell) ||
+                                        (467 == iCurSelectArea && 2 == iCurSelectCell))
+                                    {
+                                        tbStockCode.Focus();
+                                    }
+                                    else
+                                    {
+                                        btnOptBFllush_Click(null, null);
+                                        dealQuickTradeFlag();
+                                    }
                                 }
                             }
                             ));
@@ -433,7 +487,16 @@ namespace Alnonex.Framework.AddIns
                                 if (this.IsHandleCreated && !this.IsDisposed)
                                 {
 
-                                    btnAllFresh_Click(null, null);
+                                    if (((485 == iCurSelectArea || 464 == iCurSelectArea) && 1 == iCurSelectCell) ||
+                                        (467 == iCurSelectArea && 2 == iCurSelectCell))
+                                    {
+                                        tbStockCode.Focus();
+                                    }
+                                    else
+                                    {
+                                        btnOptSFllush_Click(null, null);
+                                        dealQuickTradeFlag();
+                                    }
 
                                 }
                             }
@@ -505,7 +568,16 @@ namespace Alnonex.Framework.AddIns
                             {
                                 if (this.IsHandleCreated && !this.IsDisposed)
                                 {
-                                    btnAllFresh_Click(null, null);
+                                    if (((485 == iCurSelectArea || 464 == iCurSelectArea) && 1 == iCurSelectCell) ||
+                                        (467 == iCurSelectArea && 2 == iCurSelectCell))
+                                    {
+                                        tbStockCode.Focus();
+                                    }
+                                    else
+                                    {
+                                        btnAgreementBuyFlush_Click(null, null);
+                                        dealQuickTradeFlag();
+                                    }
                                 }
                             }
                             ));
@@ -576,7 +648,18 @@ namespace Alnonex.Framework.AddIns
                             {
                                 if (this.IsHandleCreated && !this.IsDisposed)
                                 {
-                                    btnAllFresh_Click(null, null);
+                                    if (((485 == iCurSelectArea || 464 == iCurSelectArea) && 1 == iCurSelectCell) ||
+                                        (467 == iCurSelectArea && 2 == iCurSelectCell))
+                                    {
+                                        tbStockCode.Focus();
+                                    }
+                                    else
+                                    {
+                                        // The sell-side reply refreshes through the same flush
+                                        // handler as the agreement buy panel.
+                                        btnAgreementBuyFlush_Click(null, null);
+                                        dealQuickTradeFlag();
+                                    }
 
                                 }
                             }
@@ -670,7 +753,16 @@ namespace Alnonex.Framework.AddIns
                             {
                                 if (this.IsHandleCreated && !this.IsDisposed)
                                 {
-                                    btnAllFresh_Click(null, null);
+                                    if (((485 == iCurSelectArea || 464 == iCurSelectArea) && 1 == iCurSelectCell) ||
+                                        (467 == iCurSelectArea && 2 == iCurSelectCell))
+                                    {
+                                        tbStockCode.Focus();
+                                    }
+                                    else
+                                    {
+                                        btnNoBuyOtherFlush_Click(null, null);
+                                        dealQuickTradeFlag();
+                                    }
                                 }
                             }
                             ));
@@ -763,7 +855,16 @@ namespace Alnonex.Framework.AddIns
                             {
                                 if (this.IsHandleCreated && !this.IsDisposed)
                                 {
-                                    btnAllFresh_Click(null, null);
+                                    if (((485 == iCurSelectArea || 464 == iCurSelectArea) && 1 == iCurSelectCell) ||
+                                        (467 == iCurSelectArea && 2 == iCurSelectCell))
+                                    {
+                                        tbStockCode.Focus();
+                                    }
+                                    else
+                                    {
+                                        btnNoBuyOtherFlush_Click(null, null);
+                                        dealQuickTradeFlag();
+                                    }
 
                                 }
                             }
@@ -847,7 +948,16 @@ namespace Alnonex.Framework.AddIns
                             {
                                 if (this.IsHandleCreated && !this.IsDisposed)
                                 {
-                                    btnAllFresh_Click(null, null);
+                                    if (((485 == iCurSelectArea || 464 == iCurSelectArea) && 1 == iCurSelectCell) ||
+                                        (467 == iCurSelectArea && 2 == iCurSelectCell))
+                                    {
+                                        tbStockCode.Focus();
+                                    }
+                                    else
+                                    {
+                                        btnNoBuyOtherFlush_Click(null, null);
+                                        dealQuickTradeFlag();
+                                    }
                                 }
                             }
                             ));
@@ -911,7 +1021,16 @@ namespace Alnonex.Framework.AddIns
                             {
                                 if (this.IsHandleCreated && !this.IsDisposed)
                                 {
-                                    btnAllFresh_Click(null, null);
+                                    if (((485 == iCurSelectArea || 464 == iCurSelectArea) && 1 == iCurSelectCell) ||
+                                        (467 == iCurSelectArea && 2 == iCurSelectCell))
+                                    {
+                                        tbStockCode.Focus();
+                                    }
+                                    else
+                                    {
+                                        btnHuBaoBFllush_Click(null, null);
+                                        dealQuickTradeFlag();
+                                    }
                                 }
                             }
                             ));

@@ -844,5 +844,55 @@ namespace Alnonex.Framework.AddIns
         }
 
         #endregion
+            #region 委托应答后的刷新（aView.12.cs）
+
+        /// <summary>行情表格中当前选中的区域与单元（选中代码输入区时应答后回到代码框）</summary>
+        private int iCurSelectArea = 0;
+        private int iCurSelectCell = 0;
+        private bool isEnableMakeNoUse = false;
+        /// <summary>最近一笔告警单的“代码,日期”</summary>
+        private string codeAndDate = "";
+        private readonly UploadRecordStore mysqliteConnLocal = new UploadRecordStore();
+
+        /// <summary>
+        /// 已上传（已发出）的告警单记录；记下后执行后续处理
+        /// </summary>
+        private sealed class UploadRecordStore
+        {
+            private readonly List<string> records = new List<string>();
+
+            public void AddUploadRecordExecute(string record, Action done)
+            {
+                lock (records)
+                {
+                    records.Add(record);
+                }
+                if (done != null) done();
+            }
+        }
+
+        /// <summary>
+        /// 闪电买卖的委托应答后：清除闪电买卖标志并关闭闪电买卖窗口
+        /// </summary>
+        private void dealQuickTradeFlag()
+        {
+            bool wasQuickTrade = isQuickTradeBuy || isQuickTradeSell;
+            isQuickTradeBuy = false;
+            isQuickTradeSell = false;
+            if (wasQuickTrade)
+            {
+                cw(null, null);
+            }
+        }
+
+        private void btnOptBFllush_Click(object sender, EventArgs e) { btnPriceFresh_Click(sender, e); }
+        private void btnOptSFllush_Click(object sender, EventArgs e) { btnPriceSFresh_Click(sender, e); }
+        private void btnAgreementBuyFlush_Click(object sender, EventArgs e) { btnAgreementFresh_Click(sender, e); }
+        private void btnNoBuyOtherFlush_Click(object sender, EventArgs e) { btnAllFresh_Click(sender, e); }
+        private void btnBuyQFresh_Click(object sender, EventArgs e) { btnAllFresh_Click(sender, e); }
+        private void btnSellRedundancyFresh_Click(object sender, EventArgs e) { btnAllFresh_Click(sender, e); }
+        private void btnHuBaoBFllush_Click(object sender, EventArgs e) { btnAllFresh_Click(sender, e); }
+
+        #endregion
     }
 }

@@ -6,6 +6,12 @@ namespace Alnonex.Framework.AddIns
     /// </summary>
     public partial class aView
     {
+        private Alnonex.Framework.EvviTor.hsButton btOptBAutoPB;
+        private Alnonex.Framework.EvviTor.hsButton btOptBAutoPS;
+        private Alnonex.Framework.EvviTor.hsButton hsnBuyPriceBtAdd;
+        private Alnonex.Framework.EvviTor.hsButton hsnBuyPriceBtReduce;
+        private Alnonex.Framework.EvviTor.hsButton hsnSellPriceBtAdd;
+        private Alnonex.Framework.EvviTor.hsButton hsnSellPriceBtReduce;
         private System.Windows.Forms.DataGridViewCheckBoxColumn Column1;
         private System.Windows.Forms.DataGridViewLinkColumn Column11;
         private System.Windows.Forms.DataGridViewLinkColumn Column12;

@@ -824,6 +824,12 @@ namespace Alnonex.Framework.AddIns
             hsLabel115 = new Alnonex.Framework.EvviTor.hsLabel();
             lbMakerName = new Alnonex.Framework.EvviTor.hsLabel();
             tbMakerCode = new Alnonex.Framework.EvviTor.hsComboBox();
+            btOptBAutoPB = new Alnonex.Framework.EvviTor.hsButton();
+            btOptBAutoPS = new Alnonex.Framework.EvviTor.hsButton();
+            hsnBuyPriceBtAdd = new Alnonex.Framework.EvviTor.hsButton();
+            hsnBuyPriceBtReduce = new Alnonex.Framework.EvviTor.hsButton();
+            hsnSellPriceBtAdd = new Alnonex.Framework.EvviTor.hsButton();
+            hsnSellPriceBtReduce = new Alnonex.Framework.EvviTor.hsButton();
             InitializeComponentPart2();
             InitializeComponentPart3();
             InitializeComponentPart4();
