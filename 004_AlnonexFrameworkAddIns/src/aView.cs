@@ -830,6 +830,18 @@ namespace Alnonex.Framework.AddIns
             hsnBuyPriceBtReduce = new Alnonex.Framework.EvviTor.hsButton();
             hsnSellPriceBtAdd = new Alnonex.Framework.EvviTor.hsButton();
             hsnSellPriceBtReduce = new Alnonex.Framework.EvviTor.hsButton();
+            ProductView = new Alnonex.Framework.EvviTor.hsDataGridView();
+            BondListView = new Alnonex.Framework.EvviTor.hsDataGridView();
+            CCBondListView = new Alnonex.Framework.EvviTor.hsDataGridView();
+            gridViewNewBuyBondList = new Alnonex.Framework.EvviTor.hsDataGridView();
+            tabGroup = new System.Windows.Forms.TabControl();
+            hsTabGroup1 = new System.Windows.Forms.TabControl();
+            hsTabGroup3 = new System.Windows.Forms.TabControl();
+            dfTabHolder = new System.Windows.Forms.TabPage();
+            dfTabProductInfo = new System.Windows.Forms.TabPage();
+            dfTabBuy = new System.Windows.Forms.TabPage();
+            dfTabBuy_ShenGou = new System.Windows.Forms.TabPage();
+            dfTabBuy_CC = new System.Windows.Forms.TabPage();
             InitializeComponentPart2();
             InitializeComponentPart3();
             InitializeComponentPart4();
