@@ -916,12 +916,15 @@ namespace Alnonex.Framework.AddIns
                     if (AddIns_Global_View.HttpCommunicationClass.isTongYiDengLu || !IsLogon())
                     {
                         ShowData(dt);//交易界面一些表格数据显示
+                        // the revoke list is asked again, so the revoked order leaves it
+                        RevokeCancleQuery();
                     }
                 }));
             }
         }
         #endregion
         #region 交收申请
+
         /// <summary>
         /// Sends a goods-delivery request (619501) for the given code, amount, pick-up type,
         /// address and date; pickingDate is passed as a decimal as it stands.
