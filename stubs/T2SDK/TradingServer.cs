@@ -243,7 +243,7 @@ namespace Alnonex.Framework.Communication
                     Order o = new Order
                     {
                         EntrustNo = entrustNo, FundAccount = a.FundAccount, Code = Attr(d, "otc_code"), OtcProp = Attr(d, "otc_prop"),
-                        InitDate = Attr(d, "date"), EntrustTime = Attr(d, "time"), Status = "8",
+                        InitDate = DateTime.Now.AddDays(-(double)Dec(Attr(d, "days_ago"))).ToString("yyyyMMdd"), EntrustTime = Attr(d, "time"), Status = "8",
                         Amount = Dec(Attr(d, "amount")), Price = Dec(Attr(d, "price")),
                         BusinessAmount = Dec(Attr(d, "amount")), BusinessPrice = Dec(Attr(d, "price"))
                     };
