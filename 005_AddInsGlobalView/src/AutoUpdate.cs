@@ -263,8 +263,8 @@ namespace AddIns_Global_View
         {
             try
             {
-                string baseDir = Path.GetFullPath(".").TrimEnd('\\') + "\\";
-                string fullPath = Path.GetFullPath(relPath);
+                string baseDir = Path.GetFullPath(".").TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                string fullPath = Path.GetFullPath(relPath.Replace('\\', Path.DirectorySeparatorChar));
                 return fullPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase);
             }
             catch (Exception)

@@ -19,6 +19,14 @@ namespace AddIns_Global_View
     /// </summary>
     public partial class GlobalData
     {
+        /// <summary>
+        /// 程序目录config.xml里的系统参数(网址、开关)在第一次用到GlobalData时读入
+        /// </summary>
+        static GlobalData()
+        {
+            tradeBizUnity.initSystemConfig();
+        }
+
         #region 登录
         public static string opStation = "";                   //站点信息
         public static int branchNo = 0;                         //营业部号
@@ -80,7 +88,7 @@ namespace AddIns_Global_View
         public static bool isFirstDay = false;
         public static uint KlineTypeReq = 0;                    //不大于此周期的K线才补取更早数据
         public static int QuoteInfoVisible = 0;
-        public static int FirstViewHeight = 0;
+        public static int FirstViewHeight = 642;              //个股信息面板的布局高度
         public static string indexZHCode = "";                  //综合指数代码
         public static List<uint> closeTimeList = new List<uint>() { 1130, 1500 }; //收市时间(时分)
         public static Dictionary<string, decimal> codeFirstDayTimeChgPct = new Dictionary<string, decimal>();

@@ -747,9 +747,18 @@ namespace AddIns_Global_View
                 resultIndex = "none";
             }
 
-            if (codeTypeReq == codeType + ".00")    //点击首页菜单栏
+            if (codeTypeReq == codeType + ".00")    //点击首页菜单栏：该市场的全部股票(各市场的行相连)
             {
-                resultIndex = 0 + "," + (stockInfoDataT.Rows.Count - 1);
+                int first = -1, last = -1;
+                for (int i = 0; i < stockInfoDataT.Rows.Count; i++)
+                {
+                    if (Convert.ToString(stockInfoDataT.Rows[i]["CodeType"]).StartsWith(codeType + "."))
+                    {
+                        if (first < 0) first = i;
+                        last = i;
+                    }
+                }
+                resultIndex = first < 0 ? "none" : first + "," + last;
             }
 
             if (codeTypeReq == codeType + ".ZX")   //点击自选股
@@ -3957,8 +3966,8 @@ namespace AddIns_Global_View
             string newPath = tradeBizUnity.rootDirectory + "\\" + infoSavePath + "\\" + aFileName;
             try
             {
-                string fullDirectory = Path.GetFullPath(directory).TrimEnd('\\');
-                string fullParent = Path.GetDirectoryName(Path.GetFullPath(newPath));
+                string fullDirectory = Path.GetFullPath(directory.Replace('\\', Path.DirectorySeparatorChar)).TrimEnd(Path.DirectorySeparatorChar);
+                string fullParent = Path.GetDirectoryName(Path.GetFullPath(newPath.Replace('\\', Path.DirectorySeparatorChar)));
                 if (!string.Equals(fullParent, fullDirectory, StringComparison.OrdinalIgnoreCase))
                 {
                     response.Dispose();

@@ -2243,6 +2243,22 @@ namespace AddIns_Global_View
             {
                 GlobalData.menuItemStyle = menuItemStyle[0].InnerText;
             }
+            //忘记密码、注册短信
+            XmlNodeList forgetPasswordURL = ((XmlElement)rootNode).GetElementsByTagName("forgetPasswordURL");
+            if (forgetPasswordURL != null && forgetPasswordURL.Count > 0)
+            {
+                GlobalData.forgetPasswordURL = forgetPasswordURL[0].InnerText;
+            }
+            XmlNodeList messageURL = ((XmlElement)rootNode).GetElementsByTagName("messageURL");
+            if (messageURL != null && messageURL.Count > 0)
+            {
+                GlobalData.messageURL = messageURL[0].InnerText;
+            }
+            XmlNodeList APIkey = ((XmlElement)rootNode).GetElementsByTagName("APIkey");
+            if (APIkey != null && APIkey.Count > 0)
+            {
+                GlobalData.APIkey = APIkey[0].InnerText;
+            }
 
 
             return strToBool(logIndex);
