@@ -218,7 +218,6 @@ namespace Alnonex.Tests
                 form.Controls.Add(chart);
                 form.Controls.Add(panel);
                 form.Show();
-                GlobalData.FirstViewHeight = 642;
                 chart.StockCode = code;
                 chart.LoadQuoteData();
                 panel.StockCode = code;
