@@ -808,7 +808,7 @@ namespace Alnonex.Framework.Client
             if (MessageBox.Show("地址已修改成功，重新启动客户端即可生效！是否重新启动？", "下载提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
                 System.Diagnostics.Process exepro = new System.Diagnostics.Process();
-                string startPath = System.Windows.Forms.Application.StartupPath + "\\Updatedemo.exe";//启动的程序路径
+                string startPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Updatedemo.exe");//启动的程序路径
 
                 System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo(startPath, "communication");
                 exepro.StartInfo = info;
@@ -2019,7 +2019,8 @@ namespace Alnonex.Framework.Client
 
             foreach (NetworkInterface ni in nis)
             {
-                macs.Add(ni.GetPhysicalAddress().ToString());
+                if (ni.GetPhysicalAddress().ToString() != "")
+                    macs.Add(ni.GetPhysicalAddress().ToString());
             }
 
             return macs;
@@ -2453,11 +2454,14 @@ namespace Alnonex.Framework.Client
         }
 
 
+        private static bool exiting;
+
         protected override void OnClosing(CancelEventArgs e)
         {
             base.OnClosing(e);
-            if (DialogResult == DialogResult.OK)
+            if (DialogResult == DialogResult.OK || exiting)
                 return;
+            exiting = true;
             Application.Exit();
             System.Diagnostics.Process.GetCurrentProcess().Kill();
         }

@@ -95,6 +95,14 @@ namespace Microsoft.VisualBasic.PowerPacks
             get { return shapes; }
         }
 
+        // the shapes lie under the controls beside them (labels on the lines), as with the original container
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null)
+                Parent.ControlAdded += delegate { SendToBack(); };
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
