@@ -141,5 +141,20 @@ namespace Alnonex.Tests
                 Assert.Equal("9107", dialog.txtPort.Text);
             }
         }
+
+        [Fact]
+        public void RememberedPassword_SavedByOneLoginWindow_IsReadByTheNextOne()
+        {
+            // the next start's window decrypts what the last one stored in accountInfo.xml
+            FormLogin saving = new FormLogin();
+            FormLogin next = new FormLogin();
+            MethodInfo encrypt = typeof(FormLogin).GetMethod("encrypt", BindingFlags.Instance | BindingFlags.NonPublic);
+            MethodInfo decrypt = typeof(FormLogin).GetMethod("decrypt", BindingFlags.Instance | BindingFlags.NonPublic);
+            string stored = (string)encrypt.Invoke(saving, new object[] { "111111" });
+            Assert.NotEqual("", stored);
+            Assert.Equal("111111", (string)decrypt.Invoke(next, new object[] { stored }));
+            Close(saving);
+            Close(next);
+        }
     }
 }
