@@ -312,6 +312,7 @@ namespace Alnonex.Framework.AddIns
                     }
                     // This is a fixed pixel position for the expanded trade area, not a share of
                     // the height.
+                    hsSplitContainer2.Panel2Collapsed = false;
                     hsSplitContainer2.SplitterDistance = 325;
                     if (this.hsPanel1.Visible)
                     {

@@ -236,6 +236,36 @@ namespace Alnonex.Tests
             }
         }
 
+        [Fact]
+        public void LoginFromTheQuoteOnlyViewOpensTheTradePane()
+        {
+            QuoteSession();
+            TradingSession();
+            GlobalData.account = "";
+            Form host;
+            aView view = OpenView(out host);
+            try
+            {
+                GlobalData.account = "";
+                // the start's second load without a trading login: quotes only, the trade pane collapsed
+                typeof(aView).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { EventArgs.Empty });
+                Application.DoEvents();
+                var split = (SplitContainer)Get(view, "hsSplitContainer2");
+                Assert.True(split.Panel2Collapsed);
+
+                // the re-login window closed with OK leaves the account set; the view then shows its trade side
+                TradingSession();
+                typeof(aView).GetMethod("showTradePanel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, null);
+                Application.DoEvents();
+                Assert.False(split.Panel2Collapsed, "the trade pane stays collapsed after the login");
+            }
+            finally
+            {
+                host.Close();
+                TradingSession();
+            }
+        }
+
         private static DialogResult answer = DialogResult.Yes;
         private static readonly List<string> dialogTexts = new List<string>();
 
