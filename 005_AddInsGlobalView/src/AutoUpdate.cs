@@ -540,7 +540,7 @@ namespace AddIns_Global_View
                         UpdateForm updateformstr = new UpdateForm();
                         updateformstr.ShowDialog();
                     };
-                    new Thread(threadProcess).Start();// 用 Thread 类创建一个线程          
+                    Application.OpenForms[0].BeginInvoke(threadProcess);// 在程序的界面线程上显示（Mono 的 X11 不容两个界面线程）
                     
                 }
             }

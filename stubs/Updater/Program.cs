@@ -15,7 +15,8 @@ namespace Updatedemo
 
         private static void Main(string[] args)
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            // the client starts it as StartupPath + "\\Updatedemo.exe": take the folder with "\" as a separator too
+            string dir = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', Path.DirectorySeparatorChar)) + Path.DirectorySeparatorChar;
             WaitForClientExit(Path.Combine(dir, ClientExe), 30000);
             if (args.Length == 0 || args[0] != "communication")
             {
