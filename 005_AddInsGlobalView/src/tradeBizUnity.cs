@@ -14,6 +14,7 @@ namespace AddIns_Global_View
     /// </summary>
     public partial class tradeBizUnity
     {
+        private static readonly object accountInfoLock = new object(); // one account file write at a time (the queued saves read and rewrite accountInfo.xml)
         #region [变量区]
         /// <summary>
         /// 是否需要国债过滤的标志
@@ -1895,6 +1896,7 @@ namespace AddIns_Global_View
         {
             ThreadPool.QueueUserWorkItem(delegate
             {
+            lock (accountInfoLock) {
                 string accountInfoPath = System.Windows.Forms.Application.StartupPath + "//accountInfo.xml";
                 if (!System.IO.File.Exists(accountInfoPath))
                 {
@@ -1934,6 +1936,7 @@ namespace AddIns_Global_View
                 rootNode.AppendChild(funcNode);
                 xDoc.Save("accountInfo.xml");
 
+            }
             });
             
         }
@@ -1953,6 +1956,7 @@ namespace AddIns_Global_View
         {
             ThreadPool.QueueUserWorkItem(delegate
             {
+            lock (accountInfoLock) {
                 string accountInfoPath = System.Windows.Forms.Application.StartupPath + "//accountInfo.xml";
                 if (!System.IO.File.Exists(accountInfoPath))
                 {
@@ -2003,6 +2007,7 @@ namespace AddIns_Global_View
                     }    
                 }
                 xDoc.Save("accountInfo.xml");
+            }
             });
         }
         #endregion
@@ -2018,6 +2023,7 @@ namespace AddIns_Global_View
         {
             ThreadPool.QueueUserWorkItem(delegate
             {
+            lock (accountInfoLock) {
                 string accountInfoPath = System.Windows.Forms.Application.StartupPath + "//accountInfo.xml";
                 if (!System.IO.File.Exists(accountInfoPath))
                 {
@@ -2051,6 +2057,7 @@ namespace AddIns_Global_View
                     }
                 }
                 xDoc.Save("accountInfo.xml");
+            }
             });
         }
         #endregion
@@ -2065,6 +2072,7 @@ namespace AddIns_Global_View
         {
             ThreadPool.QueueUserWorkItem(delegate
             {
+            lock (accountInfoLock) {
                 string accountInfoPath = System.Windows.Forms.Application.StartupPath + "//accountInfo.xml";
                 if (!System.IO.File.Exists(accountInfoPath))
                 {
@@ -2089,6 +2097,7 @@ namespace AddIns_Global_View
 
                 xDoc.Save("accountInfo.xml");
 
+            }
             });
 
         }
