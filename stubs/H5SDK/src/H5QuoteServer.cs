@@ -447,7 +447,8 @@ namespace h5sdkCSharp
         /// <summary>
         /// A slice of a file of the file folder: FILE_OFFSET where the next slice starts, FILE_LENGTH
         /// the bytes still left after this one, CRC the file's checksum. A file type without a name asks for
-        /// that type's file (4 WELCOME.HTM, 5 DYNNEWS.INI, 6 BLOCK.INI, ...).
+        /// that type's file (4 WELCOME.HTM, 5 DYNNEWS.INI, 6 BLOCK.INI, ...). A missing file comes back
+        /// empty (no data, nothing left).
         /// </summary>
         private CH5IHsCommMessage File(CH5IHsCommMessage request, CH5IHsCommMessage answer)
         {
@@ -456,9 +457,9 @@ namespace h5sdkCSharp
             if (name.Length == 0) name = DefaultFileName(req.GetItem(H5Tag.HQ_FILE_TYPE).GetInt32(0));
             string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, data.FileFolder);
             string path = Path.GetFullPath(Path.Combine(root, name));
-            if (name.Length == 0 || !path.StartsWith(Path.GetFullPath(root)) || !System.IO.File.Exists(path))
-                return ErrorAnswer(request, 3, "文件不存在" + name);
-            byte[] content = System.IO.File.ReadAllBytes(path);
+            // A file the store does not hold is answered as an empty file.
+            bool held = name.Length > 0 && path.StartsWith(Path.GetFullPath(root)) && System.IO.File.Exists(path);
+            byte[] content = held ? System.IO.File.ReadAllBytes(path) : new byte[0];
             ulong offset = Math.Min(req.GetItem(H5Tag.FILE_OFFSET).GetInt64(0), (ulong)content.Length);
             uint max = req.GetItem(H5Tag.FILE_LENGTH).GetInt32(0);
             int length = (int)Math.Min((ulong)content.Length - offset, max == 0 ? ulong.MaxValue : max);
