@@ -209,7 +209,8 @@ namespace Alnonex.Framework.Quote
             simpleQuote.StockID = quote.StockID;
             simpleQuote.LastPrice = quote.last;
             simpleQuote.Hand = quote.sharesPerHand;
-            simpleQuote.Volume = quote.vol;
+            // The pushed volume is in hands; the bars are in shares, so it is converted using the lot size.
+            simpleQuote.Volume = quote.vol * quote.sharesPerHand;
             simpleQuote.turnover = quote.turnover;
             simpleQuote.CurrentMinute = quote.mins;
             simpleQuote.HighPrice = quote.high;
