@@ -114,6 +114,33 @@ namespace Alnonex.Tests
         }
 
         [Fact]
+        public void KLineChartTakesThePushedDayVolumeInShares()
+        {
+            QuoteSession();
+            string code = AStock();
+            List<Kline> days = GlobalData.getKLineInfo(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_DAY);
+            using (Form form = new Form { Size = new Size(900, 650) })
+            {
+                KLineChart chart = new KLineChart { Dock = DockStyle.Fill };
+                form.Controls.Add(chart);
+                form.Show();
+                chart.StockCode = code;
+                chart.LoadQuoteData();
+                Assert.True(Pump(() => chart.KLines.Count == days.Count), "the day bars did not reach the chart");
+                // the subscription's push (volume in hands) sets today's bar, which is in shares like the others
+                // the pushes go to the K-line while the main window shows it
+                int shown = GlobalData.TimeKLineQuoteVisible;
+                GlobalData.TimeKLineQuoteVisible = 2;
+                GlobalData.SbKinelinestock = code;
+                GlobalData.subscribeCodes(new List<string> { code });
+                Pump(() => chart.KLines.Last().TotalVolume != days.Last().TotalVolume);
+                GlobalData.TimeKLineQuoteVisible = shown;
+                QuoteData quote = GlobalData.getQuoteInfo(code);
+                Assert.InRange((decimal)chart.KLines.Last().TotalVolume, quote.vol * quote.sharesPerHand / 2, quote.vol * quote.sharesPerHand * 2);
+            }
+        }
+
+        [Fact]
         public void TimeLineChartAveragePriceAndVolumeFollowTheMinuteBars()
         {
             QuoteSession();
