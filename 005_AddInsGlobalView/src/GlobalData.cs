@@ -1294,7 +1294,7 @@ namespace AddIns_Global_View
                             codeTypeCNameList.Clear();
                         //默认 【全部】【股票】选择项
                         codeTypeCNameList.Add(str2 + ".00", string.Format("全部{0}", productName));
-                        initCodeType = str2 + ".00";    //进入页面的代码类型
+                        if (str2 == MarketType) initCodeType = str2 + ".00";    //进入页面的代码类型
 
                         for (int x = 0; x < group2.RecordCount; x++)
                         {
