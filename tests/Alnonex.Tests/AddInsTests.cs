@@ -21,29 +21,10 @@ namespace Alnonex.Tests
     /// </summary>
     public class AddInsTests
     {
-        private static readonly object sessionLock = new object();
-
         /// <summary>The quote session FormLogin makes, with SdkCallback's handlers.</summary>
         private static void QuoteSession()
         {
-            lock (sessionLock)
-            {
-                if (GlobalData.session != null && GlobalData.PriceScale != 0)
-                    return;
-                IH5SdkAdapter sdk = H5SDK.CreateH5SdkAdapter("xxx-xxx-xxx", "yyy-yyy-yyy", null, null, true);
-                ISessionOptions options = sdk.CreateSessionOptions();
-                options.SetServerIp("127.0.0.1", 0);
-                options.SetServerPort(9999, 0);
-                SdkCallback.connectedEvent.Reset();
-                GlobalData.session = sdk.CreateSession(options);
-                GlobalData.session.OnConnectEvent += SdkCallback.session_OnConnectEvent;
-                GlobalData.session.OnSdkLoginEvent += SdkCallback.session_OnSdkLoginEvent;
-                GlobalData.session.OnReceivedEvent += SdkCallback.session_OnReceivedEvent;
-                sdk.StartAllSessions(false);
-                Assert.True(SdkCallback.connectedEvent.WaitOne(10000), "no answer to the 1001 client login");
-                GlobalData.marketTypes = new List<int> { 257 };
-                GlobalData.insertStockInit(GlobalData.getStockInitInformationList(GlobalData.marketTypes));
-            }
+            QuoteLogin.Open();
         }
 
         /// <summary>Logged in to the trading stand-in as FormLogin leaves it (account 100001).</summary>

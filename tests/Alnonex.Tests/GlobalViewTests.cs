@@ -18,35 +18,10 @@ namespace Alnonex.Tests
     /// </summary>
     public class GlobalViewTests
     {
-        private static readonly object sessionLock = new object();
-
         /// <summary>GlobalData.session made and logged on the way FormLogin does it, with SdkCallback's handlers.</summary>
         private static void QuoteSession()
         {
-            lock (sessionLock)
-            {
-                if (GlobalData.session != null && GlobalData.PriceScale != 0)
-                    return;
-                IH5SdkAdapter sdk = H5SDK.CreateH5SdkAdapter("xxx-xxx-xxx", "yyy-yyy-yyy", null, null, true);
-                ISessionOptions options = sdk.CreateSessionOptions();
-                options.SetServerIp("127.0.0.1", 0);
-                options.SetServerPort(9999, 0);
-                SdkCallback.connectedEvent.Reset();
-                GlobalData.session = sdk.CreateSession(options);
-                GlobalData.session.OnConnectEvent += SdkCallback.session_OnConnectEvent;
-                GlobalData.session.OnSdkLoginEvent += SdkCallback.session_OnSdkLoginEvent;
-                GlobalData.session.OnReceivedEvent += SdkCallback.session_OnReceivedEvent;
-                sdk.StartAllSessions(false);
-                Assert.True(SdkCallback.connectedEvent.WaitOne(10000), "no answer to the 1001 client login");
-                GlobalData.marketTypes = new List<int> { 257 };
-                GlobalData.insertStockInit(GlobalData.getStockInitInformationList(GlobalData.marketTypes));
-            }
-        }
-
-        /// <summary>A stock (not an index) of the quote stand-in's code list.</summary>
-        private static string AStock()
-        {
-            return GlobalData.getStockInitDt().Rows.Cast<DataRow>().First(r => Convert.ToString(r["CodeType"]).EndsWith(".ESA"))["StockID"].ToString();
+            QuoteLogin.Open();
         }
 
         private static IT2DataHandler TradingSession()
@@ -111,7 +86,7 @@ namespace Alnonex.Tests
         public void SubscribedQuoteComesBackThroughSdkCallbackIntoGlobalData()
         {
             QuoteSession();
-            string code = AStock();
+            string code = QuoteLogin.AStock();
             QuoteData snapshot = GlobalData.getQuoteInfo(code);
             QuoteData pushed = null;
             ManualResetEvent arrived = new ManualResetEvent(false);
@@ -136,7 +111,7 @@ namespace Alnonex.Tests
         public void AsynchronousKLineRequestAnswersThroughAnswerProcess()
         {
             QuoteSession();
-            string code = AStock();
+            string code = QuoteLogin.AStock();
             List<Kline> answer = null;
             ManualResetEvent arrived = new ManualResetEvent(false);
             Action<List<Kline>> handler = k => { answer = k; arrived.Set(); };

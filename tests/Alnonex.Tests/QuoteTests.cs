@@ -39,29 +39,8 @@ namespace Alnonex.Tests
                         tradeBizUnity.quoteNameToStr[(string)column.Element("name")] = (string)column.Element("value");
                     }
                 }
-                // the market the login takes from h5sdk.xml (supportmkttypes)
-                GlobalData.MarketType = "XSHG";
-                if (GlobalData.session != null && GlobalData.PriceScale != 0)
-                    return;
-                IH5SdkAdapter sdk = H5SDK.CreateH5SdkAdapter("xxx-xxx-xxx", "yyy-yyy-yyy", null, null, true);
-                ISessionOptions options = sdk.CreateSessionOptions();
-                options.SetServerIp("127.0.0.1", 0);
-                options.SetServerPort(9999, 0);
-                SdkCallback.connectedEvent.Reset();
-                GlobalData.session = sdk.CreateSession(options);
-                GlobalData.session.OnConnectEvent += SdkCallback.session_OnConnectEvent;
-                GlobalData.session.OnSdkLoginEvent += SdkCallback.session_OnSdkLoginEvent;
-                GlobalData.session.OnReceivedEvent += SdkCallback.session_OnReceivedEvent;
-                sdk.StartAllSessions(false);
-                Assert.True(SdkCallback.connectedEvent.WaitOne(10000), "no answer to the 1001 client login");
-                GlobalData.marketTypes = new List<int> { 257 };
-                GlobalData.insertStockInit(GlobalData.getStockInitInformationList(GlobalData.marketTypes));
+                QuoteLogin.Open();
             }
-        }
-
-        private static string AStock()
-        {
-            return GlobalData.getStockInitDt().Rows.Cast<DataRow>().First(r => Convert.ToString(r["CodeType"]).EndsWith(".ESA"))["StockID"].ToString();
         }
 
         /// <summary>Runs the window's messages until the condition holds (or 10 s pass).</summary>
@@ -86,7 +65,7 @@ namespace Alnonex.Tests
         public void KLineChartShowsTheRangeOfTheDaysBarsAndSwitchesToWeeks()
         {
             QuoteSession();
-            string code = AStock();
+            string code = QuoteLogin.AStock();
             List<Kline> days = GlobalData.getKLineInfo(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_DAY);
             using (Form form = new Form { Size = new Size(900, 650) })
             {
@@ -117,7 +96,7 @@ namespace Alnonex.Tests
         public void KLineChartTakesThePushedDayVolumeInShares()
         {
             QuoteSession();
-            string code = AStock();
+            string code = QuoteLogin.AStock();
             List<Kline> days = GlobalData.getKLineInfo(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_DAY);
             using (Form form = new Form { Size = new Size(900, 650) })
             {
@@ -144,7 +123,7 @@ namespace Alnonex.Tests
         public void TimeLineChartAveragePriceAndVolumeFollowTheMinuteBars()
         {
             QuoteSession();
-            string code = AStock();
+            string code = QuoteLogin.AStock();
             List<TrendUnit> minutes = GlobalData.getTrendUnitInfo(code, "XSHG");
             Assert.True(minutes.Count > 1);
             using (Form form = new Form { Size = new Size(900, 650) })
@@ -235,7 +214,7 @@ namespace Alnonex.Tests
         public void StockInfoPanelShowsTheFiveLevelsAndTheDeals()
         {
             QuoteSession();
-            string code = AStock();
+            string code = QuoteLogin.AStock();
             QuoteData quote = GlobalData.getQuoteInfo(code);
             using (Form form = new Form { Size = new Size(1000, 700) })
             {
@@ -274,7 +253,7 @@ namespace Alnonex.Tests
         public void KLineChartShowsTheChosenIndicatorWithTheAdjustedPeriods()
         {
             QuoteSession();
-            string code = AStock();
+            string code = QuoteLogin.AStock();
             using (Form form = new Form { Size = new Size(900, 650) })
             {
                 KLineChart chart = new KLineChart { Dock = DockStyle.Fill };
