@@ -300,7 +300,6 @@ namespace Alnonex.Framework.AddIns
                 ThreadPool.QueueUserWorkItem(no =>
                 {
                     showTip("银证转入（bf）请求已接受！");
-                    // Unlike the HK transfer, this returns to panel11.
                 });
             }
         }
