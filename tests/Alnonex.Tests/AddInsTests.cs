@@ -22,13 +22,13 @@ namespace Alnonex.Tests
     public class AddInsTests
     {
         /// <summary>The quote session FormLogin makes, with SdkCallback's handlers.</summary>
-        private static void QuoteSession()
+        internal static void QuoteSession()
         {
             QuoteLogin.Open();
         }
 
         /// <summary>Logged in to the trading stand-in as FormLogin leaves it (account 100001).</summary>
-        private static void TradingSession()
+        internal static void TradingSession()
         {
             string ini = Path.Combine(Path.GetTempPath(), "t2sdk-addins.ini");
             File.WriteAllText(ini, "[t2sdk]\r\nservers=127.0.0.1:9001\r\nlicense_file=\r\nlicense_no=\r\n");
@@ -44,19 +44,19 @@ namespace Alnonex.Tests
         }
 
 
-        private static object Get(aView view, string field)
+        internal static object Get(aView view, string field)
         {
             return typeof(aView).GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(view);
         }
 
-        private static void Call(aView view, string handler)
+        internal static void Call(aView view, string handler)
         {
             typeof(aView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(object), typeof(EventArgs) }, null)
                 .Invoke(view, new object[] { null, null });
         }
 
         /// <summary>Runs the message loop until the condition holds (replies come back through BeginInvoke).</summary>
-        private static bool WaitFor(Func<bool> condition, int milliseconds = 8000)
+        internal static bool WaitFor(Func<bool> condition, int milliseconds = 8000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
             while (DateTime.Now < end)
@@ -68,13 +68,13 @@ namespace Alnonex.Tests
             return condition();
         }
 
-        private static DataTable Rows(aView view, string grid)
+        internal static DataTable Rows(aView view, string grid)
         {
             return ((DevExpress.XtraGrid.GridControl)Get(view, grid)).DataSource as DataTable;
         }
 
         /// <summary>The main window's part, shown in a window after login.</summary>
-        private static aView OpenView(out Form host)
+        internal static aView OpenView(out Form host)
         {
             QuoteSession();
             TradingSession();
@@ -99,13 +99,13 @@ namespace Alnonex.Tests
         /// A product of the trading stand-in (its product list, 619000) and its lower price limit: a buy at
         /// that price is accepted and stays below the last price, so the order stays open.
         /// </summary>
-        private static DataRow Product()
+        internal static DataRow Product()
         {
             DataTable products = GlobalData.T2.GetDataTable(new List<string> { "branch_no" }, new List<object> { 11 }, 619000, 5000, null);
             return products.Rows[0];
         }
 
-        private static decimal EnableBalance(aView view)
+        internal static decimal EnableBalance(aView view)
         {
             DataTable funds = null;
             Call(view, "btnFund_Click");
@@ -113,7 +113,7 @@ namespace Alnonex.Tests
             return Convert.ToDecimal(funds.Rows[0]["enable_balance"]);
         }
 
-        private static HashSet<string> TodaysOrders(aView view)
+        internal static HashSet<string> TodaysOrders(aView view)
         {
             DataTable orders = null;
             ((DevExpress.XtraGrid.GridControl)Get(view, "dgvRevokeDeal1")).DataSource = null;
@@ -123,7 +123,7 @@ namespace Alnonex.Tests
         }
 
         /// <summary>Buys one lot at the low price through the buy screen; returns the new order's entrust_no.</summary>
-        private static string Buy(aView view, string code, decimal price, decimal amount)
+        internal static string Buy(aView view, string code, decimal price, decimal amount)
         {
             HashSet<string> before = TodaysOrders(view);
             Call(view, "btnBuy_Click");
@@ -146,7 +146,7 @@ namespace Alnonex.Tests
         /// The main window's part as the start leaves it after a trading login: loaded, then loaded again
         /// once the login is done (the second load sets up the trading side).
         /// </summary>
-        private static aView OpenTradingView(out Form host)
+        internal static aView OpenTradingView(out Form host)
         {
             aView view = OpenView(out host);
             typeof(aView).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { EventArgs.Empty });
@@ -274,7 +274,7 @@ namespace Alnonex.Tests
         }
 
         /// <summary>Runs the action giving the answer to its dialogs; returns the texts of its message boxes.</summary>
-        private static List<string> Answer(DialogResult given, Action action)
+        internal static List<string> Answer(DialogResult given, Action action)
         {
             dialogTexts.Clear();
             answer = given;
