@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -12,8 +13,8 @@ namespace Alnonex.Tests
 {
     /// <summary>
     /// The client's login window and settings dialog, driven through their own handlers: the
-    /// login window joined to the trading stand-in the way the program joins it (one
-    /// Communication, its T2 link read from t2sdk.ini and connected).
+    /// login window as the program makes it, joined to the quote and trading stand-ins by its own
+    /// connect.
     /// </summary>
     public class ClientTests
     {
@@ -40,18 +41,35 @@ namespace Alnonex.Tests
                 new Type[] { typeof(object), typeof(EventArgs) }, null).Invoke(target, new object[] { null, EventArgs.Empty });
         }
 
+        /// <summary>
+        /// The login window as the program makes it, after its own quote login and trading connect
+        /// (ThreadT2Connect: t2sdk.ini read and the trading link connected).
+        /// </summary>
         private static FormLogin LoginForm(string account, string password)
         {
-            Communication communication = new Communication();
-            IT2DataHandler t2 = communication.DBFactory.GetT2Data();
-            t2.Init(Settings("t2sdk.ini"));
-            t2.Connect(5000);
-            FormLogin form = new FormLogin();
-            form.Communication = communication;
+            QuoteLogin.Open();
+            FormLogin form = Program.CreateLogin(Program.CreateContainer());
             IntPtr handle = form.Handle; // its messages come back through BeginInvoke
+            typeof(FormLogin).GetMethod("ThreadT2Connect", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(form, null);
+            Assert.True((bool)Field(form, "isT2Connect"), "the login window's trading connect failed");
             ((ComboBox)Field(form, "cmbAccount")).Text = account; // clears the password box
             ((TextBox)Field(form, "txtPwd")).Text = password;
             return form;
+        }
+
+        /// <summary>The login's work (btnLogin_Click), agreeing (同意) to the risk notice it shows on success.</summary>
+        private static void Login(FormLogin form)
+        {
+            using (System.Windows.Forms.Timer agree = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                agree.Tick += (o, e) =>
+                {
+                    foreach (RiskTipShowForm notice in Application.OpenForms.OfType<RiskTipShowForm>().ToList())
+                        ((Button)Field(notice, "btnAgree")).PerformClick();
+                };
+                agree.Start();
+                Click(form, "btnLogin_Click");
+            }
         }
 
         /// <summary>Lets the window's queued messages run until its message label shows text.</summary>
@@ -77,19 +95,10 @@ namespace Alnonex.Tests
         [Fact]
         public void Login_WithAnAccountOfTheTradingServer_ClosesWithOK()
         {
-            DateTime start = DateTime.Now.AddSeconds(-1);
             FormLogin form = LoginForm("100001", "111111");
-            Click(form, "btnLogin_Click");
+            Login(form);
             Assert.Equal(DialogResult.OK, form.DialogResult);
             Assert.Equal("100001", GlobalData.account);
-            // the account joins the remembered accounts (written on a worker thread)
-            string accounts = Settings("accountInfo.xml");
-            DateTime until = DateTime.Now.AddSeconds(5);
-            while (!(File.GetLastWriteTime(accounts) > start && File.ReadAllText(accounts).Contains("<account>100001</account>")) && DateTime.Now < until)
-            {
-                Thread.Sleep(50);
-            }
-            Assert.Contains("<account>100001</account>", File.ReadAllText(accounts));
             Close(form);
         }
 
@@ -142,18 +151,43 @@ namespace Alnonex.Tests
             }
         }
 
+        /// <summary>The remembered accounts read as the window's Load reads them (initPassword, on a worker thread).</summary>
+        private static ComboBox ReadAccounts(FormLogin form)
+        {
+            typeof(FormLogin).GetMethod("initPassword", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+            ComboBox account = (ComboBox)Field(form, "cmbAccount");
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (account.Items.Count == 0 && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return account;
+        }
+
         [Fact]
         public void RememberedPassword_SavedByOneLoginWindow_IsReadByTheNextOne()
         {
-            // the next start's window decrypts what the last one stored in accountInfo.xml
-            FormLogin saving = new FormLogin();
-            FormLogin next = new FormLogin();
-            MethodInfo encrypt = typeof(FormLogin).GetMethod("encrypt", BindingFlags.Instance | BindingFlags.NonPublic);
-            MethodInfo decrypt = typeof(FormLogin).GetMethod("decrypt", BindingFlags.Instance | BindingFlags.NonPublic);
-            string stored = (string)encrypt.Invoke(saving, new object[] { "111111" });
-            Assert.NotEqual("", stored);
-            Assert.Equal("111111", (string)decrypt.Invoke(next, new object[] { stored }));
+            // a login with 记住密码 ticked stores the password in accountInfo.xml (on a worker thread)
+            string accounts = Settings("accountInfo.xml");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            FormLogin saving = LoginForm("", "");
+            ReadAccounts(saving).Text = "100002";
+            ((TextBox)Field(saving, "txtPwd")).Text = "222222";
+            ((CheckBox)Field(saving, "cbPassword")).Checked = true;
+            Login(saving);
+            Assert.Equal(DialogResult.OK, saving.DialogResult);
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (!(File.GetLastWriteTime(accounts) > start && File.ReadAllText(accounts).Contains("<account>100002</account>")) && DateTime.Now < until)
+                Thread.Sleep(50);
+            Assert.DoesNotContain("222222", File.ReadAllText(accounts));
             Close(saving);
+
+            // the next window reads it back and fills the password for the account
+            FormLogin next = Program.CreateLogin(Program.CreateContainer());
+            IntPtr handle = next.Handle;
+            ReadAccounts(next).Text = "100002";
+            Assert.Equal("222222", ((TextBox)Field(next, "txtPwd")).Text);
             Close(next);
         }
     }

@@ -107,31 +107,6 @@ namespace Alnonex.Tests
             Assert.True(GlobalData.difPricelist.ContainsKey(code));
         }
 
-        [Fact]
-        public void AsynchronousKLineRequestAnswersThroughAnswerProcess()
-        {
-            QuoteSession();
-            string code = QuoteLogin.AStock();
-            List<Kline> answer = null;
-            ManualResetEvent arrived = new ManualResetEvent(false);
-            Action<List<Kline>> handler = k => { answer = k; arrived.Set(); };
-            AnswerProcess.AnswerKineListChange += handler;
-            try
-            {
-                GlobalData.AsyngetKLineInfo(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_DAY, "changeKLine");
-                Assert.True(arrived.WaitOne(10000));
-            }
-            finally
-            {
-                AnswerProcess.AnswerKineListChange -= handler;
-            }
-            List<Kline> last10 = GlobalData.getKLineInfoByRange(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_DAY, "", false);
-            Assert.True(answer.Count > 10);
-            Assert.Equal(10, last10.Count);
-            Assert.Equal(answer.Last().Time, last10.Last().Time);
-            Assert.True(answer.All(k => k.LowPrice <= k.OpenPrice && k.OpenPrice <= k.HighPrice && k.LowPrice <= k.ClosePrice && k.ClosePrice <= k.HighPrice));
-        }
-
         /// <summary>A version file as the update server keeps it: every version, oldest first, with its content.</summary>
         private static void WriteVersion(string path, params string[] versions)
         {

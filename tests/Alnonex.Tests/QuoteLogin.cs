@@ -1,9 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using AddIns_Global_View;
-using Alnonex.H5.SDK;
+using Alnonex.Framework.Client;
 using Xunit;
 
 namespace Alnonex.Tests
@@ -13,27 +13,21 @@ namespace Alnonex.Tests
     {
         private static readonly object sessionLock = new object();
 
-        /// <summary>GlobalData.session made and logged on the way FormLogin does it, with SdkCallback's handlers.</summary>
+        /// <summary>
+        /// The quote login of the program's own login window (FormLogin.ThreadH5Connect: h5sdk.xml read,
+        /// the session made with SdkCallback's handlers and logged on, then its trading connect), and the
+        /// code list that its InitH5 loads.
+        /// </summary>
         internal static void Open()
         {
             lock (sessionLock)
             {
-                // the market the login takes from h5sdk.xml (supportmkttypes)
-                GlobalData.MarketType = "XSHG";
                 if (GlobalData.session != null && GlobalData.PriceScale != 0)
                     return;
-                IH5SdkAdapter sdk = H5SDK.CreateH5SdkAdapter("xxx-xxx-xxx", "yyy-yyy-yyy", null, null, true);
-                ISessionOptions options = sdk.CreateSessionOptions();
-                options.SetServerIp("127.0.0.1", 0);
-                options.SetServerPort(9999, 0);
-                SdkCallback.connectedEvent.Reset();
-                GlobalData.session = sdk.CreateSession(options);
-                GlobalData.session.OnConnectEvent += SdkCallback.session_OnConnectEvent;
-                GlobalData.session.OnSdkLoginEvent += SdkCallback.session_OnSdkLoginEvent;
-                GlobalData.session.OnReceivedEvent += SdkCallback.session_OnReceivedEvent;
-                sdk.StartAllSessions(false);
-                Assert.True(SdkCallback.connectedEvent.WaitOne(10000), "no answer to the 1001 client login");
-                GlobalData.marketTypes = new List<int> { 257 };
+                FormLogin login = Program.CreateLogin(Program.CreateContainer());
+                GlobalData.isQuoteConnect = false;
+                typeof(FormLogin).GetMethod("ThreadH5Connect", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(login, null);
+                Assert.True(GlobalData.isQuoteConnect, "no answer to the 1001 client login");
                 GlobalData.insertStockInit(GlobalData.getStockInitInformationList(GlobalData.marketTypes));
             }
         }

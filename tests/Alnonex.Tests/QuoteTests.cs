@@ -112,10 +112,13 @@ namespace Alnonex.Tests
                 GlobalData.TimeKLineQuoteVisible = 2;
                 GlobalData.SbKinelinestock = code;
                 GlobalData.subscribeCodes(new List<string> { code });
-                Pump(() => chart.KLines.Last().TotalVolume != days.Last().TotalVolume);
+                // today's bar is cleared first, so that only a push taken in shares sets it again
+                chart.KLines.Last().TotalVolume = 0;
+                QuoteData quote = null;
+                bool taken = Pump(() => (quote = GlobalData.getQuoteInfo(code)) != null && quote.vol > 0
+                    && chart.KLines.Last().TotalVolume == (ulong)(quote.vol * quote.sharesPerHand));
                 GlobalData.TimeKLineQuoteVisible = shown;
-                QuoteData quote = GlobalData.getQuoteInfo(code);
-                Assert.InRange((decimal)chart.KLines.Last().TotalVolume, quote.vol * quote.sharesPerHand / 2, quote.vol * quote.sharesPerHand * 2);
+                Assert.True(taken, "the pushed day volume did not reach today's bar in shares");
             }
         }
 
