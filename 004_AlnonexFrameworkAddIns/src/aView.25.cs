@@ -652,7 +652,7 @@ namespace Alnonex.Framework.AddIns
 
                         if (!vifileInfo.Exists)
                         {
-                            if (GlobalData.isExitStockFunc(moneyType))
+                            if (Convert.ToString(moneyType).Equals("") || GlobalData.isExitStockFunc(moneyType))
                             {
                                 this.BeginInvoke(new updateDgvHistoryDealViewHandler(updateDgvHistoryDealView), getHistoryDealInfo(startDate, endDate), 2);
                             }
@@ -665,7 +665,7 @@ namespace Alnonex.Framework.AddIns
                         }
                         else
                         {
-                            if (GlobalData.isExitStockFunc(moneyType))
+                            if (Convert.ToString(moneyType).Equals("") || GlobalData.isExitStockFunc(moneyType))
                             {
                                 this.BeginInvoke(new updateDgvHistoryDealViewHandler(updateDgvHistoryDealView), getHistoryDealInfo(startDate, endDate), 3);
                             }
@@ -679,7 +679,7 @@ namespace Alnonex.Framework.AddIns
                     {
                         int bListNum = getTodayDealInfo(startDate).Count;
 
-                        if (GlobalData.isExitStockFunc(moneyType))
+                        if (Convert.ToString(moneyType).Equals("") || GlobalData.isExitStockFunc(moneyType))
                         {
                             this.BeginInvoke(new updateDgvHistoryDealViewHandler(updateDgvHistoryDealView), getHistoryDealInfo(startDate, endDate), 2);
                         }
@@ -690,7 +690,7 @@ namespace Alnonex.Framework.AddIns
                     }
                     else  //  未成委托
                     {
-                        if (GlobalData.isExitStockFunc(moneyType))
+                        if (Convert.ToString(moneyType).Equals("") || GlobalData.isExitStockFunc(moneyType))
                         {
                             this.BeginInvoke(new updateDgvHistoryDealViewHandler(updateDgvHistoryDealView), getHistoryDealInfo(startDate, endDate), 2);
                         }

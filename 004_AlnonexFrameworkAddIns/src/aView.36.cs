@@ -838,6 +838,13 @@ namespace Alnonex.Framework.AddIns
             else
             {
                 sstUserInfo("");
+                // flags 4 and 5: the query skipped the deals stored in DataFile, which come first
+                if (flag >= 4)
+                {
+                    DataTable back = tradeBizUnity.readBackInfo("backDealInfo", account, Convert.ToDecimal(dtpHistoryDealStart.Value.ToString("yyyyMMdd")), Convert.ToDecimal(dtpHistoryDealEnd.Value.ToString("yyyyMMdd")));
+                    back.Merge(dt);
+                    dt = back;
+                }
                 dgvHistoryDeal.DataSource = changeHisDealTime(dt);
             }
             GlobalData.isInitHisToryDeal = 2;

@@ -344,7 +344,7 @@ namespace AddIns_Global_View
         /// <summary>
         /// 读出账户在日期范围内入库的记录
         /// </summary>
-        private static DataTable readBackInfo(string kind, string account, decimal startDate, decimal endDate)
+        public static DataTable readBackInfo(string kind, string account, decimal startDate, decimal endDate)
         {
             DataTable result = new DataTable(kind);
             string dir = rootDirectory + "\\DataFile";
