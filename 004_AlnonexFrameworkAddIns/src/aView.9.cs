@@ -407,7 +407,7 @@ namespace Alnonex.Framework.AddIns
                     {
                         // The cancellable-order grid and the day-order grid both pass through
                         // changeOrderTime, so both show order times in the same form.
-                        DataTable dOrderT = changeOrderTime(dt);
+                        DataTable dOrderT = addRowNumber(changeOrderTime(dt));
                         if (dgvRevokeDeal.InvokeRequired)
                         {
                             Action action = () =>
@@ -443,7 +443,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     if (hsPanelNowDayOrder.Visible && orderPanelGrid)
                     {
-                        DataTable dCancleT = changeOrderTime(dt);
+                        DataTable dCancleT = addRowNumber(changeOrderTime(dt));
                         if (dgvRevokeDeal1.InvokeRequired)
                         {
                             Action action = () =>
@@ -510,7 +510,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     if (dealPanelGrid)
                     {
-                        DataTable dDaleT = changeDealTime(dt);
+                        DataTable dDaleT = addRowNumber(changeDealTime(dt));
                         if (dgvNowDayDeal.InvokeRequired)
                         {
                             Action action = () =>
