@@ -154,6 +154,7 @@ namespace Alnonex.Framework.AddIns
                     selected.Add(Convert.ToString(item));
                 }
                 tradeSystemPara.buttonSelectList = selected;
+                tradeBizUnity.editTradeBtnXML(selected);
             }
             tradeBizUnity.editSystemParamXML();
             DialogResult = DialogResult.OK;
