@@ -123,7 +123,7 @@ namespace DevExpress.XtraGrid.Columns
     public class GridColumn
     {
         private bool visible = true;
-        private int width = 75;
+        internal int width = 75;
         private string caption;
 
         public GridColumn()
@@ -322,6 +322,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.DoubleClick += (s, e) => { if (DoubleClick != null) DoubleClick(this, e); };
             g.GotFocus += (s, e) => { if (GotFocus != null) GotFocus(this, e); };
             g.DataBindingComplete += (s, e) => UpdateFooter();
+            // a width the user gives a screen column (not filled by the grid) is kept by its view column for the next rebind
+            g.ColumnWidthChanged += (s, e) => { GridColumn c = e.Column.Tag as GridColumn; if (c != null && g.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.None) c.width = e.Column.Width; };
             Rebind();
         }
 
