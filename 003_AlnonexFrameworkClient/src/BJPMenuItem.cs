@@ -60,6 +60,7 @@ namespace Alnonex.Framework.Client
 			// The open document is closed before the quote panel named "BJP" is loaded.
 			addInContainer.CloseDocument();
 			addInContainer.LoadDocument("BJP");	
+			addInContainer.ReloadDocument();
 		}
 		
 		/// <summary>

@@ -12,6 +12,9 @@ namespace Alnonex.Framework.AddIn
         /// <summary>Closes the document shown now.</summary>
         void CloseDocument();
 
+        /// <summary>Runs the load of the document shown now again, as after the login.</summary>
+        void ReloadDocument();
+
         /// <summary>Culture name of the interface language, e.g. "zh-CN".</summary>
         string Language { get; }
     }
