@@ -359,6 +359,13 @@ namespace Alnonex.Framework.Quote
         {
             try
             {
+                // a board disposed with its document (the BJP menu item closes it) takes no more
+                // quote answers: LoadQuoteData's handlers are removed
+                Subscribe.CallBackEvent -= Asyn_SendSuccess;
+                SdkCallback.CallInitEvent -= Init_Success;
+                SdkCallback.CallCodeListEvent -= CodeList_Success;
+                AnswerProcess.AnswerQuoteList -= Ref_CodeList;
+                AnswerProcess.AnswerSortList -= Ref_CodeSort;
                 if (disposing && components != null)
                 {
                     components.Dispose();
