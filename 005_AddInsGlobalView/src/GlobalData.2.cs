@@ -35,7 +35,7 @@ namespace AddIns_Global_View
         public static int registLocation = 0;                   //注册链接的纵坐标
         public static bool isShowLiuLanQuote = true;            //是否显示"浏览行情"
         public static bool isLoginSuc = true;                   //行情会话登录是否成功
-        public static bool isCheckCode = false;                 //是否需要验证码
+        public static bool isCheckCode = true;                  //是否需要验证码
         public static bool isT2GetToken = false;                //是否由T2取得token
         public static bool islookQuote = false;                 //是否是浏览行情登录
         public static int clickLoginQuoteOrTrade = 0;           //1 浏览行情 2 交易登录
