@@ -2493,6 +2493,8 @@ namespace Alnonex.Framework.Client
 
         private void lblKeyBoard_MouseLeave(object sender, EventArgs e)
         {
+            // Mono re-creates the label's window on a border change and raises Leave with the mouse still on it
+            if (this.lblKeyBoard.ClientRectangle.Contains(this.lblKeyBoard.PointToClient(Control.MousePosition))) return;
             this.lblKeyBoard.BorderStyle = BorderStyle.None;
         }
 
