@@ -340,7 +340,7 @@ namespace Alnonex.Framework.Client
             this.btnVerifyCodePerson.FlatAppearance.BorderSize = 0;
             this.btnVerifyCodePerson.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnVerifyCodePerson.Font = new System.Drawing.Font("宋体", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnVerifyCodePerson.ForeColor = System.Drawing.Color.Transparent;
+            this.btnVerifyCodePerson.ForeColor = System.Drawing.Color.White;
             this.btnVerifyCodePerson.Location = new System.Drawing.Point(260, 98);
             this.btnVerifyCodePerson.Name = "btnVerifyCodePerson";
             this.btnVerifyCodePerson.Size = new System.Drawing.Size(160, 25);
@@ -494,7 +494,7 @@ namespace Alnonex.Framework.Client
             this.btnIDcardBack.FlatAppearance.BorderSize = 0;
             this.btnIDcardBack.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnIDcardBack.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnIDcardBack.ForeColor = System.Drawing.Color.Transparent;
+            this.btnIDcardBack.ForeColor = System.Drawing.Color.White;
             this.btnIDcardBack.Location = new System.Drawing.Point(120, 99);
             this.btnIDcardBack.Name = "btnIDcardBack";
             this.btnIDcardBack.Size = new System.Drawing.Size(160, 23);
@@ -514,7 +514,7 @@ namespace Alnonex.Framework.Client
             this.btnIDcardFront.FlatAppearance.BorderSize = 0;
             this.btnIDcardFront.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnIDcardFront.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnIDcardFront.ForeColor = System.Drawing.Color.Transparent;
+            this.btnIDcardFront.ForeColor = System.Drawing.Color.White;
             this.btnIDcardFront.Location = new System.Drawing.Point(120, 71);
             this.btnIDcardFront.Name = "btnIDcardFront";
             this.btnIDcardFront.Size = new System.Drawing.Size(160, 23);
@@ -996,7 +996,7 @@ namespace Alnonex.Framework.Client
             this.btnVerifyCodeInstitution.FlatAppearance.BorderSize = 0;
             this.btnVerifyCodeInstitution.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnVerifyCodeInstitution.Font = new System.Drawing.Font("宋体", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnVerifyCodeInstitution.ForeColor = System.Drawing.Color.Transparent;
+            this.btnVerifyCodeInstitution.ForeColor = System.Drawing.Color.White;
             this.btnVerifyCodeInstitution.Location = new System.Drawing.Point(260, 126);
             this.btnVerifyCodeInstitution.Name = "btnVerifyCodeInstitution";
             this.btnVerifyCodeInstitution.Size = new System.Drawing.Size(160, 25);
@@ -1231,7 +1231,7 @@ namespace Alnonex.Framework.Client
             this.btnBusinessLicense.FlatAppearance.BorderSize = 0;
             this.btnBusinessLicense.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnBusinessLicense.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnBusinessLicense.ForeColor = System.Drawing.Color.Transparent;
+            this.btnBusinessLicense.ForeColor = System.Drawing.Color.White;
             this.btnBusinessLicense.Location = new System.Drawing.Point(120, 155);
             this.btnBusinessLicense.Name = "btnBusinessLicense";
             this.btnBusinessLicense.Size = new System.Drawing.Size(160, 23);
