@@ -14,7 +14,8 @@ namespace Alnonex.Framework.Client
     {
         /// <summary>
         /// The program's start: the login window first; when it closes with OK, the main window
-        /// with the add-in parts. (FormLogin ends the program itself when it closes otherwise.)
+        /// with the add-in parts. (FormLogin ends the program itself when it closes otherwise; an
+        /// update window that ends the program during the login has closed the main window.)
         /// </summary>
         [STAThread]
         static void Main()
@@ -37,7 +38,7 @@ namespace Alnonex.Framework.Client
             mainForm.Show();
             mainForm.LoadToolStripItems();
             FormLogin login = CreateLogin(container);
-            if (login.ShowDialog() != DialogResult.OK)
+            if (login.ShowDialog() != DialogResult.OK || mainForm.IsDisposed)
                 return;
             ShowMainWindow(mainForm);
             Application.Run(mainForm);
