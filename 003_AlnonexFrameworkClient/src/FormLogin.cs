@@ -1184,6 +1184,7 @@ namespace Alnonex.Framework.Client
                     tradeBizUnity.loginAccount.Add(ai);
 
                 }
+                communication.DBFactory.Identity = new HsIdentity { OperCode = GlobalData.account };
                 GlobalData.isAddPart = false;
                 DialogResult = DialogResult.OK;
             }

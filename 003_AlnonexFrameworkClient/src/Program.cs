@@ -3,9 +3,11 @@ using System.IO;
 using System.Windows.Forms;
 using AddIns_Global_View;
 using Alnonex.Framework.AddIn;
+using Alnonex.Framework.AddIns;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.IoC;
 using Alnonex.Framework.Log;
+using Alnonex.Framework.MVP.WinForms;
 using Alnonex.Framework.UIFrame;
 
 namespace Alnonex.Framework.Client
@@ -47,12 +49,13 @@ namespace Alnonex.Framework.Client
         /// <summary>
         /// The main window after the login: the part loaded during the login loads again, now for
         /// the user logged in (with a trading account its trading side, without one the quotes
-        /// alone), and the window comes up.
+        /// alone), the window comes up and its status strip shows the user.
         /// </summary>
         public static void ShowMainWindow(MainForm mainForm)
         {
             mainForm.ReloadDocument();
             mainForm.WindowState = FormWindowState.Maximized;
+            ((UserInfoToolStripItem)AddInController.AddInWorkItem.Items.Get("UserInfoToolStripItem")).setText(mainForm.Width, "");
         }
 
         /// <summary>

@@ -9,8 +9,8 @@ namespace Alnonex.Framework.Communication
     /// <summary>Factory of the data handlers (trading, quotes) and the identity of the logged-in operator.</summary>
     public interface IDBFactory
     {
-        /// <summary>The logged-in operator, or null.</summary>
-        IIdentity Identity { get; }
+        /// <summary>The logged-in operator, or null; the login sets it.</summary>
+        IIdentity Identity { get; set; }
 
         /// <summary>The trading (T2) data handler of this factory.</summary>
         IT2DataHandler GetT2Data();
