@@ -34,8 +34,7 @@ namespace Alnonex.Framework.Client
             };
             IoCContainer container = CreateContainer();
             MainForm mainForm = (MainForm)container.Get(typeof(IAddInContainer));
-            // The main window waits minimized behind the login, so that the parts loaded into it
-            // during the login are created and loaded.
+            // The main window waits minimized behind the login, its tool strip items in place.
             mainForm.WindowState = FormWindowState.Minimized;
             mainForm.Show();
             mainForm.LoadToolStripItems();
@@ -47,12 +46,14 @@ namespace Alnonex.Framework.Client
         }
 
         /// <summary>
-        /// The main window after the login: the part loaded during the login loads again, now for
-        /// the user logged in (with a trading account its trading side, without one the quotes
-        /// alone), the window comes up and its status strip shows the user.
+        /// The main window after the login: the start document is loaded, and loads again for the
+        /// user logged in (with a trading account its trading side, without one the quotes alone),
+        /// the window comes up and its status strip shows the user.
         /// </summary>
         public static void ShowMainWindow(MainForm mainForm)
         {
+            if (mainForm.Document == null)
+                mainForm.LoadDocument(AddInConfiguration.GetValue("StartDocument", "aa"));
             mainForm.ReloadDocument();
             mainForm.WindowState = FormWindowState.Maximized;
             ((UserInfoToolStripItem)AddInController.AddInWorkItem.Items.Get("UserInfoToolStripItem")).setText(mainForm.Width, "");
@@ -72,19 +73,14 @@ namespace Alnonex.Framework.Client
 
         /// <summary>
         /// The login window, built up by the container. Each time it has the quote data in
-        /// (ReInitPart, raised on a worker thread at every login try) the start document is loaded
-        /// into the main window, once, and GlobalData.initAviewOK tells the login that it is there.
+        /// (ReInitPart, raised on a worker thread at every login try) GlobalData.initAviewOK lets
+        /// the login go on; the start document is loaded once the login has succeeded
+        /// (ShowMainWindow), so that nothing of it (the welcome announcement) shows before.
         /// </summary>
         public static FormLogin CreateLogin(IoCContainer container)
         {
             FormLogin login = container.Create<FormLogin>();
-            MainForm mainForm = (MainForm)container.Get(typeof(IAddInContainer));
-            login.ReInitPart += (sender, e) => login.Invoke((Action)(() =>
-            {
-                if (mainForm.Document == null)
-                    mainForm.LoadDocument(AddInConfiguration.GetValue("StartDocument", "aa"));
-                GlobalData.initAviewOK.Set();
-            }));
+            login.ReInitPart += (sender, e) => GlobalData.initAviewOK.Set();
             return login;
         }
     }

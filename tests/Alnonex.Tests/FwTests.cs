@@ -40,19 +40,8 @@ namespace Alnonex.Tests
             login.Dispose();
         }
 
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return condition();
-        }
-
         [Fact]
-        public void QuoteOnlyLogin_LoadsTheStartPartDuringTheLoginAndShowsItWithoutTrading()
+        public void QuoteOnlyLogin_LoadsTheStartPartAfterTheLoginAndShowsItWithoutTrading()
         {
             // the quote session that the login has made by then (aView subscribes its quotes)
             typeof(AddInsTests).GetMethod("QuoteSession", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
@@ -68,13 +57,13 @@ namespace Alnonex.Tests
             // FormLogin raises ReInitPart on a worker thread once the quote data is in
             EventHandler reInitPart = (EventHandler)Field(login, "ReInitPart");
             ThreadPool.QueueUserWorkItem(o => reInitPart(null, null));
-            Assert.True(WaitFor(() => mainForm.Document != null), "no part loaded");
+            Assert.True(GlobalData.initAviewOK.WaitOne(5000));
+            Assert.Null(mainForm.Document);
+
+            // the login closes with OK: the part loads, for a user without trading
+            Program.ShowMainWindow(mainForm);
             aView view = Assert.IsType<aView>(mainForm.Document);
             Assert.Same(mainForm, view.AddInContainer);
-            Assert.True(GlobalData.initAviewOK.WaitOne(5000));
-
-            // the login closes with OK: the part loads again, for a user without trading
-            Program.ShowMainWindow(mainForm);
             Assert.False(((Control)Field(view, "hsPictureBoxBUY")).Enabled);
 
             // the menu item "BJPan" closes the document and loads "BJP", which AddIn.config names aView
