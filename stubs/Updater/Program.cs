@@ -17,7 +17,7 @@ namespace Updatedemo
         {
             // the client starts it as StartupPath + "\\Updatedemo.exe": take the folder with "\" as a separator too
             string dir = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', Path.DirectorySeparatorChar)) + Path.DirectorySeparatorChar;
-            WaitForClientExit(Path.Combine(dir, ClientExe), 30000);
+            WaitForClientExit(30000);
             if (args.Length == 0 || args[0] != "communication")
             {
                 CopyOver(Path.Combine(dir, "UpdateTemp"), dir);
@@ -26,22 +26,28 @@ namespace Updatedemo
             Process.Start(new ProcessStartInfo(Path.Combine(dir, ClientExe)) { UseShellExecute = false, WorkingDirectory = dir });
         }
 
-        /// <summary>The client is gone once its exe can be opened for writing (or after the timeout).</summary>
-        private static void WaitForClientExit(string clientPath, int timeoutMs)
+        /// <summary>
+        /// Waits (at most the timeout) for the client that started this program, its parent process,
+        /// to end. (An exe open elsewhere can't be told by opening it here: Linux doesn't lock it.)
+        /// </summary>
+        private static void WaitForClientExit(int timeoutMs)
         {
+            // /proc/self/stat: "pid (name) state ppid ..."; the client runs as "mono ...Alnonex.Framework.Client.exe"
+            string stat = File.ReadAllText("/proc/self/stat");
+            string parent = "/proc/" + stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1] + "/cmdline";
             DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
-            Thread.Sleep(1000);
-            while (File.Exists(clientPath) && DateTime.Now < end)
+            while (DateTime.Now < end)
             {
                 try
                 {
-                    using (new FileStream(clientPath, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    if (!File.ReadAllText(parent).Contains(ClientExe))
                         return;
                 }
                 catch (IOException)
                 {
-                    Thread.Sleep(500);
+                    return; // the client has ended
                 }
+                Thread.Sleep(200);
             }
         }
 
