@@ -158,7 +158,8 @@ namespace Alnonex.Framework.Communication
         {
             Dictionary<string, string> request = new Dictionary<string, string>();
             for (int i = 0; i < keys.Count; i++)
-                request[keys[i]] = i < values.Count ? Convert.ToString(values[i], CultureInfo.InvariantCulture) : "";
+                request[keys[i]] = i >= values.Count ? "" : values[i] is byte[] ? Convert.ToBase64String((byte[])values[i])   // raw data field
+                    : Convert.ToString(values[i], CultureInfo.InvariantCulture);
             return request;
         }
 

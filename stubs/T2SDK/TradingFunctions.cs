@@ -53,6 +53,11 @@ namespace Alnonex.Framework.Communication
                         { 619802, OpenFundAccount },
                         { 619803, OpenMoneyAccount },
                         { 619840, OpenEquityAccount },
+                        // register window: pictures of the new client, SMS code check
+                        { 619810, ScanApply },
+                        { 709997, ScanUpload },
+                        { 619811, ScanConfirm },
+                        { 100916, CheckSmsCode },
                     };
                 return handlers;
             }
