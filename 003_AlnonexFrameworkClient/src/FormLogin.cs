@@ -1184,6 +1184,7 @@ namespace Alnonex.Framework.Client
                     tradeBizUnity.loginAccount.Add(ai);
 
                 }
+                communication.DBFactory.Identity = new HsIdentity { OperCode = GlobalData.account };
                 GlobalData.isAddPart = false;
                 DialogResult = DialogResult.OK;
             }
@@ -2493,6 +2494,8 @@ namespace Alnonex.Framework.Client
 
         private void lblKeyBoard_MouseLeave(object sender, EventArgs e)
         {
+            // Mono re-creates the label's window on a border change and raises Leave with the mouse still on it
+            if (this.lblKeyBoard.ClientRectangle.Contains(this.lblKeyBoard.PointToClient(Control.MousePosition))) return;
             this.lblKeyBoard.BorderStyle = BorderStyle.None;
         }
 
