@@ -41,7 +41,7 @@ namespace Alnonex.Framework.EvviTor
         private bool initializing;
         private bool filling;
         private string lastValue = "";
-        private char itemsSplitChar = ',';
+        private char itemsSplitChar = '|';
         private string displayTextJoinStr = " ";
         private string displayValueJoinStr = ",";
 
@@ -284,7 +284,7 @@ namespace Alnonex.Framework.EvviTor
             get { return this.DroppedDown; }
         }
 
-        [DefaultValue(',')]
+        [DefaultValue('|')]
         public char ItemsSplitChar
         {
             get { return itemsSplitChar; }
@@ -373,10 +373,12 @@ namespace Alnonex.Framework.EvviTor
             get { return dataSource; }
             set
             {
+                // null while the Items are the rows (FillItems) keeps them
+                bool itemsKept = value == null && dataSource == null && base.Items.Count > 0;
                 dataSource = value;
                 if (value is DataView)
                     dataSourceEx = ((DataView)value).ToTable();
-                else
+                else if (!itemsKept)
                     dataSourceEx = value as DataTable;
                 FillItems(null);
                 if (!initializing)
@@ -433,6 +435,8 @@ namespace Alnonex.Framework.EvviTor
                 {
                     names.Add(dataSourceEx.Columns[index].ColumnName);
                 }
+                else if (dataSourceEx.Columns.Contains(part.Trim()))
+                    names.Add(part.Trim());   // a column given by its name
             }
             return names;
         }
@@ -470,6 +474,18 @@ namespace Alnonex.Framework.EvviTor
             filling = true;
             try
             {
+                // Items given without a data source (not filled from rows) are the rows, their parts
+                // split by ItemsSplitChar the columns "0", "1", ...
+                if (dataSourceEx == null && itemRows.Count == 0 && base.Items.Count > 0)
+                {
+                    dataSourceEx = new DataTable();
+                    foreach (object item in base.Items)
+                    {
+                        string[] parts = Convert.ToString(item).Split(itemsSplitChar);
+                        while (dataSourceEx.Columns.Count < parts.Length) dataSourceEx.Columns.Add(dataSourceEx.Columns.Count.ToString());
+                        dataSourceEx.Rows.Add(parts);
+                    }
+                }
                 this.BeginUpdate();
                 base.Items.Clear();
                 itemRows.Clear();

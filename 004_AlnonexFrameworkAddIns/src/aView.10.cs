@@ -171,6 +171,7 @@ namespace Alnonex.Framework.AddIns
                     // blank or not a number.
                     if (data.Rows.Count > 0)
                         GlobalData.exchangeRate = decimal.Parse(Convert.ToString(data.Rows[0]["gusettable_ratio"]));
+                    exchangeRateResponse(data);
 
                 });
         }
@@ -236,8 +237,10 @@ namespace Alnonex.Framework.AddIns
                     if (this.IsDisposed) return;
 
                     DataTable data = dt.Copy();
-                    // An empty reply clears the box.
-                    if (data.Rows.Count > 0)
+                    // An empty reply clears the box; a refusal is shown.
+                    if (data.Rows.Count > 0 && data.Columns.Contains("error_info"))
+                        showTip("获取转账余额失败！" + data.Rows[0]["error_info"]);
+                    else if (data.Rows.Count > 0)
                         hsTextBox4.Text = Convert.ToDecimal(data.Rows[0]["bank_money"]).ToString();
                     else
                         hsTextBox4.Text = "";
@@ -444,6 +447,7 @@ namespace Alnonex.Framework.AddIns
                         dv.RowFilter = "deposit_flag=2";
                         data = dv.ToTable();
                     }
+                    inBankInfoResponse(data);
                 });
 
         }

@@ -108,7 +108,11 @@ namespace Alnonex.Framework.AddIns
             {
                 ThreadPool.QueueUserWorkItem(no =>
                 {
+                    if (dt != null && dt.Rows.Count > 0 && Convert.ToString(dt.Rows[0]["error_no"]) != "0")
+                        showTip("出入金失败！" + dt.Rows[0]["error_info"]);
+                    else
                     showTip("银证转入（hk）请求已接受！");
+                    btnAllFresh_Click(null, null);
                 });
             }
 
@@ -182,7 +186,11 @@ namespace Alnonex.Framework.AddIns
                 // same panel as a transfer-in.
                 ThreadPool.QueueUserWorkItem(no =>
                 {
+                    if (dt != null && dt.Rows.Count > 0 && Convert.ToString(dt.Rows[0]["error_no"]) != "0")
+                        showTip("出入金撤单失败！" + dt.Rows[0]["error_info"]);
+                    else
                     showTip("银证转入（hk）撤销已接受！");
+                    btnAllFresh_Click(null, null);
                 });
             }
 
@@ -299,7 +307,11 @@ namespace Alnonex.Framework.AddIns
             {
                 ThreadPool.QueueUserWorkItem(no =>
                 {
+                    if (dt != null && dt.Rows.Count > 0 && Convert.ToString(dt.Rows[0]["error_no"]) != "0")
+                        showTip((payMentTrade.Equals("in") ? "入金失败！" : "出金失败！") + dt.Rows[0]["error_info"]);
+                    else
                     showTip("银证转入（bf）请求已接受！");
+                    btnAllFresh_Click(null, null);
                 });
             }
         }
@@ -396,6 +408,7 @@ namespace Alnonex.Framework.AddIns
             {
                 ThreadPool.QueueUserWorkItem(no =>
                 {
+                    BeginInvoke(new Action(() => { sstUserInfo(""); dgvPaymentHisToryQueryHK.DataSource = addRowNumber(dt); }));
                 });
             }
         }
@@ -408,8 +421,8 @@ namespace Alnonex.Framework.AddIns
             {
                 return;
             }
-            // The status line is updated before the request is sent. The reply handler only
-            // reports errors.
+            // The status line is updated before the request is sent. The reply fills the grid of
+            // the visible panel.
             sstUserInfo("正在查询出入金当日状态，请稍等...");
             IT2ESBMessage esbmsg = T2.GetT2Esbmsg((int)EnumT2.Normal, 619703);
             esbmsg.SystemNo = 2;
@@ -463,6 +476,7 @@ namespace Alnonex.Framework.AddIns
             {
                 ThreadPool.QueueUserWorkItem(no =>
                 {
+                    BeginInvoke(new Action(() => { sstUserInfo(""); (hsPanelBankToExHK.Visible ? dgvPaymentQueryHK1 : dgvPaymentQueryHK2).DataSource = addRowNumber(dt); }));
                 });
             }
         }

@@ -311,6 +311,9 @@ namespace Alnonex.Framework.AddIns
             setTextCor(null);
             setPanelVisible(hsPanelBankToExHK);
             clearInHKPanel();
+            // the account's currency, then its exchange rate (MoneyTypeResponse)
+            moneyTypeQuery();
+            addLayoutToView(dgvPaymentQueryHK1View, xmlLayoutInfo.findGroupByName("619703").findGridByName("dgvPaymentQueryHK1"));
             btnInQueryHK_Click(null, null);
         }
 
@@ -322,6 +325,7 @@ namespace Alnonex.Framework.AddIns
             setTextCor(null);
             setPanelVisible(hsPanelExToBankHK);
             clearOutHKPanel();
+            addLayoutToView(dgvPaymentQueryHK2View, xmlLayoutInfo.findGroupByName("619703").findGridByName("dgvPaymentQueryHK2"));
             btnOutQueryHK_Click(null, null);
         }
 
@@ -334,6 +338,7 @@ namespace Alnonex.Framework.AddIns
             setPanelVisible(hsPanelTransferHK);
             clearTransHKPanel();
             dtpTransStartDateHK.Value = DateTime.Now.AddDays(-7);
+            addLayoutToView(dgvPaymentHisToryQueryHKView, xmlLayoutInfo.findGroupByName("619710").findGridByName("dgvPaymentHisToryQueryHK"));
             btnTransQueryHK_Click(null, null);
         }
 

@@ -15,8 +15,9 @@ namespace Alnonex.Framework.Communication
             Answer error = Authenticate(r, out a);
             if (error != null) return error;
             var rows = banks.Where(b => b[0] == a.BankNo)
-                .Select(b => new object[] { a.FundAccount, b[0], b[1], a.BankAccount, a.MoneyType, "2", "2" });
-            return Rows(new[] { "fund_account", "bank_no", "bank_name", "bank_account", "money_type", "withdraw_flag", "deposit_flag" }, rows);
+                .Select(b => new object[] { a.FundAccount, b[0], a.BankAccount, b[1], a.MoneyType, "2", "2" });
+            // bank_account and bank_name third and fourth: the bank combos show columns 2 and 3
+            return Rows(new[] { "fund_account", "bank_no", "bank_account", "bank_name", "money_type", "withdraw_flag", "deposit_flag" }, rows);
         }
 
         /// <summary>Balance of the client's bank account, checked with its bank password.</summary>
@@ -38,7 +39,7 @@ namespace Alnonex.Framework.Communication
             if (error != null) return error;
             string from = Req(r, "money_type"), to = Req(r, "money_type_q");
             if (from != to) return Error(-402, "无此币种汇率");
-            return Rows(new[] { "money_type", "money_type_q", "gusettable_ratio" }, new[] { new object[] { from, to, 1m } });
+            return Rows(new[] { "money_type", "money_type_q", "gusettable_ratio", "exchange_rate" }, new[] { new object[] { from, to, 1m, 1m } });
         }
 
         /// <summary>The address record of the equity account (619502): return_code 0 when it is the client's.</summary>

@@ -53,6 +53,14 @@ namespace Alnonex.Framework.Communication
                         { 619802, OpenFundAccount },
                         { 619803, OpenMoneyAccount },
                         { 619840, OpenEquityAccount },
+                        // bank transfers
+                        { 333000, BankTransfer },
+                        { 332250, r => TransfersQuery(r, true, "trans_type") },
+                        { 333001, r => TransfersQuery(r, false, "en_trans_type") },
+                        { 619702, TransferApply },
+                        { 619704, TransferCancel },
+                        { 619703, r => TransfersQuery(r, false, "trans_type") },
+                        { 619710, r => TransfersQuery(r, false, "trans_type") },
                     };
                 return handlers;
             }
