@@ -63,6 +63,13 @@ namespace Alnonex.Framework.AddIns
 
         private void showTip(string str)
         {
+            // Reply handlers call this on pool threads; the box is shown on the UI thread (Mono's X11
+            // dies on a message loop of a second thread) and the caller waits for it as before.
+            if (InvokeRequired)
+            {
+                Invoke(new Action<string>(showTip), str);
+                return;
+            }
             MessageBox.Show(str, "警告", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
