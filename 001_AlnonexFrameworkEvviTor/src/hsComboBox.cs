@@ -646,7 +646,8 @@ namespace Alnonex.Framework.EvviTor
             get
             {
                 int index = this.SelectedIndex;
-                if (dataSourceEx == null || index < 0 || index >= itemRows.Count)
+                // rows cleared from the table after the list was filled are gone
+                if (dataSourceEx == null || index < 0 || index >= itemRows.Count || itemRows[index] >= dataSourceEx.Rows.Count)
                     return null;
                 return dataSourceEx.Rows[itemRows[index]];
             }
@@ -676,7 +677,7 @@ namespace Alnonex.Framework.EvviTor
                 {
                     for (int i = 0; i < itemRows.Count; i++)
                     {
-                        if (Convert.ToString(dataSourceEx.Rows[itemRows[i]][key]) == value)
+                        if (itemRows[i] < dataSourceEx.Rows.Count && Convert.ToString(dataSourceEx.Rows[itemRows[i]][key]) == value)
                         {
                             this.SelectedIndex = i;
                             return;

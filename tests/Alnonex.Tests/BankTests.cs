@@ -31,6 +31,13 @@ namespace Alnonex.Tests
             return Convert.ToDecimal(balance.Text);
         }
 
+        /// <summary>Waits for the bank list the view asks for after the login (a new table each time).</summary>
+        private static void BankList()
+        {
+            DataTable before = tradeBizUnity.bankInfoDT;
+            Assert.True(WaitFor(() => tradeBizUnity.bankInfoDT != before && tradeBizUnity.bankInfoDT.Rows.Count > 0), "no bank list");
+        }
+
         private static bool Listed(aView view, string grid, decimal amount, string remark)
         {
             DataTable rows = Rows(view, grid);
@@ -44,7 +51,7 @@ namespace Alnonex.Tests
             aView view = OpenTradingView(out host);
             try
             {
-                Assert.True(WaitFor(() => tradeBizUnity.bankInfoDT != null && tradeBizUnity.bankInfoDT.Rows.Count > 0), "no bank list");
+                BankList();
                 decimal funds = EnableBalance(view), bank = BankBalance(view);
 
                 Call(view, "btnLeftBankToEx_Click");
@@ -73,7 +80,7 @@ namespace Alnonex.Tests
             aView view = OpenTradingView(out host);
             try
             {
-                Assert.True(WaitFor(() => tradeBizUnity.bankInfoDT != null && tradeBizUnity.bankInfoDT.Rows.Count > 0), "no bank list");
+                BankList();
                 decimal funds = EnableBalance(view), bank = BankBalance(view);
 
                 Call(view, "btnLeftExToBank_Click");
