@@ -63,6 +63,13 @@ namespace Alnonex.Framework.AddIns
 
         private void showTip(string str)
         {
+            // Reply handlers call this on pool threads; the box is shown on the UI thread (Mono's X11
+            // dies on a message loop of a second thread) and the caller waits for it as before.
+            if (InvokeRequired)
+            {
+                Invoke(new Action<string>(showTip), str);
+                return;
+            }
             MessageBox.Show(str, "警告", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
@@ -311,6 +318,9 @@ namespace Alnonex.Framework.AddIns
             setTextCor(null);
             setPanelVisible(hsPanelBankToExHK);
             clearInHKPanel();
+            // the account's currency, then its exchange rate (MoneyTypeResponse)
+            moneyTypeQuery();
+            addLayoutToView(dgvPaymentQueryHK1View, xmlLayoutInfo.findGroupByName("619703").findGridByName("dgvPaymentQueryHK1"));
             btnInQueryHK_Click(null, null);
         }
 
@@ -322,6 +332,7 @@ namespace Alnonex.Framework.AddIns
             setTextCor(null);
             setPanelVisible(hsPanelExToBankHK);
             clearOutHKPanel();
+            addLayoutToView(dgvPaymentQueryHK2View, xmlLayoutInfo.findGroupByName("619703").findGridByName("dgvPaymentQueryHK2"));
             btnOutQueryHK_Click(null, null);
         }
 
@@ -334,6 +345,7 @@ namespace Alnonex.Framework.AddIns
             setPanelVisible(hsPanelTransferHK);
             clearTransHKPanel();
             dtpTransStartDateHK.Value = DateTime.Now.AddDays(-7);
+            addLayoutToView(dgvPaymentHisToryQueryHKView, xmlLayoutInfo.findGroupByName("619710").findGridByName("dgvPaymentHisToryQueryHK"));
             btnTransQueryHK_Click(null, null);
         }
 
