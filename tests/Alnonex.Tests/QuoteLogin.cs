@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using AddIns_Global_View;
@@ -14,9 +15,9 @@ namespace Alnonex.Tests
         private static readonly object sessionLock = new object();
 
         /// <summary>
-        /// The quote login of the program's own login window (FormLogin.ThreadH5Connect: h5sdk.xml read,
-        /// the session made with SdkCallback's handlers and logged on, then its trading connect), and the
-        /// code list that its InitH5 loads.
+        /// The quote login of the program's own login window (the quote columns' names read, then
+        /// FormLogin.ThreadH5Connect: h5sdk.xml read, the session made with SdkCallback's handlers and
+        /// logged on, then its trading connect), and the code list that its InitH5 loads.
         /// </summary>
         internal static void Open()
         {
@@ -24,12 +25,22 @@ namespace Alnonex.Tests
             {
                 if (GlobalData.session != null && GlobalData.PriceScale != 0)
                     return;
+                // the client reads its settings files relative to the current folder, the program's (Program.Main)
+                Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
                 FormLogin login = Program.CreateLogin(Program.CreateContainer());
+                // the quote columns' names from QuoteAll.xml, as the login's initQuoteName reads them
+                Call(login, "initQuoteColumn");
+                Call(login, "initQuoteInfoName");
                 GlobalData.isQuoteConnect = false;
-                typeof(FormLogin).GetMethod("ThreadH5Connect", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(login, null);
+                Call(login, "ThreadH5Connect");
                 Assert.True(GlobalData.isQuoteConnect, "no answer to the 1001 client login");
                 GlobalData.insertStockInit(GlobalData.getStockInitInformationList(GlobalData.marketTypes));
             }
+        }
+
+        private static void Call(FormLogin login, string method)
+        {
+            typeof(FormLogin).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(login, null);
         }
 
         /// <summary>A stock (not an index) of the quote stand-in's code list.</summary>

@@ -21,26 +21,9 @@ namespace Alnonex.Tests
     /// </summary>
     public class QuoteTests
     {
-        private static readonly object sessionLock = new object();
-
-        /// <summary>GlobalData.session made and logged on the way FormLogin does it.</summary>
         private static void QuoteSession()
         {
-            lock (sessionLock)
-            {
-                if (tradeBizUnity.quoteStrToName == null || tradeBizUnity.quoteStrToName.Count == 0)
-                {
-                    // the quote columns' names, as the login reads them from QuoteAll.xml
-                    tradeBizUnity.quoteStrToName = new Dictionary<string, string>();
-                    tradeBizUnity.quoteNameToStr = new Dictionary<string, string>();
-                    foreach (System.Xml.Linq.XElement column in System.Xml.Linq.XDocument.Load(System.IO.Path.Combine(Application.StartupPath, "QuoteAll.xml")).Root.Elements("column"))
-                    {
-                        tradeBizUnity.quoteStrToName[(string)column.Element("value")] = (string)column.Element("name");
-                        tradeBizUnity.quoteNameToStr[(string)column.Element("name")] = (string)column.Element("value");
-                    }
-                }
-                QuoteLogin.Open();
-            }
+            QuoteLogin.Open();
         }
 
         /// <summary>Runs the window's messages until the condition holds (or 10 s pass).</summary>
