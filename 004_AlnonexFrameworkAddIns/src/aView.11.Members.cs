@@ -35,11 +35,8 @@ namespace Alnonex.Framework.AddIns
         private string[] gridCCBondListColumnCollection = new string[0];
         private string[] GridRevocationColumnsCollection = new string[0];
 
-        /// <summary>产品预约列表即预约托管表格</summary>
-        private hsDataGridView RevocationView
-        {
-            get { return dgvAppointmentHosting; }
-        }
+        /// <summary>产品预约列表（界面上没有放它的页；预约托管表格由 appointmentHostingYear 显示）</summary>
+        private hsDataGridView RevocationView;
 
         /// <summary>列表数据变化的通知：1 列表建好，2 数据到达</summary>
         private event Action<int, int> listDataEvent;
@@ -59,9 +56,14 @@ namespace Alnonex.Framework.AddIns
             }
         }
 
+        /// <summary>
+        /// 刷新藏品信息：未出库产品（619510）列在藏品信息表格（productCategoryback）
+        /// </summary>
         private void btnProductInfoFresh_Click(object sender, EventArgs e)
         {
-            requestProductInfo();
+            T2.AsyGetDataTable(619510, (esbmsg, dt) => productCategoryback(dt),
+                new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "op_entrust_way" },
+                new List<object> { GlobalData.account, GlobalData.password, GlobalData.fundAccount, 11, 11, "7" });
         }
 
         private void btnRefreshCodeShengou_Click(object sender, EventArgs e)

@@ -373,6 +373,7 @@ namespace Alnonex.Framework.AddIns
         {
             dealT2Package(esbmsg, dt);
             DealAppAccountData(dt);
+            appointmentHostingYear(dt);
         }
 
         /// <summary>

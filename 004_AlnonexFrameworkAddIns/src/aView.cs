@@ -831,6 +831,7 @@ namespace Alnonex.Framework.AddIns
             hsnSellPriceBtAdd = new Alnonex.Framework.EvviTor.hsButton();
             hsnSellPriceBtReduce = new Alnonex.Framework.EvviTor.hsButton();
             ProductView = new Alnonex.Framework.EvviTor.hsDataGridView();
+            RevocationView = new Alnonex.Framework.EvviTor.hsDataGridView();
             BondListView = new Alnonex.Framework.EvviTor.hsDataGridView();
             CCBondListView = new Alnonex.Framework.EvviTor.hsDataGridView();
             gridViewNewBuyBondList = new Alnonex.Framework.EvviTor.hsDataGridView();

@@ -106,10 +106,15 @@ namespace AddIns_Global_View
         }
 
         /// <summary>
-        /// 发行价：行情中没有时为0
+        /// 发行价：服务器的产品信息（otcexchTypeDT）中该产品的 issue_price；没有时为0
         /// </summary>
         public static decimal getPublishPrice(string code)
         {
+            if (otcexchTypeDT == null || !otcexchTypeDT.Columns.Contains("issue_price")) return 0;
+            foreach (DataRow dr in otcexchTypeDT.Rows)
+            {
+                if (Convert.ToString(dr["otc_code"]).Equals(code) && dr["issue_price"] != DBNull.Value) return Convert.ToDecimal(dr["issue_price"]);
+            }
             return 0;
         }
 

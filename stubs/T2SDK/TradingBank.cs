@@ -41,14 +41,15 @@ namespace Alnonex.Framework.Communication
             return Rows(new[] { "money_type", "money_type_q", "gusettable_ratio" }, new[] { new object[] { from, to, 1m } });
         }
 
-        /// <summary>The address record of the equity account (619502): return_code 0 when it is the client's.</summary>
+        /// <summary>The address record of the equity account (619502): return_code 0 when it is the client's; the pick-up address is its branch.</summary>
         private Answer AddressInfo(Dictionary<string, string> r)
         {
             Account a;
             Answer error = Authenticate(r, out a);
             if (error != null) return error;
             bool own = Req(r, "otc_account") == a.OtcAccount;
-            return Rows(new[] { "return_code", "prompt" }, new[] { new object[] { own ? "0" : "1", own ? "" : "权益账号不存在" } });
+            return Rows(new[] { "return_code", "prompt", "picking_address" }, new[] { new object[] { own ? "0" : "1", own ? "" : "权益账号不存在",
+                branches.FirstOrDefault(b => b.Key == a.BranchNo).Value } });
         }
     }
 }

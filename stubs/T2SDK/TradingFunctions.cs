@@ -28,7 +28,7 @@ namespace Alnonex.Framework.Communication
                         { 619001, MaxBuy },           // how many can be bought
                         { 619008, HoldingsQuery },
                         { 619003, r => Entrust(r, false) },
-                        { 619020, r => Entrust(r, false) },   // batch (subscription) entrust
+                        { 619020, Subscribe },               // batch (subscription) entrust
                         { 619013, r => Entrust(r, false) },   // price, agreement, investor and market-maker orders
                         { 619021, r => Entrust(r, true) },    // pre-placed (alert) order
                         { 619004, Revoke },
@@ -53,6 +53,18 @@ namespace Alnonex.Framework.Communication
                         { 619802, OpenFundAccount },
                         { 619803, OpenMoneyAccount },
                         { 619840, OpenEquityAccount },
+                        // new issues, delivery and custody appointments (TradingIssues.cs)
+                        { 619039, IssueList },
+                        { 619901, MatchInfo },
+                        { 619902, LuckyInfo },
+                        { 619501, Deliver },
+                        { 619503, DeliveryList },
+                        { 619504, CancelDelivery },
+                        { 619900, Settlements },
+                        { 619510, Collectibles },
+                        { 619511, AppointmentList },
+                        { 619512, Appoint },
+                        { 619513, CancelAppointment },
                     };
                 return handlers;
             }

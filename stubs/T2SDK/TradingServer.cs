@@ -286,6 +286,7 @@ namespace Alnonex.Framework.Communication
         private static Type FieldType(string name)
         {
             foreach (string s in numericSuffixes) if (name.EndsWith(s)) return typeof(decimal);
+            if (numericFields.Contains(name)) return typeof(decimal);
             return typeof(string);
         }
 
