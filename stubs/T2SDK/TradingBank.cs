@@ -48,8 +48,8 @@ namespace Alnonex.Framework.Communication
             Answer error = Authenticate(r, out a);
             if (error != null) return error;
             bool own = Req(r, "otc_account") == a.OtcAccount;
-            return Rows(new[] { "return_code", "prompt", "picking_address" }, new[] { new object[] { own ? "0" : "1", own ? "" : "权益账号不存在",
-                branches.FirstOrDefault(b => b.Key == a.BranchNo).Value } });
+            return Rows(new[] { "picking_address", "return_code", "prompt" }, new[] { new object[] { branches.FirstOrDefault(b => b.Key == a.BranchNo).Value,
+                own ? "0" : "1", own ? "" : "权益账号不存在" } });
         }
     }
 }

@@ -39,8 +39,12 @@ namespace Alnonex.Framework.Communication
         private int nextDeliveryNo = 1;
         private int nextApplyNo = 1;
 
-        // fields the client reads as numbers although their names carry no numeric suffix
-        private static readonly string[] numericFields = { "apply_count", "apply_date", "curr_date", "curr_time", "apply_no", "approval_count", "cancel_date" };
+        // fields whose type the client reads otherwise than their name's suffix tells (TradingServer.FieldType)
+        private static readonly Dictionary<string, Type> fieldTypes = new Dictionary<string, Type>
+        {
+            { "apply_count", typeof(decimal) }, { "apply_date", typeof(decimal) }, { "curr_date", typeof(decimal) }, { "curr_time", typeof(decimal) },
+            { "apply_no", typeof(decimal) }, { "approval_count", typeof(decimal) }, { "cancel_date", typeof(decimal) }, { "trustee_unit", typeof(string) }
+        };
 
         /// <summary>A date of the product's window, kept in the seed as days from today (begin_days, end_days).</summary>
         private static string WindowDate(Product p, string days)
@@ -184,7 +188,8 @@ namespace Alnonex.Framework.Communication
                 InitDate = Today, Time = Now, Status = "0"
             };
             deliveries.Add(d);
-            return Done(new[] { "serial_no", "init_date", "otc_code", "occur_amount", "frozen_amount" }, new object[] { d.SerialNo, d.InitDate, d.Code, amount, h.FrozenAmount });
+            return Done(new[] { "serial_no", "init_date", "otc_code", "otc_name", "occur_amount", "picking_type", "picking_date", "sdcpropapply_status", "frozen_amount" },
+                new object[] { d.SerialNo, d.InitDate, d.Code, p.Name, amount, d.PickingType, d.PickingDate, d.Status, h.FrozenAmount });
         }
 
         /// <summary>The account's delivery applications (619503), of one product when otc_code is sent.</summary>

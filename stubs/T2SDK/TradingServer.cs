@@ -285,8 +285,9 @@ namespace Alnonex.Framework.Communication
 
         private static Type FieldType(string name)
         {
+            Type type;
+            if (fieldTypes.TryGetValue(name, out type)) return type;
             foreach (string s in numericSuffixes) if (name.EndsWith(s)) return typeof(decimal);
-            if (numericFields.Contains(name)) return typeof(decimal);
             return typeof(string);
         }
 
