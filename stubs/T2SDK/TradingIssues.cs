@@ -17,6 +17,7 @@ namespace Alnonex.Framework.Communication
             internal long FirstNo;           // first of the allotted numbers, one number per buy unit
             internal int Count;
             internal bool Drawn;
+            internal string DrawDate, DrawTime;
             internal readonly List<long> Lucky = new List<long>();
         }
 
@@ -103,7 +104,7 @@ namespace Alnonex.Framework.Communication
         /// Draws the lots of a new issue from the numbers allotted and not drawn yet: as many lots
         /// as the issue has left (issue_amount in buy units) win, picked at random when there are
         /// more numbers. A subscription drawn is settled: its frozen funds are freed, the shares won
-        /// are paid at the issue price and added to the holdings.
+        /// are paid at the issue price and added to the holdings (a settlement line, not a deal).
         /// </summary>
         private void Draw(Product p)
         {
@@ -119,6 +120,8 @@ namespace Alnonex.Framework.Communication
                 Order o = x.Order;
                 Account a = FindAccount(o.FundAccount);
                 x.Drawn = true;
+                x.DrawDate = Today;
+                x.DrawTime = Now;
                 x.Lucky.AddRange(Enumerable.Range(0, x.Count).Select(i => x.FirstNo + i).Where(lucky.Contains));
                 decimal won = x.Lucky.Count * unit;
                 a.FrozenBalance -= o.Frozen;
@@ -131,11 +134,6 @@ namespace Alnonex.Framework.Communication
                 h.CurrentAmount += won;
                 h.CostBalance += won * price;
                 a.CurrentBalance -= won * price;
-                deals.Add(new Deal
-                {
-                    BusinessNo = NewBusinessNo(), EntrustNo = o.EntrustNo, FundAccount = a.FundAccount, Code = o.Code,
-                    OtcProp = o.OtcProp, Date = Today, Time = Now, Amount = won, Price = price
-                });
             }
         }
 
@@ -218,7 +216,7 @@ namespace Alnonex.Framework.Communication
             return Done(new[] { "serial_no" }, new object[] { d.SerialNo });
         }
 
-        /// <summary>The settlement lines of the account between start_date and end_date (619900): its deals and its deliveries.</summary>
+        /// <summary>The settlement lines of the account between start_date and end_date (619900): its deals, the lots it won and its deliveries.</summary>
         private Answer Settlements(Dictionary<string, string> r)
         {
             Account a;
@@ -228,9 +226,12 @@ namespace Alnonex.Framework.Communication
                 .Select(d =>
                 {
                     bool buy = d.OtcProp.Length > 1 && d.OtcProp[1] == 'B';
-                    return new object[] { d.Date, d.Time, d.Code, FindProduct(d.Code).Name, d.OtcProp.StartsWith("7") ? "申购中签" : buy ? "买入" : "卖出",
+                    return new object[] { d.Date, d.Time, d.Code, FindProduct(d.Code).Name, buy ? "买入" : "卖出",
                         d.Price, buy ? d.Amount : -d.Amount, buy ? -d.Price * d.Amount : d.Price * d.Amount, 0m, 0m, d.Time };
                 })
+                .Concat(allotments.Where(x => x.Order.FundAccount == a.FundAccount && x.Lucky.Count > 0 && InRange(x.DrawDate, r))
+                    .Select(x => new object[] { x.DrawDate, x.DrawTime, x.Order.Code, FindProduct(x.Order.Code).Name, "申购中签",
+                        x.Order.BusinessPrice, x.Order.BusinessAmount, -x.Order.BusinessPrice * x.Order.BusinessAmount, 0m, 0m, x.DrawTime }))
                 .Concat(deliveries.Where(d => d.FundAccount == a.FundAccount && InRange(d.InitDate, r))
                     .Select(d => new object[] { d.InitDate, d.Time, d.Code, FindProduct(d.Code).Name, d.Status == "5" ? "提货撤销" : "提货申请",
                         0m, d.Status == "5" ? 0m : -d.Amount, 0m, 0m, 0m, d.Time }))

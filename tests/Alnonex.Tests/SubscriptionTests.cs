@@ -112,11 +112,13 @@ namespace Alnonex.Tests
             {
                 Call(view, "btnLeftProductInfo_Click");
                 Assert.True(WaitFor(() => Row(view, "dgvProductInfo", r => Text(r, "otc_code") == "800100") != null), "the collectible is not listed");
+                Call(view, "btnLeftAppointmentHosting_Click");
                 Answer(DialogResult.OK, () => Call(view, "dgvProductInfoView_DoubleClick"));
 
-                Call(view, "btnLeftAppointmentHosting_Click");
+                // the appointments are asked again once the appointment is answered; both of the view's lists take them
                 var grid = (DataGridView)Get(view, "dgvAppointmentHosting");
-                Assert.True(WaitFor(() => grid.DataSource is DataTable && ((DataTable)grid.DataSource).Rows.Cast<DataRow>()
+                var list = (DataGridView)Get(view, "RevocationView");
+                Assert.True(WaitFor(() => grid.DataSource is DataTable && list.DataSource != null && ((DataTable)grid.DataSource).Rows.Cast<DataRow>()
                     .Any(r => Text(r, "otc_code") == "800100" && Convert.ToDecimal(r["apply_count"]) == 20 && Text(r, "apply_type") == "0")), "the appointment is not shown");
             }
             finally
