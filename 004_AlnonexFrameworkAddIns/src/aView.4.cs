@@ -278,6 +278,7 @@ namespace Alnonex.Framework.AddIns
             // 
             // dgvRevokeDeal
             // 
+            ((System.Windows.Forms.Control)dgvRevokeDeal).ContextMenuStrip = hsContextMenuStrip1;
             ((System.Windows.Forms.Control)dgvRevokeDeal).Dock = System.Windows.Forms.DockStyle.Fill;
             ((System.Windows.Forms.Control)dgvRevokeDeal).Location = new System.Drawing.Point(0, 0);
             dgvRevokeDeal.MainView = dgvRevokeDealView;

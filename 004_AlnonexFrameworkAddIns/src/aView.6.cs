@@ -521,7 +521,7 @@ namespace Alnonex.Framework.AddIns
             this.navBarGroup6.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(243)))), ((int)(((byte)(243)))), ((int)(((byte)(243)))));
             this.navBarGroup6.Appearance.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.navBarGroup6.Appearance.Options.UseFont = true;
-            this.navBarGroup6.Caption = "做市委托";
+            this.navBarGroup6.Caption = "协议委托";
             this.navBarGroup6.Name = "navBarGroup6";
             // 
             // navBarGroup7
@@ -529,7 +529,7 @@ namespace Alnonex.Framework.AddIns
             this.navBarGroup7.Appearance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(243)))), ((int)(((byte)(243)))), ((int)(((byte)(243)))));
             this.navBarGroup7.Appearance.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.navBarGroup7.Appearance.Options.UseFont = true;
-            this.navBarGroup7.Caption = "银证转账(香港)";
+            this.navBarGroup7.Caption = "做市委托";
             this.navBarGroup7.Expanded = true;
             this.navBarGroup7.Name = "navBarGroup7";
             // 

@@ -853,6 +853,7 @@ namespace Alnonex.Framework.AddIns
             InitializeComponentPart10();
             InitializeComponentPart11();
             InitializeComponentPart12();
+            InitializeComponentPart13();
             InitializeComponentPart14();
             InitializeComponentPart15();
             InitializeComponentPart16();
