@@ -53,6 +53,8 @@ namespace Alnonex.Framework.Communication
                         { 619802, OpenFundAccount },
                         { 619803, OpenMoneyAccount },
                         { 619840, OpenEquityAccount },
+                        // agreement trading
+                        { 6177, PriceDeclarations },
                     };
                 return handlers;
             }
@@ -288,6 +290,9 @@ namespace Alnonex.Framework.Communication
                 return Error(-110, "可用资金不足");
             if (!buy && (holding == null || holding.CurrentAmount - holding.FrozenAmount < amount))
                 return Error(-111, "可用数量不足");
+            Order declaration;
+            error = CheckConfirm(r, p.Code, buy, price, amount, out declaration);
+            if (error != null) return error;
 
             // an order sent for a pre-placed order takes its place
             string bb = Req(r, "entrust_no_bb");
@@ -309,7 +314,7 @@ namespace Alnonex.Framework.Communication
                     a.FrozenBalance += cost;
                 }
                 else holding.FrozenAmount += amount;
-                Match(a, order);
+                if (declaration != null) Confirm(a, order, declaration); else Match(a, order);
             }
             return Done(new[] { "entrust_no", "init_date", "entrust_time", "otc_code", "entrust_status" },
                 new object[] { order.EntrustNo, order.InitDate, order.EntrustTime, order.Code, order.Status });
@@ -321,13 +326,19 @@ namespace Alnonex.Framework.Communication
         {
             decimal last = LastPrice(o.Code);
             if (last <= 0 || (o.Buy ? o.Price < last : o.Price > last)) return;
-            decimal amount = o.Amount - o.BusinessAmount;
+            Fill(a, o, o.Amount - o.BusinessAmount, last);
+        }
+
+        /// <summary>Fills the amount of an order at the price: funds, holding, order and a deal.</summary>
+        private void Fill(Account a, Order o, decimal amount, decimal last)
+        {
             decimal balance = amount * last;
             Holding h = FindHolding(a, o.Code, true);
             if (o.Buy)
             {
-                a.FrozenBalance -= o.Frozen;
-                o.Frozen = 0;
+                decimal release = Math.Min(o.Frozen, amount * o.Price);
+                a.FrozenBalance -= release;
+                o.Frozen -= release;
                 a.CurrentBalance -= balance;
                 h.CurrentAmount += amount;
                 h.CostBalance += balance;
@@ -341,7 +352,7 @@ namespace Alnonex.Framework.Communication
             }
             o.BusinessAmount += amount;
             o.BusinessPrice = last;
-            o.Status = "8";
+            o.Status = o.BusinessAmount < o.Amount ? "7" : "8";
             deals.Add(new Deal
             {
                 BusinessNo = NewBusinessNo(), EntrustNo = o.EntrustNo, FundAccount = a.FundAccount, Code = o.Code,
