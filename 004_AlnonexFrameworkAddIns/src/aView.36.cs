@@ -887,7 +887,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnOptBFllush_Click(object sender, EventArgs e) { btnPriceFresh_Click(sender, e); }
         private void btnOptSFllush_Click(object sender, EventArgs e) { btnPriceSFresh_Click(sender, e); }
-        private void btnAgreementBuyFlush_Click(object sender, EventArgs e) { btnAgreementFresh_Click(sender, e); }
+        /// <summary>The agreement panels' flush after an order: the declarations of the shown panel (6S to buy against, 6B to sell against).</summary>
+        private void btnAgreementBuyFlush_Click(object sender, EventArgs e) { if (hsPanelAgreementSell.Visible) btnAgreementSFresh_Click(sender, e); else btnAgreementFresh_Click(sender, e); }
         private void btnNoBuyOtherFlush_Click(object sender, EventArgs e) { btnAllFresh_Click(sender, e); }
         private void btnBuyQFresh_Click(object sender, EventArgs e) { btnAllFresh_Click(sender, e); }
         private void btnSellRedundancyFresh_Click(object sender, EventArgs e) { btnAllFresh_Click(sender, e); }
