@@ -854,6 +854,7 @@ namespace Alnonex.Framework.AddIns
             InitializeComponentPart10();
             InitializeComponentPart11();
             InitializeComponentPart12();
+            InitializeComponentPart13();
             InitializeComponentPart14();
             InitializeComponentPart15();
             InitializeComponentPart16();
