@@ -1290,10 +1290,10 @@ namespace AddIns_Global_View
                         {
                             continue;
                         }
-                        if (codeTypeCNameList.Count > 0)
+                        if (codeTypeCNameList.Count > 0 && str2 == MarketType)
                             codeTypeCNameList.Clear();
                         //默认 【全部】【股票】选择项
-                        codeTypeCNameList.Add(str2 + ".00", string.Format("全部{0}", productName));
+                        if (str2 == MarketType) codeTypeCNameList.Add(str2 + ".00", string.Format("全部{0}", productName));
                         if (str2 == MarketType) initCodeType = str2 + ".00";    //进入页面的代码类型
 
                         for (int x = 0; x < group2.RecordCount; x++)
@@ -1306,7 +1306,7 @@ namespace AddIns_Global_View
                             }
                             string str4 = record2.GetItem(RequestNo.H5SDK_TAG_HQ_TYPE_NAME).GetString(0);
                             WriteLogToFile(str4 + str2 + "." + str3);
-                            if (str4 != "" && !codeTypeCNameList.ContainsKey(str3))
+                            if (str4 != "" && str2 == MarketType && !codeTypeCNameList.ContainsKey(str3))
                             {
                                 codeTypeCNameList.Add(str2 + "." + str3, str4);
 
@@ -1318,7 +1318,7 @@ namespace AddIns_Global_View
                             }
                         }
                         #endregion
-                        codeTypeCNameList.Add(str2 + ".ZX", "我的自选"); //手动添加一项：自选股（代码类型ZX）
+                        if (str2 == MarketType) codeTypeCNameList.Add(str2 + ".ZX", "我的自选"); //手动添加一项：自选股（代码类型ZX）
                         codeTypeCNameCount = codeTypeCNameList.Count;
                     }
                 }
@@ -1502,6 +1502,7 @@ namespace AddIns_Global_View
 
             json.vol = Convert.ToDecimal(record.GetItem(RequestNo.H5SDK_TAG_BUSINESS_AMOUNT).GetInt64(0) / json.sharesPerHand); //总量
             json.turnover = Convert.ToDecimal(record.GetItem(RequestNo.H5SDK_TAG_TURNOVER).GetInt64(0)); //总金额
+            readRiseFallCount(json, record);
 
             #region 五档买卖价格
             json.bidList = new List<long>();
@@ -2830,7 +2831,7 @@ namespace AddIns_Global_View
             for (int i = 0; i < count; i++)
             {
                 record = group.GetRecord(i);
-                trendUnit = new TrendUnit();
+                trendUnit = new TrendUnitEx { DealBalance = record.GetItem(RequestNo.H5SDK_TAG_TURNOVER).GetInt64(0) };
                 trendUnit.AveragePrice = Convert.ToDecimal(record.GetItem(RequestNo.H5SDK_TAG_WAVG_PX).GetInt32(0)) / PriceScale;
                 trendUnit.LastPrice = Convert.ToDecimal(record.GetItem(RequestNo.H5SDK_TAG_HQ_PRICE).GetInt32(0)) / PriceScale;
                 trendUnit.DealVolume = record.GetItem(RequestNo.H5SDK_TAG_BUSINESS_AMOUNT).GetInt64(0);
@@ -2889,7 +2890,7 @@ namespace AddIns_Global_View
             for (int i = 0; i < count; i++)
             {
                 record = group.GetRecord(i);
-                trendUnit = new TrendUnit();
+                trendUnit = new TrendUnitEx { DealBalance = record.GetItem(RequestNo.H5SDK_TAG_TURNOVER).GetInt64(0) };
                 trendUnit.AveragePrice = Convert.ToDecimal(record.GetItem(RequestNo.H5SDK_TAG_WAVG_PX).GetInt32(0)) / PriceScale;
                 trendUnit.LastPrice = Convert.ToDecimal(record.GetItem(RequestNo.H5SDK_TAG_HQ_PRICE).GetInt32(0)) / PriceScale;
                 trendUnit.DealVolume = record.GetItem(RequestNo.H5SDK_TAG_BUSINESS_AMOUNT).GetInt64(0);
