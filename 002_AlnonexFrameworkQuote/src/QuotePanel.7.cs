@@ -33,6 +33,7 @@ namespace Alnonex.Framework.Quote
                 // strip of the panel and leaves the other rows alone.
                 bufferGraphics = currentContext.Allocate(_graphics, stockRow.Location);//给指定的图形设备和目标绘制表面分配一个BufferedGraphics。
                 Graphics gp = bufferGraphics.Graphics;//从当前BufferedGraphics对象得到图形清单。
+                gp.Transform = new System.Drawing.Drawing2D.Matrix(1, 0, 0, 1, -stockRow.Location.X, -stockRow.Location.Y); // panel coordinates (Mono's buffer does not translate)
                 // The buffer does not start with the panel's background, so it is filled with the
                 // dark background first. Otherwise whatever was drawn there before would show
                 // through.

@@ -20,6 +20,7 @@ namespace Alnonex.Framework.Quote
                 context = BufferedGraphicsManager.Current;
                 bufferedGraphics = context.Allocate(_graphics, stockRow.Location);
                 Graphics graphics = bufferedGraphics.Graphics;
+                graphics.Transform = new Matrix(1, 0, 0, 1, -stockRow.Location.X, -stockRow.Location.Y); // panel coordinates (Mono's buffer does not translate)
                 SizeF empty = new SizeF();
                 // The whole row rectangle is cleared to the panel background first, so text from
                 // the previous value cannot show through narrower new text.
@@ -497,6 +498,7 @@ namespace Alnonex.Framework.Quote
                         context = BufferedGraphicsManager.Current;
                         bufferedGraphics = context.Allocate(_graphics, rectangle);
                         Graphics graphics = bufferedGraphics.Graphics;
+                        graphics.Transform = new Matrix(1, 0, 0, 1, -rectangle.X, -rectangle.Y); // panel coordinates (Mono's buffer does not translate)
                         graphics.Clear(Color.FromArgb(18, 18, 18));
                         Color color;
                         SizeF empty = new SizeF();
