@@ -643,7 +643,7 @@ namespace Alnonex.Framework.Quote
         }
 
 
-        public void OnMouseDown(MouseEventArgs e)
+        protected override void OnMouseDown(MouseEventArgs e)
         {
             // Only single clicks act here. Double clicks and multi-clicks are ignored.
             if (e.Clicks != 1)
