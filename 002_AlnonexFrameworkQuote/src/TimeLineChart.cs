@@ -53,11 +53,11 @@ namespace Alnonex.Framework.Quote
                 currentTradingTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
             }
 
-            int count_ = 9;
+            int count_ = 10;
             List<Kline> kLineItemList = GlobalData.getKLineInfoByRange(stockCode, market, RequestNo.H5SDK_ENUM_PEROID_DAY, "", false);
             if (kLineItemList == null) return;
 
-            // At most 9 daily bars are read, in the order the list returns them. Their dates go to
+            // At most 10 daily bars (today the last) are read, in the order the list returns them. Their dates go to
             // tradedDates and their closes to historyPreClosePrices.
             for (int i = 0; i < count_; i++)
             {
@@ -729,6 +729,7 @@ namespace Alnonex.Framework.Quote
 
         private void AnsyTime_Success(List<TrendUnitEx> sender)
         {
+            if (this.InvokeRequired) { if (this.IsHandleCreated && !this.IsDisposed) this.BeginInvoke(new Action<List<TrendUnitEx>>(AnsyTime_Success), sender); return; } // answers come on a pool thread
                lock (refresh_lock)
             {
                 InitStockInfo();
@@ -759,7 +760,7 @@ namespace Alnonex.Framework.Quote
                 currentTradingTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
             }
 
-            int count_ = 9;
+            int count_ = 10;
             List<Kline> kLineItemList = GlobalData.getKLineInfoByRange(stockCode, market, RequestNo.H5SDK_ENUM_PEROID_DAY, "", false);
             if (kLineItemList == null) return;
 

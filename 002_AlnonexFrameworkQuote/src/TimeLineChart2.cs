@@ -471,6 +471,7 @@ namespace Alnonex.Framework.Quote
             // Nothing is redrawn for keys other than the arrows.
             if (isUsed)
             {
+                e.IsInputKey = true; // the chart keeps the arrow keys (the container would move the focus)
                 SetVisibleYAxisMaxAndMin();
                 DrawTimeLineChart();
             }

@@ -55,6 +55,7 @@ namespace Alnonex.Framework.Quote.ChartElement
             set
             {
                 stockCode = value;
+                correspondingStockCodeInfo.CodeType = StockConstInfo.GetCodeType(value);
                 // preStockCode is seeded only by the first non-empty assignment. After that,
                 // InitStockInfo maintains it as the fallback for an invalid code.
                 if (string.Empty == preStockCode)
