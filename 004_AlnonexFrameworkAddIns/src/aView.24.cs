@@ -147,6 +147,9 @@ namespace Alnonex.Framework.AddIns
             // The quote splitter's position is saved in global state whenever the view is resized,
             // so other code can read the last layout.
             GlobalData.splitterDistance = ucQuoteEx1.hsSplitContainer1.SplitterDistance;
+            // the main window's place, where the quote pop-ups are put (maximize and restore resize the view)
+            Form mainForm = this.FindForm();
+            if (mainForm != null) { GlobalData.mainFormLocaX = mainForm.Location.X; GlobalData.mainFormLocaY = mainForm.Location.Y; }
         }
 
         private void sstUserInfo(string str)

@@ -751,6 +751,8 @@ namespace Alnonex.Framework.AddIns
             {
                 System.Drawing.Point now = Control.MousePosition;
                 mainForm.Location = new System.Drawing.Point(formStart.X + now.X - start.X, formStart.Y + now.Y - start.Y);
+                GlobalData.mainFormLocaX = mainForm.Location.X;
+                GlobalData.mainFormLocaY = mainForm.Location.Y;
             };
             up = (s, args) =>
             {
