@@ -184,13 +184,26 @@ namespace AddIns_Global_View
             ThreadPool.QueueUserWorkItem(o => AnswerProcess.DirctionAnswer(getTickDirection(stockID, typeCode, sharesPerHand, count), stockID));
         }
 
+        /// <summary>
+        /// 快照里的涨跌家数、买卖总量(手)与交易状态
+        /// </summary>
+        internal static void readRiseFallCount(QuoteData quote, IRecord record)
+        {
+            quote.riseCount = record.GetItem(RequestNo.H5SDK_TAG_RISE_COUNT).GetInt32(0);
+            quote.fallCount = record.GetItem(RequestNo.H5SDK_TAG_FALL_COUNT).GetInt32(0);
+            quote.memberCount = record.GetItem(RequestNo.H5SDK_TAG_MEMBER_COUNT).GetInt32(0);
+            quote.tolBuyAmount = Convert.ToDecimal(record.GetItem(RequestNo.H5SDK_TAG_TOTAL_BUY_AMOUNT).GetInt64(0)) / quote.sharesPerHand;
+            quote.tolSellAmount = Convert.ToDecimal(record.GetItem(RequestNo.H5SDK_TAG_TOTAL_SELL_AMOUNT).GetInt64(0)) / quote.sharesPerHand;
+            quote.tradeStatus = record.GetItem(RequestNo.H5SDK_TAG_TRADE_STATUS).GetString(0);
+        }
+
         private static List<TrendUnitEx> toTrendUnitEx(List<TrendUnit> list)
         {
             if (list == null)
                 return null;
             List<TrendUnitEx> result = new List<TrendUnitEx>();
             foreach (TrendUnit t in list)
-                result.Add(new TrendUnitEx { LastPrice = t.LastPrice, AveragePrice = t.AveragePrice, DealVolume = t.DealVolume });
+                result.Add(new TrendUnitEx { LastPrice = t.LastPrice, AveragePrice = t.AveragePrice, DealVolume = t.DealVolume, DealBalance = ((TrendUnitEx)t).DealBalance });
             return result;
         }
         #endregion

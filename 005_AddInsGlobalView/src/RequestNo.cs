@@ -248,6 +248,14 @@ namespace AddIns_Global_View
 
         public static int H5SDK_TAG_MAX_VALUE = 20062;
 
+        //指数的涨跌家数、买卖总量与交易状态
+        public static int H5SDK_TAG_TRADE_STATUS = 10135;
+        public static int H5SDK_TAG_RISE_COUNT = 20080;
+        public static int H5SDK_TAG_FALL_COUNT = 20081;
+        public static int H5SDK_TAG_MEMBER_COUNT = 20082;
+        public static int H5SDK_TAG_TOTAL_BUY_AMOUNT = 20083;
+        public static int H5SDK_TAG_TOTAL_SELL_AMOUNT = 20084;
+
         public static int H5SDK_TAG_SERVER_TIME = 20008;
 
         /// <summary>

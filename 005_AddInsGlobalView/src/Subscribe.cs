@@ -193,6 +193,7 @@ namespace AddIns_Global_View
 
             //总成交额
             quoteData.turnover = messageOut.GetItem(RequestNo.H5SDK_TAG_TURNOVER).GetInt64(0);
+            GlobalData.readRiseFallCount(quoteData, messageOut);
 
 
 

@@ -93,14 +93,14 @@ namespace Alnonex.Tests
 
             List<uint[]> daily = Candles(session, "600100", 6);
             Assert.Equal(days.Count, daily.Count);
-            string[] last = days[days.Count - 1];
-            Assert.Equal(new[] { uint.Parse(last[0]), Px(last[1]), Px(last[2]), Px(last[3]), Px(last[4]), uint.Parse(last[5]) }, daily[daily.Count - 1]);
+            string[] last = days[days.Count - 2];
+            Assert.Equal(new[] { uint.Parse(last[0]), Px(last[1]), Px(last[2]), Px(last[3]), Px(last[4]), uint.Parse(last[5]) }, daily[daily.Count - 2]);
 
-            // The last week: Monday 2026-12-07 to Friday 2026-12-11.
-            List<string[]> week = days.Where(d => string.CompareOrdinal(d[0], "20261207") >= 0).ToList();
+            // The week before the trading day's (which is being replayed): Monday 2026-11-30 to Friday 2026-12-04.
+            List<string[]> week = days.Where(d => string.CompareOrdinal(d[0], "20261130") >= 0 && string.CompareOrdinal(d[0], "20261207") < 0).ToList();
             List<uint[]> weekly = Candles(session, "600100", 7);
-            uint[] lastWeek = weekly[weekly.Count - 1];
-            Assert.Equal(20261211u, lastWeek[0]);
+            uint[] lastWeek = weekly[weekly.Count - 2];
+            Assert.Equal(20261204u, lastWeek[0]);
             Assert.Equal(Px(week[0][1]), lastWeek[1]);
             Assert.Equal(week.Max(d => Px(d[2])), lastWeek[2]);
             Assert.Equal(week.Min(d => Px(d[3])), lastWeek[3]);
@@ -154,7 +154,7 @@ namespace Alnonex.Tests
             request.Dispose();
 
             Assert.True(pushed.WaitOne(10000), "no snapshot was pushed");
-            Assert.Equal(Px(days[days.Count - 1][4]), lastPx);
+            Assert.Contains(lastPx, File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "h5marketdata.txt")).Select(l => l.Split('|')).Where(f => f[0] == "min" && f[1] == "600200" && f[2] == days[days.Count - 1][0]).Select(f => Px(f[7])));
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Alnonex.Tests
         private static readonly object sessionLock = new object();
 
         /// <summary>GlobalData.session made and logged on the way FormLogin does it.</summary>
-        private static void QuoteSession()
+        internal static void QuoteSession()
         {
             lock (sessionLock)
             {

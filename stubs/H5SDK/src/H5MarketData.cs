@@ -29,6 +29,8 @@ namespace h5sdkCSharp
         public string Mic;
         public string TypeCode;
         public string Name;
+        /// <summary>The pinyin initials of the name (YBKJ for 样本科技), which the keyboard wizard matches.</summary>
+        public string Initials;
         public uint SharesPerHand;
         public ulong TotalShares;
         public ulong CirculationShares;
@@ -57,6 +59,9 @@ namespace h5sdkCSharp
 
         /// <summary>The trading day: the last day of the minute bars.</summary>
         public uint TradeDate;
+
+        /// <summary>How many minute bars of the trading day have happened so far (the server's pushes replay the day).</summary>
+        public int Replayed = int.MaxValue;
 
         /// <summary>The folder whose files message 2001 serves (line "files|folder"; relative to the program's folder).</summary>
         public string FileFolder = "h5files";
@@ -106,7 +111,7 @@ namespace h5sdkCSharp
                         {
                             Code = f[1], Mic = f[2], TypeCode = f[3], Name = f[4],
                             SharesPerHand = uint.Parse(f[5]), TotalShares = ulong.Parse(f[6]),
-                            CirculationShares = ulong.Parse(f[7]), Eps = Dec(f[8]), Bps = Dec(f[9])
+                            CirculationShares = ulong.Parse(f[7]), Eps = Dec(f[8]), Bps = Dec(f[9]), Initials = f[10]
                         };
                         data.Instruments.Add(inst);
                         byCode[inst.Code] = inst;
@@ -165,25 +170,48 @@ namespace h5sdkCSharp
             return mic == inst.Mic && (type == inst.TypeCode || type == "00" || type == "");
         }
 
+        /// <summary>The minute bars of a day so far: those of the trading day up to the replayed minute, an earlier day's all.</summary>
+        public List<H5Bar> MinutesOf(H5Instrument inst, uint date)
+        {
+            List<H5Bar> bars = inst.MinutesOf(date);
+            return date == TradeDate && bars.Count > Replayed ? bars.GetRange(0, Replayed) : bars;
+        }
+
+        /// <summary>The day bars so far: while the trading day is replayed, its bar is made from its minutes so far.</summary>
+        public List<H5Bar> DaysOf(H5Instrument inst)
+        {
+            List<H5Bar> today = MinutesOf(inst, TradeDate);
+            if (today.Count == inst.MinutesOf(TradeDate).Count) return inst.Days;
+            List<H5Bar> days = inst.Days.FindAll(bar => bar.Date != TradeDate);
+            if (today.Count == 0) return days;
+            H5Bar bar = Merge(today);
+            bar.Time = 0;
+            days.Add(bar);
+            return days;
+        }
+
         /// <summary>
         /// Candles of a period (1 one minute, 2 five minutes, 3 fifteen, 4 thirty, 5 sixty, 6 day,
-        /// 7 week, 8 month, 9 year), oldest first: minute periods are aggregated from the minute
+        /// 7 week, 8 month, 9 year) so far, oldest first: minute periods are aggregated from the minute
         /// bars, week/month/year from the day bars.
         /// </summary>
-        public static List<H5Bar> Candles(H5Instrument inst, uint period)
+        public List<H5Bar> Candles(H5Instrument inst, uint period)
         {
+            List<H5Bar> minutes = inst.Minutes.FindAll(bar => bar.Date != TradeDate);
+            minutes.AddRange(MinutesOf(inst, TradeDate));
+            List<H5Bar> days = DaysOf(inst);
             switch (period)
             {
-                case 1: return inst.Minutes;
-                case 2: return ByCount(inst.Minutes, 5);
-                case 3: return ByCount(inst.Minutes, 15);
-                case 4: return ByCount(inst.Minutes, 30);
-                case 5: return ByCount(inst.Minutes, 60);
+                case 1: return minutes;
+                case 2: return ByCount(minutes, 5);
+                case 3: return ByCount(minutes, 15);
+                case 4: return ByCount(minutes, 30);
+                case 5: return ByCount(minutes, 60);
 
-                case 7: return ByKey(inst.Days, WeekKey);
-                case 8: return ByKey(inst.Days, d => d / 100);
-                case 9: return ByKey(inst.Days, d => d / 10000);
-                default: return inst.Days;
+                case 7: return ByKey(days, WeekKey);
+                case 8: return ByKey(days, d => d / 100);
+                case 9: return ByKey(days, d => d / 10000);
+                default: return days;
             }
         }
 

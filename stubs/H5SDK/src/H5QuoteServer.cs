@@ -2,7 +2,9 @@
 // client sends (client login 1001, server info 1004, files 2001, market types 2002, market codes
 // 2003, snapshots 3001, keyboard wizard 3002, subscriptions 4001 with pushes, sort 5001, trend
 // 6001, candles 6002/6003, ticks 6005), each computed from the market data file (H5MarketData):
-// snapshots from the last bars, candles of every period aggregated from the minute and day bars.
+// snapshots from the bars so far, candles of every period aggregated from the minute and day bars.
+// The trading day (the last day of the minute bars) is replayed: the server starts with its morning
+// done, and each push round (every PushPeriodMs) is one more minute, until the day's minutes are all out.
 // Files (2001) are served from the folder that the data file's "files|" line names (h5files beside the program).
 using System;
 using System.Collections.Generic;
@@ -35,6 +37,8 @@ namespace h5sdkCSharp
         public const int HQ_FILE_TYPE = 20011, ORGINAL_DATA = 96, HQ_FILE_NAME = 16001, FILE_LENGTH = 20013,
             FILE_OFFSET = 20012, CRC = 20015;
         public const int TICK_GRP = 106, DATA_TIMESTAMP = 10178, BUSINESS_DIRECTION = 109, BUSINESS_TIME = 20014, MAX_VALUE = 20062;
+        public const int TRADE_STATUS = 10135, RISE_COUNT = 20080, FALL_COUNT = 20081, MEMBER_COUNT = 20082,
+            TOTAL_BUY_AMOUNT = 20083, TOTAL_SELL_AMOUNT = 20084;
     }
 
     internal class H5QuoteServer
@@ -42,8 +46,11 @@ namespace h5sdkCSharp
         /// <summary>Prices travel as integers: price x PriceScale.</summary>
         public const uint PriceScale = 1000;
 
-        /// <summary>Milliseconds between two pushes of the subscribed snapshots.</summary>
+        /// <summary>Milliseconds between two pushes of the subscribed snapshots; each push round is one more minute of the trading day.</summary>
         public static int PushPeriodMs = 5000;
+
+        /// <summary>The minutes of the trading day that have happened when the server starts (the morning); the pushes replay the rest.</summary>
+        public static int ReplayStartMinutes = 120;
 
         private static H5QuoteServer instance;
         private static readonly object instanceLock = new object();
@@ -67,6 +74,7 @@ namespace h5sdkCSharp
         private H5QuoteServer(H5MarketData data)
         {
             this.data = data;
+            data.Replayed = ReplayStartMinutes;
             pushTimer = new Timer(o => PushAll(), null, PushPeriodMs, PushPeriodMs);
         }
 
@@ -230,7 +238,7 @@ namespace h5sdkCSharp
             {
                 if (max != 0 && group.GetRecordCount() >= max) break;
                 if (!string.IsNullOrEmpty(market) && Markets().Contains(market) && inst.Mic != market) continue;
-                if (!inst.Code.StartsWith(typed) && !inst.Name.Contains(typed)) continue;
+                if (!inst.Code.StartsWith(typed) && !inst.Name.Contains(typed) && !inst.Initials.StartsWith(typed)) continue;
                 CH5IRecord r = group.AddRecord();
                 r.GetItem(H5Tag.PROD_CODE).SetString(inst.Code, 0);
                 r.GetItem(H5Tag.PROD_NAME).SetString(inst.Name, 0);
@@ -284,6 +292,7 @@ namespace h5sdkCSharp
 
         private void PushAll()
         {
+            data.Replayed++;
             List<KeyValuePair<CH5Session, List<H5Instrument>>> all;
             lock (subscriptions) all = subscriptions.ToList();
             foreach (KeyValuePair<CH5Session, List<H5Instrument>> sub in all)
@@ -316,7 +325,7 @@ namespace h5sdkCSharp
             else if (field == "prod_name")
                 sorted = chosen.OrderBy(i => i.Name, StringComparer.Ordinal).ToList();
             else
-                sorted = chosen.OrderBy(i => SortValue(Snapshot.Of(i, i.MinutesOf(data.TradeDate)), field)).ThenBy(i => i.Code, StringComparer.Ordinal).ToList();
+                sorted = chosen.OrderBy(i => SortValue(SnapshotOf(i), field)).ThenBy(i => i.Code, StringComparer.Ordinal).ToList();
             if (descending) sorted.Reverse();
             CH5IGroup group = body.SetGroup(H5Tag.SORT_PROD_GRP);
             foreach (H5Instrument inst in sorted.Skip(start).Take(count > 0 ? count : sorted.Count))
@@ -356,7 +365,7 @@ namespace h5sdkCSharp
             answer.GetBody().GetItem(H5Tag.PROD_CODE).SetString(inst.Code, 0);
             decimal turnover = 0;
             ulong volume = 0;
-            foreach (H5Bar bar in inst.MinutesOf(date == 0 ? data.TradeDate : date))
+            foreach (H5Bar bar in data.MinutesOf(inst, date == 0 ? data.TradeDate : date))
             {
                 turnover += bar.Turnover;
                 volume += bar.Volume;
@@ -381,7 +390,7 @@ namespace h5sdkCSharp
             H5Instrument inst = Instrument(req);
             if (inst == null) return ErrorAnswer(request, 2, "代码不存在");
             uint period = req.GetItem(H5Tag.CANDLE_PEROID).GetInt32(0);
-            List<H5Bar> bars = H5MarketData.Candles(inst, period == 0 ? 6 : period);
+            List<H5Bar> bars = data.Candles(inst, period == 0 ? 6 : period);
             IEnumerable<H5Bar> chosen;
             if (request.FunctionId == 6003)
             {
@@ -428,7 +437,7 @@ namespace h5sdkCSharp
             uint count = req.GetItem(H5Tag.DATA_COUNT).GetInt32(0);
             uint direction = req.GetItem(H5Tag.DIRECTION).GetInt32(0);
             uint date = req.GetItem(H5Tag.DATE).GetInt32(0);
-            List<H5Bar> bars = inst.MinutesOf(date == 0 ? data.TradeDate : date);
+            List<H5Bar> bars = data.MinutesOf(inst, date == 0 ? data.TradeDate : date);
             if (direction == 1 && count > 0 && count < bars.Count) bars = bars.GetRange(bars.Count - (int)count, (int)count);
             CH5IGroup group = answer.GetBody().SetGroup(H5Tag.TICK_GRP);
             foreach (H5Bar bar in bars)
@@ -503,18 +512,17 @@ namespace h5sdkCSharp
             return ~crc & 0x7FFFFFFF;
         }
 
-        /// <summary>The figures of one instrument at the end of the trading day, from its last bars.</summary>
+        /// <summary>The figures of one instrument so far in the trading day, from its bars so far.</summary>
         private class Snapshot
         {
             public H5Instrument Inst;
             public decimal PreClose, Open, High, Low, Last, Turnover, ChangeRate, Amplitude, TurnoverRatio, VolRatio;
-            public ulong Volume, CurrentAmount, VolumeIn, VolumeOut;
+            public ulong Volume, CurrentAmount, VolumeIn, VolumeOut, BidTotal, OfferTotal;
             public uint TradeMins, Time;
 
-            public static Snapshot Of(H5Instrument inst, List<H5Bar> minutes)
+            public static Snapshot Of(H5Instrument inst, List<H5Bar> minutes, List<H5Bar> days)
             {
                 Snapshot s = new Snapshot { Inst = inst };
-                List<H5Bar> days = inst.Days;
                 H5Bar today = days[days.Count - 1];
                 s.PreClose = days.Count > 1 ? days[days.Count - 2].Close : today.Open;
                 s.Open = today.Open;
@@ -532,6 +540,12 @@ namespace h5sdkCSharp
                     if (bar.Close >= bar.Open) s.VolumeOut += bar.Volume;
                     else s.VolumeIn += bar.Volume;
                 }
+                // the five bid and offer levels' amounts (FillSnapshot)
+                for (int k = 0; k < 5; k++)
+                {
+                    s.BidTotal += Lots(minutes, minutes.Count - 1 - k, inst.SharesPerHand);
+                    s.OfferTotal += Lots(minutes, minutes.Count - 6 - k, inst.SharesPerHand);
+                }
                 s.ChangeRate = s.PreClose == 0 ? 0 : (s.Last - s.PreClose) * 100 / s.PreClose;
                 s.Amplitude = s.PreClose == 0 ? 0 : (s.High - s.Low) * 100 / s.PreClose;
                 s.TurnoverRatio = inst.CirculationShares == 0 ? 0 : (decimal)s.Volume * 100 / inst.CirculationShares;
@@ -548,10 +562,15 @@ namespace h5sdkCSharp
             return Math.Round(value, 2, MidpointRounding.AwayFromZero);
         }
 
+        private Snapshot SnapshotOf(H5Instrument inst)
+        {
+            return Snapshot.Of(inst, data.MinutesOf(inst, data.TradeDate), data.DaysOf(inst));
+        }
+
         private void FillSnapshot(CH5IRecord r, H5Instrument inst)
         {
-            List<H5Bar> minutes = inst.MinutesOf(data.TradeDate);
-            Snapshot s = Snapshot.Of(inst, minutes);
+            List<H5Bar> minutes = data.MinutesOf(inst, data.TradeDate);
+            Snapshot s = SnapshotOf(inst);
             r.GetItem(H5Tag.PROD_CODE).SetString(inst.Code, 0);
             r.GetItem(H5Tag.PROD_NAME).SetRawData(Encoding.UTF8.GetBytes(inst.Name), 0);
             r.GetItem(H5Tag.HQ_TYPE_CODE).SetString(inst.FullType, 0);
@@ -574,7 +593,20 @@ namespace h5sdkCSharp
             r.GetItem(H5Tag.WAVG_PX).SetInt32(Px(inst.IsIndex || s.Volume == 0 ? s.Last : s.Turnover / s.Volume), 0);
             r.GetItem(H5Tag.BUSINESS_AMOUNT_IN).SetInt64(s.VolumeIn, 0);
             r.GetItem(H5Tag.BUSINESS_AMOUNT_OUT).SetInt64(s.VolumeOut, 0);
-            if (inst.IsIndex) return;
+            r.GetItem(H5Tag.TRADE_STATUS).SetString(minutes.Count < inst.MinutesOf(data.TradeDate).Count ? "TRADE" : "ENDTR", 0);
+            r.GetItem(H5Tag.TOTAL_BUY_AMOUNT).SetInt64(s.BidTotal, 0);
+            r.GetItem(H5Tag.TOTAL_SELL_AMOUNT).SetInt64(s.OfferTotal, 0);
+            if (inst.IsIndex)
+            {
+                // An index: how many stocks of its market are up, down, and in all; totals of their bid and offer sides.
+                List<Snapshot> members = data.Instruments.Where(i => i.Mic == inst.Mic && !i.IsIndex).Select(SnapshotOf).ToList();
+                r.GetItem(H5Tag.RISE_COUNT).SetInt32((uint)members.Count(m => m.Last > m.PreClose), 0);
+                r.GetItem(H5Tag.FALL_COUNT).SetInt32((uint)members.Count(m => m.Last < m.PreClose), 0);
+                r.GetItem(H5Tag.MEMBER_COUNT).SetInt32((uint)members.Count, 0);
+                r.GetItem(H5Tag.TOTAL_BUY_AMOUNT).SetInt64((ulong)members.Sum(m => (decimal)m.BidTotal), 0);
+                r.GetItem(H5Tag.TOTAL_SELL_AMOUNT).SetInt64((ulong)members.Sum(m => (decimal)m.OfferTotal), 0);
+                return;
+            }
 
             r.GetItem(H5Tag.UP_PRICE).SetInt32(Px(Round2(s.PreClose * 1.1m)), 0);
             r.GetItem(H5Tag.DOWN_PRICE).SetInt32(Px(Round2(s.PreClose * 0.9m)), 0);
@@ -591,13 +623,10 @@ namespace h5sdkCSharp
             // newest, offers the five before), in whole lots.
             CH5IGroup bids = r.SetGroup(H5Tag.BID_GRP);
             CH5IGroup offers = r.SetGroup(H5Tag.OFFER_GRP);
-            ulong bidTotal = 0, offerTotal = 0;
             for (int k = 0; k < 5; k++)
             {
                 ulong bidAmount = Lots(minutes, minutes.Count - 1 - k, inst.SharesPerHand);
                 ulong offerAmount = Lots(minutes, minutes.Count - 6 - k, inst.SharesPerHand);
-                bidTotal += bidAmount;
-                offerTotal += offerAmount;
                 CH5IRecord bid = bids.AddRecord();
                 bid.GetItem(H5Tag.ENTRUST_PX).SetInt32(Px(s.Last - 0.01m * k), 0);
                 bid.GetItem(H5Tag.TOTAL_ENTRUST_AMOUNT).SetInt64(bidAmount, 0);
@@ -605,8 +634,8 @@ namespace h5sdkCSharp
                 offer.GetItem(H5Tag.ENTRUST_PX).SetInt32(Px(s.Last + 0.01m * (k + 1)), 0);
                 offer.GetItem(H5Tag.TOTAL_ENTRUST_AMOUNT).SetInt64(offerAmount, 0);
             }
-            long diff = (long)bidTotal - (long)offerTotal;
-            decimal rate = bidTotal + offerTotal == 0 ? 0 : (decimal)diff * 100 / (bidTotal + offerTotal);
+            long diff = (long)s.BidTotal - (long)s.OfferTotal;
+            decimal rate = s.BidTotal + s.OfferTotal == 0 ? 0 : (decimal)diff * 100 / (s.BidTotal + s.OfferTotal);
             r.GetItem(H5Tag.ENTRUST_RATE).SetInt32(unchecked((uint)(int)Math.Round(rate * 100)), 0);
             r.GetItem(H5Tag.ENTRUST_DIFF).SetInt64(unchecked((ulong)(diff / inst.SharesPerHand)), 0);
         }

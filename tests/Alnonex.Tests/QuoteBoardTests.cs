@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using AddIns_Global_View;
+using Alnonex.Framework.Communication;
+using Alnonex.Framework.Quote;
+using Xunit;
+
+namespace Alnonex.Tests
+{
+    /// <summary>
+    /// 002's quote board as the main window shows it: its market tabs, its own-stock list and its
+    /// live pushes, from the quote stand-in through 005's GlobalData.
+    /// </summary>
+    public class QuoteBoardTests
+    {
+        /// <summary>Runs the window's messages until the condition holds (or the time is up).</summary>
+        private static bool Pump(Func<bool> done, int milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        private static List<string> Shown(QuotePanel board)
+        {
+            return board.RowCollection.Select(r => r.MainIndex).ToList();
+        }
+
+        [Fact]
+        public void TheBoardsTabsAreTheSupportedMarketsAndTheOwnListIsTheStoredOne()
+        {
+            QuoteTests.QuoteSession();
+            // the code lists of both markets of h5sdk.xml (0x101 上海, 0x102 深圳), as the login reads them
+            GlobalData.insertStockInit(GlobalData.getStockInitInformationList(new List<int> { 0x101, 0x102 }));
+            Assert.All(GlobalData.codeTypeCNameList.Keys, key => Assert.StartsWith(GlobalData.MarketType + ".", key));
+            Assert.Equal(new[] { "A股", "我的自选", "指数" }, GlobalData.codeTypeCNameList.Values.Where(v => !v.StartsWith("全部")).OrderBy(v => v));
+
+            List<string> stored = new SQLiteDataHandler("Quotation.db3", "").ExecuteDataTable("Select 代码 From OptionalStocks").Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])).ToList();
+            string shares = GlobalData.codeTypeCNameList.First(kv => kv.Value == "A股").Key;
+            using (Form form = new Form { Size = new Size(900, 300) })
+            {
+                QuotePanel board = new QuotePanel { Dock = DockStyle.Fill };
+                board.quoteCodeChangeBJP += (sender, e) => { };
+                form.Controls.Add(board);
+                form.Show();
+                GlobalData.initCodeType = shares;
+                board.LoadQuoteData();
+                Assert.True(Pump(() => board.RowCollection.Count > 0, 10000), "the board got no rows");
+                Assert.Equal(GlobalData.getStockInitDt().Rows.Cast<DataRow>().Where(r => Convert.ToString(r["CodeType"]) == shares).Select(r => Convert.ToString(r["StockID"])), Shown(board));
+                GlobalData.initCodeType = GlobalData.MarketType + ".ZX";
+                board.LoadQuoteData();
+                Assert.Equal(stored.OrderBy(c => c), Shown(board).OrderBy(c => c));
+            }
+        }
+
+        [Fact]
+        public void ALaterPushMovesWhatTheBoardShows()
+        {
+            QuoteTests.QuoteSession();
+            using (Form form = new Form { Size = new Size(900, 300) })
+            {
+                QuotePanel board = new QuotePanel { Dock = DockStyle.Fill };
+                board.quoteCodeChangeBJP += (sender, e) => { };
+                form.Controls.Add(board);
+                form.Show();
+                GlobalData.initCodeType = GlobalData.MarketType + ".00";
+                board.LoadQuoteData();
+                Func<string> rows = () => string.Join("|", board.RowCollection.Select(r => string.Join(",", r.Contents.Values)));
+                Assert.True(Pump(() => board.RowCollection.Count > 0, 10000), "the board got no rows");
+                // the quotes of the rows' first answer and subscription
+                Pump(() => false, 1500);
+                string first = rows();
+                string code = board.RowCollection[0].MainIndex;
+                decimal last = GlobalData.getQuoteInfo(code).last;
+
+                // the quote server's next minute comes with a push
+                Assert.True(Pump(() => rows() != first, 12000), "no push changed the board");
+                Assert.True(Pump(() => GlobalData.getQuoteInfo(code).last != last, 30000), "the snapshot's price did not move");
+            }
+        }
+    }
+}
