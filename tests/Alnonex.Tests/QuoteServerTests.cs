@@ -126,8 +126,8 @@ namespace Alnonex.Tests
             Assert.Equal(240, trend.RecordCount);
             IRecord last = trend.GetRecord(239);
             Assert.Equal(Px(day[4]), last.GetItem(TAG_HQ_PRICE).GetInt32(0));
-            // At the close the running volume is the day's volume and the average price its turnover over its volume.
-            Assert.Equal(ulong.Parse(day[5]), last.GetItem(TAG_BUSINESS_AMOUNT).GetInt64(0));
+            // At the close the running volume is the day's volume (in hands of 100) and the average price its turnover over its volume.
+            Assert.Equal(ulong.Parse(day[5]) / 100, last.GetItem(TAG_BUSINESS_AMOUNT).GetInt64(0));
             decimal average = decimal.Parse(day[6]) / decimal.Parse(day[5]);
             Assert.Equal((uint)Math.Round(average * 1000), last.GetItem(TAG_WAVG_PX).GetInt32(0));
         }

@@ -39,7 +39,7 @@ namespace h5sdkCSharp
         public readonly List<H5Bar> Days = new List<H5Bar>();
         public readonly List<H5Bar> Minutes = new List<H5Bar>();
 
-        public bool IsIndex { get { return TypeCode == "MRI"; } }
+        public bool IsIndex { get { return TypeCode == "INDEX"; } }
 
         /// <summary>The minute bars of one day (none for a day without them).</summary>
         public List<H5Bar> MinutesOf(uint date)

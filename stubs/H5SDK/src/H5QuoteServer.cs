@@ -197,7 +197,7 @@ namespace h5sdkCSharp
             switch (type)
             {
                 case "ESA": return "A股";
-                case "MRI": return "指数";
+                case "INDEX": return "指数";
                 default: return type;
             }
         }
@@ -354,7 +354,7 @@ namespace h5sdkCSharp
             }
         }
 
-        /// <summary>The time line of the trading day (or of the DATE asked): one point per minute bar with its close, the running average price and the running volume and turnover of the day; empty for a day without minute bars.</summary>
+        /// <summary>The time line of the trading day (or of the DATE asked): one point per minute bar with its close, the running average price and the running volume (in hands, as the time line counts its pushes) and turnover of the day; empty for a day without minute bars.</summary>
         private CH5IHsCommMessage Trend(CH5IHsCommMessage request, CH5IHsCommMessage answer)
         {
             CH5IRecord req = request.GetBody();
@@ -373,7 +373,7 @@ namespace h5sdkCSharp
                 r.GetItem(H5Tag.MIN_TIME).SetInt32(bar.Time, 0);
                 r.GetItem(H5Tag.HQ_PRICE).SetInt32(Px(bar.Close), 0);
                 r.GetItem(H5Tag.WAVG_PX).SetInt32(Px(inst.IsIndex || volume == 0 ? bar.Close : turnover / volume), 0);
-                r.GetItem(H5Tag.BUSINESS_AMOUNT).SetInt64(volume, 0);
+                r.GetItem(H5Tag.BUSINESS_AMOUNT).SetInt64(volume / inst.SharesPerHand, 0);
                 r.GetItem(H5Tag.TURNOVER).SetInt64((ulong)turnover, 0);
             }
             return answer;
