@@ -57,8 +57,8 @@ namespace Alnonex.Framework.Quote
             List<Kline> kLineItemList = GlobalData.getKLineInfoByRange(stockCode, market, RequestNo.H5SDK_ENUM_PEROID_DAY, "", false);
             if (kLineItemList == null) return;
 
-            // At most 10 daily bars (today the last) are read, in the order the list returns them. Their dates go to
-            // tradedDates and their closes to historyPreClosePrices.
+            // At most 10 daily bars (today the last) are read, in the order the list returns them.
+            // Their dates go to tradedDates and their closes to historyPreClosePrices.
             for (int i = 0; i < count_; i++)
             {
                 if (i >= kLineItemList.Count) break;

@@ -75,7 +75,8 @@ namespace Alnonex.Tests
                 form.Show();
                 GlobalData.initCodeType = GlobalData.MarketType + ".00";
                 board.LoadQuoteData();
-                Func<string> rows = () => string.Join("|", board.RowCollection.Select(r => string.Join(",", r.Contents.Values)));
+                // copies: the pushes change the rows while they are read
+                Func<string> rows = () => string.Join("|", board.RowCollection.ToArray().Select(r => string.Join(",", r.Contents.Values.ToArray())));
                 Assert.True(Pump(() => board.RowCollection.Count > 0, 10000), "the board got no rows");
                 // the quotes of the rows' first answer and subscription
                 Pump(() => false, 1500);
