@@ -21,7 +21,7 @@ namespace Alnonex.Tests
     /// </summary>
     public class QuoteTests
     {
-        private static void QuoteSession()
+        internal static void QuoteSession()
         {
             QuoteLogin.Open();
         }
