@@ -510,6 +510,12 @@ namespace Alnonex.Framework.Quote
 
         protected override void Dispose(bool disposing)
         {
+            // a panel disposed with its document (the BJP menu item, a closed view) takes no more
+            // quote answers: LoadQuoteData's handlers are removed
+            Subscribe.CallBackEventStockInfo -= Asyn_SendSuccess;
+            SdkCallback.CallStockInfoInitEvent -= InitStockInfo_Success;
+            AnswerProcess.AnswerStockInfoList -= AsynStockInfo_Success;
+            AnswerProcess.AnswerDirctionList -= AsynDirction_Success;
             if (disposing && (components != null))
             {
                 components.Dispose();
