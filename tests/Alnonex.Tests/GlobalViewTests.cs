@@ -51,15 +51,16 @@ namespace Alnonex.Tests
 
                 DataTable deals = tradeBizUnity.getHistoryDealInfo(0, 20000101, 20991231);
 
-                // the stand-in's seed deals of the account come back in the table
+                // the stand-in's seed deals of the account (earlier days) come back in the table
+                string today = DateTime.Now.ToString("yyyyMMdd");
                 List<string> seeded = System.Xml.Linq.XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "t2server.xml"))
                     .Descendants("account").First(a => (string)a.Attribute("client_id") == "100001")
                     .Elements("deal").Select(d => (string)d.Attribute("otc_code")).OrderBy(c => c).ToList();
                 Assert.NotNull(deals);
-                List<string> codes = deals.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["otc_code"])).OrderBy(c => c).ToList();
+                List<string> codes = deals.Rows.Cast<DataRow>().Where(r => string.Compare(Convert.ToString(r["init_date"]), today) < 0)
+                    .Select(r => Convert.ToString(r["otc_code"])).OrderBy(c => c).ToList();
                 Assert.Equal(seeded, codes);
                 // the deals of earlier days are stored and read back by account and date range
-                string today = DateTime.Now.ToString("yyyyMMdd");
                 int earlier = deals.Rows.Cast<DataRow>().Count(r => string.Compare(Convert.ToString(r["init_date"]), today) < 0);
                 Assert.True(earlier > 0);
                 Assert.Equal(earlier, tradeBizUnity.getBackDealInfoNum("100001", 20000101, 20991231));

@@ -43,10 +43,10 @@ namespace Alnonex.Tests
             typeof(FormLogin).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(login, null);
         }
 
-        /// <summary>A stock (not an index) of the quote stand-in's code list.</summary>
+        /// <summary>A stock (not an index) of the supported market in the quote stand-in's code list.</summary>
         internal static string AStock()
         {
-            return GlobalData.getStockInitDt().Rows.Cast<DataRow>().First(r => Convert.ToString(r["CodeType"]).EndsWith(".ESA"))["StockID"].ToString();
+            return GlobalData.getStockInitDt().Rows.Cast<DataRow>().First(r => Convert.ToString(r["CodeType"]) == GlobalData.MarketType + ".ESA")["StockID"].ToString();
         }
     }
 }
