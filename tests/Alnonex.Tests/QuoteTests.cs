@@ -120,7 +120,8 @@ namespace Alnonex.Tests
                 chart.StockCode = code;
                 chart.LoadQuoteData();
                 Func<TrendLineSeries> average = () => chart.ChartPanels.ContainsKey("TimeLine") ? chart.ChartPanels["TimeLine"].FindTrendLineSeries("均价") : null;
-                Assert.True(Pump(() => average() != null && average().TrendLinePoints.Count == minutes.Count), "the minute bars did not reach the chart");
+                // the server's day moves a minute at each push round: the chart is compared with its minutes now
+                Assert.True(Pump(() => average() != null && average().TrendLinePoints.Count == (minutes = GlobalData.getTrendUnitInfo(code, "XSHG")).Count), "the minute bars did not reach the chart");
 
                 List<decimal> averages = average().TrendLinePoints.Select(p => p.Data).ToList();
                 List<decimal> prices = chart.ChartPanels["TimeLine"].FindTrendLineSeries("最新").TrendLinePoints.Select(p => p.Data).ToList();
