@@ -146,9 +146,9 @@ namespace Alnonex.Framework.AddIns
 
 
                                 dataT.Rows[rowIndex]["last_price"] = quoteData.last;
-                                // Market value is the last price times the enabled amount, for
+                                // Market value is the last price times the amount held, for
                                 // example 12.50 × 400 = 5000.00.
-                                dMarketValue = quoteData.last * Convert.ToDecimal(dataT.Rows[rowIndex]["enable_amount"]);
+                                dMarketValue = quoteData.last * Convert.ToDecimal(dataT.Rows[rowIndex]["current_amount"]);
                                 dataT.Rows[rowIndex]["market_value"] = dMarketValue;
                                 // The income column is written with the same value computed here,
                                 // so the grid shows the change as soon as the DataSource is
