@@ -45,9 +45,9 @@ namespace Alnonex.Framework.AddIns
             // closeFormSuccess reaches this dialog's Asyn_SendSuccess exactly once.
             this.closeFormSuccess -= TradeForm.Asyn_SendSuccess;
             this.closeFormSuccess += TradeForm.Asyn_SendSuccess;
-            // Only the exact text "买入" opens the buy path. Any other first field, including an
-            // unexpected one, falls through to the sell path.
-            if (getStr[0].Equals("买入"))
+            // A first field starting with "买入" ("买入yes"/"买入no") opens the buy path. Any other
+            // first field, including an unexpected one, falls through to the sell path.
+            if (getStr[0].StartsWith("买入"))
             {
                 isQuickTradeBuy = true;
                 isQuickTradeBuyKey = true;
