@@ -887,6 +887,7 @@ namespace Alnonex.Framework.AddIns
             functionID = esbmsg.FunctionID;
             //申购成功后处理
             DealBuyOptData(dt);
+            entrustBuyback(dt);
         }
 
         /// <summary>

@@ -282,6 +282,7 @@ namespace Alnonex.Framework.AddIns
         {
             dealT2Package(esbmsg, dt);
             DealSellOptData(dt);
+            entrustSellback(dt);
 
         }
         /// <summary>
