@@ -189,7 +189,10 @@ namespace Alnonex.Framework.AddIns
                 nupBuyAmount.Increment = buyPrice;
                 buyFloatnum = AddIns_Global_View.tradeBizUnity.getFloatnum(this.getStockText());
                 nupBuyPrice.Increment = buyFloatnum;
-
+                // The code's quote fills the name, price and five levels (quote_SendSuccess); the
+                // maximum buyable is asked again for the new code, even when the price stays.
+                quoteSuccess(GlobalData.getQuoteInfo(hsTextBox1.Text), null);
+                nupBuyPrice_ValueChanged(null, null);
             }
         }
 

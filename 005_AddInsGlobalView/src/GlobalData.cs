@@ -1431,7 +1431,7 @@ namespace AddIns_Global_View
             }
 
             IGroup group = response.GetGroup(RequestNo.H5SDK_TAG_PROD_GRP);
-            if (group == null)
+            if (group == null || group.RecordCount == 0)
                 return null;
 
             IRecord record = group.GetRecord(0);
