@@ -204,6 +204,78 @@ namespace Alnonex.Framework.AddIns
             }
         }
 
+        //交易成功后，取消按钮高亮，转到当日委托查询页面
+        private void tradeSuc(string stockCode)
+        {
+            if (IsHandleCreated && (!IsDisposed))
+            {
+                ThreadPool.QueueUserWorkItem(delegate
+                {
+                    Invoke((MethodInvoker)delegate
+                    {
+                        ChangeButtonStatus(btnbuyOp);
+                        if (autoJump())
+                        {
+
+                            if (!IsDisposed && IsHandleCreated)
+                            {
+                  
+                                ThreadPool.QueueUserWorkItem(delegate
+                                {
+                                    Invoke((MethodInvoker)delegate
+                                    {
+
+                                        btnNowDayOrder_Click(null, null);
+                                    });
+                                });
+
+                            }
+
+                        }
+
+
+                        else
+                        {
+                            if (!IsDisposed && IsHandleCreated)
+                            {
+
+                                ThreadPool.QueueUserWorkItem(delegate
+                                {
+                                    Invoke((MethodInvoker)delegate
+                                    {
+
+                                        isQuickTradeBuy = true;
+                                        tradeClear("market", stockCode, "market");
+                                        isQuickTradeBuy = false;
+
+                                    });
+                                });
+
+                            }
+                        }
+                    });
+                });
+            }
+        }
+
+        //下单按钮恢复可用
+        private void ChangeButtonStatus(hsButton button)
+        {
+            button.Enabled = true;
+        }
+
+        //下单后不清空输入（系统设置“清空输入信息”未选）时转到当日委托
+        private bool autoJump()
+        {
+            return !tradeSystemPara.isClearInfo;
+        }
+
+        //清空买入下单界面
+        private void tradeClear(string panel, string stockCode, string fundFlag)
+        {
+            clearBuyPanel();
+        }
+
         private DataRow GetSelectedRow(hsDataGridView dataGridView)
         {
             if (dataGridView.SelectedRows.Count > 0)

@@ -610,6 +610,7 @@ namespace Alnonex.Framework.AddIns
                             // either of them.
                             btnAllFresh_Click(null, null);
                             nupBuyPrice.Focus();
+                            tradeSuc(getStockText());
                             //如果是现货申购，需要弹出提示信息
                             if (functionID == 619020 && tradeSystemPara.isOperationTip)
                             {
