@@ -211,7 +211,7 @@ namespace Alnonex.Framework.AddIns
             {
                 ThreadPool.QueueUserWorkItem(delegate
                 {
-                    Invoke((MethodInvoker)delegate
+                    if (!IsDisposed && IsHandleCreated) Invoke((MethodInvoker)delegate
                     {
                         ChangeButtonStatus(btnbuyOp);
                         if (autoJump())
@@ -222,7 +222,7 @@ namespace Alnonex.Framework.AddIns
                   
                                 ThreadPool.QueueUserWorkItem(delegate
                                 {
-                                    Invoke((MethodInvoker)delegate
+                                    if (!IsDisposed && IsHandleCreated) Invoke((MethodInvoker)delegate
                                     {
 
                                         btnNowDayOrder_Click(null, null);
@@ -241,7 +241,7 @@ namespace Alnonex.Framework.AddIns
 
                                 ThreadPool.QueueUserWorkItem(delegate
                                 {
-                                    Invoke((MethodInvoker)delegate
+                                    if (!IsDisposed && IsHandleCreated) Invoke((MethodInvoker)delegate
                                     {
 
                                         isQuickTradeBuy = true;
