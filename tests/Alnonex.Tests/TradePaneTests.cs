@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Alnonex.Framework.AddIns;
+using Xunit;
+
+namespace Alnonex.Tests
+{
+    // The trading pane of aView after a trading login: what the user is told of a refused order, and
+    // the quick trade window a quote sends. (Buy and revoke are in AddInsTests.)
+    public class TradePaneTests
+    {
+        /// <summary>
+        /// A sell the trading server refuses (more than is available, sent from a ticket showing no
+        /// max sellable) comes back through dealT2Package and entrustSellback to the user as the
+        /// view's own message with the server's text.
+        /// </summary>
+        [Fact]
+        public void RefusedSellShowsTheServersReason()
+        {
+            Form host;
+            aView view = AddInsTests.OpenTradingView(out host);
+            try
+            {
+                AddInsTests.Call(view, "btnSell_Click");
+                ((Control)AddInsTests.Get(view, "hsTextBox2")).Text = "600100";
+                Control maxSell = (Control)AddInsTests.Get(view, "tbMaxAmountS");
+                // the max sellable the ticket asks for (none comes when nothing is held), then blanked
+                AddInsTests.WaitFor(() => maxSell.Text != "", 3000);
+                decimal available = maxSell.Text == "" ? 0 : Convert.ToDecimal(maxSell.Text);
+                maxSell.Text = "";
+                ((NumericUpDown)AddInsTests.Get(view, "nudSellPrice")).Value = 14.90m;
+                ((NumericUpDown)AddInsTests.Get(view, "sellAmount")).Value = available + 100;
+
+                // the texts the view writes to its status strip (sstUserInfo)
+                ToolStripItem info = (ToolStripItem)AddInsTests.Get(view, "toolStripLabelInfo");
+                List<string> status = new List<string>();
+                info.TextChanged += (o, e) => status.Add(info.Text);
+                List<string> messages = AddInsTests.Answer(DialogResult.Yes, () =>
+                {
+                    AddInsTests.Call(view, "btnSellDeal_Click");
+                    AddInsTests.WaitFor(() => status.Contains("委托失败！可用数量不足"));
+                    AddInsTests.WaitFor(() => false, 1000);
+                });
+
+                Assert.Contains("委托失败！可用数量不足", status);
+                Assert.Contains("委托失败！可用数量不足", messages);
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        /// <summary>
+        /// A buy level double-clicked on the stock info panel ("买入no,price,name" plus the code, as
+        /// UCQuoteEx sends it) opens the quick buy window, not the quick sell one.
+        /// </summary>
+        [Fact]
+        public void QuickBuyFromAQuoteOpensTheBuyWindow()
+        {
+            Form host;
+            aView view = AddInsTests.OpenTradingView(out host);
+            try
+            {
+                // the window a ticket panel is moved into while the quick trade window is open
+                List<string> opened = new List<string>();
+                EventHandler record = (o, e) =>
+                {
+                    Form window = ((Control)o).Parent as Form;
+                    if (window != null) opened.Add(window.Text);
+                };
+                ((Control)AddInsTests.Get(view, "hsPanel23Second")).ParentChanged += record;
+                ((Control)AddInsTests.Get(view, "hsPanel24Second")).ParentChanged += record;
+
+                typeof(aView).GetMethod("stockDoubleClick_SendSuccess", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(view, new object[] { "买入no,14.87,样本科技,600100", null });
+
+                Assert.Equal(new List<string> { "闪电买入" }, opened);
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+    }
+}
