@@ -15,6 +15,7 @@ using Alnonex.Framework.AddIn.WinForms;
 
 using AddIns_Global_View;
 using Alnonex.Framework.UIFrame;
+using Alnonex.Framework.EvviTor.CommonControl;
 
 namespace Alnonex.Framework.AddIns
 {
@@ -159,11 +160,13 @@ namespace Alnonex.Framework.AddIns
             // from any thread.
             if (this.IsHandleCreated && this.IsDisposed == false)
             {
-                // The text goes to the status strip (StatusTextState); the caller carries on at once.
-                StatusTextState state = new StatusTextState();
-                state.view = this;
-                state.str = str;
-                this.BeginInvoke(new MethodInvoker(state.Apply));
+                this.BeginInvoke((Action)(() =>
+                {
+                    // The message box is shown asynchronously. The caller carries on without
+                    // waiting for it to close.
+                    HSInfoException hSInfoException = new HSInfoException();
+                    hSInfoException.ShowInfoException("提示", str, MessageUtility.GetMessageInfo(), IInfoException.InfoType.Information);
+                }));
             }
 
         }

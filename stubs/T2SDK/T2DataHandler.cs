@@ -231,8 +231,9 @@ namespace Alnonex.Framework.Communication
             answers.Add(() =>
             {
                 TradingServer.Answer answer = TradingServer.Instance.Handle(functionID, fields);
-                // a refusal (a record with a non-zero error_no) comes as the reply's error number and text, no table
-                DataRow refusal = answer.EsbErrorNo == 0 && answer.Table != null && answer.Table.Columns.Contains("error_no") && answer.Table.Rows.Count > 0 ? answer.Table.Rows[0] : null;
+                // a refused order or revoke (a record with a non-zero error_no) comes as the reply's error number
+                // and text, no table, as the view's dealT2Package reads it; other replies keep their error record
+                DataRow refusal = Array.IndexOf(new[] { 619003, 619004, 619013, 619020, 619021, 619023 }, functionID) >= 0 && answer.EsbErrorNo == 0 && answer.Table != null && answer.Table.Columns.Contains("error_no") && answer.Table.Rows.Count > 0 ? answer.Table.Rows[0] : null;
                 if (refusal != null && Convert.ToString(refusal["error_no"]) != "0") { answer.EsbErrorNo = Convert.ToInt32(refusal["error_no"]); answer.EsbErrorInfo = Convert.ToString(refusal["error_info"]); }
                 reply.ErrorNo = answer.EsbErrorNo;
                 reply.ErrorInfo = answer.EsbErrorInfo;

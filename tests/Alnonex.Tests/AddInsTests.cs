@@ -78,6 +78,7 @@ namespace Alnonex.Tests
         {
             QuoteSession();
             TradingSession();
+            GlobalData.TimeKLineQuoteVisible = 0; // the view opens on the quote board, as after login
             aView view = new aView();
             host = new Form();
             // no dialog of the view may block a test: every modal window it opens is answered and closed

@@ -33,18 +33,12 @@ namespace Alnonex.Tests
                 ((NumericUpDown)AddInsTests.Get(view, "nudSellPrice")).Value = 14.90m;
                 ((NumericUpDown)AddInsTests.Get(view, "sellAmount")).Value = available + 100;
 
-                // the texts the view writes to its status strip (sstUserInfo)
-                ToolStripItem info = (ToolStripItem)AddInsTests.Get(view, "toolStripLabelInfo");
-                List<string> status = new List<string>();
-                info.TextChanged += (o, e) => status.Add(info.Text);
                 List<string> messages = AddInsTests.Answer(DialogResult.Yes, () =>
                 {
                     AddInsTests.Call(view, "btnSellDeal_Click");
-                    AddInsTests.WaitFor(() => status.Contains("委托失败！可用数量不足"));
-                    AddInsTests.WaitFor(() => false, 1000);
+                    AddInsTests.WaitFor(() => false, 2000);
                 });
 
-                Assert.Contains("委托失败！可用数量不足", status);
                 Assert.Contains("委托失败！可用数量不足", messages);
             }
             finally
