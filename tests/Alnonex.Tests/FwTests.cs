@@ -51,7 +51,7 @@ namespace Alnonex.Tests
             mainForm.LoadToolStripItems();
             FormLogin login = Program.CreateLogin(container);
             IntPtr handle = login.Handle;
-            GlobalData.initAviewOK.Reset();
+            GlobalData.initAviewOK = new AutoResetEvent(false); // its own: a login of an earlier test may still wait on the last one
             // FormLogin raises ReInitPart on a worker thread once the quote data is in
             EventHandler reInitPart = (EventHandler)Field(login, "ReInitPart");
             ThreadPool.QueueUserWorkItem(o => reInitPart(null, null));
