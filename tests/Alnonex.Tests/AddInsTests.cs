@@ -96,6 +96,13 @@ namespace Alnonex.Tests
 
         }
 
+        /// <summary>Closes the view's window once the replies still under way have come back to it.</summary>
+        internal static void CloseView(Form host)
+        {
+            WaitFor(() => false, 1000);
+            host.Close();
+        }
+
         /// <summary>
         /// A product of the trading stand-in (its product list, 619000) and its lower price limit: a buy at
         /// that price is accepted and stays below the last price, so the order stays open.
@@ -177,7 +184,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                CloseView(host);
             }
         }
 
@@ -214,7 +221,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                CloseView(host);
             }
         }
 
@@ -243,7 +250,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                CloseView(host);
                 TradingSession();
             }
         }
@@ -314,7 +321,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                CloseView(host);
             }
         }
 
@@ -347,7 +354,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                CloseView(host);
             }
         }
     }

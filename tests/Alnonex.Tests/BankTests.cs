@@ -69,7 +69,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                AddInsTests.CloseView(host);
             }
         }
 
@@ -96,7 +96,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                AddInsTests.CloseView(host);
             }
         }
 
@@ -132,7 +132,7 @@ namespace Alnonex.Tests
             {
                 GlobalData.T2.GetDataTable(new List<string> { "client_id", "password", "fund_account", "password_type", "new_password" },
                     new List<object> { "100002", "333333", "100002", "2", "222222" }, 331101, 5000);
-                host.Close();
+                AddInsTests.CloseView(host);
                 TradingSession();
             }
         }

@@ -73,7 +73,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                AddInsTests.CloseView(host);
             }
         }
 
@@ -106,7 +106,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                AddInsTests.CloseView(host);
             }
         }
 
@@ -149,7 +149,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                AddInsTests.CloseView(host);
             }
         }
 
@@ -180,7 +180,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                AddInsTests.CloseView(host);
             }
         }
     }

@@ -48,7 +48,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                AddInsTests.CloseView(host);
             }
         }
     }

@@ -63,7 +63,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                AddInsTests.CloseView(host);
             }
         }
 
@@ -90,7 +90,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                AddInsTests.CloseView(host);
             }
         }
 
@@ -124,7 +124,7 @@ namespace Alnonex.Tests
             finally
             {
                 fill.Dispose();
-                host.Close();
+                AddInsTests.CloseView(host);
             }
         }
     }

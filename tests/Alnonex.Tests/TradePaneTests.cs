@@ -25,13 +25,12 @@ namespace Alnonex.Tests
             {
                 AddInsTests.Call(view, "btnSell_Click");
                 ((Control)AddInsTests.Get(view, "hsTextBox2")).Text = "600100";
+                // more than any account holds; the ticket's max sellable is blanked, so that only the server checks it
                 Control maxSell = (Control)AddInsTests.Get(view, "tbMaxAmountS");
-                // the max sellable the ticket asks for (none comes when nothing is held), then blanked
                 AddInsTests.WaitFor(() => maxSell.Text != "", 3000);
-                decimal available = maxSell.Text == "" ? 0 : Convert.ToDecimal(maxSell.Text);
                 maxSell.Text = "";
                 ((NumericUpDown)AddInsTests.Get(view, "nudSellPrice")).Value = 14.90m;
-                ((NumericUpDown)AddInsTests.Get(view, "sellAmount")).Value = available + 100;
+                ((NumericUpDown)AddInsTests.Get(view, "sellAmount")).Value = 1000000;
 
                 List<string> messages = AddInsTests.Answer(DialogResult.Yes, () =>
                 {
@@ -43,7 +42,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                AddInsTests.CloseView(host);
             }
         }
 
@@ -75,7 +74,7 @@ namespace Alnonex.Tests
             }
             finally
             {
-                host.Close();
+                AddInsTests.CloseView(host);
             }
         }
     }
