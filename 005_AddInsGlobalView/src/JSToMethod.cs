@@ -131,6 +131,7 @@ namespace AddIns_Global_View
         public string Lineinfo = "当前行数：";
         public string Nameinfo = "当前文件名：";
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] // one writer at a time: the quote threads log too
         public  void WriteLogFile()
         {
             /*******写入文件*********/
@@ -167,6 +168,7 @@ namespace AddIns_Global_View
             }
         }
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public  void WriteLogFile(string input)
         {
             /*******写入文件*********/
