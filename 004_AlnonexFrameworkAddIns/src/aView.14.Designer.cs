@@ -202,6 +202,11 @@ namespace Alnonex.Framework.AddIns
                 lbStockName.Text = nameMostLeng(getOtcName(stockCode));
                 btnbuyOp.Enabled = true;
             }
+            else
+            {
+                // The other tickets take their name from the code's quote (quote_SendSuccess).
+                quoteSuccess(GlobalData.getQuoteInfo(stockCode), null);
+            }
         }
 
         //交易成功后，取消按钮高亮，转到当日委托查询页面
