@@ -42,7 +42,7 @@ namespace Alnonex.Tests
         public void QuoteOnlyLogin_LoadsTheStartPartAfterTheLoginAndShowsItWithoutTrading()
         {
             // the quote session that the login has made by then (aView subscribes its quotes)
-            typeof(AddInsTests).GetMethod("QuoteSession", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            AddInsTests.QuoteSession();
             GlobalData.aViewInitCount = 0; // as at the program's start
             GlobalData.account = ""; // "浏览行情": no trading account
             IoCContainer container = Program.CreateContainer();

@@ -39,7 +39,7 @@ namespace Alnonex.Tests
         [Fact]
         public void TheBoardsTabsAreTheSupportedMarketsAndTheOwnListIsTheStoredOne()
         {
-            QuoteTests.QuoteSession();
+            QuoteLogin.Open();
             // the code lists of both markets of h5sdk.xml (0x101 上海, 0x102 深圳), as the login reads them
             GlobalData.insertStockInit(GlobalData.getStockInitInformationList(new List<int> { 0x101, 0x102 }));
             Assert.All(GlobalData.codeTypeCNameList.Keys, key => Assert.StartsWith(GlobalData.MarketType + ".", key));
@@ -66,7 +66,7 @@ namespace Alnonex.Tests
         [Fact]
         public void ALaterPushMovesWhatTheBoardShows()
         {
-            QuoteTests.QuoteSession();
+            QuoteLogin.Open();
             using (Form form = new Form { Size = new Size(900, 300) })
             {
                 QuotePanel board = new QuotePanel { Dock = DockStyle.Fill };

@@ -21,11 +21,6 @@ namespace Alnonex.Tests
     /// </summary>
     public class QuoteTests
     {
-        internal static void QuoteSession()
-        {
-            QuoteLogin.Open();
-        }
-
         /// <summary>Runs the window's messages until the condition holds (or 10 s pass).</summary>
         private static bool Pump(Func<bool> done)
         {
@@ -47,7 +42,7 @@ namespace Alnonex.Tests
         [Fact]
         public void KLineChartShowsTheRangeOfTheDaysBarsAndSwitchesToWeeks()
         {
-            QuoteSession();
+            QuoteLogin.Open();
             string code = QuoteLogin.AStock();
             List<Kline> days = GlobalData.getKLineInfo(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_DAY);
             using (Form form = new Form { Size = new Size(900, 650) })
@@ -78,7 +73,7 @@ namespace Alnonex.Tests
         [Fact]
         public void KLineChartTakesThePushedDayVolumeInShares()
         {
-            QuoteSession();
+            QuoteLogin.Open();
             string code = QuoteLogin.AStock();
             List<Kline> days = GlobalData.getKLineInfo(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_DAY);
             using (Form form = new Form { Size = new Size(900, 650) })
@@ -108,7 +103,7 @@ namespace Alnonex.Tests
         [Fact]
         public void TimeLineChartAveragePriceAndVolumeFollowTheMinuteBars()
         {
-            QuoteSession();
+            QuoteLogin.Open();
             string code = QuoteLogin.AStock();
             List<TrendUnit> minutes = GlobalData.getTrendUnitInfo(code, "XSHG");
             Assert.True(minutes.Count > 1);
@@ -162,7 +157,7 @@ namespace Alnonex.Tests
         [Fact]
         public void QuoteBoardSortsByTheClickedColumnAndPages()
         {
-            QuoteSession();
+            QuoteLogin.Open();
             string price = tradeBizUnity.getQuoteName("XIANJIAItemName");
             using (Form form = new Form { Size = new Size(900, 150) })
             {
@@ -200,7 +195,7 @@ namespace Alnonex.Tests
         [Fact]
         public void StockInfoPanelShowsTheFiveLevelsAndTheDeals()
         {
-            QuoteSession();
+            QuoteLogin.Open();
             string code = QuoteLogin.AStock();
             QuoteData quote = GlobalData.getQuoteInfo(code);
             using (Form form = new Form { Size = new Size(1000, 700) })
@@ -239,7 +234,7 @@ namespace Alnonex.Tests
         [Fact]
         public void KLineChartShowsTheChosenIndicatorWithTheAdjustedPeriods()
         {
-            QuoteSession();
+            QuoteLogin.Open();
             string code = QuoteLogin.AStock();
             using (Form form = new Form { Size = new Size(900, 650) })
             {
@@ -288,7 +283,7 @@ namespace Alnonex.Tests
         [Fact]
         public void QuoteBoardOwnStockListTakesAndDropsTheSelectedStock()
         {
-            QuoteSession();
+            QuoteLogin.Open();
             SQLiteDataHandler database = new SQLiteDataHandler("Quotation.db3", "");
             Func<List<string>> stored = () => database.ExecuteDataTable("Select 代码 From OptionalStocks").Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])).ToList();
             List<string> before = stored();
