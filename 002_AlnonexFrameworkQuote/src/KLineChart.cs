@@ -660,7 +660,13 @@ namespace Alnonex.Framework.Quote
         //将主推K线数据加入K线数据并且绘制出来
         private void AsynKLine_Success(List<Kline> Send)
         {
-            if (this.InvokeRequired) { if (this.IsHandleCreated && !this.IsDisposed) this.BeginInvoke(new Action<List<Kline>>(AsynKLine_Success), Send); return; } // answers come on a pool thread
+            // answers come on a pool thread
+            if (this.InvokeRequired)
+            {
+                if (this.IsHandleCreated && !this.IsDisposed)
+                    this.BeginInvoke(new Action<List<Kline>>(AsynKLine_Success), Send);
+                return;
+            }
             List<Kline> kLines1 = Send;
             int len = kLines1.Count;
             kLines.Clear();
@@ -704,7 +710,13 @@ namespace Alnonex.Framework.Quote
         /// <param name="Send"></param>
         private void AsynKLineChange_Success(List<Kline> Send)
         {
-            if (this.InvokeRequired) { if (this.IsHandleCreated && !this.IsDisposed) this.BeginInvoke(new Action<List<Kline>>(AsynKLineChange_Success), Send); return; } // answers come on a pool thread
+            // answers come on a pool thread
+            if (this.InvokeRequired)
+            {
+                if (this.IsHandleCreated && !this.IsDisposed)
+                    this.BeginInvoke(new Action<List<Kline>>(AsynKLineChange_Success), Send);
+                return;
+            }
             List<Kline> kLines1 = Send;
             // With no data for the new period, the period goes back to the previous one and the
             // previous chart stays in place.

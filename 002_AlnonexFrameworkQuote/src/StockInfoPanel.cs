@@ -406,7 +406,13 @@ namespace Alnonex.Framework.Quote
         /// <param name="sender"></param>
         private void AsynStockInfo_Success(List<QuoteData> sender)
         {
-            if (this.InvokeRequired) { if (this.IsHandleCreated && !this.IsDisposed) this.BeginInvoke(new Action<List<QuoteData>>(AsynStockInfo_Success), sender); return; } // answers come on a pool thread
+            // answers come on a pool thread
+            if (this.InvokeRequired)
+            {
+                if (this.IsHandleCreated && !this.IsDisposed)
+                    this.BeginInvoke(new Action<List<QuoteData>>(AsynStockInfo_Success), sender);
+                return;
+            }
             // refresh_lock keeps the drawing methods from reading fields while they are half
             // updated.
             lock (refresh_lock)

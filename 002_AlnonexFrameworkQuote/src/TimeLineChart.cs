@@ -729,7 +729,13 @@ namespace Alnonex.Framework.Quote
 
         private void AnsyTime_Success(List<TrendUnitEx> sender)
         {
-            if (this.InvokeRequired) { if (this.IsHandleCreated && !this.IsDisposed) this.BeginInvoke(new Action<List<TrendUnitEx>>(AnsyTime_Success), sender); return; } // answers come on a pool thread
+            // answers come on a pool thread
+            if (this.InvokeRequired)
+            {
+                if (this.IsHandleCreated && !this.IsDisposed)
+                    this.BeginInvoke(new Action<List<TrendUnitEx>>(AnsyTime_Success), sender);
+                return;
+            }
                lock (refresh_lock)
             {
                 InitStockInfo();

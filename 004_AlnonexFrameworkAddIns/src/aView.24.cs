@@ -150,7 +150,11 @@ namespace Alnonex.Framework.AddIns
             GlobalData.splitterDistance = ucQuoteEx1.hsSplitContainer1.SplitterDistance;
             // the main window's place, where the quote pop-ups are put (maximize and restore resize the view)
             Form mainForm = this.FindForm();
-            if (mainForm != null) { GlobalData.mainFormLocaX = mainForm.Location.X; GlobalData.mainFormLocaY = mainForm.Location.Y; }
+            if (mainForm != null)
+            {
+                GlobalData.mainFormLocaX = mainForm.Location.X;
+                GlobalData.mainFormLocaY = mainForm.Location.Y;
+            }
         }
 
         private void sstUserInfo(string str)

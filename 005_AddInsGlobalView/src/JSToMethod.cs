@@ -7,6 +7,7 @@ using System.IO;
 using Alnonex.Framework.Communication;
 using System.Windows.Forms;
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 using Alnonex.Framework.EvviTor;
 
 
@@ -131,7 +132,8 @@ namespace AddIns_Global_View
         public string Lineinfo = "当前行数：";
         public string Nameinfo = "当前文件名：";
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] // one writer at a time: the quote threads log too
+        // one writer at a time: the quote threads log too
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public  void WriteLogFile()
         {
             /*******写入文件*********/
@@ -168,7 +170,7 @@ namespace AddIns_Global_View
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public  void WriteLogFile(string input)
         {
             /*******写入文件*********/
