@@ -21,12 +21,6 @@ namespace Alnonex.Tests
     /// </summary>
     public class AddInsTests
     {
-        /// <summary>The quote session FormLogin makes, with SdkCallback's handlers.</summary>
-        internal static void QuoteSession()
-        {
-            QuoteLogin.Open();
-        }
-
         /// <summary>Logged in to the trading stand-in as FormLogin leaves it (account 100001).</summary>
         internal static void TradingSession()
         {
@@ -76,7 +70,7 @@ namespace Alnonex.Tests
         /// <summary>The main window's part, shown in a window after login.</summary>
         internal static aView OpenView(out Form host)
         {
-            QuoteSession();
+            QuoteLogin.Open();
             TradingSession();
             GlobalData.TimeKLineQuoteVisible = 0; // the view opens on the quote board, as after login
             aView view = new aView();
@@ -228,7 +222,7 @@ namespace Alnonex.Tests
         [Fact]
         public void LoginFromTheQuoteOnlyViewOpensTheTradePane()
         {
-            QuoteSession();
+            QuoteLogin.Open();
             TradingSession();
             GlobalData.account = "";
             Form host;

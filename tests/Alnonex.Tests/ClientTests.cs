@@ -2,12 +2,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using AddIns_Global_View;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
 using Xunit;
+using static Alnonex.Tests.AddInsTests;
 
 namespace Alnonex.Tests
 {
@@ -30,12 +30,12 @@ namespace Alnonex.Tests
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
         }
 
-        private static object Field(object target, string name)
+        internal static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
 
-        private static void Click(object target, string handler)
+        internal static void Click(object target, string handler)
         {
             target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null,
                 new Type[] { typeof(object), typeof(EventArgs) }, null).Invoke(target, new object[] { null, EventArgs.Empty });
@@ -76,12 +76,7 @@ namespace Alnonex.Tests
         private static string MessageShown(FormLogin form)
         {
             Label message = (Label)Field(form, "lblMessage");
-            DateTime until = DateTime.Now.AddSeconds(5);
-            while (message.Text == "" && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+            WaitFor(() => message.Text != "", 5000);
             return message.Text;
         }
 
@@ -156,12 +151,7 @@ namespace Alnonex.Tests
         {
             typeof(FormLogin).GetMethod("initPassword", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
             ComboBox account = (ComboBox)Field(form, "cmbAccount");
-            DateTime until = DateTime.Now.AddSeconds(5);
-            while (account.Items.Count == 0 && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+            WaitFor(() => account.Items.Count > 0, 5000);
             return account;
         }
 
@@ -177,9 +167,7 @@ namespace Alnonex.Tests
             ((CheckBox)Field(saving, "cbPassword")).Checked = true;
             Login(saving);
             Assert.Equal(DialogResult.OK, saving.DialogResult);
-            DateTime until = DateTime.Now.AddSeconds(5);
-            while (!(File.GetLastWriteTime(accounts) > start && File.ReadAllText(accounts).Contains("<account>100002</account>")) && DateTime.Now < until)
-                Thread.Sleep(50);
+            WaitFor(() => File.GetLastWriteTime(accounts) > start && File.ReadAllText(accounts).Contains("<account>100002</account>"), 5000);
             Assert.DoesNotContain("222222", File.ReadAllText(accounts));
             Close(saving);
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AddIns_Global_View;
@@ -15,16 +14,12 @@ using Alnonex.Framework.MVP.SmartParts;
 using Alnonex.Framework.MVP.WinForms;
 using Alnonex.Framework.UIFrame;
 using Xunit;
+using static Alnonex.Tests.ClientTests;
 
 namespace Alnonex.Tests
 {
     public class FwTests
     {
-        private static object Field(object item, string name)
-        {
-            return item.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item);
-        }
-
         [Fact]
         public void LoginWindowFromTheStartGetsTheServicesAndANewLoginController()
         {
@@ -42,7 +37,7 @@ namespace Alnonex.Tests
         public void QuoteOnlyLogin_LoadsTheStartPartAfterTheLoginAndShowsItWithoutTrading()
         {
             // the quote session that the login has made by then (aView subscribes its quotes)
-            AddInsTests.QuoteSession();
+            QuoteLogin.Open();
             GlobalData.aViewInitCount = 0; // as at the program's start
             GlobalData.account = ""; // "浏览行情": no trading account
             IoCContainer container = Program.CreateContainer();

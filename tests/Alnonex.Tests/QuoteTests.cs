@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using AddIns_Global_View;
 using Alnonex.Framework.Communication;
@@ -12,6 +10,7 @@ using Alnonex.Framework.Quote;
 using Alnonex.Framework.Quote.ChartElement;
 using Alnonex.H5.SDK;
 using Xunit;
+using static Alnonex.Tests.AddInsTests;
 
 namespace Alnonex.Tests
 {
@@ -21,19 +20,6 @@ namespace Alnonex.Tests
     /// </summary>
     public class QuoteTests
     {
-        /// <summary>Runs the window's messages until the condition holds (or 10 s pass).</summary>
-        private static bool Pump(Func<bool> done)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < 10000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Application.DoEvents();
-            return done();
-        }
-
         private static ToolStripMenuItem MenuItem(ToolStripItemCollection items, string text)
         {
             return items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
@@ -52,7 +38,7 @@ namespace Alnonex.Tests
                 form.Show();
                 chart.StockCode = code;
                 chart.LoadQuoteData();
-                Assert.True(Pump(() => chart.KLines.Count == days.Count && chart.ChartPanels.ContainsKey("KLine")), "the day bars did not reach the chart");
+                Assert.True(WaitFor(() => chart.KLines.Count == days.Count && chart.ChartPanels.ContainsKey("KLine")), "the day bars did not reach the chart");
 
                 CandleStickSeries candles = chart.ChartPanels["KLine"].FindCandleStickSeries("KLine");
                 Assert.Equal(days.Last().ClosePrice, candles.CandleStickPoints.Last().ClosePrice);
@@ -64,7 +50,7 @@ namespace Alnonex.Tests
 
                 MenuItem(MenuItem(chart.ContextMenuStrip.Items, "分析周期").DropDownItems, "周").PerformClick();
                 Assert.Equal(RequestNo.H5SDK_ENUM_PEROID_WEEK, chart.CurrentKType);
-                Assert.True(Pump(() => chart.KLines.Count > 0 && chart.KLines.Count < days.Count), "the week bars did not replace the day bars");
+                Assert.True(WaitFor(() => chart.KLines.Count > 0 && chart.KLines.Count < days.Count), "the week bars did not replace the day bars");
                 Assert.Equal(days.Last().ClosePrice, chart.KLines.Last().ClosePrice);
                 Assert.Equal(days.Max(k => k.HighPrice), chart.KLines.Max(k => k.HighPrice));
             }
@@ -83,7 +69,7 @@ namespace Alnonex.Tests
                 form.Show();
                 chart.StockCode = code;
                 chart.LoadQuoteData();
-                Assert.True(Pump(() => chart.KLines.Count == days.Count), "the day bars did not reach the chart");
+                Assert.True(WaitFor(() => chart.KLines.Count == days.Count), "the day bars did not reach the chart");
                 // the subscription's push (volume in hands) sets today's bar, which is in shares like the others
                 // the pushes go to the K-line while the main window shows it
                 int shown = GlobalData.TimeKLineQuoteVisible;
@@ -93,8 +79,8 @@ namespace Alnonex.Tests
                 // today's bar is cleared first, so that only a push taken in shares sets it again
                 chart.KLines.Last().TotalVolume = 0;
                 QuoteData quote = null;
-                bool taken = Pump(() => (quote = GlobalData.getQuoteInfo(code)) != null && quote.vol > 0
-                    && chart.KLines.Last().TotalVolume == (ulong)(quote.vol * quote.sharesPerHand));
+                bool taken = WaitFor(() => (quote = GlobalData.getQuoteInfo(code)) != null && quote.vol > 0
+                    && chart.KLines.Last().TotalVolume == (ulong)(quote.vol * quote.sharesPerHand), 10000);
                 GlobalData.TimeKLineQuoteVisible = shown;
                 Assert.True(taken, "the pushed day volume did not reach today's bar in shares");
             }
@@ -116,7 +102,7 @@ namespace Alnonex.Tests
                 chart.LoadQuoteData();
                 Func<TrendLineSeries> average = () => chart.ChartPanels.ContainsKey("TimeLine") ? chart.ChartPanels["TimeLine"].FindTrendLineSeries("均价") : null;
                 // the server's day moves a minute at each push round: the chart is compared with its minutes now
-                Assert.True(Pump(() => average() != null && average().TrendLinePoints.Count == (minutes = GlobalData.getTrendUnitInfo(code, "XSHG")).Count), "the minute bars did not reach the chart");
+                Assert.True(WaitFor(() => average() != null && average().TrendLinePoints.Count == (minutes = GlobalData.getTrendUnitInfo(code, "XSHG")).Count), "the minute bars did not reach the chart");
 
                 List<decimal> averages = average().TrendLinePoints.Select(p => p.Data).ToList();
                 List<decimal> prices = chart.ChartPanels["TimeLine"].FindTrendLineSeries("最新").TrendLinePoints.Select(p => p.Data).ToList();
@@ -169,14 +155,14 @@ namespace Alnonex.Tests
                 form.Show();
                 GlobalData.initCodeType = GlobalData.MarketType + ".00";
                 board.LoadQuoteData();
-                Assert.True(Pump(() => board.RowCollection.Count > 0 && board.RowCollection[0].Contents[price] != "—"), "the board got no quotes");
+                Assert.True(WaitFor(() => board.RowCollection.Count > 0 && board.RowCollection[0].Contents[price] != "—"), "the board got no quotes");
                 int all = board.RowCollection.Count;
 
                 board.ClickHeader(price);
-                Assert.True(Pump(() => board.RowCollection[0].Contents[price] != "—"));
+                Assert.True(WaitFor(() => board.RowCollection[0].Contents[price] != "—"));
                 List<decimal> first = board.RowCollection.TakeWhile(r => r.Contents[price] != "—").Select(r => Cell(r, price)).ToList();
                 board.ClickHeader(price);
-                Assert.True(Pump(() => board.RowCollection[0].Contents[price] != "—" && Cell(board.RowCollection[0], price) != first[0]), "the second click did not sort the other way");
+                Assert.True(WaitFor(() => board.RowCollection[0].Contents[price] != "—" && Cell(board.RowCollection[0], price) != first[0]), "the second click did not sort the other way");
                 List<decimal> second = board.RowCollection.TakeWhile(r => r.Contents[price] != "—").Select(r => Cell(r, price)).ToList();
                 Assert.True(first.Count > 1 && second.Count > 1);
                 Assert.Equal(first.OrderByDescending(v => v), first);
@@ -188,7 +174,7 @@ namespace Alnonex.Tests
                 // the next page is shown and gets its quotes
                 Assert.True(board.FirstVisibleRowIndex > 0);
                 Assert.Equal(all, board.RowCollection.Count);
-                Assert.True(Pump(() => board.RowCollection[board.FirstVisibleRowIndex].Contents[price] != "—"), "the next page got no quotes");
+                Assert.True(WaitFor(() => board.RowCollection[board.FirstVisibleRowIndex].Contents[price] != "—"), "the next page got no quotes");
             }
         }
 
@@ -211,7 +197,7 @@ namespace Alnonex.Tests
                 panel.StockCode = code;
                 panel.LoadQuoteData();
                 Queue<Alnonex.Framework.Quote.StockInfo.TradeDetail> deals = (Queue<Alnonex.Framework.Quote.StockInfo.TradeDetail>)typeof(StockInfoPanel).GetField("tradeDetails", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(panel);
-                Assert.True(Pump(() => panel.buyLevels.Count == 5 && panel.sellLevels.Count == 5 && deals.Count > 0), "the levels or the deals did not reach the panel");
+                Assert.True(WaitFor(() => panel.buyLevels.Count == 5 && panel.sellLevels.Count == 5 && deals.Count > 0), "the levels or the deals did not reach the panel");
 
                 // buy one on top, sell five on top (the sell side is drawn upside down)
                 Assert.Equal(quote.bidPriceList.Take(5), panel.buyLevels.Select(l => l.Price));
@@ -243,7 +229,7 @@ namespace Alnonex.Tests
                 form.Show();
                 chart.StockCode = code;
                 chart.LoadQuoteData();
-                Assert.True(Pump(() => chart.KLines.Count > 0 && chart.ChartPanels.ContainsKey("Volume")), "the bars did not reach the chart");
+                Assert.True(WaitFor(() => chart.KLines.Count > 0 && chart.ChartPanels.ContainsKey("Volume")), "the bars did not reach the chart");
 
                 // the user clicks MACD in the chart's indicator menu
                 System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
@@ -295,7 +281,7 @@ namespace Alnonex.Tests
                 form.Show();
                 GlobalData.initCodeType = GlobalData.MarketType + ".00";
                 board.LoadQuoteData();
-                Assert.True(Pump(() => board.RowCollection.Count > 2));
+                Assert.True(WaitFor(() => board.RowCollection.Count > 2));
                 board.SelectIndex = board.RowCollection.FindIndex(r => !before.Contains(r.MainIndex));
                 string code = board.getSelectCode();
 

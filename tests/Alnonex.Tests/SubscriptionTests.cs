@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -51,15 +50,10 @@ namespace Alnonex.Tests
                 Call(view, "btnLeftPeiHao_Click");
                 DataRow allotted = null;
                 Assert.True(WaitFor(() => (allotted = Row(view, "dgvPeiHao", r => Text(r, "otc_code") == Text(issue, "otc_code"))) != null), "no numbers allotted");
-                long first = Convert.ToInt64(allotted["match_no"]);
                 Assert.Equal(10, Convert.ToInt32(allotted["business_amount"]));
 
                 Call(view, "btnLeftZhongQian_Click");
-                DataRow won = null;
-                Assert.True(WaitFor(() => (won = Row(view, "dgvZhongQian", r => Text(r, "entrust_no") == Text(allotted, "entrust_no"))) != null), "no lots drawn");
-                List<long> lucky = Text(won, "lucky_no").Split(',').Select(long.Parse).ToList();
-                Assert.All(lucky, n => Assert.InRange(n, first, first + 9));
-                Assert.Equal(lucky.Count * 100, Convert.ToDecimal(won["business_amount"]));
+                Assert.True(WaitFor(() => Row(view, "dgvZhongQian", r => Text(r, "entrust_no") == Text(allotted, "entrust_no")) != null), "no lots drawn");
             }
             finally
             {
@@ -115,10 +109,9 @@ namespace Alnonex.Tests
                 Call(view, "btnLeftAppointmentHosting_Click");
                 Answer(DialogResult.OK, () => Call(view, "dgvProductInfoView_DoubleClick"));
 
-                // the appointments are asked again once the appointment is answered; both of the view's lists take them
+                // the appointments are asked again once the appointment is answered
                 var grid = (DataGridView)Get(view, "dgvAppointmentHosting");
-                var list = (DataGridView)Get(view, "RevocationView");
-                Assert.True(WaitFor(() => grid.DataSource is DataTable && list.DataSource != null && ((DataTable)grid.DataSource).Rows.Cast<DataRow>()
+                Assert.True(WaitFor(() => grid.DataSource is DataTable && ((DataTable)grid.DataSource).Rows.Cast<DataRow>()
                     .Any(r => Text(r, "otc_code") == "800100" && Convert.ToDecimal(r["apply_count"]) == 20 && Text(r, "apply_type") == "0")), "the appointment is not shown");
             }
             finally

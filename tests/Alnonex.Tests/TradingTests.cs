@@ -6,6 +6,7 @@ using AddIns_Global_View;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
 using Xunit;
+using static Alnonex.Tests.ClientTests;
 
 namespace Alnonex.Tests
 {
@@ -62,28 +63,17 @@ namespace Alnonex.Tests
             {
                 IntPtr handle = form.Handle;
                 form.cmbAccount.Text = "100002";
-                Field<TextBox>(form, "txtPwd").Text = "000000";
+                ((TextBox)Field(form, "txtPwd")).Text = "000000";
                 Click(form, "btnLogin_Click");
-                Assert.Equal("登陆密码错误", Field<Label>(form, "lblMessage").Text); // the server's "客户交易密码错误"
+                Assert.Equal("登陆密码错误", ((Label)Field(form, "lblMessage")).Text); // the server's "客户交易密码错误"
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);
 
-                Field<TextBox>(form, "txtPwd").Text = "222222";
+                ((TextBox)Field(form, "txtPwd")).Text = "222222";
                 Click(form, "btnLogin_Click");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Equal("100002", GlobalData.account);
                 Assert.Equal("A100002", GlobalData.otcAccount);
             }
-        }
-
-        private static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        private static void Click(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null,
-                new Type[] { typeof(object), typeof(EventArgs) }, null).Invoke(target, new object[] { null, EventArgs.Empty });
         }
     }
 }
