@@ -238,7 +238,7 @@ namespace Alnonex.Framework.AddIns
 
                     DataTable data = dt.Copy();
                     // An empty reply clears the box; a refusal is shown.
-                    if (data.Rows.Count > 0 && data.Columns.Contains("error_info"))
+                    if (data.Rows.Count > 0 && data.Columns.Contains("error_no") && Convert.ToString(data.Rows[0]["error_no"]) != "0")
                         showTip("获取转账余额失败！" + data.Rows[0]["error_info"]);
                     else if (data.Rows.Count > 0)
                         hsTextBox4.Text = Convert.ToDecimal(data.Rows[0]["bank_money"]).ToString();

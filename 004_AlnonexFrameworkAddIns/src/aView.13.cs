@@ -108,11 +108,11 @@ namespace Alnonex.Framework.AddIns
             {
                 ThreadPool.QueueUserWorkItem(no =>
                 {
-                    if (dt != null && dt.Rows.Count > 0 && Convert.ToString(dt.Rows[0]["error_no"]) != "0")
+                    if (dt != null && dt.Rows.Count > 0 && dt.Columns.Contains("error_no") && Convert.ToString(dt.Rows[0]["error_no"]) != "0")
                         showTip("出入金失败！" + dt.Rows[0]["error_info"]);
                     else
                     showTip("银证转入（hk）请求已接受！");
-                    btnAllFresh_Click(null, null);
+                    BeginInvoke(new Action(() => btnAllFresh_Click(null, null)));
                 });
             }
 
@@ -186,11 +186,11 @@ namespace Alnonex.Framework.AddIns
                 // same panel as a transfer-in.
                 ThreadPool.QueueUserWorkItem(no =>
                 {
-                    if (dt != null && dt.Rows.Count > 0 && Convert.ToString(dt.Rows[0]["error_no"]) != "0")
+                    if (dt != null && dt.Rows.Count > 0 && dt.Columns.Contains("error_no") && Convert.ToString(dt.Rows[0]["error_no"]) != "0")
                         showTip("出入金撤单失败！" + dt.Rows[0]["error_info"]);
                     else
                     showTip("银证转入（hk）撤销已接受！");
-                    btnAllFresh_Click(null, null);
+                    BeginInvoke(new Action(() => btnAllFresh_Click(null, null)));
                 });
             }
 
@@ -307,11 +307,11 @@ namespace Alnonex.Framework.AddIns
             {
                 ThreadPool.QueueUserWorkItem(no =>
                 {
-                    if (dt != null && dt.Rows.Count > 0 && Convert.ToString(dt.Rows[0]["error_no"]) != "0")
+                    if (dt != null && dt.Rows.Count > 0 && dt.Columns.Contains("error_no") && Convert.ToString(dt.Rows[0]["error_no"]) != "0")
                         showTip((payMentTrade.Equals("in") ? "入金失败！" : "出金失败！") + dt.Rows[0]["error_info"]);
                     else
                     showTip("银证转入（bf）请求已接受！");
-                    btnAllFresh_Click(null, null);
+                    BeginInvoke(new Action(() => btnAllFresh_Click(null, null)));
                 });
             }
         }
