@@ -234,6 +234,9 @@ namespace Alnonex.Framework.Quote
                             new Size(chartPanel.WorkSpace.Width + chartPanel.RightSpace, chartPanel.WorkSpace.Height));
                     if (!rect.Contains(e.Location))
                         continue;
+                    // The indicator menu strip draws no series, so it takes no drop.
+                    if (chartPanel.PanelName == "IndicatorMenu")
+                        continue;
 
                     //清除图形序列所在窗口,并把图形序列移动到当前窗口中
 
@@ -594,6 +597,9 @@ namespace Alnonex.Framework.Quote
         {
 
             isMouseDown = true;
+            // Only the press that picks a series drops it on mouse-up, so a pick left from an
+            // earlier click is let go here.
+            selectedObject = null;
 
             var pair = GetCrossCurvePoint();
             //记录鼠标按下时的位置

@@ -280,6 +280,69 @@ namespace Alnonex.Tests
         }
 
 
+        /// <summary>The K-line chart with the mouse of a user: the pointer is put where the chart reads it.</summary>
+        private class Chart : KLineChart
+        {
+            public void Drag(Point from, Point to)
+            {
+                Cursor.Position = PointToScreen(from);
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+                Cursor.Position = PointToScreen(to);
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+            }
+
+            /// <summary>A point on the candle in the middle of the K-line panel.</summary>
+            public Point OnACandle()
+            {
+                Rectangle space = ChartPanels["KLine"].WorkSpace;
+                Point point = new Point(space.Left + space.Width / 2, space.Top + 1);
+                Cursor.Position = PointToScreen(point);
+                Kline bar = KLines[(int)typeof(KLineChart).GetProperty("CrossCurveIndex", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(this)];
+                return new Point(point.X, (int)CoordinateValueToPanelValue(ChartPanels["KLine"], (bar.HighPrice + bar.LowPrice) / 2));
+            }
+        }
+
+        [Fact]
+        public void KLineChartMovesTheCandlesOnlyWhenTheyAreDraggedOntoAnotherPanel()
+        {
+            QuoteLogin.Open();
+            using (Form form = new Form { Size = new Size(900, 650) })
+            {
+                Chart chart = new Chart { Dock = DockStyle.Fill };
+                form.Controls.Add(chart);
+                form.Show();
+                chart.StockCode = QuoteLogin.AStock();
+                chart.LoadQuoteData();
+                Assert.True(Pump(() => chart.KLines.Count > 0 && chart.ChartPanels.ContainsKey("Volume")), "the bars did not reach the chart");
+                CandleStickSeries candles = chart.ChartPanels["KLine"].FindCandleStickSeries("KLine");
+                Point candle = chart.OnACandle();
+                System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                UseMenuItem macd = ((List<UseMenuItem>)typeof(KLineChart).GetField("indicatorMenuItems", hidden).GetValue(chart)).First(item => item.MenuItemName == "MACD");
+                RectangleF bounds;
+                using (Graphics graphics = chart.CreateGraphics())
+                    bounds = macd.LocationRegion.GetBounds(graphics);
+                Point tab = new Point((int)(bounds.X + bounds.Width / 2), (int)(bounds.Y + bounds.Height / 2));
+
+                // a click on the candles, then on the MACD tab and into the MACD panel
+                chart.Drag(candle, candle);
+                Assert.True(candles.IsSelected);
+                chart.Drag(tab, tab);
+                Rectangle lower = chart.ChartPanels["MACD"].WorkSpace;
+                Point panel = new Point(lower.Left + lower.Width / 2, lower.Top + lower.Height / 2);
+                chart.Drag(panel, panel);
+                Assert.Contains(candles, chart.ChartPanels["KLine"].CandleStickSeriesList);
+
+                // dragged onto the tabs they stay, dragged into the MACD panel they go there
+                chart.Drag(candle, tab);
+                Assert.Contains(candles, chart.ChartPanels["KLine"].CandleStickSeriesList);
+                // (a press while the crosshair shows only hides it)
+                chart.Drag(panel, panel);
+                chart.Drag(candle, panel);
+                Assert.Contains(candles, chart.ChartPanels["MACD"].CandleStickSeriesList);
+                Assert.DoesNotContain(candles, chart.ChartPanels["KLine"].CandleStickSeriesList);
+            }
+        }
+
         [Fact]
         public void QuoteBoardOwnStockListTakesAndDropsTheSelectedStock()
         {
