@@ -24,6 +24,8 @@ namespace Alnonex.Framework.AddIns
             InitializeComponent();
             tbInput.Text = keyCode ?? "";
             tbInput.SelectionStart = tbInput.Text.Length;
+            // 后续按键要接着输入到代码框里（否则焦点落在列表上）
+            ActiveControl = tbInput;
             search();
         }
 
