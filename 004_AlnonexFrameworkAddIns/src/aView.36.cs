@@ -632,7 +632,10 @@ namespace Alnonex.Framework.AddIns
                 string item = dicPaoMaDengTitle[i] + "        ";
                 text.Append(item);
                 dicPaoMaDengInt[i] = dicPaoMaDengContent[i];
-                dicPaoMaDengLength.Add(TextRenderer.MeasureText(item, lbzixun.Font).Width);
+                // 标签只在整段文字前留一次边距，故每条不计边距；Mono 量宽时丢掉末尾空格，
+                // 故在后面多量一个字符再减去它的宽度，空格才算进去
+                dicPaoMaDengLength.Add(TextRenderer.MeasureText(item + "|", lbzixun.Font, System.Drawing.Size.Empty, TextFormatFlags.NoPadding).Width
+                    - TextRenderer.MeasureText("|", lbzixun.Font, System.Drawing.Size.Empty, TextFormatFlags.NoPadding).Width);
             }
             return text.ToString();
         }
