@@ -34,10 +34,23 @@ namespace Alnonex.Framework.AddIns
             this.Controls.Add(this.hsRichTextBox1);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
+            this.KeyPreview = true;
+            this.KeyDown += new KeyEventHandler(this.GongGaoForm_KeyDown);
             this.Name = "GongGaoForm";
             this.ShowInTaskbar = false;
             this.Text = "公告";
             this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// Esc 关闭公告（无窗口边框的关闭钮时也能关）
+        /// </summary>
+        private void GongGaoForm_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape)
+            {
+                Close();
+            }
         }
     }
 }
