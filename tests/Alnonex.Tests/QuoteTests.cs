@@ -299,7 +299,7 @@ namespace Alnonex.Tests
                 form.Show();
                 chart.StockCode = QuoteLogin.AStock();
                 chart.LoadQuoteData();
-                Assert.True(Pump(() => chart.KLines.Count > 0 && chart.ChartPanels.ContainsKey("Volume")), "the bars did not reach the chart");
+                Assert.True(WaitFor(() => chart.KLines.Count > 0 && chart.ChartPanels.ContainsKey("Volume")), "the bars did not reach the chart");
                 CandleStickSeries candles = chart.ChartPanels["KLine"].FindCandleStickSeries("KLine");
                 Point candle = chart.OnACandle();
                 System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
