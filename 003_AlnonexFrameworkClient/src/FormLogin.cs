@@ -1164,6 +1164,12 @@ namespace Alnonex.Framework.Client
                         }
 
                     }
+                    //本次登录的账号记为当前账户（loginNow为1），下次启动时排在账号列表首位
+                    if (!GlobalData.account.Equals(GlobalData.beforeAccount))
+                    {
+                        tradeBizUnity.editStatus(GlobalData.beforeAccount, GlobalData.account);
+                        GlobalData.beforeAccount = GlobalData.account;
+                    }
                 }
                 else
                 {

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using AddIns_Global_View;
@@ -165,6 +166,20 @@ namespace Alnonex.Tests
             return account;
         }
 
+        /// <summary>
+        /// Waits (5 s at most) until accountInfo.xml, which a login writes on worker threads (the
+        /// account saved, the account made the current one), was written since the time given,
+        /// matches the pattern and has rested for half a second (the login's writes are done).
+        /// </summary>
+        private static void WaitForAccounts(DateTime since, string pattern)
+        {
+            string accounts = Settings("accountInfo.xml");
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (!(File.GetLastWriteTime(accounts) > since && DateTime.Now - File.GetLastWriteTime(accounts) > TimeSpan.FromMilliseconds(500)
+                && Regex.IsMatch(File.ReadAllText(accounts), pattern)) && DateTime.Now < until)
+                Thread.Sleep(50);
+        }
+
         [Fact]
         public void RememberedPassword_SavedByOneLoginWindow_IsReadByTheNextOne()
         {
@@ -177,9 +192,7 @@ namespace Alnonex.Tests
             ((CheckBox)Field(saving, "cbPassword")).Checked = true;
             Login(saving);
             Assert.Equal(DialogResult.OK, saving.DialogResult);
-            DateTime until = DateTime.Now.AddSeconds(5);
-            while (!(File.GetLastWriteTime(accounts) > start && File.ReadAllText(accounts).Contains("<account>100002</account>")) && DateTime.Now < until)
-                Thread.Sleep(50);
+            WaitForAccounts(start, "<account>100002</account>");
             Assert.DoesNotContain("222222", File.ReadAllText(accounts));
             Close(saving);
 
@@ -189,6 +202,36 @@ namespace Alnonex.Tests
             ReadAccounts(next).Text = "100002";
             Assert.Equal("222222", ((TextBox)Field(next, "txtPwd")).Text);
             Close(next);
+        }
+
+        [Fact]
+        public void AccountLoggedInLast_ComesFirstInTheNextLoginWindow()
+        {
+            // both accounts saved by a first login each, then each logged in again in turn
+            string[] logins = { "100002", "100001", "100002", "100001" };
+            for (int i = 0; i < logins.Length; i++)
+            {
+                DateTime start = DateTime.Now;
+                FormLogin form = LoginForm("", "");
+                ReadAccounts(form).Text = logins[i];
+                ((TextBox)Field(form, "txtPwd")).Text = logins[i] == "100001" ? "111111" : "222222";
+                Login(form);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Close(form);
+                if (i < 2)
+                {
+                    WaitForAccounts(start, "<account>" + logins[i] + "</account>");
+                    continue;
+                }
+                // the account is made the current one (loginNow 1) in accountInfo.xml
+                WaitForAccounts(start, "<loginNow>1</loginNow>\\s*<accountAndName>[^<]*</accountAndName>\\s*<account>" + logins[i] + "</account>");
+
+                // the next window (as at the next start) lists it first
+                FormLogin next = Program.CreateLogin(Program.CreateContainer());
+                IntPtr handle = next.Handle;
+                Assert.Equal(logins[i], ReadAccounts(next).Items[0]);
+                Close(next);
+            }
         }
     }
 }

@@ -501,6 +501,13 @@ namespace Alnonex.Framework.Client
                         savePassword(accountAndName, GlobalData.account, "", GlobalData.fundAccount, GlobalData.otcAccount);
                     }
                 }
+                // The account logged in now becomes the current one (loginNow 1), the first in the
+                // login window's account list at the next start.
+                if (!GlobalData.account.Equals(GlobalData.beforeAccount))
+                {
+                    tradeBizUnity.editStatus(GlobalData.beforeAccount, GlobalData.account);
+                    GlobalData.beforeAccount = GlobalData.account;
+                }
                 if (tradeBizUnity.loginAccount == null)
                 {
                     tradeBizUnity.loginAccount = new List<string>();
