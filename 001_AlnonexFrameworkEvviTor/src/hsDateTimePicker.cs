@@ -268,6 +268,15 @@ namespace Alnonex.Framework.EvviTor
             }
         }
 
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // A click gives the picker the keyboard, so typed digits and Up/Down reach the part
+            // clicked. (Windows' own picker takes focus on a click; Mono's moves focus on a click
+            // only while its window already holds it, and otherwise only once its calendar closes.)
+            this.Focus();
+            base.OnMouseDown(e);
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)   //只读控制
         {
             // In read-only mode, only keys that ReadOnlyUtility classifies as read-only keys are
