@@ -86,6 +86,8 @@ namespace Alnonex.Framework.Client
 		private void InitializeComponent()
 		{
 			components = new System.ComponentModel.Container();
+			// The item has no image; its text names what it opens, the quote board.
+			this.Text = "报价牌";
 		}
 		#endregion
 	}
