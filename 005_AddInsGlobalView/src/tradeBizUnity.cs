@@ -1910,6 +1910,12 @@ namespace AddIns_Global_View
 
                 XmlElement loginNowNode = xDoc.CreateElement("loginNow");
                 loginNowNode.InnerText = "0";
+                // An account saved after the login that made it the current one (editStatus ran
+                // before it stood in the file) is saved as the current one.
+                if (account.Equals(GlobalData.beforeAccount))
+                {
+                    loginNowNode.InnerText = "1";
+                }
                 funcNode.AppendChild(loginNowNode);
 
                 XmlElement accountAndNameNode = xDoc.CreateElement("accountAndName");

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AddIns_Global_View;
 using Alnonex.Framework.Client;
@@ -155,6 +156,18 @@ namespace Alnonex.Tests
             return account;
         }
 
+        /// <summary>
+        /// Waits (5 s at most) until accountInfo.xml, which a login writes on worker threads (the
+        /// account saved, the account made the current one), was written since the time given,
+        /// matches the pattern and has rested for half a second (the login's writes are done).
+        /// </summary>
+        private static void WaitForAccounts(DateTime since, string pattern)
+        {
+            string accounts = Settings("accountInfo.xml");
+            WaitFor(() => File.GetLastWriteTime(accounts) > since && DateTime.Now - File.GetLastWriteTime(accounts) > TimeSpan.FromMilliseconds(500)
+                && Regex.IsMatch(File.ReadAllText(accounts), pattern), 5000);
+        }
+
         [Fact]
         public void RememberedPassword_SavedByOneLoginWindow_IsReadByTheNextOne()
         {
@@ -167,7 +180,7 @@ namespace Alnonex.Tests
             ((CheckBox)Field(saving, "cbPassword")).Checked = true;
             Login(saving);
             Assert.Equal(DialogResult.OK, saving.DialogResult);
-            WaitFor(() => File.GetLastWriteTime(accounts) > start && File.ReadAllText(accounts).Contains("<account>100002</account>"), 5000);
+            WaitForAccounts(start, "<account>100002</account>");
             Assert.DoesNotContain("222222", File.ReadAllText(accounts));
             Close(saving);
 
@@ -177,6 +190,30 @@ namespace Alnonex.Tests
             ReadAccounts(next).Text = "100002";
             Assert.Equal("222222", ((TextBox)Field(next, "txtPwd")).Text);
             Close(next);
+        }
+
+        [Fact]
+        public void AccountLoggedInLast_ComesFirstInTheNextLoginWindow()
+        {
+            // a first login of each account (saved, then made the current one), then each again in turn
+            foreach (string login in new[] { "100002", "100001", "100002", "100001" })
+            {
+                DateTime start = DateTime.Now;
+                FormLogin form = LoginForm("", "");
+                ReadAccounts(form).Text = login;
+                ((TextBox)Field(form, "txtPwd")).Text = login == "100001" ? "111111" : "222222";
+                Login(form);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Close(form);
+                // the account is the current one (loginNow 1) in accountInfo.xml
+                WaitForAccounts(start, "<loginNow>1</loginNow>\\s*<accountAndName>[^<]*</accountAndName>\\s*<account>" + login + "</account>");
+
+                // the next window (as at the next start) lists it first
+                FormLogin next = Program.CreateLogin(Program.CreateContainer());
+                IntPtr handle = next.Handle;
+                Assert.Equal(login, ReadAccounts(next).Items[0]);
+                Close(next);
+            }
         }
     }
 }
