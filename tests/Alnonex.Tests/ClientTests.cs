@@ -161,10 +161,10 @@ namespace Alnonex.Tests
         /// account saved, the account made the current one), was written since the time given,
         /// matches the pattern and has rested for half a second (the login's writes are done).
         /// </summary>
-        private static void WaitForAccounts(DateTime since, string pattern)
+        private static bool WaitForAccounts(DateTime since, string pattern)
         {
             string accounts = Settings("accountInfo.xml");
-            WaitFor(() => File.GetLastWriteTime(accounts) > since && DateTime.Now - File.GetLastWriteTime(accounts) > TimeSpan.FromMilliseconds(500)
+            return WaitFor(() => File.GetLastWriteTime(accounts) > since && DateTime.Now - File.GetLastWriteTime(accounts) > TimeSpan.FromMilliseconds(500)
                 && Regex.IsMatch(File.ReadAllText(accounts), pattern), 5000);
         }
 
@@ -195,6 +195,8 @@ namespace Alnonex.Tests
         [Fact]
         public void AccountLoggedInLast_ComesFirstInTheNextLoginWindow()
         {
+            // no account saved yet, as at a first start
+            File.WriteAllText(Settings("accountInfo.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><accounts />");
             // a first login of each account (saved, then made the current one), then each again in turn
             foreach (string login in new[] { "100002", "100001", "100002", "100001" })
             {
@@ -206,7 +208,7 @@ namespace Alnonex.Tests
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Close(form);
                 // the account is the current one (loginNow 1) in accountInfo.xml
-                WaitForAccounts(start, "<loginNow>1</loginNow>\\s*<accountAndName>[^<]*</accountAndName>\\s*<account>" + login + "</account>");
+                Assert.True(WaitForAccounts(start, "<loginNow>1</loginNow>\\s*<accountAndName>[^<]*</accountAndName>\\s*<account>" + login + "</account>"), login + " is not the current account");
 
                 // the next window (as at the next start) lists it first
                 FormLogin next = Program.CreateLogin(Program.CreateContainer());
