@@ -204,6 +204,15 @@ namespace Alnonex.Framework.AddIns
             }
             else
             {
+                // 确定成交页的代码框（取所选定价记录的代码）
+                if (flag.Equals("agreementBuy") && hsTabControl1.SelectedIndex == 0)
+                {
+                    tbAgreementCode.Value = stockCode;
+                }
+                else if (flag.Equals("agreementSell") && hsTabControl2.SelectedIndex == 0)
+                {
+                    tbAgreeCode.Value = stockCode;
+                }
                 // The other tickets take their name from the code's quote (quote_SendSuccess).
                 quoteSuccess(GlobalData.getQuoteInfo(stockCode), null);
             }

@@ -29,6 +29,7 @@ namespace Alnonex.Framework.AddIns
             this.hsRadioButton3.Checked = false;
             this.hsRadioButton4.Checked = false;
             this.btnAgreeMentBuy.Enabled = true;
+            this.setAgreementBuyEnable(true);
             // Each clear method puts its inputs back to empty and enables its action button again.
             // Where the panel shows the five-level depth, that view is cleared as well.
             this.clearBuyAndSellFive();
@@ -64,6 +65,7 @@ namespace Alnonex.Framework.AddIns
             this.hsRadioButton7.Checked = false;
             this.hsRadioButton8.Checked = false;
             this.btnAgreeSell.Enabled = true;
+            this.setAgreementSellEnable(true);
             this.clearBuyAndSellFive();
         }
 
