@@ -36,6 +36,8 @@ namespace Alnonex.Framework.AddIns
                 column.Visible = layoutColumn.Visible && (hiddenColumns == null || !hiddenColumns.Contains(layoutColumn.Name));
                 column.Frozen = layoutColumn.Frozen;
             }
+            // An AutoSize header row grows to its captions as columns come (Windows); Mono leaves it as high as set.
+            if (grid.ColumnHeadersHeightSizeMode == DataGridViewColumnHeadersHeightSizeMode.AutoSize) grid.AutoResizeColumnHeadersHeight();
             foreach (MyGrid.Column layoutColumn in myGrid.ColumnList)
             {
                 if (layoutColumn.DisplayIndex < grid.Columns.Count)
