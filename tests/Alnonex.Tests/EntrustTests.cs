@@ -44,6 +44,33 @@ namespace Alnonex.Tests
             return view;
         }
 
+        /// <summary>
+        /// A 定价 declaration of one lot of the product at the price, sent from 定价卖出 or 定价买入; its
+        /// agreement number (the order's entrust number) once it shows in today's orders.
+        /// </summary>
+        private static string Declare(aView view, bool sell, DataRow product, object price)
+        {
+            HashSet<string> before = TodaysOrders(view);
+            Call(view, sell ? "btnTopPriceSell_Click" : "btnTopPriceBuy_Click");
+            Set(view, sell ? "tbPriceSCode" : "tbPriceCode", product["otc_code"]);
+            Set(view, sell ? "nudPriceSSell" : "nudPriceBuy", price);
+            Set(view, sell ? "nudPriceSAmount" : "nudPriceAmount", product["buy_unit"]);
+            Answer(DialogResult.Yes, () => Call(view, sell ? "btnPriceSSell_Click" : "btnPriceBuy_Click"));
+            return Convert.ToString(NewOrder(view, before)["entrust_no"]);
+        }
+
+        /// <summary>The declaration's row of a 确定 list, once listed, double-clicked as a user picks it.</summary>
+        private static void Pick(aView view, string grid, string handler, string declaration)
+        {
+            var list = (DataGridView)Get(view, grid);
+            DataGridViewRow row = null;
+            Assert.True(WaitFor(() => (row = list.Rows.Cast<DataGridViewRow>().FirstOrDefault(r =>
+                Convert.ToDecimal(((DataRowView)r.DataBoundItem)["YXZDYDH"]) == Convert.ToDecimal(declaration))) != null), "the declaration is not listed");
+            list.CurrentCell = row.Cells[0];
+            row.Selected = true;
+            Call(view, handler);
+        }
+
         private static void Set(aView view, string field, object value)
         {
             object control = Get(view, field);
@@ -120,32 +147,52 @@ namespace Alnonex.Tests
                 DataRow product = Product();
                 string code = Convert.ToString(product["otc_code"]);
                 // a buy declaration (定价买入) below the last price stands on the board
-                HashSet<string> before = TodaysOrders(view);
-                Call(view, "btnTopPriceBuy_Click");
-                Set(view, "tbPriceCode", code);
-                Set(view, "nudPriceBuy", product["down_price"]);
-                Set(view, "nudPriceAmount", product["buy_unit"]);
-                Answer(DialogResult.Yes, () => Call(view, "btnPriceBuy_Click"));
-                string declaration = Convert.ToString(NewOrder(view, before)["entrust_no"]);
+                string declaration = Declare(view, false, product, product["down_price"]);
 
-                before = TodaysOrders(view);
+                HashSet<string> before = TodaysOrders(view);
                 // 确定卖出: the code loads the sellable amount, the board row is taken by a double click and sold to
                 Call(view, "btnTopAgreementSell_Click");
                 Set(view, "tbAgreeCode", code);
                 Assert.True(WaitFor(() => ((Control)Get(view, "tbAgreeMaxSell")).Text != ""), "the sellable amount is not shown");
-                var grid = (DataGridView)Get(view, "dgvAgreementSell");
-                DataGridViewRow row = null;
-                Assert.True(WaitFor(() => (row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r =>
-                    Convert.ToDecimal(((DataRowView)r.DataBoundItem)["YXZDYDH"]) == Convert.ToDecimal(declaration))) != null), "the declaration is not listed");
-                grid.CurrentCell = row.Cells[0];
-                row.Selected = true;
-                Call(view, "dgvAgreementSell_DoubleClick");
+                Pick(view, "dgvAgreementSell", "dgvAgreementSell_DoubleClick", declaration);
                 Answer(DialogResult.Yes, () => Call(view, "btnAgreeSell_Click"));
 
                 DataRow order = NewOrder(view, before);
                 Assert.Equal("1S0", Convert.ToString(order["otc_prop"]));
                 Assert.Equal("8", Convert.ToString(order["entrust_status"]));
                 Assert.Equal(Convert.ToDecimal(product["down_price"]), Convert.ToDecimal(order["business_price"]));
+            }
+            finally
+            {
+                AddInsTests.CloseView(host);
+            }
+        }
+
+        [Fact]
+        public void AgreementBuyTakesThePickedDeclaration()
+        {
+            Form host;
+            aView view = OpenEntrustView(out host, "协议委托", "确定买入");
+            try
+            {
+                DataRow product = Product();
+                string code = Convert.ToString(product["otc_code"]);
+                // a sell declaration (定价卖出) above the last price stands on the board
+                string declaration = Declare(view, true, product, product["up_price"]);
+
+                // 确定买入: picking the row alone fills the ticket, code too, and the order buys it
+                HashSet<string> before = TodaysOrders(view);
+                Call(view, "btnTopAgreementBuy_Click");
+                Pick(view, "dgvAgreementBuy", "dgvAgreementBuy_DoubleClick", declaration);
+                Answer(DialogResult.Yes, () => Call(view, "btnAgreeMentBuy_Click"));
+
+                DataRow order = NewOrder(view, before);
+                Assert.Equal(code, Convert.ToString(order["otc_code"]));
+                Assert.Equal("1B0", Convert.ToString(order["otc_prop"]));
+                Assert.Equal("8", Convert.ToString(order["entrust_status"]));
+                // the ticket opened again takes a typed code
+                Call(view, "btnTopAgreementBuy_Click");
+                Assert.True(((Control)Get(view, "tbAgreementCode")).Enabled, "the code box stays locked");
             }
             finally
             {
