@@ -37,7 +37,8 @@ namespace Alnonex.Framework.AddIns
                 column.Frozen = layoutColumn.Frozen;
             }
             // An AutoSize header row grows to its captions as columns come (Windows); Mono leaves it as high as set.
-            if (grid.ColumnHeadersHeightSizeMode == DataGridViewColumnHeadersHeightSizeMode.AutoSize) grid.AutoResizeColumnHeadersHeight();
+            if (grid.ColumnHeadersHeightSizeMode == DataGridViewColumnHeadersHeightSizeMode.AutoSize)
+                grid.AutoResizeColumnHeadersHeight();
             foreach (MyGrid.Column layoutColumn in myGrid.ColumnList)
             {
                 if (layoutColumn.DisplayIndex < grid.Columns.Count)
