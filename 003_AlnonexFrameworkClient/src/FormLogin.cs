@@ -2018,7 +2018,7 @@ namespace Alnonex.Framework.Client
 
 
 
-        public List<string> GetMacByNetworkInterface()
+        public static List<string> GetMacByNetworkInterface()
         {
             List<string> macs = new List<string>();
 

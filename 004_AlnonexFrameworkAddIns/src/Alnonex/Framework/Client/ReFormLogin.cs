@@ -1092,6 +1092,12 @@ namespace Alnonex.Framework.Client
             {
                 param = new CspParameters();
                 param.KeyContainerName = "Olive";
+                // the key FormLogin saves the passwords with: named after the first network card where there is one
+                List<string> macs = FormLogin.GetMacByNetworkInterface();
+                if (macs.Count > 0)
+                {
+                    param.KeyContainerName = macs[0];
+                }
             }
             // The key is RSA with PKCS#1 v1.5 padding (the false argument). Input longer than the
             // key allows makes Encrypt throw. Text is converted with the system default code page,
@@ -1118,6 +1124,12 @@ namespace Alnonex.Framework.Client
             {
                 param = new CspParameters();
                 param.KeyContainerName = "Olive";
+                // the key FormLogin saves the passwords with: named after the first network card where there is one
+                List<string> macs = FormLogin.GetMacByNetworkInterface();
+                if (macs.Count > 0)
+                {
+                    param.KeyContainerName = macs[0];
+                }
             }
             System.Security.Cryptography.RSACryptoServiceProvider rsa = new System.Security.Cryptography.RSACryptoServiceProvider(param);
             try
