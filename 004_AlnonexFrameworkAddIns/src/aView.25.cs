@@ -999,10 +999,15 @@ namespace Alnonex.Framework.AddIns
                         moneyTypeQuery();
                     }
 
+                    // The account just logged in, chosen again once both lists below hold it.
+                    string loginAccountAndName = GlobalData.account + "[" + GlobalData.holderName + "]";
                     //加载资金账户
                     cmbManyLoginAccount.DataSource = tradeBizUnity.getLoginAccountDT();
                     //加载资金账户
                     tbAccount.DataSource = tradeBizUnity.getLoginAccountDT();
+                    // Binding the first list copies its row into the second while that one still has
+                    // the old rows, which leaves no account chosen in either.
+                    cmbManyLoginAccount.Value = loginAccountAndName;
 
                     // An open buy or sell panel is refilled with the code selected in the active
                     // quote view. The code comes from quotePanel1 when TimeKLineQuoteVisible is 0,

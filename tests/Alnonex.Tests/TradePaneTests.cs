@@ -2,7 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using AddIns_Global_View;
+using Alnonex.Framework.AddIn;
 using Alnonex.Framework.AddIns;
+using Alnonex.Framework.Client;
+using Alnonex.Framework.Communication;
+using Alnonex.Framework.IoC;
 using Xunit;
 
 namespace Alnonex.Tests
@@ -71,6 +76,43 @@ namespace Alnonex.Tests
                     .Invoke(view, new object[] { "买入no,14.87,样本科技,600100", null });
 
                 Assert.Equal(new List<string> { "闪电买入" }, opened);
+            }
+            finally
+            {
+                AddInsTests.CloseView(host);
+            }
+        }
+
+        /// <summary>
+        /// 批量登录: a second account logged in through the re-login window stays the current one once
+        /// the view re-binds its account lists (btnManyLoginAccount_Click), so no second login window
+        /// opens for an empty account.
+        /// </summary>
+        [Fact]
+        public void AddedAccountStaysTheCurrentOne()
+        {
+            Form host;
+            aView view = AddInsTests.OpenTradingView(out host);
+            try
+            {
+                // the services the program's container gives the view (a second login window, opened for
+                // an empty account, would use them)
+                IoCContainer container = Program.CreateContainer();
+                view.AddInContainer = (IAddInContainer)container.Get(typeof(IAddInContainer));
+                view.Communication = (ICommunication)container.Get(typeof(ICommunication));
+                // the login the re-login window makes, through its own calls; the window the view then
+                // opens is closed with OK
+                using (ReFormLogin login = new ReFormLogin(GlobalData.T2))
+                {
+                    login.cmbAccount.Text = "100002";
+                    ((TextBox)typeof(ReFormLogin).GetField("txtPwd", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login)).Text = "222222";
+                    typeof(ReFormLogin).GetMethod("btnLogin_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, new object[] { null, EventArgs.Empty });
+                }
+
+                AddInsTests.Answer(DialogResult.OK, () => AddInsTests.Call(view, "btnManyLoginAccount_Click"));
+
+                Assert.Equal("100002", GlobalData.account);
+                Assert.Equal("100002[李四]", ((Alnonex.Framework.EvviTor.hsComboBox)AddInsTests.Get(view, "cmbManyLoginAccount")).Value);
             }
             finally
             {
