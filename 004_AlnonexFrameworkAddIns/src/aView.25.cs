@@ -106,6 +106,10 @@ namespace Alnonex.Framework.AddIns
 
                 nudSellPrice.Increment = sellFloatnum;
 
+                // The code's quote fills the price and five levels (quote_SendSuccess), as on the
+                // buy ticket.
+                quoteSuccess(GlobalData.getQuoteInfo(hsTextBox2.Text), null);
+
                 if (!eventTrade)
                 {
                     nudSellPrice.Focus();
