@@ -146,6 +146,34 @@ namespace Alnonex.Framework.AddIns
         bool isQuickTradeBuyKey = false;
         bool isQuickTradeSellKey = false;
 
+        /// <summary>
+        /// F2, F3 and F4 do what the buttons 买入F2, 卖出F3 and 撤单F4 do, from any control of the
+        /// view, while the trade area is shown. While a quick trade window is open its own F3
+        /// places the order.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (hsPanel5.Visible && !isQuickTradeBuyKey && !isQuickTradeSellKey)
+            {
+                if (keyData == Keys.F2)
+                {
+                    btnBuy_Click(null, null);
+                    return true;
+                }
+                if (keyData == Keys.F3)
+                {
+                    btnSell_Click(null, null);
+                    return true;
+                }
+                if (keyData == Keys.F4)
+                {
+                    btnRevoke_Click(null, null);
+                    return true;
+                }
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         #endregion
 
         #region  快速交易
