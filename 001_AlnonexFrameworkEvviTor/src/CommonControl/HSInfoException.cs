@@ -70,6 +70,12 @@ namespace Alnonex.Framework.EvviTor.CommonControl
                 AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, BackColor = SystemColors.Info };
             shown.Controls.Add(new Label { Text = message, AutoSize = true, Padding = new Padding(10) });
             shown.Show(window);
+            // Mono gives the keyboard to a window shown (even one shown without activation): the
+            // control of the window that had it gets it back, so that typing there goes on
+            Control focused = window;
+            while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+                focused = ((ContainerControl)focused).ActiveControl;
+            focused.Focus();
             shown.Location = new Point(window.Right - shown.Width - 20, window.Bottom - shown.Height - 40);
             Timer close = new Timer { Interval = 5000 };
             close.Tick += (sender, e) => { close.Dispose(); shown.Dispose(); };
