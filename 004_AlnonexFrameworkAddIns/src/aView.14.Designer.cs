@@ -275,10 +275,10 @@ namespace Alnonex.Framework.AddIns
             return !tradeSystemPara.isClearInfo;
         }
 
-        //清空买入下单界面
+        //清空买入数量，代码和价格留给下一笔
         private void tradeClear(string panel, string stockCode, string fundFlag)
         {
-            clearBuyPanel();
+            nupBuyAmount.Clear();
         }
 
         private DataRow GetSelectedRow(hsDataGridView dataGridView)
