@@ -105,8 +105,8 @@ namespace Alnonex.Tests
                 using (ReFormLogin login = new ReFormLogin(GlobalData.T2))
                 {
                     login.cmbAccount.Text = "100002";
-                    ((TextBox)typeof(ReFormLogin).GetField("txtPwd", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(login)).Text = "222222";
-                    typeof(ReFormLogin).GetMethod("btnLogin_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, new object[] { null, EventArgs.Empty });
+                    ((TextBox)ClientTests.Field(login, "txtPwd")).Text = "222222";
+                    ClientTests.Click(login, "btnLogin_Click");
                 }
 
                 AddInsTests.Answer(DialogResult.OK, () => AddInsTests.Call(view, "btnManyLoginAccount_Click"));
