@@ -561,6 +561,10 @@ namespace Alnonex.Framework.Quote
                 {
                     return;
                 }
+                // The answers are taken on the chart's thread through its handle, which a chart
+                // in a panel not yet shown does not have.
+                if (!this.IsHandleCreated)
+                    this.CreateHandle();
                 //填充K线图
                 this.InitCommunication();
                 this.InitFirstAndLastRecordIndex();

@@ -330,6 +330,31 @@ namespace Alnonex.Tests
         }
 
         [Fact]
+        public void QuoteScreenF5ShowsTheKLineTheHiddenPanelLoaded()
+        {
+            QuoteLogin.Open();
+            using (Form form = new Form { Size = new Size(1200, 700) })
+            {
+                // hidden behind the quote board, as in the main window, when it takes the quote link
+                Alnonex.Framework.AddIns.UCQuoteEx quote = new Alnonex.Framework.AddIns.UCQuoteEx { Dock = DockStyle.Fill, Visible = false };
+                quote.ButtonSuccess += (sender, e) => { };
+                form.Controls.Add(quote);
+                form.Show();
+                quote.H5 = GlobalData.H5;
+                System.Threading.Thread.Sleep(1500);
+                Assert.Empty(quote.kLineChart.KLines); // the answer waits for the chart's own thread
+                // Enter on the board shows the time line, and F5 there the K-line loaded meanwhile
+                quote.Visible = true;
+                quote.timeLineChart_KeyDown(quote.timeLineChart, new KeyEventArgs(Keys.F5));
+                Assert.True(WaitFor(() => quote.kLineChart.KLines.Count > 0), "the bars did not reach the chart");
+                WaitFor(() => false, 500);
+                Assert.Equal(new[] { "KLine", "Volume", "IndicatorMenu" }, quote.kLineChart.ChartPanels.Keys);
+                Assert.Equal(new[] { "MA5", "MA10", "MA20", "MA30", "MA60" }, quote.kLineChart.ChartPanels["KLine"].TrendLineSeriesList.Select(line => line.TrendLineName));
+                Assert.NotNull(quote.kLineChart.ChartPanels["KLine"].FindCandleStickSeries("KLine"));
+            }
+        }
+
+        [Fact]
         public void QuoteBoardOwnStockListTakesAndDropsTheSelectedStock()
         {
             QuoteLogin.Open();
