@@ -301,6 +301,13 @@ namespace Alnonex.Framework.Quote
         /// <param name="sender"></param>
         private void Ref_CodeList(List<QuoteData> sender)
         {
+            // The answer comes on a pool thread; the board is drawn on its own thread, as Mono
+            // lets no two threads draw one window.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<List<QuoteData>>(Ref_CodeList), sender);
+                return;
+            }
             try
             {
                 // The mutex is released on the normal path and on the early returns inside the
