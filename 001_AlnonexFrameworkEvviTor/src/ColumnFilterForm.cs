@@ -198,6 +198,10 @@ namespace Alnonex.Framework.EvviTor
             for (int i = 0; i < dataView.Table.Rows.Count; i++)
             {
                 DataRow row = dataView.Table.Rows[i];
+                if (row.RowState == DataRowState.Deleted)
+                {
+                    continue;
+                }
                 object value = row[itemProperties[propertyIndex].Name];
                 // Both texts come from Convert.ToString, which uses the current culture. The
                 // numeric and date parsing later in this class uses the current culture too.
