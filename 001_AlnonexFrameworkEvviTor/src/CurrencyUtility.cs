@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.Xml;
 
@@ -71,9 +72,9 @@ namespace Alnonex.Framework.EvviTor
                     amount = Math.Abs(amount);
 
                 string resultString = "";
-                // Uses the current culture; the split below looks only for '.', so a culture with
-                // another decimal separator takes the integer-only branch.
-                string amountString = amount.ToString();
+                // Uses the invariant culture so the split below, which looks only for '.', finds the
+                // decimal separator.
+                string amountString = amount.ToString(CultureInfo.InvariantCulture);
 
                 //利用'.'分割小数和整数
                 int pointIndex = amountString.IndexOf(".");
@@ -524,7 +525,7 @@ namespace Alnonex.Framework.EvviTor
                     amount = Math.Abs(amount);
 
                 string resultString = "";
-                string amountString = amount.ToString();
+                string amountString = amount.ToString(CultureInfo.InvariantCulture);
 
                 //利用'.'分割小数和整数
                 int pointIndex = amountString.IndexOf(".");
@@ -744,7 +745,7 @@ namespace Alnonex.Framework.EvviTor
                     amount = Math.Abs(amount);
 
                 string resultString = "";
-                string amountString = amount.ToString();
+                string amountString = amount.ToString(CultureInfo.InvariantCulture);
 
                 //利用'.'分割小数和整数
                 int pointIndex = amountString.IndexOf(".");
