@@ -91,7 +91,16 @@ namespace Alnonex.Framework.EvviTor
                 return;
             }
 
-            long nColumnValue = Convert.ToInt64(this.DataGridView.Rows[rowIndex].Cells[this.ColumnIndex].Value);
+            long nColumnValue = 0;
+            try
+            {
+                nColumnValue = Convert.ToInt64(this.DataGridView.Rows[rowIndex].Cells[this.ColumnIndex].Value);
+            }
+            catch (Exception)
+            {
+                // Values that cannot be read as a number open the picker like an empty value.
+            }
+            DateTime parsedValue;
             if (this.Column.FormatType == DataGridViewDateTimeFormatColumn.FormatTypes.Date)
             {
                 if (nColumnValue == 0)
@@ -102,14 +111,14 @@ namespace Alnonex.Framework.EvviTor
                 dtp.ShowUpDown = false;
                 // An empty value opens the picker on the current date or time rather than an
                 // out-of-range default.
-                dtp.Value = nColumnValue == 0 ? System.DateTime.Now : System.DateTime.ParseExact(nColumnValue.ToString(), "yyyyMMdd", null);
+                dtp.Value = nColumnValue != 0 && System.DateTime.TryParseExact(nColumnValue.ToString(), "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out parsedValue) ? parsedValue : System.DateTime.Now;
                 return;
             }
             else if (this.Column.FormatType == DataGridViewDateTimeFormatColumn.FormatTypes.Time)
             {
                 dtp.Format = DateTimePickerFormat.Time;
                 dtp.ShowUpDown = true;
-                dtp.Value = nColumnValue == 0 ? System.DateTime.Now : System.DateTime.ParseExact(nColumnValue.ToString().PadLeft(6, '0'), "HHmmss", null);
+                dtp.Value = nColumnValue != 0 && System.DateTime.TryParseExact(nColumnValue.ToString().PadLeft(6, '0'), "HHmmss", null, System.Globalization.DateTimeStyles.None, out parsedValue) ? parsedValue : System.DateTime.Now;
             }
         }
 
