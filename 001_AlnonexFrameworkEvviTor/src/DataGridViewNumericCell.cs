@@ -75,8 +75,8 @@ namespace Alnonex.Framework.EvviTor
 
             // Reads the stored cell value rather than initialFormattedValue; a null value converts
             // to 0.
-            decimal val = Convert.ToDecimal(this.DataGridView.
-                Rows[rowIndex].Cells[ColumnIndex].Value);
+            object cellValue = this.DataGridView.Rows[rowIndex].Cells[ColumnIndex].Value;
+            decimal val = cellValue is DBNull ? 0M : Convert.ToDecimal(cellValue);
 
             editingControl.Value = val;
 
