@@ -38,10 +38,11 @@ namespace Alnonex.Framework.EvviTor
             if (table2 == null)
                 return table1;
 
-            // DataTable.Merge adds table2's rows into table1. Columns that exist only in table2
+            // DataTable.Merge adds table2's rows into a copy of table1. Columns that exist only in table2
             // are added as well.
-            table1.Merge(table2);
-            return table1;
+            var result = table1.Copy();
+            result.Merge(table2);
+            return result;
         }
 
         /// <summary>
