@@ -134,6 +134,8 @@ namespace Alnonex.Framework.EvviTor
             // numEditor
             // 
             this.numEditor.Location = new System.Drawing.Point(2, 51);
+            this.numEditor.Maximum = decimal.MaxValue;
+            this.numEditor.Minimum = decimal.MinValue;
             this.numEditor.Name = "numEditor";
             this.numEditor.Size = new System.Drawing.Size(243, 21);
             this.numEditor.TabIndex = 26;
@@ -306,7 +308,7 @@ namespace Alnonex.Framework.EvviTor
 
         internal bool HasComparisonOperator
         {
-            get { return this.cmbOperators.SelectedIndex != 0; }
+            get { return this.cmbOperators.SelectedIndex > 0; }
         }
 
         /// <summary>
