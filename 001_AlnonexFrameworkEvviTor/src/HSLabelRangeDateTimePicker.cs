@@ -262,17 +262,21 @@ namespace Alnonex.Framework.EvviTor {
         public void Clear()
         {
             DateTime nowDateTime = System.DateTime.Now;
-            // If a minute before now is not after MinDate, the range is instead anchored at
-            // MinDate and one minute later. The picker values are assigned directly, bypassing the
-            // BeginValue/EndValue checks.
+            // Now is capped at MaxDate. If a minute before that is not after MinDate, the range is
+            // instead anchored at MinDate and up to one minute later. The picker values are
+            // assigned directly, bypassing the BeginValue/EndValue checks.
+            if (nowDateTime > this.MaxDate)
+            {
+                nowDateTime = this.MaxDate;
+            }
             if (nowDateTime.AddMinutes(-1) > this.MinDate)
             {
-                this.dtpBegin.Value = System.DateTime.Now.AddMinutes(-1);
-                this.dtpEnd.Value = System.DateTime.Now;
+                this.dtpBegin.Value = nowDateTime.AddMinutes(-1);
+                this.dtpEnd.Value = nowDateTime;
             }
             else {
                 this.dtpBegin.Value = this.MinDate;
-                this.dtpEnd.Value = this.MinDate.AddMinutes(1);
+                this.dtpEnd.Value = this.MinDate.AddMinutes(1) > this.MaxDate ? this.MaxDate : this.MinDate.AddMinutes(1);
             }
             // Clear also drops the validated value recorded for cyclic validation.
             this.Reset();
@@ -572,7 +576,8 @@ namespace Alnonex.Framework.EvviTor {
                 var minute = (bMaxDateFlag ? 0 : currentDateTime.Minute);
                 var second = (bMaxDateFlag ? 0 : currentDateTime.Second);
                 var millisecond = (bMaxDateFlag ? 0 : currentDateTime.Millisecond);
-                this.dtpBegin.Value = new DateTime(Convert.ToInt32(strYear), Convert.ToInt32(strMonth), Convert.ToInt32(strDay), hour, minute, second, millisecond);
+                DateTime newBeginValue = new DateTime(Convert.ToInt32(strYear), Convert.ToInt32(strMonth), Convert.ToInt32(strDay), hour, minute, second, millisecond);
+                this.dtpBegin.Value = newBeginValue > this.MaxDate ? this.MaxDate : newBeginValue;
                 // With checkboxes shown, the begin picker's check state is copied to both pickers.
                 if (ShowCheckBox) {
                     this.Checked = this.dtpBegin.Checked;
@@ -616,7 +621,8 @@ namespace Alnonex.Framework.EvviTor {
                 var minute = (bMaxDateFlag ? 0 : currentDateTime.Minute);
                 var second = (bMaxDateFlag ? 0 : currentDateTime.Second);
                 var millisecond = (bMaxDateFlag ? 0 : currentDateTime.Millisecond);
-                this.dtpEnd.Value = new DateTime(Convert.ToInt32(strYear), Convert.ToInt32(strMonth), Convert.ToInt32(strDay), hour, minute, second, millisecond);
+                DateTime newEndValue = new DateTime(Convert.ToInt32(strYear), Convert.ToInt32(strMonth), Convert.ToInt32(strDay), hour, minute, second, millisecond);
+                this.dtpEnd.Value = newEndValue > this.MaxDate ? this.MaxDate : newEndValue;
                 if (ShowCheckBox) {
                     this.Checked = this.dtpEnd.Checked;
                 }
