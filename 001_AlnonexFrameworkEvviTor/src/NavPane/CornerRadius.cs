@@ -18,8 +18,8 @@ namespace Alnonex.Framework.EvviTor.NavPane
 		public static readonly CornerRadius Empty;
 
 		/// <summary>
-		/// Records whether the four corners were set as one value; the All getter,
-		/// ShouldSerializeAll and Equals all read this flag.
+		/// Records whether the four corners share one value; the All getter and
+		/// ShouldSerializeAll read this flag.
 		/// </summary>
 		bool _all ;
 		int _bottomLeft;
@@ -99,7 +99,7 @@ namespace Alnonex.Framework.EvviTor.NavPane
 		public int BottomLeft
 		{
 			get { return _bottomLeft; }
-			set { _bottomLeft = value; }
+			set { _bottomLeft = value; _all = (_bottomLeft == _bottomRight && _bottomLeft == _topLeft && _bottomLeft == _topRight); }
 		}
 
 		/// <summary>
@@ -110,7 +110,7 @@ namespace Alnonex.Framework.EvviTor.NavPane
 		public int BottomRight
 		{
 			get { return _bottomRight; }
-			set { _bottomRight = value; }
+			set { _bottomRight = value; _all = (_bottomLeft == _bottomRight && _bottomLeft == _topLeft && _bottomLeft == _topRight); }
 		}
 
 		/// <summary>
@@ -121,7 +121,7 @@ namespace Alnonex.Framework.EvviTor.NavPane
 		public int TopLeft
 		{
 			get { return _topLeft; }
-			set { _topLeft = value; }
+			set { _topLeft = value; _all = (_bottomLeft == _bottomRight && _bottomLeft == _topLeft && _bottomLeft == _topRight); }
 		}
 
 		/// <summary>
@@ -132,7 +132,7 @@ namespace Alnonex.Framework.EvviTor.NavPane
 		public int TopRight
 		{
 			get { return _topRight; }
-			set { _topRight = value; }
+			set { _topRight = value; _all = (_bottomLeft == _bottomRight && _bottomLeft == _topLeft && _bottomLeft == _topRight); }
 		}
 
         /// <summary>
@@ -163,10 +163,8 @@ namespace Alnonex.Framework.EvviTor.NavPane
 
 		    CornerRadius cornerRadius = (CornerRadius) obj;
 
-		    // The uniform flag is compared as well, so two values must agree on it and on every
-		    // corner to be equal.
-		    return ( cornerRadius._all == _all
-		        && cornerRadius._bottomLeft == _bottomLeft
+		    // Only the four corners are compared; the uniform flag does not affect equality.
+		    return ( cornerRadius._bottomLeft == _bottomLeft
 		        && cornerRadius._bottomRight == _bottomRight
 		        && cornerRadius._topLeft == _topLeft
 		        && cornerRadius._topRight == _topRight );
@@ -295,7 +293,7 @@ namespace Alnonex.Framework.EvviTor.NavPane
 		/// <param name="cornerRadius2">The second cornerRadius to compare with.</param>
 		public static bool operator !=(CornerRadius cornerRadius1, CornerRadius cornerRadius2)
 		{
-			// Same rule as Equals, including the uniform flag.
+			// Same rule as Equals.
 			return !cornerRadius1.Equals(cornerRadius2);
 		}
 
