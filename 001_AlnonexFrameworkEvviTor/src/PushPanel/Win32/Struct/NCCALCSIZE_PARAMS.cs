@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace Alnonex.Framework.EvviTor.PushPanel.Win32.Struct
@@ -14,6 +15,6 @@ namespace Alnonex.Framework.EvviTor.PushPanel.Win32.Struct
         internal RECT rgrc0;
         internal RECT rgrc1;
         internal RECT rgrc2;
-        internal WINDOWPOS lppos;
+        internal IntPtr lppos;
     }
 }
