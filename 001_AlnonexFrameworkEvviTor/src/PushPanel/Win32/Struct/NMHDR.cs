@@ -11,8 +11,14 @@ namespace Alnonex.Framework.EvviTor.PushPanel.Win32.Struct
     internal struct NMHDR
     {
         internal IntPtr hwndFrom;
-        internal int idFrom;
+        private IntPtr idFromPtr;
         internal int code;
+
+        internal int idFrom
+        {
+            get { return unchecked((int)this.idFromPtr.ToInt64()); }
+            set { this.idFromPtr = new IntPtr(value); }
+        }
 
         /// <summary>
         /// Every field is zeroed whatever flag is passed.
@@ -20,7 +26,7 @@ namespace Alnonex.Framework.EvviTor.PushPanel.Win32.Struct
         internal NMHDR(int flag)
         {
             this.hwndFrom = IntPtr.Zero;
-            this.idFrom = 0;
+            this.idFromPtr = IntPtr.Zero;
             this.code = 0;
         }
     }
