@@ -12,11 +12,11 @@ namespace Alnonex.Framework.EvviTor
 
         public Reverser(Type type, string name, ReverserInfo.Direction direction)
         {
-            // Direction is only stored when it is not Default; otherwise the struct field keeps
+            // Direction is only stored when it is not ASC; otherwise the struct field keeps
             // its zero value.
             this.type = type;
             info.name = name;
-            if (direction != ReverserInfo.Direction.Default)
+            if (direction != ReverserInfo.Direction.ASC)
             {
                 info.direction = direction;
             }
@@ -52,10 +52,10 @@ namespace Alnonex.Framework.EvviTor
             object value1 = type.InvokeMember(info.name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.GetProperty, null, t1, null);
             object value2 = type.InvokeMember(info.name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.GetProperty, null, t2, null);
 
-            // Any direction other than Default reverses the order by swapping the operands.
+            // DESC reverses the order by swapping the operands.
             // Comparison is CaseInsensitiveComparer, so strings ignore case and other values must
             // be IComparable.
-            if (info.direction != ReverserInfo.Direction.Default)
+            if (info.direction == ReverserInfo.Direction.DESC)
             {
                 Swap(ref value1, ref value2);
             }

@@ -8,8 +8,7 @@ namespace Alnonex.Framework.EvviTor
         public enum Direction
         {
             ASC,
-            DESC,
-            Default
+            DESC
         }
 
         public enum Target
