@@ -160,6 +160,7 @@ namespace Alnonex.Framework.EvviTor.Scroll
             else
             {
                 this.ImgRec = new RectangleF(0, 0, 0, 0);
+                textX = this.X;
             }
             textY = ParentControl.GetY(textSize.Height);
             TextRec = new RectangleF(textX, textY, textSize.Width, textSize.Height);
@@ -198,6 +199,7 @@ namespace Alnonex.Framework.EvviTor.Scroll
             else
             {
                 this.ImgRec = new RectangleF(0, 0, 0, 0);
+                textX = this.X;
             }
             textY = ParentControl.GetY(textSize.Height);
             TextRec = new RectangleF(textX, textY, textSize.Width, textSize.Height);
