@@ -17,6 +17,14 @@ namespace Alnonex.Framework.EvviTor
         /// </summary>
         private static readonly double DoubleEpsilon = double.Epsilon;
 
+        /// <summary>
+        /// float 转 double，按 float 的十进制表示取值
+        /// </summary>
+        private static double FloatToDouble(object value)
+        {
+            return Convert.ToDouble(Convert.ToSingle(value).ToString("R"));
+        }
+
         #region 比较界面组件的值
 
         #region 与某一个数值比较
@@ -44,7 +52,7 @@ namespace Alnonex.Framework.EvviTor
             {
                 // float limits go through the double branch of BetweenValue. The upper bound is
                 // float.MaxValue, so larger doubles fail.
-                return BetweenValue(ctrl, Convert.ToDouble(min), float.MaxValue, errorMsg, false);
+                return BetweenValue(ctrl, FloatToDouble(min), float.MaxValue, errorMsg, false);
             }
             else if (typeof(T) == typeof(double))
             {
@@ -89,7 +97,7 @@ namespace Alnonex.Framework.EvviTor
             }
             else if (typeof(T) == typeof(float))
             {
-                return BetweenValue(ctrl, Convert.ToDouble(min), float.MaxValue, errorMsg);
+                return BetweenValue(ctrl, FloatToDouble(min), float.MaxValue, errorMsg);
             }
             else if (typeof(T) == typeof(double))
             {
@@ -131,7 +139,7 @@ namespace Alnonex.Framework.EvviTor
             }
             else if (typeof(T) == typeof(float))
             {
-                return BetweenValue(ctrl, float.MinValue, Convert.ToDouble(max), errorMsg, true, false);
+                return BetweenValue(ctrl, float.MinValue, FloatToDouble(max), errorMsg, true, false);
             }
             else if (typeof(T) == typeof(double))
             {
@@ -173,7 +181,7 @@ namespace Alnonex.Framework.EvviTor
             }
             else if (typeof(T) == typeof(float))
             {
-                return BetweenValue(ctrl, float.MinValue, Convert.ToDouble(max), errorMsg);
+                return BetweenValue(ctrl, float.MinValue, FloatToDouble(max), errorMsg);
             }
             else if (typeof(T) == typeof(double))
             {
@@ -255,7 +263,7 @@ namespace Alnonex.Framework.EvviTor
                         else if (typeof(T) == typeof(double) || typeof(T) == typeof(float))
                         {
                             double ctrl1Value = Convert.ToDouble(ctrlVal);
-                            double ctrl2Value = Convert.ToDouble(value2);
+                            double ctrl2Value = typeof(T) == typeof(float) ? FloatToDouble(value2) : Convert.ToDouble(value2);
 
                             // The float and double targets are both converted to double and must
                             // match exactly, because DoubleEpsilon is the smallest positive
@@ -349,7 +357,7 @@ namespace Alnonex.Framework.EvviTor
                         }
                         else if (typeof(T) == typeof(float))
                         {
-                            double equalDoubleValue = Convert.ToDouble(equalValue);
+                            double equalDoubleValue = FloatToDouble(equalValue);
                             double ctrlDoubleValue = Convert.ToDouble(ctrl.Text);
 
                             if (Math.Abs(equalDoubleValue - ctrlDoubleValue) > DoubleEpsilon)
@@ -485,8 +493,8 @@ namespace Alnonex.Framework.EvviTor
                     else if (typeof(T) == typeof(double) || typeof(T) == typeof(float))
                     {
                         double ctrlDoubleValue = double.Parse(ctrl.Text);
-                        double minDouleValue = Convert.ToDouble(min);
-                        double maxDouleValue = Convert.ToDouble(max);
+                        double minDouleValue = typeof(T) == typeof(float) ? FloatToDouble(min) : Convert.ToDouble(min);
+                        double maxDouleValue = typeof(T) == typeof(float) ? FloatToDouble(max) : Convert.ToDouble(max);
 
                         if (isMaxInclude && ctrlDoubleValue > maxDouleValue)
                         {
@@ -832,7 +840,7 @@ namespace Alnonex.Framework.EvviTor
                 Control[] errCtrls = new Control[] { ctrl1, ctrl2 };
 
                 //如果控件是空的，直接返回成功
-                if (!(ctrl1 is DateTimePicker) && !(ctrl2 is DateTimePicker) && string.IsNullOrEmpty(ctrl1.Text) && string.IsNullOrEmpty(ctrl2.Text))
+                if (!(ctrl1 is DateTimePicker) && !(ctrl2 is DateTimePicker) && (string.IsNullOrEmpty(ctrl1.Text) || string.IsNullOrEmpty(ctrl2.Text)))
                 {
                     return GenerateValidatingResult(true, null, "");
                 }
