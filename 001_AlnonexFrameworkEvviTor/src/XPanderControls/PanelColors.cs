@@ -5,8 +5,7 @@ namespace Alnonex.Framework.EvviTor.XPanderControls
 {
     /// <summary>
     /// The colours of the XPander panels of one scheme, by name. The base fills the default (blue)
-    /// scheme; a scheme overrides InitColors and changes the names it wants, and may also change the
-    /// finished table through InitColors(ref ...).
+    /// scheme; a scheme overrides InitColors and changes the names it wants.
     /// </summary>
     public class PanelColors
     {
@@ -98,12 +97,6 @@ namespace Alnonex.Framework.EvviTor.XPanderControls
             rgbTable[KnownColors.PanelContentGradientEnd] = Color.FromArgb(227, 239, 255);
         }
 
-        /// <summary>
-        /// Runs after InitColors on the finished table; the base changes nothing.
-        /// </summary>
-        protected virtual void InitColors(ref Dictionary<KnownColors, Color> rgbTable)
-        {
-        }
 
         private Color FromKnownColor(KnownColors name)
         {
@@ -111,7 +104,6 @@ namespace Alnonex.Framework.EvviTor.XPanderControls
             {
                 Dictionary<KnownColors, Color> table = new Dictionary<KnownColors, Color>();
                 InitColors(table);
-                InitColors(ref table);
                 rgbTable = table;
             }
             Color color;

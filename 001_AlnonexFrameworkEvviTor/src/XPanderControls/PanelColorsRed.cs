@@ -23,10 +23,11 @@ namespace Alnonex.Framework.EvviTor.XPanderControls
         /// 给颜色数组赋值
         /// </summary>
         /// <param name="rgbTable"></param>
-        protected override void InitColors(ref
+        protected override void InitColors(
             Dictionary<KnownColors, Color> rgbTable)
         {
-            // Every entry the panels read for this scheme is set here; the table is passed by ref
+            base.InitColors(rgbTable);
+            // Every entry the panels read for this scheme is set here; the table is passed in
             // and filled in place, so a key left out keeps whatever the base class put there
             // before this override ran.
             rgbTable[KnownColors.BorderColor] = Color.FromArgb(201, 6, 6);
