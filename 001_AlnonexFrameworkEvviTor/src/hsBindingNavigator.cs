@@ -41,7 +41,7 @@ namespace Alnonex.Framework.EvviTor
             // 
             // hsBindingNavigator
             // 
-            this.BackColor = Color.FromArgb(234, 247, 254);
+            base.BackColor = Color.FromArgb(234, 247, 254);
             this.GripStyle = ToolStripGripStyle.Hidden;
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);
