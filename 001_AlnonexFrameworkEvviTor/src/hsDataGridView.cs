@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
@@ -900,6 +901,10 @@ namespace Alnonex.Framework.EvviTor
             for (int j = 0; j < data.Table.Rows.Count; j++)
             {
                 DataRow gridRow = data.Table.Rows[j];
+                if (gridRow.RowState == DataRowState.Deleted)
+                {
+                    continue;
+                }
                 bool isValidated = false;
                 // A row is hidden as soon as any one filter column rejects it, so filter columns
                 // combine with AND. Property indexes of -1 mean the column has no matching binding
@@ -946,9 +951,8 @@ namespace Alnonex.Framework.EvviTor
                     else
                     {
                         // DateTime keys are wrapped in # delimiters, the DataColumn expression
-                        // date literal. The date text comes from the value's default ToString, so
-                        // it follows the current culture.
-                        sb.Append("#").Append(hiddenIdValues[j]).Append("#");
+                        // date literal. The date text uses an invariant format.
+                        sb.Append("#").Append(string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-ddTHH:mm:ss.fffffff}", hiddenIdValues[j])).Append("#");
                     }
                     if (j != hiddenIdValues.Count - 1)
                     {
@@ -1262,12 +1266,8 @@ namespace Alnonex.Framework.EvviTor
             DialogResult res = new ColumnFilterForm(datagridViewfilterColumn, this.FilterDisplayMode){ StartPosition = FormStartPosition.Manual, Location = screenLocation }.ShowDialog(this);
             if (res == DialogResult.OK)
             {
-                // When OK is pressed with all filters removed, the method returns before
-                // re-filtering, so the previous RowFilter stays in effect.
-                if (datagridViewfilterColumn.Filters.Count == 0)
-                {
-                    return;
-                }
+                // Re-filtering also runs when all filters were removed, so the RowFilter is
+                // rebuilt from the remaining columns.
                 FilterDataRowsOnDataSource();
             }
         }
@@ -2169,7 +2169,7 @@ namespace Alnonex.Framework.EvviTor
                     // The wheel delta sits in the high word of WParam, so the sign of the whole
                     // 32-bit value follows the sign of the delta. A wheel-up notch gives a
                     // positive value and a wheel-down notch gives a negative one.
-                    if (m.WParam.ToInt32() > 0)
+                    if (unchecked((int)m.WParam.ToInt64()) > 0)
                     {
                         // On the first row there is nothing above to select, so the message falls
                         // through to base.WndProc and the grid scrolls normally.
