@@ -561,7 +561,7 @@ namespace Alnonex.Framework.EvviTor
             // Skips columns already mirrored, so a repeat event for the same name adds nothing.
             if (targetGrid.Columns.Contains(col) && !innerGrid.Columns.Contains(col.Name))
             {
-                DataGridViewColumn newCol = new DataGridViewColumn();
+                DataGridViewColumn newCol = new DataGridViewTextBoxColumn();
                 newCol.Name = col.Name;
                 newCol.Visible = col.Visible;
                 // Inserted at the target column's index so both grids keep the same column order
@@ -707,7 +707,7 @@ namespace Alnonex.Framework.EvviTor
                 this.targetGrid = targetGrid;
                 // Rows hidden in the target grid are left out of every statistic. The list is
                 // fixed when the calculator is created.
-                this.validDataRows = targetGrid.Rows.Cast<DataGridViewRow>().Where(row => row.Visible == true).ToList();
+                this.validDataRows = targetGrid.Rows.Cast<DataGridViewRow>().Where(row => row.Visible == true && !row.IsNewRow).ToList();
 
             }
 
@@ -765,7 +765,7 @@ namespace Alnonex.Framework.EvviTor
                             }
                             else
                             {
-                                avg = (tempAvg + avg) / 2d;
+                                avg = avg + (tempAvg - avg) / (i / 2 + 1);
                             }
                         }
 
@@ -803,8 +803,10 @@ namespace Alnonex.Framework.EvviTor
 
                 // Each branch unboxes the cell value to exactly the column's ValueType, so every
                 // visible cell must hold a boxed value of that type; the cast throws for null,
-                // DBNull or another numeric type. Results are returned as double so RefreshText
-                // shows them.
+                // DBNull or another numeric type, giving an empty string. Results are returned as
+                // double so RefreshText shows them.
+                try
+                {
                 if (valueType == typeof(Decimal))
                 {
                     Decimal max = new decimal(0);
@@ -904,6 +906,8 @@ namespace Alnonex.Framework.EvviTor
                     }
                     return max;
                 }
+                }
+                catch { return ""; }
 
                 return "";
             }
@@ -925,6 +929,9 @@ namespace Alnonex.Framework.EvviTor
                     return "";
                 }
 
+                try
+                {
+
                 if (valueType == typeof(Decimal))
                 {
                     Decimal max = new decimal(0);
@@ -1024,6 +1031,8 @@ namespace Alnonex.Framework.EvviTor
                     }
                     return max;
                 }
+                }
+                catch { return ""; }
                 return "";
             }
 
