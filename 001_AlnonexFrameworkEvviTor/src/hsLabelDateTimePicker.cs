@@ -1432,6 +1432,11 @@ namespace Alnonex.Framework.EvviTor
                 }
                 if (this.enableEmptyText != value)
                 {
+                    if (!value && this.IsEmptyText)
+                    {
+                        this.hsDateTimePicker1.Format = this.oldFormatBeforeClear.Value;
+                        this.hsDateTimePicker1.CustomFormat = this.oldCustomFormatString;
+                    }
                     // The format check runs on every change of the flag, in either direction.
                     if(this.hsDateTimePicker1.Format != DateTimePickerFormat.Short && this.hsDateTimePicker1.Format != DateTimePickerFormat.Long)
                     {
