@@ -2554,8 +2554,8 @@ namespace Alnonex.Framework.EvviTor
         private void hsNumericEditor1_TextChanged(object sender, EventArgs e)
         {
             // This runs on every text change, so the amount follows each keystroke. It shows the
-            // amount whenever ShowChineseNumber is on, regardless of the focus-only setting.
-            if (this.ShowChineseNumber)
+            // amount whenever ShowChineseNumber is on, and in focus-only mode only while focused.
+            if (this.ShowChineseNumber && (!this.showChineseNumberInGotFocus || this.Focused))
             {
                 this.ShowChineseNumerLabel();
             }
