@@ -984,7 +984,7 @@ namespace Alnonex.Framework.EvviTor
                 {
                     InsertType selectInsertType = StringUtility.GetInsertTypeByPositionInValue(selStartInValue, DecimalSeparator, Text, HasDecimalSeparator);
 
-                    if (decimal.TryParse(ValueString, out tempDecimal))
+                    if (decimal.TryParse(ValueString, NumberStyles.Number, CultureInfo.InvariantCulture, out tempDecimal))
                     {
                         if (tempDecimal <= 0.9999999999m && selectInsertType == InsertType.BeforeSeparator)
                         {
@@ -1074,7 +1074,7 @@ namespace Alnonex.Framework.EvviTor
 
             decimal tempValue;
             bool canInsert = false;
-            if (decimal.TryParse(valueStr, out tempValue))
+            if (decimal.TryParse(valueStr, NumberStyles.Number, CultureInfo.InvariantCulture, out tempValue))
             {
                 decimal maxValue = 0.9999999999m;
                 if (tempValue <= maxValue && insertType == InsertType.BeforeSeparator)
@@ -1352,7 +1352,7 @@ namespace Alnonex.Framework.EvviTor
                 }
                 else if (!MinAllow && dVal <= Minimum)
                 {
-                    dVal = Minimum + decimal.Parse(GetDefaultIncrement(dVal));//内部值
+                    dVal = Minimum + decimal.Parse(GetDefaultIncrement(dVal), CultureInfo.InvariantCulture);//内部值
                     passValidated = false;
                 }
                 else if (MaxAllow && dVal > Maximum)
@@ -1362,7 +1362,7 @@ namespace Alnonex.Framework.EvviTor
                 }
                 else if (!MaxAllow && dVal >= Maximum)
                 {
-                    dVal = Maximum - decimal.Parse(GetDefaultIncrement(dVal));
+                    dVal = Maximum - decimal.Parse(GetDefaultIncrement(dVal), CultureInfo.InvariantCulture);
                     passValidated = false;
                 }
             }
@@ -1384,7 +1384,7 @@ namespace Alnonex.Framework.EvviTor
                     {
                         if (!MaxAllow)
                         {
-                            dVal = Maximum - decimal.Parse(GetDefaultIncrement(Maximum));
+                            dVal = Maximum - decimal.Parse(GetDefaultIncrement(Maximum), CultureInfo.InvariantCulture);
                             passValidated = false;
                         }
                     }
@@ -1400,7 +1400,7 @@ namespace Alnonex.Framework.EvviTor
                     {
                         if (!MinAllow)
                         {
-                            dVal = Minimum + decimal.Parse(GetDefaultIncrement(Minimum));
+                            dVal = Minimum + decimal.Parse(GetDefaultIncrement(Minimum), CultureInfo.InvariantCulture);
                             passValidated = false;
                         }
                     }
@@ -1439,7 +1439,7 @@ namespace Alnonex.Framework.EvviTor
                     }
                 }
             }
-            if (decimal.TryParse(txt, out dVal))
+            if (decimal.TryParse(txt, NumberStyles.Number, CultureInfo.InvariantCulture, out dVal))
             {
                 if (MinAllow && dVal < Minimum)
                 {
