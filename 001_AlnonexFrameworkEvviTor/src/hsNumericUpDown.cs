@@ -797,7 +797,7 @@ namespace Alnonex.Framework.EvviTor
                 {
                     // Exclusive bound moves in by one step of the last decimal place, e.g. 2
                     // places gives Minimum plus 0.01.
-                    txt = (this.Minimum + decimal.Parse(GetDefaultIncrement())).ToString();
+                    txt = (this.Minimum + decimal.Parse(GetDefaultIncrement(), CultureInfo.InvariantCulture)).ToString();
                     passValidated = false;
                 }
                 else if (maxAllow && value > this.Maximum)
@@ -809,7 +809,7 @@ namespace Alnonex.Framework.EvviTor
                 {
                     // Exclusive upper bound gives Maximum less one step, e.g. 100 with 0 places
                     // gives 99.
-                    txt = (this.Maximum - decimal.Parse(GetDefaultIncrement())).ToString();
+                    txt = (this.Maximum - decimal.Parse(GetDefaultIncrement(), CultureInfo.InvariantCulture)).ToString();
                     passValidated = false;
                 }
             }
@@ -820,7 +820,7 @@ namespace Alnonex.Framework.EvviTor
             }
             else if (!minAllow)
             {
-                txt = (this.Minimum + decimal.Parse(GetDefaultIncrement())).ToString();
+                txt = (this.Minimum + decimal.Parse(GetDefaultIncrement(), CultureInfo.InvariantCulture)).ToString();
                 passValidated = false;
             }
             return txt;
