@@ -424,13 +424,13 @@ namespace Alnonex.Framework.EvviTor
             }
             DataColumn primaryColumn = keyColumns[0];
             PrimaryKeyDataType pkDataType = PrimaryKeyDataType.String;
-            // DateTime is checked before IsValueType because it is also a value type. Every other
-            // value type is treated as numeric and written unquoted in the filter.
+            // DateTime is checked first. Primitive types and decimal are treated as numeric and
+            // written unquoted in the filter; every other type is quoted as a string.
             if (primaryColumn.DataType == typeof(DateTime))
             {
                 pkDataType = PrimaryKeyDataType.DateTime;
             }
-            else if (primaryColumn.DataType.IsValueType)
+            else if (primaryColumn.DataType.IsPrimitive || primaryColumn.DataType == typeof(decimal))
             {
                 pkDataType = PrimaryKeyDataType.Numeric;
             }
@@ -471,13 +471,16 @@ namespace Alnonex.Framework.EvviTor
             {
                 // Keys are read by physical row position in Rows, not in DefaultView order, so any
                 // sort on the default view is ignored here.
-                object value = this.dataSource.Rows[i][primaryKeyColumnName];
+                DataRow sourceRow = this.dataSource.Rows[i];
+                object value = sourceRow.RowState == DataRowState.Deleted
+                    ? sourceRow[primaryKeyColumnName, DataRowVersion.Original]
+                    : sourceRow[primaryKeyColumnName];
                 if (isDateTime)
                 {
                     DateTime dt = (DateTime)value;
                     // DateTime keys are written between # marks, with seven fractional digits so
                     // that the value matches exactly.
-                    val.AppendFormat(normalTypeBuildTemplate, dt.ToString(dateTimeFormat));
+                    val.AppendFormat(normalTypeBuildTemplate, dt.ToString(dateTimeFormat, System.Globalization.CultureInfo.InvariantCulture));
                 }
                 else if (isString)
                 {
