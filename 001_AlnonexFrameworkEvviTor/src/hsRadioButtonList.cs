@@ -632,6 +632,7 @@ namespace Alnonex.Framework.EvviTor
         /// <param name="e"></param>
         protected override void OnParentChanged(EventArgs e)
         {
+            base.OnParentChanged(e);
             BackColor = BackColor;   
         }
 
@@ -676,7 +677,7 @@ namespace Alnonex.Framework.EvviTor
             {
                 if (this.SelectedIndex <= 0)
                 {
-                    this.SelectedIndex = 0;
+                    this.SelectedIndex = Items.Count > 0 ? 0 : -1;
                 }
                 else
                 {
