@@ -284,13 +284,13 @@ namespace Alnonex.Framework.EvviTor
             Point from, to;
             if (this.orientation == Orientation.Horizontal)
             {
-                from = new Point(e.ClipRectangle.Left, e.ClipRectangle.Y + e.ClipRectangle.Height / 2);
-                to = new Point(e.ClipRectangle.Right, e.ClipRectangle.Y + e.ClipRectangle.Height / 2);
+                from = new Point(this.ClientRectangle.Left, this.ClientRectangle.Y + this.ClientRectangle.Height / 2);
+                to = new Point(this.ClientRectangle.Right, this.ClientRectangle.Y + this.ClientRectangle.Height / 2);
             }
             else
             {
-                from = new Point((e.ClipRectangle.Left + e.ClipRectangle.Width / 2), e.ClipRectangle.Y);
-                to = new Point((e.ClipRectangle.Left + e.ClipRectangle.Width / 2), e.ClipRectangle.Bottom);
+                from = new Point((this.ClientRectangle.Left + this.ClientRectangle.Width / 2), this.ClientRectangle.Y);
+                to = new Point((this.ClientRectangle.Left + this.ClientRectangle.Width / 2), this.ClientRectangle.Bottom);
             }
 
             // Drawn before base.OnPaint so handlers of the Paint event draw over the line.
