@@ -30,10 +30,9 @@ namespace Alnonex.Framework.EvviTor
 
                 if (defaultTheme == null) return;
 
-                // These go through this control's BackColor setter, which turns CustomTheme off.
-                // With CustomTheme on, that setter changes the flag and applies the theme again
-                // from inside this call.
-                this.BackColor = defaultTheme.ContainerPanel_BackColor;
+                // The back colour is set on the base control, bypassing this control's BackColor
+                // setter, so CustomTheme stays on.
+                base.BackColor = defaultTheme.ContainerPanel_BackColor;
                 this.ForeColor = defaultTheme.ContainerPanel_ForeColor;
             }
             else
@@ -53,8 +52,7 @@ namespace Alnonex.Framework.EvviTor
             set
             {
                 base.BackColor = value;
-                // Any explicit back colour, including one set by SetControlTheme, switches
-                // CustomTheme off.
+                // Any explicit back colour switches CustomTheme off.
                 this.CustomTheme = false;
             }
         }
