@@ -1074,7 +1074,7 @@ namespace Alnonex.Framework.EvviTor
                     leftStringFormat.Alignment = tabHeaderAlignment;
                     leftStringFormat.LineAlignment = tabHeaderLineAlignment;
                     leftStringFormat.Trimming = StringTrimming.Character;
-                    Rectangle rectNameFitBack = GetTabRect(index);
+                    Rectangle rectNameFitBack = rect;
                     using (SolidBrush brs = new SolidBrush(foreColor))
                     {
                         g.DrawString(page.Text, page.Font, brs, rectNameFitBack, leftStringFormat);
@@ -1091,7 +1091,7 @@ namespace Alnonex.Framework.EvviTor
                     rightStringFormat.Alignment = tabHeaderAlignment;
                     rightStringFormat.LineAlignment = tabHeaderLineAlignment;
                     rightStringFormat.Trimming = StringTrimming.Character;
-                    Rectangle rectNameFitFront = GetTabRect(index);
+                    Rectangle rectNameFitFront = rect;
                     using (SolidBrush brs = new SolidBrush(foreColor))
                     {
                         g.DrawString(page.Text, page.Font, brs, rectNameFitFront, rightStringFormat);
