@@ -23,6 +23,9 @@ namespace Alnonex.Framework.EvviTor
         [DllImport("user32.dll")]
         private static extern IntPtr GetWindowDC(IntPtr hWnd);
 
+        [DllImport("user32.dll")]
+        private static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
+
         private const int WM_PAINT = 0xF;
 
         private bool useCustomTheme = true;
@@ -339,7 +342,7 @@ namespace Alnonex.Framework.EvviTor
             {
                 if (maxLen != value)
                 {
-                    if (maxLen < 0 || maxLen > Int32.MaxValue)
+                    if (value < 0 || value > Int32.MaxValue)
                     {
                         throw new ArgumentOutOfRangeException("MaxLength", string.Format("MaxLength的值需要在{0}到{1}之间。", 0, Int32.MaxValue));
                     }
@@ -727,6 +730,7 @@ namespace Alnonex.Framework.EvviTor
 
                     viewGraphics.Dispose();
                     bufferedGraphics.Dispose();
+                    ReleaseDC(m.HWnd, hdc);
                 }
 
             }
