@@ -876,7 +876,7 @@ namespace Alnonex.Framework.EvviTor
         }
 
         // 需要点击测试才能判断是否点击了checkbox
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential)]
         private struct TV_HITTESTINFO
         {
             /// <summary>
