@@ -95,9 +95,14 @@ namespace Alnonex.Framework.Quote.ChartElement
         /// <returns></returns>
         public new CandleStickPoint Clone()
         {
-            // MemberwiseClone copies the pen and brush references, so the clone shares them with
-            // this point and the first finalizer to run disposes them for both.
-            return (CandleStickPoint)this.MemberwiseClone();
+            // MemberwiseClone copies the pen and brush references, so the clone is given its own
+            // copies of them and each point's finalizer disposes only its own.
+            CandleStickPoint point = (CandleStickPoint)this.MemberwiseClone();
+            point.upPen = upPen == null ? null : (Pen)upPen.Clone();
+            point.downPen = downPen == null ? null : (Pen)downPen.Clone();
+            point.upBrush = upBrush == null ? null : (Brush)upBrush.Clone();
+            point.downBrush = downBrush == null ? null : (Brush)downBrush.Clone();
+            return point;
         }
     }
 }
