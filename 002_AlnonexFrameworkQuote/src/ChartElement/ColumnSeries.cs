@@ -39,6 +39,10 @@ namespace Alnonex.Framework.Quote.ChartElement
         /// 差柱图线条宽度预定义
         /// </summary>
         private int lineWidth = 1;
+        /// <summary>
+        /// 是否只持有自己创建的默认画笔和笔刷
+        /// </summary>
+        private bool ownsGraphics = true;
 
         /// <summary>
         /// ColumnPoint构造函数
@@ -70,6 +74,7 @@ namespace Alnonex.Framework.Quote.ChartElement
             // The given pens and brushes replace the defaults, which then stay undisposed until
             // collected; passing null leaves that field null, and the finalizer skips null fields.
             data = _data;
+            ownsGraphics = false;
             downPen = _downPen;
             upPen = _upPen;
             downBrush = _downBrush;
@@ -77,12 +82,13 @@ namespace Alnonex.Framework.Quote.ChartElement
         }
 
         /// <summary>
-        /// The finalizer disposes all four pens and brushes, including ones passed in through the
-        /// constructor or setters, so a pen or brush shared with other points or series is disposed
-        /// when any one point holding it is collected.
+        /// The finalizer disposes the four pens and brushes only while they are still the defaults
+        /// this point created itself and never handed to a clone; pens and brushes passed in through
+        /// the constructor or setters are left to their owners.
         /// </summary>
         ~ColumnPoint()
         {
+            if ( !ownsGraphics ) return;
             if ( upBrush != null ) upBrush.Dispose();
             if ( downBrush != null ) downBrush.Dispose();
             if ( downPen != null ) downPen.Dispose();
@@ -111,7 +117,7 @@ namespace Alnonex.Framework.Quote.ChartElement
         /// </summary>
         public Pen DownPen
         {
-            set { downPen = value; }
+            set { downPen = value; ownsGraphics = false; }
             get { return downPen; }
         }
         /// <summary>
@@ -119,7 +125,7 @@ namespace Alnonex.Framework.Quote.ChartElement
         /// </summary>
         public Pen UpPen
         {
-            set { upPen = value; }
+            set { upPen = value; ownsGraphics = false; }
             get { return upPen; }
         }
 
@@ -128,7 +134,7 @@ namespace Alnonex.Framework.Quote.ChartElement
         /// </summary>
         public Brush DownBrush
         {
-            set { downBrush = value; }
+            set { downBrush = value; ownsGraphics = false; }
             get { return downBrush; }
         }
         /// <summary>
@@ -136,7 +142,7 @@ namespace Alnonex.Framework.Quote.ChartElement
         /// </summary>
         public Brush UpBrush
         {
-            set { upBrush = value; }
+            set { upBrush = value; ownsGraphics = false; }
             get { return upBrush; }
         }
         /// <summary>
@@ -150,10 +156,11 @@ namespace Alnonex.Framework.Quote.ChartElement
 
         /// <summary>
         /// MemberwiseClone copies only references, so the clone shares its pens and brushes with
-        /// the original; when either one is finalized those objects are disposed under the other.
+        /// the original; neither one disposes those shared objects when finalized.
         /// </summary>
         public ColumnPoint Clone()
         {
+            ownsGraphics = false;
             return (ColumnPoint)this.MemberwiseClone();
         }
     }
