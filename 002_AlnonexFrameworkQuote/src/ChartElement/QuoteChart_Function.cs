@@ -730,13 +730,14 @@ namespace Alnonex.Framework.Quote.ChartElement
                     }
                     break;
                 }
-                else
+                else if (_currentMinuter < combinations[j + 2] || j == combinations.Count - 3)
                 {
                     nextTradingTime = nextTradingTime.AddMinutes(_currentMinuter);
                     for (int p = 0; p < j + 2; p++)
                     {
                         if (p % 2 == 1) nextTradingTime = nextTradingTime.AddMinutes(combinations[p]);
                     }
+                    break;
                 }
             }
 
