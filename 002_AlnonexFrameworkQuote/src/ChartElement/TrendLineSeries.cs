@@ -91,13 +91,13 @@ namespace Alnonex.Framework.Quote.ChartElement
         #endregion
 
         /// <summary>
-        /// Disposes the pen only when the object is finalized. A pen shared with another series or
-        /// with a caller is disposed too.
+        /// Drops the reference to the pen when the object is finalized. The pen itself is left to
+        /// its owner, since it may be shared with another series or with a caller.
         /// </summary>
         ~TrendLineSeries()
         {
             if (linePen != null)
-                linePen.Dispose();
+                linePen = null;
         }
 
         #region 属性
