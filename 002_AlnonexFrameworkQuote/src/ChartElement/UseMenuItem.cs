@@ -25,6 +25,11 @@ namespace Alnonex.Framework.Quote.ChartElement
         private Pen graphPathPenOut = new Pen(Color.FromArgb(9, 4, 5), 0.1f);
         private Brush originalBrush = new SolidBrush(Color.DarkGray);
         private Brush selectedBrush = new SolidBrush(Color.FromArgb(17, 17, 17));
+        private bool ownsMenuItemFont = true;
+        private bool ownsGraphPathPen = true;
+        private bool ownsGraphPathPenOut = true;
+        private bool ownsOriginalBrush = true;
+        private bool ownsSelectedBrush = true;
         private GraphicsPath menuPath = new GraphicsPath();
         private GraphicsPath menuPathOut = new GraphicsPath();
         private GraphicsPath menuPathOuter = new GraphicsPath();
@@ -59,19 +64,19 @@ namespace Alnonex.Framework.Quote.ChartElement
         }
         #endregion
         /// <summary>
-        /// Runs only on garbage collection, not deterministically. A font, pen or brush shared with
-        /// other items through a setter is disposed here too. fontBrush, menuPathOuter and
+        /// Runs only on garbage collection, not deterministically. A font, pen or brush assigned
+        /// through a setter is not disposed here. fontBrush, menuPathOuter and
         /// triangleRegion are not released.
         /// </summary>
         ~UseMenuItem()
         {
-            if (menuItemFont != null)
+            if (ownsMenuItemFont && menuItemFont != null)
                 menuItemFont.Dispose();
-            if (graphPathPen != null)
+            if (ownsGraphPathPen && graphPathPen != null)
                 graphPathPen.Dispose();
-            if (originalBrush != null)
+            if (ownsOriginalBrush && originalBrush != null)
                 originalBrush.Dispose();
-            if (selectedBrush != null)
+            if (ownsSelectedBrush && selectedBrush != null)
                 selectedBrush.Dispose();
             if (menuPath != null)
                 menuPath.Dispose();
@@ -79,7 +84,7 @@ namespace Alnonex.Framework.Quote.ChartElement
                 locationRegion.Dispose();
             if (menuPathOut != null)
                 menuPathOut.Dispose();
-            if (graphPathPenOut != null)
+            if (ownsGraphPathPenOut && graphPathPenOut != null)
                 graphPathPenOut.Dispose();
         }
 		#region 属性
@@ -104,7 +109,7 @@ namespace Alnonex.Framework.Quote.ChartElement
         public Font MenuItemFont
         {
             get { return menuItemFont; }
-            set { menuItemFont = value; }
+            set { menuItemFont = value; ownsMenuItemFont = false; }
         }
 
         public Brush FontBrush
@@ -116,25 +121,25 @@ namespace Alnonex.Framework.Quote.ChartElement
         public Pen GraphPathPen
         {
             get { return graphPathPen; }
-            set { graphPathPen = value; }
+            set { graphPathPen = value; ownsGraphPathPen = false; }
         }
 
         public Pen GraphPathPenOut
         {
             get { return graphPathPenOut; }
-            set { graphPathPenOut = value; }
+            set { graphPathPenOut = value; ownsGraphPathPenOut = false; }
         }
 
         public Brush OriginalBrush
         {
             get { return originalBrush; }
-            set { originalBrush = value; }
+            set { originalBrush = value; ownsOriginalBrush = false; }
         }
 
         public Brush SelectedBrush
         {
             get { return selectedBrush; }
-            set { selectedBrush = value; }
+            set { selectedBrush = value; ownsSelectedBrush = false; }
         }
 
         public GraphicsPath MenuPath
