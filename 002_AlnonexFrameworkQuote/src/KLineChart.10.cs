@@ -129,6 +129,9 @@ namespace Alnonex.Framework.Quote
                             historyTSForm.KlineCountAll = kLines.Count - 1;
                             historyTSForm.Show(this);
                         }
+                        // A closed form's method leaves changeDataD, so it is no longer called.
+                        NewHistoryTimeSharingForm shownForm = historyTSForm;
+                        shownForm.FormClosed += (s, ev) => changeDataD -= new changeDataDelegate(shownForm.secondNewHistoryTimeSharingForm);
 
                         break;
                     }
