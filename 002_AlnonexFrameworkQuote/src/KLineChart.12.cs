@@ -1094,9 +1094,8 @@ namespace Alnonex.Framework.Quote
                         // twice. On a newly created form the removal simply has no effect.
                         historyTSForm.changeData -= new EventHandler(changeData_KeyDown);
                         historyTSForm.changeData += new EventHandler(changeData_KeyDown);
-                        // changeDataD ends up pointing at the newest form's method. A method from
-                        // an older form is not detached here, because its delegate was built from
-                        // the old instance.
+                        // changeDataD gets the new form's method. Each form's method is detached
+                        // when that form closes, below.
                         changeDataD -= new changeDataDelegate(historyTSForm.secondNewHistoryTimeSharingForm);
                         changeDataD += new changeDataDelegate(historyTSForm.secondNewHistoryTimeSharingForm);
                         historyTSForm.KlineCount = nowHistoryTrendCount;
@@ -1117,6 +1116,8 @@ namespace Alnonex.Framework.Quote
                         historyTSForm.KlineCountAll = kLines.Count - 1;
                         historyTSForm.Show(this);
                     }
+                    NewHistoryTimeSharingForm shownForm = historyTSForm;
+                    shownForm.FormClosed += (s, ev) => changeDataD -= new changeDataDelegate(shownForm.secondNewHistoryTimeSharingForm);
                 };
                 ContextMenuStrip.Items.Add(historyTimeSharingTMSI);
             }
