@@ -466,6 +466,10 @@ namespace Alnonex.Framework.Quote
                             }
                             else
                             {
+                                if (candleStickSeries.CandleStickPoints.Count() <= i)
+                                {
+                                    break;
+                                }
 
                                 //找出屏的最大最小值
                                 if (candleStickSeries.OriginalPanelName == targetChartPanel.PanelName)
