@@ -310,9 +310,9 @@ namespace Alnonex.Framework.Quote
                             currentTurnover = quoteData.turnover;
                             break;
                         case 7:// 周K线
-                            // Weekly and monthly bars have no new-bar path. The push only widens
-                            // the range and adds the increment. The close is not set in this
-                            // branch.
+                            // Weekly and monthly bars have no new-bar path. The push sets the
+                            // close, widens the range and adds the increment.
+                            KLines[KLines.Count - 1].ClosePrice = quoteData.LastPrice;
                             if (quoteData.LastPrice < KLines[KLines.Count - 1].LowPrice)
                                 KLines[KLines.Count - 1].LowPrice = quoteData.LastPrice;
 
@@ -325,6 +325,7 @@ namespace Alnonex.Framework.Quote
                             currentTurnover = quoteData.turnover;
                             break;
                         case 8:// 月K线
+                            KLines[KLines.Count - 1].ClosePrice = quoteData.LastPrice;
                             if (quoteData.LastPrice < KLines[KLines.Count - 1].LowPrice)
                                 KLines[KLines.Count - 1].LowPrice = quoteData.LastPrice;
 
@@ -488,7 +489,6 @@ namespace Alnonex.Framework.Quote
                                             preEMA1 = EMA1;
                                         }
                                         TrendLinePoint trendPoint = new TrendLinePoint();
-                                        trendPoint = trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Clone();
                                         trendPoint.Data = EMA1 - EMA2;
                                         trendPoint.Time = lastKLine.Time;
                                         trendLineSeries.TrendLinePoints.Add(trendPoint);
@@ -546,10 +546,9 @@ namespace Alnonex.Framework.Quote
 
                                         decimal p3 = new decimal(2) / Convert.ToDecimal(chartPanels[trendLineSeries.OriginalPanelName].Periods[2] + 1);
                                         // DEA is an EMA of DIFF: p3 × latest DIFF + (1 − p3) ×
-                                        // previous DEA.
-                                        decimal DEA = DIFFTrendLine.TrendLinePoints[DIFFTrendLine.TrendLinePoints.Count - 1].Data * p3 + (1 - p3) * trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Data;
+                                        // previous DEA, which starts from 0.
+                                        decimal DEA = DIFFTrendLine.TrendLinePoints[DIFFTrendLine.TrendLinePoints.Count - 1].Data * p3;
                                         TrendLinePoint trendPoint = new TrendLinePoint();
-                                        trendPoint = trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Clone();
                                         trendPoint.Data = DEA;
                                         trendPoint.Time = lastKLine.Time;
                                         trendLineSeries.TrendLinePoints.Add(trendPoint);
@@ -704,7 +703,6 @@ namespace Alnonex.Framework.Quote
                                         // be updated, so they have to come before J in the list.
                                         decimal J = 3 * KTrendSeries1.TrendLinePoints[KTrendSeries1.TrendLinePoints.Count - 1].Data - 2 * DTrendSeries1.TrendLinePoints[DTrendSeries1.TrendLinePoints.Count - 1].Data;
                                         TrendLinePoint jPoint = new TrendLinePoint();
-                                        jPoint = trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Clone();
                                         jPoint.Data = J;
                                         jPoint.Time = lastKLine.Time;
                                         trendLineSeries.TrendLinePoints.Add(jPoint);
@@ -1249,9 +1247,9 @@ namespace Alnonex.Framework.Quote
 
                                             // Inside the same bar, each average moves by change /
                                             // N. The sum of the four sensitivities is applied, and
-                                            // it is multiplied by 4.
+                                            // it is divided by 4.
                                             decimal resultValue = adjustValue * ((decimal)1 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[0] + (decimal)1 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[1]
-                                                + (decimal)1 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[2] + (decimal)1 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[3]) * 4;
+                                                + (decimal)1 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[2] + (decimal)1 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[3]) / 4;
                                             trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Data += resultValue;
                                         }
                                         else
@@ -1278,9 +1276,9 @@ namespace Alnonex.Framework.Quote
                                             trendPoint = trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Clone();
 
                                             // On a new bar, the four averages of the latest closes
-                                            // are summed without dividing by 4.
-                                            trendPoint.Data = sum1 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[0] + sum2 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[1]
-                                                + sum3 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[2] + sum4 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[3];
+                                            // are summed and divided by 4.
+                                            trendPoint.Data = (sum1 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[0] + sum2 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[1]
+                                                + sum3 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[2] + sum4 / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[3]) / 4;
                                             trendPoint.Time = lastKLine.Time;
                                             trendLineSeries.TrendLinePoints.Add(trendPoint);
                                         }
@@ -1386,8 +1384,8 @@ namespace Alnonex.Framework.Quote
                                     #region RSI3
                                     decimal sumAdd3 = default(decimal);
                                     decimal sumAdd3Abs = default(decimal);
-                                    // This line sums over the Periods[0] window.
-                                    for (int i = (kLines.Count - 1); i > (kLines.Count - 1 - chartPanels[trendLineSeries.OriginalPanelName].Periods[0]) && i >= 1; i--)
+                                    // This line sums over the Periods[2] window.
+                                    for (int i = (kLines.Count - 1); i > (kLines.Count - 1 - chartPanels[trendLineSeries.OriginalPanelName].Periods[2]) && i >= 1; i--)
                                     {
                                         decimal add = kLines[i].ClosePrice - kLines[i - 1].ClosePrice;
                                         sumAdd3 += add > 0 ? add : new decimal(0);
@@ -1448,9 +1446,9 @@ namespace Alnonex.Framework.Quote
                                     }
                                     else
                                     {
-                                        // ROC = (close − close N bars back) / close N bars back,
-                                        // as a plain ratio. It is not multiplied by 100.
-                                        decimal roc = (kLines[kLines.Count - 1].ClosePrice - kLines[kLines.Count - 1 - chartPanels[trendLineSeries.OriginalPanelName].Periods[0]].ClosePrice) / kLines[kLines.Count - 1 - chartPanel.Periods[0]].ClosePrice;
+                                        // ROC = (close − close N bars back) / close N bars back ×
+                                        // 100, in percent as in CalculateROC.
+                                        decimal roc = (kLines[kLines.Count - 1].ClosePrice - kLines[kLines.Count - 1 - chartPanels[trendLineSeries.OriginalPanelName].Periods[0]].ClosePrice) / kLines[kLines.Count - 1 - chartPanel.Periods[0]].ClosePrice * 100;
                                         if (trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Time == lastKLine.Time)
                                             trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Data = roc;
                                         else
@@ -1493,16 +1491,16 @@ namespace Alnonex.Framework.Quote
                                     if (trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Time == lastKLine.Time)
                                     {
                                         // Inside the same bar, only the newest ROC changes. It
-                                        // moves by the change in close divided by the base close,
-                                        // and the average moves by 1/Periods[1] of that.
-                                        decimal adjustValue = (decimal)(lastKLine.ClosePrice - preClose) / KLines[KLines.Count - 1 - chartPanels[trendLineSeries.OriginalPanelName].Periods[0]].ClosePrice;
+                                        // moves by the change in close divided by the base close, in
+                                        // percent, and the average moves by 1/Periods[1] of that.
+                                        decimal adjustValue = (decimal)(lastKLine.ClosePrice - preClose) / KLines[KLines.Count - 1 - chartPanels[trendLineSeries.OriginalPanelName].Periods[0]].ClosePrice * 100;
                                         trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Data += adjustValue / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[1];
                                     }
                                     else
                                     {
                                         decimal totalValue = 0;
                                         for (int i = KLines.Count - 1; i > (KLines.Count - 1 - chartPanels[trendLineSeries.OriginalPanelName].Periods[1]) && i >= 0; i--)
-                                            totalValue += KLines[i].ClosePrice;
+                                            totalValue += (KLines[i].ClosePrice - KLines[i - chartPanels[trendLineSeries.OriginalPanelName].Periods[0]].ClosePrice) / KLines[i - chartPanels[trendLineSeries.OriginalPanelName].Periods[0]].ClosePrice * 100;
                                         TrendLinePoint trendPoint = new TrendLinePoint();
                                         trendPoint = trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Clone();
                                         trendPoint.Time = lastKLine.Time;
@@ -1591,7 +1589,7 @@ namespace Alnonex.Framework.Quote
                                     {
                                         decimal avgValue = default(decimal);
                                         for (int i = KLines.Count - 1; i > (KLines.Count - 1 - chartPanels[trendLineSeries.OriginalPanelName].Periods[1]) && i >= 0; i--)
-                                            avgValue += KLines[i].ClosePrice;
+                                            avgValue += KLines[i].ClosePrice - KLines[i - chartPanels[trendLineSeries.OriginalPanelName].Periods[0]].ClosePrice;
                                         TrendLinePoint trendPoint = new TrendLinePoint();
                                         trendPoint = trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Clone();
                                         trendPoint.Data = avgValue / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[1];
@@ -1993,8 +1991,8 @@ namespace Alnonex.Framework.Quote
                                     {
                                         //n表示周期
                                         int n = chartPanels[trendLineSeries.OriginalPanelName].Periods[1];
-                                        TrendLineSeries adxrTL = chartPanels[trendLineSeries.OriginalPanelName].FindTrendLineSeries("ADXR");
-                                        //原来的ADXR = （今天的ADXR+n天前的ADXR）/2。
+                                        TrendLineSeries adxrTL = chartPanels[trendLineSeries.OriginalPanelName].FindTrendLineSeries("ADX");
+                                        //ADXR = （今天的ADX+n天前的ADX）/2。
                                         decimal adxr = (adxrTL.TrendLinePoints[adxrTL.TrendLinePoints.Count - 1].Data +
                                           adxrTL.TrendLinePoints[adxrTL.TrendLinePoints.Count - 1 - n].Data) / 2;
 
@@ -2319,9 +2317,11 @@ namespace Alnonex.Framework.Quote
                     int lastCSIndex = cS.CandleStickPoints.Count - 1;
                     DateTime curMin = CurrentMinuterToDateTime((int)quoteData.CurrentMinute);
                     // The push time is built into the same kind of number as bar times, so the two
-                    // can be compared numerically.
-                    string strMin = Convert.ToString(curMin.Year - 1990) + String.Format("{0:D2}", curMin.Month) + Convert.ToString(curMin.Day)
-                        + String.Format("{0:D2}", curMin.Hour) + String.Format("{0:D2}", curMin.Minute);
+                    // can be compared numerically: yyyyMMddHHmm for intraday bars, yyyyMMdd for
+                    // daily and longer bars.
+                    string strMin = Convert.ToString(curMin.Year) + String.Format("{0:D2}", curMin.Month) + String.Format("{0:D2}", curMin.Day);
+                    if (currentKType <= 5)
+                        strMin += String.Format("{0:D2}", curMin.Hour) + String.Format("{0:D2}", curMin.Minute);
 
                     if (strMin.StartsWith("-"))
                         return;
@@ -2340,10 +2340,10 @@ namespace Alnonex.Framework.Quote
 
                         CandleStickPoint candlePoint = new CandleStickPoint();
                         // Intraday periods start the candle at the last price. Daily and longer
-                        // periods take the session open, high and low from the push. For period 1
-                        // the candle keeps its default prices.
+                        // periods take the session open, high and low from the push.
                         switch (currentKType)
                         {
+                            case 1:// 分时
                             case 2:// 5分钟
                             case 3:// 15分钟
                             case 4:// 30分钟
