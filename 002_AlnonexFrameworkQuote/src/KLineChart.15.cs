@@ -46,11 +46,10 @@ namespace Alnonex.Framework.Quote
                 {
                     //添加向左方向箭头
                     leftArrowButton = new ArrowButton(true);
-                    leftArrowButton.LocationRectangle = new RectangleF(singleMenuItemOffset, menuYPosition, 64f, menuItemSize.Height);
+                    leftArrowButton.LocationRectangle = new RectangleF(singleMenuItemOffset, menuYPosition, menuItemSize.Height, menuItemSize.Height);
                     indicatorPanelButtons.Add(leftArrowButton);
-                    // The next x advances by the button height plus 1 (24 + 1 = 25), not by the 64
-                    // width given to the left arrow rectangle, so the right arrow starts at x 25
-                    // and overlaps it.
+                    // The next x advances by the button height plus 1 (24 + 1 = 25), one past the
+                    // 24 width given to the left arrow rectangle, so the right arrow starts at x 25.
                     singleMenuItemOffset += menuItemSize.Height + 1;
 
                     //添加向右方向箭头
@@ -75,7 +74,8 @@ namespace Alnonex.Framework.Quote
                 {
                     // The measured text size replaces menuItemSize but the item outline below uses
                     // fixed 44 by 22 sizes, so the measurement does not change the layout.
-                    menuItemSize = this.CreateGraphics().MeasureString(indicatorMenuItems[i].MenuItemName, indicatorMenuFont);
+                    using (Graphics measureGraphics = this.CreateGraphics())
+                        menuItemSize = measureGraphics.MeasureString(indicatorMenuItems[i].MenuItemName, indicatorMenuFont);
                     //设置菜单项路径
                     PointF[] points =
                     {
