@@ -321,10 +321,8 @@ namespace Alnonex.Framework.Quote
             // literal.
             string LineSql = "Select * From IndicatorIntroduction Where Name = '" + chartPanel.PanelName.Replace("'", "''") + "'";
             DataRow dr = sQLiteDataHandler.ExecuteDataRow(LineSql);
-            // Only a missing column or null value stops here; a database null is DBNull, not null,
-            // and then Convert.ToString gives an empty string and Convert.ToInt32 throws into the
-            // catch below.
-            if (dr["Period"] == null)
+            // A row without periods (null or a database null) stops here.
+            if (dr["Period"] == null || Convert.IsDBNull(dr["Period"]))
             {
                 return;
             }

@@ -30,6 +30,17 @@ namespace Alnonex.Framework.Quote
                 if (oldIndicatorName == null || chartPanels.ContainsKey(newIndicatorName))
                     return;
 
+                SQLiteDataHandler sqlHandler = new SQLiteDataHandler("Quotation.db3", "YOUR_DB_PASSWORD");
+                // Single quotes are doubled so an indicator name containing a quote cannot end the
+                // SQL string literal.
+                String strSql = "Select * From IndicatorIntroduction Where Name = '" + newIndicatorName.Replace("'", "''") + "'";
+                DataRow row = sqlHandler.ExecuteDataRow(strSql);
+
+                // The LineName, LineCategory and Period columns each hold a '/'-separated list.
+                // For example Period "12/26/9" yields periods 12, 26 and 9.
+                if (row["Period"] == null || Convert.IsDBNull(row["Period"]))
+                    return;
+
                 int currentTrendSeriesPenIndex = 0;
                 ChartPanel newChartPanel = new ChartPanel();
                 // This assignment replaces the ChartPanel built on the line above, so every change
@@ -57,16 +68,6 @@ namespace Alnonex.Framework.Quote
                 aidedChartPanels[1] = newChartPanel;
                 chartPanels.Add(newIndicatorName, newChartPanel);
 
-                SQLiteDataHandler sqlHandler = new SQLiteDataHandler("Quotation.db3", "YOUR_DB_PASSWORD");
-                // Single quotes are doubled so an indicator name containing a quote cannot end the
-                // SQL string literal.
-                String strSql = "Select * From IndicatorIntroduction Where Name = '" + newIndicatorName.Replace("'", "''") + "'";
-                DataRow row = sqlHandler.ExecuteDataRow(strSql);
-
-                // The LineName, LineCategory and Period columns each hold a '/'-separated list.
-                // For example Period "12/26/9" yields periods 12, 26 and 9.
-                if (row["Period"] == null)
-                    return;
                 String[] lineNameArray = Convert.ToString(row["LineName"]).Split('/');
                 String[] lineCategoryArray = Convert.ToString(row["LineCategory"]).Split('/');
 
