@@ -235,9 +235,9 @@ namespace Alnonex.Framework.Quote
                 }
                 else  //对数坐标系
                 {
-                    // The log scale is skipped when either bound is negative or equals
-                    // decimal.MaxValue.
-                    if (!(chartPanel.YMinValue < 0 || chartPanel.YMaxValue == new Decimal(-1, -1, -1, false, 0) || chartPanel.YMaxValue < 0 || chartPanel.YMinValue == new Decimal(-1, -1, -1, false, 0)))
+                    // The log scale is skipped when the lower bound is zero, or when either bound
+                    // is negative or equals decimal.MaxValue.
+                    if (!(chartPanel.YMinValue <= 0 || chartPanel.YMaxValue == new Decimal(-1, -1, -1, false, 0) || chartPanel.YMaxValue < 0 || chartPanel.YMinValue == new Decimal(-1, -1, -1, false, 0)))
                     {
                         // Ticks are chosen in log10 space with a 0.0001 minimum step and raised
                         // back to prices for placement and labels. For a range of 10 to 100 the
