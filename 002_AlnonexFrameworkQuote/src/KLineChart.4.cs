@@ -215,9 +215,9 @@ namespace Alnonex.Framework.Quote
 
                                 else
                                 {
-                                    graphics.DrawLine(currentPoint.DownPen, new PointF(leftX, CoordinateValueToPanelValue(chartPanel, highPrice)), new PointF(leftX, CoordinateValueToPanelValue(chartPanel, lowPrice)));
-                                    graphics.DrawLine(currentPoint.DownPen, new PointF(leftX - axisSpace / 4, CoordinateValueToPanelValue(chartPanel, openPrice)), new PointF(leftX, CoordinateValueToPanelValue(chartPanel, openPrice)));
-                                    graphics.DrawLine(currentPoint.DownPen, new PointF(leftX + axisSpace / 4, CoordinateValueToPanelValue(chartPanel, closePrice)), new PointF(leftX, CoordinateValueToPanelValue(chartPanel, closePrice)));
+                                    graphics.DrawLine(currentPoint.DownPen, new PointF(leftX, LogCoordinateValueToPanelValue(chartPanel, highPrice)), new PointF(leftX, LogCoordinateValueToPanelValue(chartPanel, lowPrice)));
+                                    graphics.DrawLine(currentPoint.DownPen, new PointF(leftX - axisSpace / 4, LogCoordinateValueToPanelValue(chartPanel, openPrice)), new PointF(leftX, LogCoordinateValueToPanelValue(chartPanel, openPrice)));
+                                    graphics.DrawLine(currentPoint.DownPen, new PointF(leftX + axisSpace / 4, LogCoordinateValueToPanelValue(chartPanel, closePrice)), new PointF(leftX, LogCoordinateValueToPanelValue(chartPanel, closePrice)));
                                 }
                             }
                             else
@@ -259,7 +259,7 @@ namespace Alnonex.Framework.Quote
                                 // so marker positions stay fixed while scrolling.
                                 if (recordIndex % sum == 0)
                                 {
-                                    RectangleF rect = new RectangleF(new PointF(Convert.ToSingle(leftX - 3), CoordinateValueToPanelValue(chartPanel, closePrice) - 3), new SizeF(6, 6));
+                                    RectangleF rect = new RectangleF(new PointF(Convert.ToSingle(leftX - 3), LogCoordinateValueToPanelValue(chartPanel, closePrice) - 3), new SizeF(6, 6));
                                     graphics.FillRectangle(solidBrush9, rect);
                                 }
                             }
@@ -272,7 +272,7 @@ namespace Alnonex.Framework.Quote
                                 {
                                     using (Pen p = new Pen(Color.DarkGray, 0.1f))
                                     {
-                                        float y = CoordinateValueToPanelValue(chartPanel, highPrice);
+                                        float y = LogCoordinateValueToPanelValue(chartPanel, highPrice);
                                         p.EndCap = LineCap.ArrowAnchor;
                                         SizeF size = graphics.MeasureString(StockConstInfo.FormatDigitNumber(formatString, candleStickSeries.CandleStickPoints[recordIndex].HighPrice), markTipFont);
                                         // When the extreme lies closer to the right edge of the
@@ -298,7 +298,7 @@ namespace Alnonex.Framework.Quote
                                     using (Pen p = new Pen(Color.DarkGray, 0.1f))
                                     {
                                         p.EndCap = LineCap.ArrowAnchor;
-                                        float y = CoordinateValueToPanelValue(chartPanel, lowPrice);
+                                        float y = LogCoordinateValueToPanelValue(chartPanel, lowPrice);
                                         SizeF size = graphics.MeasureString(StockConstInfo.FormatDigitNumber(formatString, candleStickSeries.CandleStickPoints[recordIndex].LowPrice), markTipFont);
                                         if (Math.Abs(recordIndex - firstVisibleRecordIndex) >= Math.Abs(recordIndex - lastVisibleRecordIndex))
                                         {
@@ -508,8 +508,9 @@ namespace Alnonex.Framework.Quote
                                     else if (openPrice == closePrice)//开盘价与收盘价相当
                                     {
                                         // A flat candle is drawn as up when its close is at or
-                                        // above the previous close, and down when it is below.
-                                        if (closePrice >= candleStickSeries.CandleStickPoints[recordIndex - 1].ClosePrice)//收盘价与当前价格相等，与上一笔收盘价相比应该填充为红色
+                                        // above the previous close, or when the previous point is a
+                                        // gap, and down when it is below.
+                                        if (candleStickSeries.CandleStickPoints[recordIndex - 1] == null || closePrice >= candleStickSeries.CandleStickPoints[recordIndex - 1].ClosePrice)//收盘价与当前价格相等，与上一笔收盘价相比应该填充为红色
                                         {
                                             if (closePrice - openPrice != Decimal.Zero && (chartPanel.YMaxValue - chartPanel.YMinValue) * (decimal)chartPanel.WorkSpace.Height == Decimal.Zero)
                                             {
@@ -637,7 +638,7 @@ namespace Alnonex.Framework.Quote
                             {
                                 // This is the same previous-close-to-close segment as in the log
                                 // path, with linear mapping.
-                                if (recordIndex != firstVisibleRecordIndex - 1)
+                                if (recordIndex != firstVisibleRecordIndex - 1 && candleStickSeries.CandleStickPoints[recordIndex - 1] != null)
                                 {
                                     Alnonex.Framework.Quote.ChartElement.CandleStickPoint previousCandleStickPoint = candleStickSeries.CandleStickPoints[recordIndex - 1];
                                     float leftSpace = Convert.ToSingle(chartPanel.LeftSpace + (recordIndex - firstVisibleRecordIndex + 1) * axisSpace - axisSpace / 2);
@@ -728,7 +729,7 @@ namespace Alnonex.Framework.Quote
                             decimal zero = ConvertedValueAtNewPanel(Decimal.Zero, columnSeries.VisibleMaxValue, columnSeries.VisibleMinValue, chartPanel);
                             if (columnSeries.IsRectangle)
                             {
-                                RectangleF rect = new RectangleF(new PointF(leftX - axisSpace / 4, LogCoordinateValueToPanelValue(chartPanel, targetData)), new SizeF(axisSpace / 2, LogCoordinateValueToPanelValue(chartPanel, zero)));
+                                RectangleF rect = new RectangleF(new PointF(leftX - axisSpace / 4, LogCoordinateValueToPanelValue(chartPanel, targetData)), new SizeF(axisSpace / 2, LogCoordinateValueToPanelValue(chartPanel, zero) - LogCoordinateValueToPanelValue(chartPanel, targetData)));
                                 // Rectangle columns take their colour from the related candle, so
                                 // without one the remaining columns for this record are not drawn.
                                 if (columnSeries.RelatedCandleStickSeries == null)
