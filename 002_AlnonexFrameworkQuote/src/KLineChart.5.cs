@@ -243,7 +243,7 @@ namespace Alnonex.Framework.Quote
                             if (iRecord % intervalRecord == 0)
                             {
                                 RectangleF rect = new RectangleF
-                                    (new PointF(Convert.ToSingle(x - 3), CoordinateValueToPanelValue(chartPanel, closePrice) - 3), new SizeF(6, 6));
+                                    (new PointF(Convert.ToSingle(x - 3), LogCoordinateValueToPanelValue(chartPanel, closePrice) - 3), new SizeF(6, 6));
                                 graphics.FillRectangle(solidBrush9, rect);
                             }
                         }
@@ -256,7 +256,7 @@ namespace Alnonex.Framework.Quote
                             {
                                 using (System.Drawing.Pen tmpPen = new System.Drawing.Pen(System.Drawing.Color.DarkGray, 0.1f))
                                 {
-                                    float dataPoint = (float)CoordinateValueToPanelValue(chartPanel, highPrice);
+                                    float dataPoint = (float)LogCoordinateValueToPanelValue(chartPanel, highPrice);
                                     tmpPen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
                                     SizeF reducedSize = graphics.MeasureString(StockConstInfo.FormatDigitNumber(sCode, item.CandleStickPoints[iRecord].HighPrice), markTipFont);
                                     // If the record is at least as close to the right end of the
@@ -287,7 +287,7 @@ namespace Alnonex.Framework.Quote
                                 using (System.Drawing.Pen tmpPen = new System.Drawing.Pen(System.Drawing.Color.DarkGray, 0.1f))
                                 {
                                     tmpPen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
-                                    float dataPoint = (float)CoordinateValueToPanelValue(chartPanel, lowPrice);
+                                    float dataPoint = (float)LogCoordinateValueToPanelValue(chartPanel, lowPrice);
                                     SizeF reducedSize = graphics.MeasureString(StockConstInfo.FormatDigitNumber(sCode, item.CandleStickPoints[iRecord].LowPrice), markTipFont);
                                     if (Math.Abs(iRecord - firstVisibleRecordIndex) >= Math.Abs(iRecord - lastVisibleRecordIndex))
                                     {
@@ -462,7 +462,7 @@ namespace Alnonex.Framework.Quote
                         else
                         {
                             //收市价折现
-                            if (iRecord != firstVisibleRecordIndex - 1)
+                            if (iRecord != firstVisibleRecordIndex - 1 && item.CandleStickPoints[iRecord - 1] != null)
                             {
                                 CandleStickPoint previousCandleStickPoint = item.CandleStickPoints[iRecord - 1];
 
@@ -567,7 +567,7 @@ namespace Alnonex.Framework.Quote
                         if (item.IsRectangle)
                         {//成交量绘成矩形
                             RectangleF rectangel = new RectangleF(new PointF((float)(x - axisSpace / 4), LogCoordinateValueToPanelValue(chartPanel, dataValue)),
-                                    new SizeF(axisSpace / 2, LogCoordinateValueToPanelValue(chartPanel, zeroValue)));
+                                    new SizeF(axisSpace / 2, LogCoordinateValueToPanelValue(chartPanel, zeroValue) - LogCoordinateValueToPanelValue(chartPanel, dataValue)));
                             // RelatedCandleStickSeries is read here with no null test, so
                             // rectangle columns on the log KLine panel need a related candle
                             // series.
@@ -647,7 +647,7 @@ namespace Alnonex.Framework.Quote
                             if (item.IsRectangle)
                             {//成交量绘成矩形
                                 RectangleF rectangel = new RectangleF(new PointF((float)(x - axisSpace / 4), CoordinateValueToPanelValue(chartPanel, dataValue)),
-                                        new SizeF(axisSpace / 2, CoordinateValueToPanelValue(chartPanel, zeroValue)));
+                                        new SizeF(axisSpace / 2, CoordinateValueToPanelValue(chartPanel, zeroValue) - CoordinateValueToPanelValue(chartPanel, dataValue)));
                                 if (item.RelatedCandleStickSeries == null)
                                     break;
                                 CandleStickPoint tmp = item.RelatedCandleStickSeries.CandleStickPoints[iRecord];
