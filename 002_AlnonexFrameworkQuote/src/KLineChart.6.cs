@@ -383,7 +383,8 @@ namespace Alnonex.Framework.Quote
             for (int i = firstVisibleMenuItemIndex; i < indicatorMenuItems.Count; i++)
             {
                 UseMenuItem item = indicatorMenuItems[i];
-                textSize = this.CreateGraphics().MeasureString(item.MenuItemName, indicatorMenuFont);
+                using (Graphics measureGraphics = this.CreateGraphics())
+                    textSize = measureGraphics.MeasureString(item.MenuItemName, indicatorMenuFont);
                 //当当前绘制的菜单项横坐标大于菜单右边界时不绘制，同时如果菜单项被选中也不绘制
                 if (item.MenuPath.PathPoints[1].X > menuPanel.RectPanel.Right || item.MenuItemID == this.selectedMenuItemID)
                     continue;
@@ -398,7 +399,8 @@ namespace Alnonex.Framework.Quote
             //再画已选中菜单项
             if (this.selectedMenuItemID < indicatorMenuItems.Count && this.selectedMenuItemID >= this.firstVisibleMenuItemIndex)
             {
-                textSize = this.CreateGraphics().MeasureString(indicatorMenuItems[selectedMenuItemID].MenuItemName, indicatorMenuFont);
+                using (Graphics measureGraphics = this.CreateGraphics())
+                    textSize = measureGraphics.MeasureString(indicatorMenuItems[selectedMenuItemID].MenuItemName, indicatorMenuFont);
                 graphics.DrawPath(indicatorMenuItems[selectedMenuItemID].GraphPathPen, indicatorMenuItems[selectedMenuItemID].MenuPath);
                 graphics.FillRegion(indicatorMenuItems[selectedMenuItemID].SelectedBrush, indicatorMenuItems[selectedMenuItemID].LocationRegion);
                 graphics.DrawString(indicatorMenuItems[selectedMenuItemID].MenuItemName, indicatorMenuFont, solidBrush9,
