@@ -183,7 +183,7 @@ namespace Alnonex.Framework.Quote
                             temp6 += Convert.ToDecimal(Math.Pow(Convert.ToDouble((middles[j] - ds5[i])), 2));
                         }
 
-                        decimal md = Convert.ToDecimal(Math.Sqrt(Convert.ToDouble(temp6)));
+                        decimal md = Convert.ToDecimal(Math.Sqrt(Convert.ToDouble(temp6 / nPeriod)));
 
                         // The bands are the middle line plus and minus mPeriod times the spread
                         // md.
@@ -420,18 +420,18 @@ namespace Alnonex.Framework.Quote
                     dmmDMs.Add(temp3 / longPeriod);
                     temp3 -= lds[i - longPeriod + 1];
 
-                    // When the true range is zero, the previous directional values are carried
+                    // When the smoothed true range is zero, the previous directional values are carried
                     // forward to avoid dividing by zero. At the first computable bar the previous
                     // value is the MinValue sentinel, so the sentinel is carried.
-                    if (0 == trs[i])
+                    if (0 == sTRs[i])
                     {
                         pdi.Add(pdi[i - 1]);
                         mdi.Add(mdi[i - 1]);
                     }
                     else
                     {
-                        pdi.Add((dmpDMs[i] * 100) / trs[i]);
-                        mdi.Add((dmmDMs[i] * 100) / trs[i]);
+                        pdi.Add((dmpDMs[i] * 100) / sTRs[i]);
+                        mdi.Add((dmmDMs[i] * 100) / sTRs[i]);
                     }
 
                     // While either directional line is still a sentinel, ADX records 0.
@@ -454,9 +454,9 @@ namespace Alnonex.Framework.Quote
 
                     }
 
-                    // The ADX average first appears at longPeriod+shortPeriod-1, averaging
+                    // The ADX average first appears at longPeriod+shortPeriod-2, averaging
                     // shortPeriod ADX values.
-                    if (i < longPeriod + shortPeriod - 1)
+                    if (i < longPeriod + shortPeriod - 2)
                     {
                         temp4 += adxs[i];
                         adxrs.Add(decimal.MinValue);
@@ -470,8 +470,8 @@ namespace Alnonex.Framework.Quote
 
                         // adxr1 averages the current value with the one shortPeriod bars back. It
                         // therefore waits until that earlier value is also real, at
-                        // longPeriod+2*shortPeriod-1.
-                        if (i >= longPeriod + 2 * shortPeriod - 1)
+                        // longPeriod+2*shortPeriod-2.
+                        if (i >= longPeriod + 2 * shortPeriod - 2)
                         {
                             adxr1s.Add((adxrs[i] + adxrs[i - shortPeriod]) / 2);
                         }
