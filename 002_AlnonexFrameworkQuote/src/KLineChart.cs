@@ -120,8 +120,10 @@ namespace Alnonex.Framework.Quote
                     }
                     // Each item takes its measured text width plus overlapWidth. Two items of 40
                     // and 50 pixels with an overlapWidth of 4 move x on by 98 from startX.
-                    SizeF size = this.CreateGraphics().MeasureString(
-                        indicatorMenuItems[i].MenuItemName, indicatorMenuFont);
+                    SizeF size;
+                    using (Graphics measureGraphics = this.CreateGraphics())
+                        size = measureGraphics.MeasureString(
+                            indicatorMenuItems[i].MenuItemName, indicatorMenuFont);
                     x += Convert.ToInt32(size.Width);
                     x += overlapWidth;
                 }
@@ -358,9 +360,13 @@ namespace Alnonex.Framework.Quote
                         tradeVolumes.Add(item.TotalVolume);
                         if (i == iC - 1)
                         {
-                            // The last record's time sets currentTradingTime. This needs at least
-                            // eight digits in yyyyMMdd order.
-                            currentTradingTime = new DateTime(Convert.ToInt32(Convert.ToString(item.Time).Substring(0, 4)), Convert.ToInt32(Convert.ToString(item.Time).Substring(4, 2)), Convert.ToInt32(Convert.ToString(item.Time).Substring(6, 2)));
+                            // The last record's time sets currentTradingTime. A ten-digit time is
+                            // read as in WeekConverter; any other length needs yyyyMMdd order.
+                            string sTime = Convert.ToString(item.Time);
+                            if (sTime.Length == 10)
+                                currentTradingTime = new DateTime(Convert.ToInt32(sTime.Substring(0, 2)) + 1990, Convert.ToInt32(sTime.Substring(2, 2)), Convert.ToInt32(sTime.Substring(4, 2)));
+                            else
+                                currentTradingTime = new DateTime(Convert.ToInt32(Convert.ToString(item.Time).Substring(0, 4)), Convert.ToInt32(Convert.ToString(item.Time).Substring(4, 2)), Convert.ToInt32(Convert.ToString(item.Time).Substring(6, 2)));
                         }
                     }
                 }
@@ -626,16 +632,19 @@ namespace Alnonex.Framework.Quote
                                 {
                                     if (this.IsHandleCreated && !this.IsDisposed)
                                     {
-                                        if (this.IsDisposed || this.stockCodeSimpleQuotes == null
-                                        || this.stockCodeSimpleQuotes.Count == 0 || this.chartPanels.Count == 0)
-                                            return;
-                                        if (this.stockCodeSimpleQuotes.Count > 0)
+                                        lock (this)
                                         {
-                                            if (this.InvokeRequired)
-                                                this.BeginInvoke(new SubControlInvoke(this.UpdateNewestDataToChart),
-                                                    this.stockCodeSimpleQuotes.Dequeue());
-                                            else
-                                                this.UpdateNewestDataToChart(this.stockCodeSimpleQuotes.Dequeue());
+                                            if (this.IsDisposed || this.stockCodeSimpleQuotes == null
+                                            || this.stockCodeSimpleQuotes.Count == 0 || this.chartPanels.Count == 0)
+                                                return;
+                                            if (this.stockCodeSimpleQuotes.Count > 0)
+                                            {
+                                                if (this.InvokeRequired)
+                                                    this.BeginInvoke(new SubControlInvoke(this.UpdateNewestDataToChart),
+                                                        this.stockCodeSimpleQuotes.Dequeue());
+                                                else
+                                                    this.UpdateNewestDataToChart(this.stockCodeSimpleQuotes.Dequeue());
+                                            }
                                         }
 
                                     }
@@ -688,7 +697,11 @@ namespace Alnonex.Framework.Quote
                     tradeVolumes.Add(item.TotalVolume);
                     if (i == len - 1)
                     {
-                        currentTradingTime = new DateTime(Convert.ToInt32(Convert.ToString(item.Time).Substring(0, 4)), Convert.ToInt32(Convert.ToString(item.Time).Substring(4, 2)), Convert.ToInt32(Convert.ToString(item.Time).Substring(6, 2)));
+                        string sTime = Convert.ToString(item.Time);
+                        if (sTime.Length == 10)
+                            currentTradingTime = new DateTime(Convert.ToInt32(sTime.Substring(0, 2)) + 1990, Convert.ToInt32(sTime.Substring(2, 2)), Convert.ToInt32(sTime.Substring(4, 2)));
+                        else
+                            currentTradingTime = new DateTime(Convert.ToInt32(Convert.ToString(item.Time).Substring(0, 4)), Convert.ToInt32(Convert.ToString(item.Time).Substring(4, 2)), Convert.ToInt32(Convert.ToString(item.Time).Substring(6, 2)));
                     }
                 }
             }
@@ -748,7 +761,11 @@ namespace Alnonex.Framework.Quote
                         tradeVolumes.Add(item.TotalVolume);
                         if (i == iC - 1)
                         {
-                            currentTradingTime = new DateTime(Convert.ToInt32(Convert.ToString(item.Time).Substring(0, 4)), Convert.ToInt32(Convert.ToString(item.Time).Substring(4, 2)), Convert.ToInt32(Convert.ToString(item.Time).Substring(6, 2)));
+                            string sTime = Convert.ToString(item.Time);
+                            if (sTime.Length == 10)
+                                currentTradingTime = new DateTime(Convert.ToInt32(sTime.Substring(0, 2)) + 1990, Convert.ToInt32(sTime.Substring(2, 2)), Convert.ToInt32(sTime.Substring(4, 2)));
+                            else
+                                currentTradingTime = new DateTime(Convert.ToInt32(Convert.ToString(item.Time).Substring(0, 4)), Convert.ToInt32(Convert.ToString(item.Time).Substring(4, 2)), Convert.ToInt32(Convert.ToString(item.Time).Substring(6, 2)));
                         }
                     }
                 }
