@@ -378,7 +378,7 @@ namespace Alnonex.Framework.Quote
                 this.hsLabelHigh.Text = string.Format("{0:0.00}", highPrice);
                 this.hsLabelLow.Text = string.Format("{0:0.00}", lowPrice);
 
-                if (this.stockCode == GlobalData.indexZHCode)
+                if (this.stockCode == GlobalData.indexZHCode && this.hsLabel7.Location != this.hsLabel6.Location)
                 {
                     this.hsLabel6.Visible = false;
                     this.hsLabelAvg.Visible = false;
