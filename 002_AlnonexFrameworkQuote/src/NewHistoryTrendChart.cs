@@ -296,7 +296,11 @@ namespace Alnonex.Framework.Quote
                     // to the lowest or highest value is used on both sides, so the previous close
                     // is always the vertical centre line.
                     decimal abs;
-                    if (Math.Abs(preClosePrice - value_Min) > Math.Abs(preClosePrice - value_Max))
+                    if (value_Min > value_Max)
+                    {
+                        abs = decimal.Zero;
+                    }
+                    else if (Math.Abs(preClosePrice - value_Min) > Math.Abs(preClosePrice - value_Max))
                     {
                         abs = Math.Abs(preClosePrice - value_Min);
                     }
