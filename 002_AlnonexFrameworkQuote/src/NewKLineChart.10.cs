@@ -213,7 +213,7 @@ namespace Alnonex.Framework.Quote
                                 else
                                 {
                                     // 收盘价线
-                                    if (i != firstVisibleRecordIndex - 1)
+                                    if (i != firstVisibleRecordIndex - 1 && candleStickSeries.CandleStickPoints[i - 1] != null)
                                     {
                                         CandleStickPoint preClose = candleStickSeries.CandleStickPoints[i - 1];
 
@@ -472,7 +472,7 @@ namespace Alnonex.Framework.Quote
                             else
                             {
                                 // 收盘价线
-                                if (i != firstVisibleRecordIndex - 1)
+                                if (i != firstVisibleRecordIndex - 1 && candleStickSeries.CandleStickPoints[i - 1] != null)
                                 {
                                     CandleStickPoint preClose = candleStickSeries.CandleStickPoints[i - 1];
 
@@ -579,10 +579,10 @@ namespace Alnonex.Framework.Quote
 
                         if (columnSeries.IsRectangle)
                         {
-                            // The rectangle height is taken as the panel y of the rescaled zero,
-                            // not as the gap between the two y values.
+                            // The rectangle height is the gap between the panel y of the rescaled
+                            // zero and the panel y of the value.
                             RectangleF rect = new RectangleF(new PointF(x - axisSpace / 4, LogCoordinateValueToPanelValue(chartPanel, newValue)),
-                                new SizeF(axisSpace / 2, LogCoordinateValueToPanelValue(chartPanel, newValue1)));
+                                new SizeF(axisSpace / 2, LogCoordinateValueToPanelValue(chartPanel, newValue1) - LogCoordinateValueToPanelValue(chartPanel, newValue)));
 
                             // A volume bar's colour follows the candle at the same index in its
                             // related candle series, up when close is at least open.
@@ -680,7 +680,7 @@ namespace Alnonex.Framework.Quote
 
                             if (columnSeries.IsRectangle)
                             {
-                                RectangleF rect = new RectangleF(new PointF(x - axisSpace / 4, CoordinateValueToPanelValue(chartPanel, newValue)), new SizeF(axisSpace / 2, CoordinateValueToPanelValue(chartPanel, newValue1)));
+                                RectangleF rect = new RectangleF(new PointF(x - axisSpace / 4, CoordinateValueToPanelValue(chartPanel, newValue)), new SizeF(axisSpace / 2, CoordinateValueToPanelValue(chartPanel, newValue1) - CoordinateValueToPanelValue(chartPanel, newValue)));
 
                                 CandleStickPoint candleStickPoint = columnSeries.RelatedCandleStickSeries.CandleStickPoints[i];
                                 if (candleStickPoint.ClosePrice >= candleStickPoint.OpenPrice)
