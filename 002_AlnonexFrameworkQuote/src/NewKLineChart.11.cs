@@ -401,14 +401,16 @@ namespace Alnonex.Framework.Quote
                 ChartPanel chartPanel = chartPanels["IndicatorMenu"];
                 #region
                 BufferedGraphicsContext bufferedGraphicsContext = BufferedGraphicsManager.Current;
-                BufferedGraphics bufferedGraphics = bufferedGraphicsContext.Allocate(CreateGraphics(), chartPanel.RectPanel);
+                Graphics targetGraphics = CreateGraphics();
+                BufferedGraphics bufferedGraphics = bufferedGraphicsContext.Allocate(targetGraphics, chartPanel.RectPanel);
                 Graphics settingGraphics = bufferedGraphics.Graphics;
                 DrawIndicatorMenuPanel(settingGraphics);
                 bufferedGraphics.Render();
                 #endregion
                 // The buffer is allocated for every call and is released once it has been
-                // rendered.
+                // rendered, and so is the Graphics it was allocated against.
                 bufferedGraphics.Dispose();
+                targetGraphics.Dispose();
             }
         }
 
@@ -436,10 +438,12 @@ namespace Alnonex.Framework.Quote
                 int curveCoordinate = Convert.ToInt32(LeftSpace + axisSpace * (crossCurveIndex - firstVisibleRecordIndex + 1) + axisSpace / 2);
                 switch (currentKType)
                 {
+                    case Alnonex.Framework.Communication.KType.Minute:
                     case Alnonex.Framework.Communication.KType.Minute5:
                     case Alnonex.Framework.Communication.KType.Minute15:
                     case Alnonex.Framework.Communication.KType.Minute30:
                     case Alnonex.Framework.Communication.KType.Minute60:
+                    case Alnonex.Framework.Communication.KType.Minute120:
                         string strTime = Convert.ToString(kLines[crossCurveIndex].Time);
                         // Time is read as a digit string, and characters 2-3, 4-5, 6-7 and 8-9
                         // become "aa-bb,cc:dd". The digits 0123456789 would show as "23-45,67:89".
