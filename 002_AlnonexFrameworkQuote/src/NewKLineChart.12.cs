@@ -451,7 +451,8 @@ namespace Alnonex.Framework.Quote
                 BufferedGraphicsContext bufferedGraphicsContext = BufferedGraphicsManager.Current;
                 // The buffer covers only this panel's rectangle. Painting goes off-screen and is
                 // then copied in one Render call, which avoids flicker.
-                BufferedGraphics bufferedGraphics = bufferedGraphicsContext.Allocate(this.CreateGraphics(), chartPanel.RectPanel);
+                Graphics targetGraphics = this.CreateGraphics();
+                BufferedGraphics bufferedGraphics = bufferedGraphicsContext.Allocate(targetGraphics, chartPanel.RectPanel);
                 Graphics graphics = bufferedGraphics.Graphics;
                 //背景
                 DrawBackgroud(graphics, chartPanel);
@@ -471,8 +472,9 @@ namespace Alnonex.Framework.Quote
 
                 bufferedGraphics.Render();
                 // The buffer is disposed once it has rendered. The Graphics from CreateGraphics is
-                // not disposed here.
+                // disposed after it.
                 bufferedGraphics.Dispose();
+                targetGraphics.Dispose();
             }
         }
 
