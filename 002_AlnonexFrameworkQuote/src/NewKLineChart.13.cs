@@ -498,9 +498,13 @@ namespace Alnonex.Framework.Quote
                         {
                             finishedKInfo.GetKLine(KType.K_DAY, 0, 0, ref kLinesCount);
 
-                            if (kLinesCount < 5)
+                            if (kLinesCount <= 5)
                             {
-                                if (kLinesCount == 1)
+                                if (kLinesCount == 0)
+                                {
+                                    FiveMinTotalVolume = "0.000";
+                                }
+                                else if (kLinesCount == 1)
                                 {
                                     // As in the daily branch, one bar stores its raw total volume.
                                     // It is written without the three-decimal format used
