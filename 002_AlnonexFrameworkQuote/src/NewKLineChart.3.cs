@@ -233,8 +233,9 @@ namespace Alnonex.Framework.Quote
                         KLines[KLines.Count - 1].Time = Convert.ToUInt64(DateTime.Now.Date.ToString("yyyyMMdd", System.Globalization.DateTimeFormatInfo.InvariantInfo));
                         break;
                     case KType.KTYPE_WEEK: //如果是周线
-                        // Week and month bars keep their open price. Only the range, the volume
-                        // and the time stamp follow the tick.
+                        // Week and month bars keep their open price. The close, the range, the
+                        // volume and the time stamp follow the tick.
+                        KLines[KLines.Count - 1].ClosePrice = simplequote.LastPrice;
                         if (simplequote.LastPrice < KLines[KLines.Count - 1].LowPrice)
                             KLines[KLines.Count - 1].LowPrice = simplequote.LastPrice;
                         if (simplequote.LastPrice > KLines[KLines.Count - 1].HighPrice)
@@ -246,6 +247,7 @@ namespace Alnonex.Framework.Quote
                         currentVolume = Convert.ToUInt64(simplequote.Volume);
                         break;
                     case KType.KTYPE_MONTHLY: //如果是月线
+                        KLines[KLines.Count - 1].ClosePrice = simplequote.LastPrice;
                         if (simplequote.LastPrice < KLines[KLines.Count - 1].LowPrice)
                             KLines[KLines.Count - 1].LowPrice = simplequote.LastPrice;
                         if (simplequote.LastPrice > KLines[KLines.Count - 1].HighPrice)
@@ -339,7 +341,7 @@ namespace Alnonex.Framework.Quote
                                 else
                                 {
                                     //证券
-                                    double trendData = ((Convert.ToDouble(lastKline.TotalVolume) - Convert.ToDouble(KLines[KLines.Count - 1 - period].TotalVolume)) / period);
+                                    double trendData = ((Convert.ToDouble(lastKline.TotalVolume) - (KLines.Count > period ? Convert.ToDouble(KLines[KLines.Count - 1 - period].TotalVolume) : 0)) / period);
                                     TrendLinePoint tlPointTemp = new TrendLinePoint();
                                     tlPointTemp = trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Clone();
 
@@ -377,7 +379,7 @@ namespace Alnonex.Framework.Quote
                                 {
                                     // Same sliding-window rule as MAVOL, applied to closing
                                     // prices.
-                                    decimal trendData = (lastKline.ClosePrice - KLines[KLines.Count - 1 - period].ClosePrice) / period;
+                                    decimal trendData = (lastKline.ClosePrice - (KLines.Count > period ? KLines[KLines.Count - 1 - period].ClosePrice : 0)) / period;
                                     TrendLinePoint tlPointTemp = new TrendLinePoint();
                                     tlPointTemp = trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Clone();
                                     tlPointTemp.Data += trendData;
@@ -408,7 +410,6 @@ namespace Alnonex.Framework.Quote
                                     d3 = num2;
                                 }
                                 TrendLinePoint tlTemp = new TrendLinePoint();
-                                tlTemp = trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Clone();
                                 // DIFF is the fast EMA minus the slow EMA, measured at the newest
                                 // bar.
                                 tlTemp.Data = num2 - num3;
@@ -469,9 +470,8 @@ namespace Alnonex.Framework.Quote
                                 // DEA is an EMA of DIFF with factor 2/(Periods[2]+1). It reads the
                                 // DIFF point that was already updated earlier in this pass.
                                 decimal d = System.Convert.ToDecimal(2) / System.Convert.ToDecimal(chartPanels[trendSerie.OriginalPanelName].Periods[2] + 1);
-                                decimal dea = (diff.TrendLinePoints[diff.TrendLinePoints.Count - 1].Data) * d + ((1 - d) * (trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Data));
+                                decimal dea = (diff.TrendLinePoints[diff.TrendLinePoints.Count - 1].Data) * d + ((1 - d) * (diff.TrendLinePoints[diff.TrendLinePoints.Count - 1].Data));
                                 TrendLinePoint tlTemp = new TrendLinePoint();
-                                tlTemp = trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Clone();
                                 tlTemp.Data = dea;
                                 tlTemp.Time = lastKline.Time;
                                 trendSerie.TrendLinePoints.Add(tlTemp);
@@ -631,7 +631,6 @@ namespace Alnonex.Framework.Quote
                                     * k.TrendLinePoints[k.TrendLinePoints.Count - 1].Data
                                     - System.Convert.ToDecimal(2) * d.TrendLinePoints[d.TrendLinePoints.Count - 1].Data;
                                 TrendLinePoint tlPoint = new TrendLinePoint();
-                                tlPoint = trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Clone();
                                 tlPoint.Data = jValue;
                                 tlPoint.Time = lastKline.Time;
                                 trendSerie.TrendLinePoints.Add(tlPoint);
@@ -1288,11 +1287,11 @@ namespace Alnonex.Framework.Quote
                                 {
                                     decimal data = KLines[KLines.Count - 1].ClosePrice - oldPrice;
                                     // The tick change in close is scaled by the sum of the four
-                                    // 1/period factors, times 4, and added to the last point.
+                                    // 1/period factors, divided by 4, and added to the last point.
                                     decimal avgData = ((1 / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[0])
                                         + (1 / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[1])
                                         +(1 / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[2])
-                                        +(1 / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[3]))*4*data;
+                                        +(1 / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[3]))/4*data;
                                     trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Data+=avgData;
                                 }
                                 else
@@ -1319,12 +1318,12 @@ namespace Alnonex.Framework.Quote
                                     }                                
                                     TrendLinePoint tlPoint = new TrendLinePoint();
                                     tlPoint = trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Clone();
-                                    // A new point is the sum of the four moving averages of close,
+                                    // A new point is the mean of the four moving averages of close,
                                     // one for each period.
-                                    tlPoint.Data = (totalData1 / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[0])
+                                    tlPoint.Data = ((totalData1 / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[0])
                                         + (totalData2 / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[1])
                                         + (totalData3 / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[2])
-                                        + (totalData4 / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[3]);
+                                        + (totalData4 / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[3])) / 4;
                                     tlPoint.Time = lastKline.Time;
                                     trendSerie.TrendLinePoints.Add(tlPoint);
                                 }
@@ -1546,7 +1545,7 @@ namespace Alnonex.Framework.Quote
                                     decimal totalData = 0;
                                     for (int i = KLines.Count - 1; i > KLines.Count - 1 - chartPanels[trendSerie.OriginalPanelName].Periods[1] && i >= 0; i--)
                                     {
-                                        totalData += (KLines[i].ClosePrice);
+                                        totalData += (KLines[i].ClosePrice - KLines[i - chartPanels[trendSerie.OriginalPanelName].Periods[0]].ClosePrice) / KLines[i - chartPanels[trendSerie.OriginalPanelName].Periods[0]].ClosePrice;
                                     }
                                     TrendLinePoint tlPoint = new TrendLinePoint();
                                     tlPoint = trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Clone();
@@ -1645,7 +1644,7 @@ namespace Alnonex.Framework.Quote
                                     decimal totalData = 0;
                                     for (int i = KLines.Count - 1; i > KLines.Count - 1 - chartPanels[trendSerie.OriginalPanelName].Periods[1] && i >= 0; i--)
                                     {
-                                        totalData += (KLines[i].ClosePrice);
+                                        totalData += (KLines[i].ClosePrice - KLines[i - chartPanels[trendSerie.OriginalPanelName].Periods[0]].ClosePrice);
                                     }
                                     TrendLinePoint tlPoint = new TrendLinePoint();
                                     tlPoint = trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Clone();
@@ -2433,8 +2432,13 @@ namespace Alnonex.Framework.Quote
 
                 DateTime currentDateTime = CurrentMinuterToDateTime(simplequote.CurrentMinute);
                 // The quote minute is encoded into the same year-offset-plus-MMddHHmm number as
-                // the minute bars, so the two can be compared.
+                // the minute bars, so the two can be compared. Day, week and month bars use
+                // yyyyMMdd, so the quote date is encoded that way for those views.
                 ulong simplequoteTicksLong = Convert.ToUInt64((currentDateTime.Year - 1990).ToString() + string.Format("{0:D2}", currentDateTime.Month) + string.Format("{0:D2}", currentDateTime.Day) + string.Format("{0:D2}", currentDateTime.Hour) + string.Format("{0:D2}", currentDateTime.Minute));
+                if (currentKType == KType.KTYPE_DAY || currentKType == KType.KTYPE_WEEK || currentKType == KType.KTYPE_MONTHLY)
+                {
+                    simplequoteTicksLong = Convert.ToUInt64(currentDateTime.ToString("yyyyMMdd", System.Globalization.DateTimeFormatInfo.InvariantInfo));
+                }
                 //首先判断数据项是否为空
                 if (kLineCandleStick2.CandleStickPoints[lastKLineCandleStickPoint] == null)
                 {
