@@ -113,10 +113,17 @@ namespace Alnonex.Framework.Quote
             // pdwBegin is passed by ref. After the call, pdwBegin - 1 indexes the one-minute bar
             // whose total volume becomes currentVolume.
             IKInfo preKInfo = stockInfo.GetKInfo(KType.KMin1, 1, 0, ref pdwBegin, null);
-            // This reuses pdwGetCount, which still holds the count from the period load above.
-            preKInfo.GetKLine(KType.KMin1, 0, 0, ref pdwGetCount);
+            if (null != preKInfo && pdwBegin > 0)
+            {
+                // This reuses pdwGetCount, which still holds the count from the period load above.
+                preKInfo.GetKLine(KType.KMin1, 0, 0, ref pdwGetCount);
 
-            currentVolume = preKInfo.GetKLineByIndex(pdwBegin - 1).TotalVolume;
+                Kline preKLine = preKInfo.GetKLineByIndex(pdwBegin - 1);
+                if (null != preKLine)
+                {
+                    currentVolume = preKLine.TotalVolume;
+                }
+            }
 
             foreach (ChartPanel chartPanel in chartPanels.Values)
             {
@@ -248,7 +255,7 @@ namespace Alnonex.Framework.Quote
                 List<Kline> destKLines = new List<Kline>();
                 
                 stockInfo = h5.GetStockInfo(kvp.Value.MarketType, kvp.Key, false);
-                kInfo = stockInfo.GetKInfo(currentKType, 1, 0, ref pdwGetCount, null);
+                kInfo = null == stockInfo ? null : stockInfo.GetKInfo(currentKType, 1, 0, ref pdwGetCount, null);
 
                 if (null != kInfo)
                 {
