@@ -524,8 +524,8 @@ namespace Alnonex.Framework.Quote
                 else
                 {
                     // Clamped to the first record when the step would go past it.
+                    lastVisibleRecordIndex = lastVisibleRecordIndex - (firstVisibleRecordIndex - 1);
                     firstVisibleRecordIndex = 1;
-                    lastVisibleRecordIndex = firstVisibleRecordIndex + step;
                 }
             }
         }
