@@ -126,18 +126,18 @@ namespace Alnonex.Framework.Quote
                     curAllMDM += mdm[i];
                     mdiAll.Add(curAllMDM / longPeriod);
                     curAllMDM -= mdm[i - longPeriod + 1];
-                    if (0 == allTR[i])
+                    if (0 == avgTR[i])
                     {
                         pdi.Add(pdi[i - 1]);
                         mdi.Add(mdi[i - 1]);
                     }
                     else
                     {
-                        // Divides the averaged +DM by this bar's single TR, not by avgTR. Where TR
+                        // Divides the averaged +DM by the averaged TR. Where that
                         // is zero the previous DI is carried forward instead, which can be
                         // decimal.MinValue if no DI has been produced yet.
-                        pdi.Add(pdiAll[i] * 100 / allTR[i]);
-                        mdi.Add(mdiAll[i] * 100 / allTR[i]);
+                        pdi.Add(pdiAll[i] * 100 / avgTR[i]);
+                        mdi.Add(mdiAll[i] * 100 / avgTR[i]);
                     }
 
                     // DX is only computed when +DI plus -DI is non-zero; otherwise the previous DX
@@ -153,9 +153,9 @@ namespace Alnonex.Framework.Quote
                     }
 
                     // ADX needs shortPeriod DX values, and DX only starts at i = longPeriod - 1.
-                    // So the first ADX appears at i = longPeriod + shortPeriod - 1; with 14 and 6
-                    // that is bar 19.
-                    if (i < longPeriod + shortPeriod - 1)
+                    // So the first ADX appears at i = longPeriod + shortPeriod - 2; with 14 and 6
+                    // that is bar 18.
+                    if (i < longPeriod + shortPeriod - 2)
                     {
                         curAllDX += DirectionalIndex[i];
                         adx.Add(decimal.MinValue);
@@ -168,8 +168,8 @@ namespace Alnonex.Framework.Quote
                         curAllDX -= DirectionalIndex[i - shortPeriod + 1];
                         // ADXR averages the current ADX with the ADX shortPeriod bars earlier, so
                         // it waits until that earlier ADX is itself a real value. With 14 and 6
-                        // the first ADXR is at bar 25.
-                        if (i >= longPeriod + 2 * shortPeriod - 1)
+                        // the first ADXR is at bar 24.
+                        if (i >= longPeriod + 2 * shortPeriod - 2)
                         {
                             adxr.Add((adx[i] + adx[i - shortPeriod]) / 2);
                         }
