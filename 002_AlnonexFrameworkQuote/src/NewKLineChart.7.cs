@@ -161,7 +161,8 @@ namespace Alnonex.Framework.Quote
                 // Every element is drawn to an off-screen buffer and shown with one Render call,
                 // so the half-drawn frame never becomes visible and flicker is avoided.
                 BufferedGraphicsContext bufferedGraphicsContext = BufferedGraphicsManager.Current;
-                BufferedGraphics bufferedGraphics = bufferedGraphicsContext.Allocate(this.CreateGraphics(), this.ClientRectangle);
+                Graphics targetGraphics = this.CreateGraphics();
+                BufferedGraphics bufferedGraphics = bufferedGraphicsContext.Allocate(targetGraphics, this.ClientRectangle);
                 Graphics bufferGraphics = bufferedGraphics.Graphics;
 
                 // Order matters: each later call paints over the earlier ones. The indicator menu
@@ -178,6 +179,7 @@ namespace Alnonex.Framework.Quote
                 bufferedGraphics.Render();
                 // Dispose after Render frees the buffer memory on each redraw.
                 bufferedGraphics.Dispose();
+                targetGraphics.Dispose();
 
             }
         }
@@ -423,9 +425,9 @@ namespace Alnonex.Framework.Quote
                     else
                     {
                         // This return leaves the whole method, so panels after KLine in the
-                        // iteration get no axis this frame. Log10 needs a positive minimum, and a
-                        // YMinValue of exactly 0 still reaches Log10 here.
-                        if (chartPanel.YMinValue < 0 || chartPanel.YMaxValue == -1)
+                        // iteration get no axis this frame. Log10 needs a positive minimum, so a
+                        // YMinValue of 0 or below also returns here.
+                        if (chartPanel.YMinValue <= 0 || chartPanel.YMaxValue == -1)
                         {
                             return;
                         }
