@@ -212,7 +212,7 @@ namespace Alnonex.Framework.Quote
                 else//对数坐标
                 {
                     //负数不绘制对数坐标
-                    if (chartPanel.YMinValue < 0 || chartPanel.YMaxValue == decimal.MaxValue)
+                    if (chartPanel.YMinValue <= 0 || chartPanel.YMaxValue == decimal.MaxValue)
                     {
                         return;
                     }
