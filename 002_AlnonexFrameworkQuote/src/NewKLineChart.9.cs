@@ -273,7 +273,7 @@ namespace Alnonex.Framework.Quote
                             else
                             {
                                 //收盘坐标图
-                                if (i != firstVisibleRecordIndex - 1)
+                                if (i != firstVisibleRecordIndex - 1 && candleStickSeries.CandleStickPoints[i - 1] != null)
                                 {
                                     // Close-price line: each record draws the segment from the
                                     // previous record's close to its own. The first visible record
@@ -620,7 +620,7 @@ namespace Alnonex.Framework.Quote
                             else
                             {
                                 //收盘坐标图
-                                if (i != firstVisibleRecordIndex - 1)
+                                if (i != firstVisibleRecordIndex - 1 && candleStickSeries.CandleStickPoints[i - 1] != null)
                                 {
                                     CandleStickPoint previousStickPoint = candleStickSeries.CandleStickPoints[i - 1];
                                     float previousX = Convert.ToSingle(chartPanel.LeftSpace + (i - firstVisibleRecordIndex + 1) * axisSpace - axisSpace / 2);
@@ -749,7 +749,7 @@ namespace Alnonex.Framework.Quote
                             {
                                 RectangleF rectangle = new RectangleF(
                                     new PointF(currentDate - axisSpace / 4, LogCoordinateValueToPanelValue(chartPanel, evalueValue)),
-                                    new SizeF(axisSpace / 2, LogCoordinateValueToPanelValue(chartPanel, zeroValue)));
+                                    new SizeF(axisSpace / 2, LogCoordinateValueToPanelValue(chartPanel, zeroValue) - LogCoordinateValueToPanelValue(chartPanel, evalueValue)));
                                 // Column colour follows the related candle: close >= open uses up
                                 // colours with an outline, otherwise down colours with fill only.
                                 // RelatedCandleStickSeries must hold a point at i.
