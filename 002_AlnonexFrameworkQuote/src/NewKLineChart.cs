@@ -514,7 +514,7 @@ namespace Alnonex.Framework.Quote
                                             if (isSuperposedState)
                                             {
                                                 //把第一个有数据记录赋给CandleStickSeries
-                                                if (candleStickSeries.IsSuperposed && candleStickSeries.CandleStickPoints[i] != null && candleStickSeries.FirstVisibleNotNullRecord == (firstVisibleRecordIndex - 1))
+                                                if (candleStickSeries.IsSuperposed && candleStickSeries.CandleStickPoints[i] != null && candleStickSeries.CandleStickPoints[candleStickSeries.FirstVisibleNotNullRecord] == null)
                                                     candleStickSeries.FirstVisibleNotNullRecord = i;
                                                 //如果 不是叠加数据 或 叠加数据的当前记录不为空
                                                 if (!candleStickSeries.IsSuperposed || (candleStickSeries.IsSuperposed && candleStickSeries.CandleStickPoints[i] != null))
@@ -764,7 +764,7 @@ namespace Alnonex.Framework.Quote
                                         // Same first-non-null tracking as in the full overload:
                                         // the marker moves once, from its reset value to the first
                                         // superposed slot holding data.
-                                        if (candleStickSeries.IsSuperposed && candleStickSeries.CandleStickPoints[i] != null && candleStickSeries.FirstVisibleNotNullRecord == (firstVisibleRecordIndex - 1))
+                                        if (candleStickSeries.IsSuperposed && candleStickSeries.CandleStickPoints[i] != null && candleStickSeries.CandleStickPoints[candleStickSeries.FirstVisibleNotNullRecord] == null)
                                             candleStickSeries.FirstVisibleNotNullRecord = i;
                                         if (!candleStickSeries.IsSuperposed || (candleStickSeries.IsSuperposed && candleStickSeries.CandleStickPoints[i] != null))
                                         {
