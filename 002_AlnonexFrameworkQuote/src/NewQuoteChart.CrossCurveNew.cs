@@ -123,7 +123,7 @@ namespace Alnonex.Framework.Quote
             string cmdText = "Select * From IndicatorIntroduction Where Name = '" + chartPanel.PanelName.Replace("'", "''") + "'";
             DataRow drIndicatorIntro = handler.ExecuteDataRow(cmdText);
             // A row with no Period value stops here before any periods or lines are set.
-            if (null == drIndicatorIntro["Period"])
+            if (string.IsNullOrEmpty(Convert.ToString(drIndicatorIntro["Period"])))
             {
                 return;
             }
@@ -226,7 +226,7 @@ namespace Alnonex.Framework.Quote
             SQLiteDataHandler handler = new SQLiteDataHandler("Quotation.db3", "<database-password>");
             string cmdText = "Select * From IndicatorIntroduction Where Name = '" + newIndicatorName.Replace("'", "''") + "'";
             DataRow drIndicatorIntro = handler.ExecuteDataRow(cmdText);
-            if (null == drIndicatorIntro["Period"])
+            if (null == drIndicatorIntro["Period"] || Convert.IsDBNull(drIndicatorIntro["Period"]))
             {
                 return;
             }
@@ -591,10 +591,12 @@ namespace Alnonex.Framework.Quote
                     {
                         switch (currentKType)
                         {
+                            case Alnonex.Framework.Communication.KType.KTYPE_MIN:
                             case Alnonex.Framework.Communication.KType.KTYPE_MIN5:
                             case Alnonex.Framework.Communication.KType.KTYPE_MIN15:
                             case Alnonex.Framework.Communication.KType.KTYPE_MIN30:
                             case Alnonex.Framework.Communication.KType.KTYPE_MIN60:
+                            case Alnonex.Framework.Communication.KType.KTYPE_MIN120:
                                 int year = Convert.ToInt32(Convert.ToString(kLine.Time).Substring(0, 2)) + 1990;
                                 int month = Convert.ToInt32(Convert.ToString(kLine.Time).Substring(2, 2));
                                 int day = Convert.ToInt32(Convert.ToString(kLine.Time).Substring(4, 2));
@@ -686,7 +688,10 @@ namespace Alnonex.Framework.Quote
             if (null != simpleQuote)
             {
                 // 把接收到的股票信息都保存到集合中。
-                stockCodeSimpleQuotes.Enqueue(new KeyValuePair<string, ISimpleQuote>(stockCode, simpleQuote));
+                lock (stockCodeSimpleQuotes)
+                {
+                    stockCodeSimpleQuotes.Enqueue(new KeyValuePair<string, ISimpleQuote>(stockCode, simpleQuote));
+                }
             }
 
             // Only one drain thread runs at a time. A new thread is created only when none exists
@@ -709,16 +714,25 @@ namespace Alnonex.Framework.Quote
                             // thread.
                             while (stockCodeSimpleQuotes.Count > 0 && !this.IsDisposed)
                             {
+                                KeyValuePair<string, ISimpleQuote> newestQuote;
+                                lock (stockCodeSimpleQuotes)
+                                {
+                                    if (stockCodeSimpleQuotes.Count == 0)
+                                    {
+                                        break;
+                                    }
+                                    newestQuote = stockCodeSimpleQuotes.Dequeue();
+                                }
                                 // Chart updates must run on the UI thread. BeginInvoke posts each
                                 // dequeued quote without waiting, so the loop can empty the queue
                                 // faster than the UI applies the updates.
                                 if (this.InvokeRequired)
                                 {
-                                    this.BeginInvoke(new SubControlInvoke(UpdateNewestDataToChart), new object[] { stockCodeSimpleQuotes.Dequeue() });
+                                    this.BeginInvoke(new SubControlInvoke(UpdateNewestDataToChart), new object[] { newestQuote });
                                 }
                                 else
                                 {
-                                    UpdateNewestDataToChart(stockCodeSimpleQuotes.Dequeue());
+                                    UpdateNewestDataToChart(newestQuote);
                                 }
                             }
                         }
