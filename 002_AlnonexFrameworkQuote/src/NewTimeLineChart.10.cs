@@ -216,14 +216,18 @@ namespace Alnonex.Framework.Quote
                     else
                     {
                         info.GetKLine(KType.KM_MIN1, 0, 0, ref capacity);
-                        // Fewer than five lines means fewer than five prior periods, so the
+                        // Fewer than six lines means fewer than five prior periods, so the
                         // average is taken over whatever history exists.
-                        if (capacity < 5)
+                        if (capacity < 6)
                         {
                             // With a single line there is no completed prior period, so its
                             // TotalVolume is stored as it stands, without dividing by the per-day
                             // minute count.
-                            if (capacity == 1)
+                            if (capacity == 0)
+                            {
+                                text = "0.000";
+                            }
+                            else if (capacity == 1)
                             {
                                 text = Convert.ToString(info.GetKLineByIndex(0).TotalVolume);
                             }
@@ -245,9 +249,8 @@ namespace Alnonex.Framework.Quote
                         else
                         {
                             // With six lines, indexes 4 down to 0 are the five completed periods
-                            // before the current one at index 5. Whenever capacity is at least 5
-                            // the loop reaches index capacity - 6, so capacity 5 makes that index
-                            // -1.
+                            // before the current one at index 5. This branch is taken only with
+                            // six lines, so the loop stops at index 0.
                             for (int j = capacity - 2; j >= (capacity - 6); j--)
                             {
                                 num += info.GetKLineByIndex(j).TotalVolume;
