@@ -138,7 +138,7 @@ namespace Alnonex.Framework.Quote
                 {
                     // Volume and indicator panels are scaled from the bottom up: xAxisNum equal
                     // bands from YMinValue to YMaxValue, with no line at the bottom edge itself.
-                    Decimal value = (panel.YMaxValue - panel.YMinValue) / xAxisNum;
+                    Decimal value = (panel.YMinValue != Decimal.MaxValue && panel.YMaxValue != Decimal.MinValue) ? (panel.YMaxValue - panel.YMinValue) / xAxisNum : 0;
 
                     Decimal iOffsetYForXAxis = Convert.ToDecimal(panel.WorkSpace.Height) / xAxisNum;
 
@@ -148,7 +148,7 @@ namespace Alnonex.Framework.Quote
 
                         // The volume label is rounded to a whole unsigned number. A negative
                         // YMinValue plus the step would make Convert.ToUInt64 throw.
-                        String str_Volume = Convert.ToString(Convert.ToUInt64(panel.YMinValue + value * i));
+                        String str_Volume = (panel.YMinValue != Decimal.MaxValue && panel.YMaxValue != Decimal.MinValue) ? Convert.ToString(Convert.ToUInt64(panel.YMinValue + value * i)) : String.Empty;
 
                         size = graphics.MeasureString(str_Volume, panel.LabelFont);
 
@@ -165,7 +165,7 @@ namespace Alnonex.Framework.Quote
                 {
                     Decimal iOffsetYForXAxis = Convert.ToDecimal(panel.WorkSpace.Height) / xAxisNum;
 
-                    Decimal value = (panel.YMaxValue - panel.YMinValue) / xAxisNum;
+                    Decimal value = (panel.YMinValue != Decimal.MaxValue && panel.YMaxValue != Decimal.MinValue) ? (panel.YMaxValue - panel.YMinValue) / xAxisNum : 0;
 
                     for (Int32 i = 1; i <= xAxisNum; i++)
                     {
