@@ -475,9 +475,9 @@ namespace Alnonex.Framework.Quote
             decimal min = timeLineTrendLine.TrendLinePoints[0].Data;
 
             // The warm-up runs over the first rsvPeriod points using a running max and min from
-            // point 0. The RSV for point i uses only points 0..i. There is no guard if rsvPeriod
-            // is larger than the point count, so that case indexes past the end.
-            for (int i = 0; i < rsvPeriod; i++)
+            // point 0. The RSV for point i uses only points 0..i. If rsvPeriod is larger than the
+            // point count, the warm-up stops at the last point.
+            for (int i = 0; i < rsvPeriod && i < timeLineTrendLine.TrendLinePoints.Count; i++)
             {
                 if (max < timeLineTrendLine.TrendLinePoints[i].Data)
                 {
