@@ -156,7 +156,7 @@ namespace Alnonex.Framework.Quote
                         for (int j = i; j > i - nPeriod; j--)
                         {
                             //计算方差
-                            temp += Convert.ToDecimal(Math.Pow(Convert.ToDouble(tp[j] - mas[i]), 2));
+                            temp += Convert.ToDecimal(Math.Pow(Convert.ToDouble(tp[j] - mas[mas.Count - 1]), 2));
                         }
                         decimal temp1 = Convert.ToDecimal(Math.Sqrt(Convert.ToDouble(temp)));
                         ubs.Add(tp[i] + (mPeriod * temp1));
@@ -356,6 +356,8 @@ namespace Alnonex.Framework.Quote
         }
 
 
+        private readonly object stockCodeSimpleQuotesLock = new object();
+
         #region 收实时数据的回调
         internal int RecvSubStock(IStockInfo stockInfo, int regID, int results, ref int[] resultId, int connectID)
         {
@@ -385,7 +387,10 @@ namespace Alnonex.Framework.Quote
             }
             // Quotes are queued and drained by a single worker thread, which is created again only
             // after the previous one has stopped.
-            stockCodeSimpleQuotes.Enqueue(new KeyValuePair<string, ISimpleQuote>(stockId, simpleQuote));
+            lock (stockCodeSimpleQuotesLock)
+            {
+                stockCodeSimpleQuotes.Enqueue(new KeyValuePair<string, ISimpleQuote>(stockId, simpleQuote));
+            }
             if (updateDataToQuoteChartThread == null || updateDataToQuoteChartThread.ThreadState == System.Threading.ThreadState.Stopped)
             {
                 updateDataToQuoteChartThread = new Thread(() =>
@@ -402,15 +407,24 @@ namespace Alnonex.Framework.Quote
                             {
                                 return;
                             }
+                            KeyValuePair<string, ISimpleQuote> newestQuote;
+                            lock (stockCodeSimpleQuotesLock)
+                            {
+                                if (stockCodeSimpleQuotes.Count == 0)
+                                {
+                                    break;
+                                }
+                                newestQuote = stockCodeSimpleQuotes.Dequeue();
+                            }
                             if (this.InvokeRequired)// 这个异步线程里面执行比较耗时的运算，而最终调用的是在这个UI生成的线程里面。所以这里使用Invoke而不是直接调用。
                             {
                                 // Each dequeued quote is marshalled to the UI thread because
                                 // UpdateNewestDataToChart touches control state.
-                                this.BeginInvoke(new SubControlInvoke(UpdateNewestDataToChart), new object[] { stockCodeSimpleQuotes.Dequeue() });
+                                this.BeginInvoke(new SubControlInvoke(UpdateNewestDataToChart), new object[] { newestQuote });
                             }
                             else
                             {
-                                UpdateNewestDataToChart(stockCodeSimpleQuotes.Dequeue());
+                                UpdateNewestDataToChart(newestQuote);
                             }
                         }
                     }
@@ -449,7 +463,10 @@ namespace Alnonex.Framework.Quote
             historyDates.Clear();
             tradedDates.Clear();
             superposedPreClosePrices.Clear();
-            stockCodeSimpleQuotes.Clear();
+            lock (stockCodeSimpleQuotesLock)
+            {
+                stockCodeSimpleQuotes.Clear();
+            }
             superposedTrendUnitsCollection.Clear();
         }
 
@@ -546,7 +563,7 @@ namespace Alnonex.Framework.Quote
                     hours += middleTimes[i];
                     if (i == middleTimes.Count - 1)
                     {
-                        hTimes.Add(hours + hTimes[hTimes.Count - 2]);
+                        hTimes.Add(hours + (hTimes.Count == 0 ? 0 : hTimes[hTimes.Count - 2]));
                     }
                 }
                 else
@@ -565,8 +582,16 @@ namespace Alnonex.Framework.Quote
             }
             // Converts an axis minute into clock time by adding the lengths of the long breaks
             // before it.
+            if (hTimes.Count == 1)
+            {
+                dt = dt.AddMinutes(crossCurveTime);
+            }
             for (int i = 0; i < hTimes.Count - 2; i += 2)
             {
+                if (i + 2 < hTimes.Count - 1 && crossCurveTime >= hTimes[i + 2])
+                {
+                    continue;
+                }
                 if (i == 0 && crossCurveTime < hTimes[i])
                 {
                     dt = dt.AddMinutes(crossCurveTime);
@@ -592,6 +617,7 @@ namespace Alnonex.Framework.Quote
                         dt = dt.AddMinutes(hTimes[j]);
                     }
                 }
+                break;
             }
             return dt;
         }
