@@ -84,6 +84,27 @@ namespace Alnonex.Framework.Quote
                         MessageBox.Show("该指标已显示", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
+                    DataRow dr = null;
+                    MethodInfo method = null;
+                    if (menuItem.RootMenuName != "Volume")
+                    {
+                        SQLiteDataHandler dataHandler = new SQLiteDataHandler("Quotation.db3", "<database-password>");
+                        // Single quotes in the name are doubled so that it stays one SQL string
+                        // literal.
+                        string commandText = "Select * From IndicatorIntroduction Where Name = '" + (menuItem.RootMenuName ?? string.Empty).Replace("'", "''") + "'";
+                        dr = dataHandler.ExecuteDataRow(commandText);
+                        // With no Period, or with no calculate method, the method returns before
+                        // the selection or the panels change.
+                        if (dr["Period"] == null || Convert.IsDBNull(dr["Period"]))
+                        {
+                            return;
+                        }
+                        method = GetType().GetMethod("Calculate" + menuItem.RootMenuName, BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (method == null)
+                        {
+                            return;
+                        }
+                    }
                     // selectedMenuItemID is used as a list index, so item IDs must match their
                     // places in indicatorMenuItems.
                     indicatorMenuItems[selectedMenuItemID].IsSelected = false;
@@ -132,17 +153,6 @@ namespace Alnonex.Framework.Quote
                         newVolPanel.ColumnSeriesList = volumePanel.ColumnSeriesList;
                         newVolPanel.TrendLineSeriesList = volumePanel.TrendLineSeriesList;
                         AddChartPanel(menuItem.RootMenuName, 25, 20, 0, 0, 20, true, true, true);
-                        SQLiteDataHandler dataHandler = new SQLiteDataHandler("Quotation.db3", "<database-password>");
-                        // Single quotes in the name are doubled so that it stays one SQL string
-                        // literal.
-                        string commandText = "Select * From IndicatorIntroduction Where Name = '" + (menuItem.RootMenuName ?? string.Empty).Replace("'", "''") + "'";
-                        DataRow dr = dataHandler.ExecuteDataRow(commandText);
-                        // With no Period the method returns after the panels are rebuilt, but
-                        // before currentIndicatorName changes and before any redraw.
-                        if (dr["Period"] == null || Convert.IsDBNull(dr["Period"]))
-                        {
-                            return;
-                        }
                         string[] names = Convert.ToString(dr["LineName"]).Split('/');
                         string[] categroys = Convert.ToString(dr["LineCategory"]).Split('/');
                         List<object> methodArgs = new List<object>();
@@ -158,11 +168,6 @@ namespace Alnonex.Framework.Quote
                         foreach (int i in chartPanels[menuItem.RootMenuName].Periods)
                         {
                             methodArgs.Add(i);
-                        }
-                        MethodInfo method = GetType().GetMethod("Calculate" + menuItem.RootMenuName, BindingFlags.Instance | BindingFlags.NonPublic);
-                        if (method == null)
-                        {
-                            return;
                         }
                         // The indicator method must return List<decimal>[]. Any other type gives
                         // null here.
