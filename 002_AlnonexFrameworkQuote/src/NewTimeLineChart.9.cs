@@ -89,7 +89,7 @@ namespace Alnonex.Framework.Quote
                                     // K needs a previous point at Count - 2, so the series must
                                     // already hold at least two points when the minute is being
                                     // revised.
-                                    if (tmp_trendLineSeries.TrendLinePoints.Count <= 0)
+                                    if (tmp_trendLineSeries.TrendLinePoints.Count <= 1)
                                         break;
                                     decimal tmp_kNum = tmp_lastTrendLine.TrendLinePoints[tmp_lastTrendLine.TrendLinePoints.Count - 1].Data;
                                     decimal tmp_maxNum = tmp_lastTrendLine.TrendLinePoints[tmp_lastTrendLine.TrendLinePoints.Count - 1].Data;
@@ -98,7 +98,7 @@ namespace Alnonex.Framework.Quote
                                     // The high and low are taken over the last Periods[0] prices,
                                     // including the current one. The window must not reach past
                                     // the start of the price line.
-                                    for (int i = tmp_lastTrendLine.TrendLinePoints.Count - 1; i > tmp_lastTrendLine.TrendLinePoints.Count - 1 - tmp_chartPanel.Periods[0]; i--)
+                                    for (int i = tmp_lastTrendLine.TrendLinePoints.Count - 1; i > tmp_lastTrendLine.TrendLinePoints.Count - 1 - tmp_chartPanel.Periods[0] && i >= 0; i--)
                                     {
                                         if (tmp_lastTrendLine.TrendLinePoints[i].Data > tmp_maxNum)
                                             tmp_maxNum = tmp_lastTrendLine.TrendLinePoints[i].Data;
@@ -132,7 +132,7 @@ namespace Alnonex.Framework.Quote
                                     break;
 
                                 case "D":
-                                    if (tmp_trendLineSeries.TrendLinePoints.Count <= 0)
+                                    if (tmp_trendLineSeries.TrendLinePoints.Count <= 1)
                                         break;
                                     // Reads the K value that was just rewritten earlier in this
                                     // same loop.
@@ -186,13 +186,13 @@ namespace Alnonex.Framework.Quote
                                     tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 1].Data += tmp_diff;
                                     break;
                                 case "DEA":
-                                    if (tmp_trendLineSeries.TrendLinePoints.Count <= 0)
+                                    if (tmp_trendLineSeries.TrendLinePoints.Count <= 1)
                                         break;
                                     decimal tmp_coefficientDEA = 2 / Convert.ToDecimal(tmp_chartPanel.Periods[2] + 1);
                                     TrendLineSeries tmp_diffTrendLine = tmp_chartPanel.FindTrendLineSeries("DIFF");
                                     // DEA blends the current DIFF with weight 2/(Periods[2] + 1)
-                                    // into the DEA value held at the last point.
-                                    decimal tmp_dea = (tmp_coefficientDEA * (tmp_diffTrendLine.TrendLinePoints[tmp_diffTrendLine.TrendLinePoints.Count - 1].Data)) + ((1 - tmp_coefficientDEA) * tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 1].Data);
+                                    // into the previous DEA value.
+                                    decimal tmp_dea = (tmp_coefficientDEA * (tmp_diffTrendLine.TrendLinePoints[tmp_diffTrendLine.TrendLinePoints.Count - 1].Data)) + ((1 - tmp_coefficientDEA) * tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 2].Data);
 
                                     tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 1].Data = tmp_dea;
                                     break;
@@ -225,7 +225,7 @@ namespace Alnonex.Framework.Quote
                                             tmp_diffPriceAbssum7 += Math.Abs(tmp_diffPrice7);
                                         }
                                     }
-                                    tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 1].Data = (tmp_diffPriceUpsum7 / tmp_diffPriceAbssum7) * 100;
+                                    tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 1].Data = RsiOrPrevious(tmp_trendLineSeries, tmp_trendLineSeries.TrendLinePoints.Count - 2, tmp_diffPriceUpsum7, tmp_diffPriceAbssum7);
                                     break;
                                 case "RSI2":
                                     // Same formula as RSI1 with window Periods[1].
@@ -249,7 +249,7 @@ namespace Alnonex.Framework.Quote
                                             tmp_diffPriceAbssum14 += Math.Abs(tmp_diffPrice14);
                                         }
                                     }
-                                    tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 1].Data = (tmp_diffPriceUpsum14 / tmp_diffPriceAbssum14) * 100;
+                                    tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 1].Data = RsiOrPrevious(tmp_trendLineSeries, tmp_trendLineSeries.TrendLinePoints.Count - 2, tmp_diffPriceUpsum14, tmp_diffPriceAbssum14);
                                     break;
                                 case "RSI3":
                                     // Same formula as RSI1 with window Periods[2].
@@ -273,7 +273,7 @@ namespace Alnonex.Framework.Quote
                                             tmp_diffPriceAbssum21 += Math.Abs(tmp_diffPrice21);
                                         }
                                     }
-                                    tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 1].Data = (tmp_diffPriceUpsum21 / tmp_diffPriceAbssum21) * 100;
+                                    tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 1].Data = RsiOrPrevious(tmp_trendLineSeries, tmp_trendLineSeries.TrendLinePoints.Count - 2, tmp_diffPriceUpsum21, tmp_diffPriceAbssum21);
                                     break;
                                 case "BBIBOLL":
                                     // BBI needs 24 prices. Earlier points hold the -1 placeholder
@@ -467,7 +467,7 @@ namespace Alnonex.Framework.Quote
                                     decimal tmp_maxNum = tmp_lastTrendLine.TrendLinePoints[tmp_lastTrendLine.TrendLinePoints.Count - 1].Data;
                                     decimal tmp_minNum = tmp_lastTrendLine.TrendLinePoints[tmp_lastTrendLine.TrendLinePoints.Count - 1].Data;
 
-                                    for (int i = tmp_lastTrendLine.TrendLinePoints.Count - 1; i > tmp_lastTrendLine.TrendLinePoints.Count - 1 - tmp_chartPanel.Periods[0]; i--)
+                                    for (int i = tmp_lastTrendLine.TrendLinePoints.Count - 1; i > tmp_lastTrendLine.TrendLinePoints.Count - 1 - tmp_chartPanel.Periods[0] && i >= 0; i--)
                                     {
                                         if (tmp_lastTrendLine.TrendLinePoints[i].Data > tmp_maxNum)
                                             tmp_maxNum = tmp_lastTrendLine.TrendLinePoints[i].Data;
@@ -502,7 +502,7 @@ namespace Alnonex.Framework.Quote
                                     decimal tmp_kNums = tmp_kTrendLineSeriesD.TrendLinePoints[tmp_kTrendLineSeriesD.TrendLinePoints.Count - 1].Data;
 
                                     decimal tmp_d = ((Convert.ToDecimal(tmp_chartPanel.Periods[2]) - 1) / tmp_chartPanel.Periods[2])
-                                                        * tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 2].Data +
+                                                        * tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 1].Data +
                                                         (1 / Convert.ToDecimal(tmp_chartPanel.Periods[2])) * tmp_kNums;
 
                                     if (tmp_d < 0)
@@ -543,7 +543,7 @@ namespace Alnonex.Framework.Quote
                                     decimal tmp_diff = (tmp_coefficientShort - tmp_coefficientLong) * (tmp_lastTrendLine.TrendLinePoints[tmp_lastTrendLine.TrendLinePoints.Count - 1].Data - tmp_lastTrendLine.TrendLinePoints[tmp_lastTrendLine.TrendLinePoints.Count - 2].Data);
 
                                     TrendLinePoint tmp_diffTrendLinePoint = new TrendLinePoint();
-                                    tmp_diffTrendLinePoint.Data = tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 2].Data + tmp_diff;
+                                    tmp_diffTrendLinePoint.Data = tmp_trendLineSeries.TrendLinePoints[tmp_trendLineSeries.TrendLinePoints.Count - 1].Data + tmp_diff;
 
                                     tmp_trendLineSeries.TrendLinePoints.Add(tmp_diffTrendLinePoint);
                                     break;
@@ -564,11 +564,11 @@ namespace Alnonex.Framework.Quote
                                     decimal tmp_diffPriceUpsum7 = 0;//up上升动力
                                     decimal tmp_diffPriceAbssum7 = 0;//abs上升动力与下降动力绝对值的和
                                     // The K series has already been appended to at this point, but
-                                    // each RSI series has not. Its Count - 1 therefore equals the
+                                    // each RSI series has not. Its Count therefore equals the
                                     // index of the new price.
-                                    if (tmp_trendLineSeries.TrendLinePoints.Count - 1 >= tmp_chartPanel.Periods[0])
+                                    if (tmp_trendLineSeries.TrendLinePoints.Count >= tmp_chartPanel.Periods[0])
                                     {
-                                        for (int i = tmp_trendLineSeries.TrendLinePoints.Count - 1; i > tmp_trendLineSeries.TrendLinePoints.Count - 1 - tmp_chartPanel.Periods[0]; i--)
+                                        for (int i = tmp_trendLineSeries.TrendLinePoints.Count; i > tmp_trendLineSeries.TrendLinePoints.Count - tmp_chartPanel.Periods[0]; i--)
                                         {
                                             decimal tmp_diffPrice7 = tmp_lastTrendLine.TrendLinePoints[i].Data - tmp_lastTrendLine.TrendLinePoints[i - 1].Data;
                                             tmp_diffPriceUpsum7 += tmp_diffPrice7 > 0 ? tmp_diffPrice7 : 0;
@@ -577,7 +577,7 @@ namespace Alnonex.Framework.Quote
                                     }
                                     else
                                     {
-                                        for (int i = tmp_trendLineSeries.TrendLinePoints.Count - 1; i > 0; i--)
+                                        for (int i = tmp_trendLineSeries.TrendLinePoints.Count; i > 0; i--)
                                         {
                                             decimal tmp_diffPrice7 = tmp_lastTrendLine.TrendLinePoints[i].Data - tmp_lastTrendLine.TrendLinePoints[i - 1].Data;
                                             tmp_diffPriceUpsum7 += tmp_diffPrice7 > 0 ? tmp_diffPrice7 : 0;
@@ -586,16 +586,16 @@ namespace Alnonex.Framework.Quote
                                     }
 
                                     TrendLinePoint tmp_rsi1TrendLinePoint = new TrendLinePoint();
-                                    tmp_rsi1TrendLinePoint.Data = (tmp_diffPriceUpsum7 / tmp_diffPriceAbssum7) * 100;
+                                    tmp_rsi1TrendLinePoint.Data = RsiOrPrevious(tmp_trendLineSeries, tmp_trendLineSeries.TrendLinePoints.Count - 1, tmp_diffPriceUpsum7, tmp_diffPriceAbssum7);
 
                                     tmp_trendLineSeries.TrendLinePoints.Add(tmp_rsi1TrendLinePoint);
                                     break;
                                 case "RSI2":
                                     decimal tmp_diffPriceUpsum14 = 0;//up上升动力
                                     decimal tmp_diffPriceAbssum14 = 0;//abs上升动力与下降动力绝对值的和
-                                    if (tmp_trendLineSeries.TrendLinePoints.Count - 1 >= tmp_chartPanel.Periods[1])
+                                    if (tmp_trendLineSeries.TrendLinePoints.Count >= tmp_chartPanel.Periods[1])
                                     {
-                                        for (int i = tmp_trendLineSeries.TrendLinePoints.Count - 1; i > tmp_trendLineSeries.TrendLinePoints.Count - 1 - tmp_chartPanel.Periods[1]; i--)
+                                        for (int i = tmp_trendLineSeries.TrendLinePoints.Count; i > tmp_trendLineSeries.TrendLinePoints.Count - tmp_chartPanel.Periods[1]; i--)
                                         {
                                             decimal tmp_diffPrice14 = tmp_lastTrendLine.TrendLinePoints[i].Data - tmp_lastTrendLine.TrendLinePoints[i - 1].Data;
                                             tmp_diffPriceUpsum14 += tmp_diffPrice14 > 0 ? tmp_diffPrice14 : 0;
@@ -604,7 +604,7 @@ namespace Alnonex.Framework.Quote
                                     }
                                     else
                                     {
-                                        for (int i = tmp_trendLineSeries.TrendLinePoints.Count - 1; i > 0; i--)
+                                        for (int i = tmp_trendLineSeries.TrendLinePoints.Count; i > 0; i--)
                                         {
                                             decimal tmp_diffPrice14 = tmp_lastTrendLine.TrendLinePoints[i].Data - tmp_lastTrendLine.TrendLinePoints[i - 1].Data;
                                             tmp_diffPriceUpsum14 += tmp_diffPrice14 > 0 ? tmp_diffPrice14 : 0;
@@ -612,16 +612,16 @@ namespace Alnonex.Framework.Quote
                                         }
                                     }
                                     TrendLinePoint tmp_rsi2TrendLinePoint = new TrendLinePoint();
-                                    tmp_rsi2TrendLinePoint.Data = (tmp_diffPriceUpsum14 / tmp_diffPriceAbssum14) * 100;
+                                    tmp_rsi2TrendLinePoint.Data = RsiOrPrevious(tmp_trendLineSeries, tmp_trendLineSeries.TrendLinePoints.Count - 1, tmp_diffPriceUpsum14, tmp_diffPriceAbssum14);
 
                                     tmp_trendLineSeries.TrendLinePoints.Add(tmp_rsi2TrendLinePoint);
                                     break;
                                 case "RSI3":
                                     decimal tmp_diffPriceUpsum21 = 0;//up上升动力
                                     decimal tmp_diffPriceAbssum21 = 0;//abs上升动力与下降动力绝对值的和
-                                    if (tmp_trendLineSeries.TrendLinePoints.Count - 1 >= tmp_chartPanel.Periods[2])
+                                    if (tmp_trendLineSeries.TrendLinePoints.Count >= tmp_chartPanel.Periods[2])
                                     {
-                                        for (int i = tmp_trendLineSeries.TrendLinePoints.Count - 1; i > tmp_trendLineSeries.TrendLinePoints.Count - 1 - tmp_chartPanel.Periods[2]; i--)
+                                        for (int i = tmp_trendLineSeries.TrendLinePoints.Count; i > tmp_trendLineSeries.TrendLinePoints.Count - tmp_chartPanel.Periods[2]; i--)
                                         {
                                             decimal tmp_diffPrice21 = tmp_lastTrendLine.TrendLinePoints[i].Data - tmp_lastTrendLine.TrendLinePoints[i - 1].Data;
                                             tmp_diffPriceUpsum21 += tmp_diffPrice21 > 0 ? tmp_diffPrice21 : 0;
@@ -630,7 +630,7 @@ namespace Alnonex.Framework.Quote
                                     }
                                     else
                                     {
-                                        for (int i = tmp_trendLineSeries.TrendLinePoints.Count - 1; i > 0; i--)
+                                        for (int i = tmp_trendLineSeries.TrendLinePoints.Count; i > 0; i--)
                                         {
                                             decimal tmp_diffPrice21 = tmp_lastTrendLine.TrendLinePoints[i].Data - tmp_lastTrendLine.TrendLinePoints[i - 1].Data;
                                             tmp_diffPriceUpsum21 += tmp_diffPrice21 > 0 ? tmp_diffPrice21 : 0;
@@ -638,7 +638,7 @@ namespace Alnonex.Framework.Quote
                                         }
                                     }
                                     TrendLinePoint tmp_rsi3TrendLinePoint = new TrendLinePoint();
-                                    tmp_rsi3TrendLinePoint.Data = (tmp_diffPriceUpsum21 / tmp_diffPriceAbssum21) * 100;
+                                    tmp_rsi3TrendLinePoint.Data = RsiOrPrevious(tmp_trendLineSeries, tmp_trendLineSeries.TrendLinePoints.Count - 1, tmp_diffPriceUpsum21, tmp_diffPriceAbssum21);
 
                                     tmp_trendLineSeries.TrendLinePoints.Add(tmp_rsi3TrendLinePoint);
                                     break;
@@ -657,8 +657,8 @@ namespace Alnonex.Framework.Quote
                                         // keeps adding prices and starts subtracting once its
                                         // window is full. At the end, the sums hold the last 3, 6,
                                         // 12 and 24 prices.
-                                        int startCount = tmp_trendLineSeries.TrendLinePoints.Count - 25;
-                                        int endCount = tmp_trendLineSeries.TrendLinePoints.Count - 1;
+                                        int startCount = tmp_trendLineSeries.TrendLinePoints.Count - 24;
+                                        int endCount = tmp_trendLineSeries.TrendLinePoints.Count;
 
                                         for (int i = startCount; i <= endCount; i++)
                                         {
@@ -673,7 +673,7 @@ namespace Alnonex.Framework.Quote
                                             else if ((i - startCount) <= 5)
                                             {
                                                 ma3 += tmp_lastTrendLine.TrendLinePoints[i].Data;
-                                                ma3 -= tmp_lastTrendLine.TrendLinePoints[i - 2].Data;
+                                                ma3 -= tmp_lastTrendLine.TrendLinePoints[i - 3].Data;
                                                 ma6 += tmp_lastTrendLine.TrendLinePoints[i].Data;
                                                 ma12 += tmp_lastTrendLine.TrendLinePoints[i].Data;
                                                 ma24 += tmp_lastTrendLine.TrendLinePoints[i].Data;
@@ -681,32 +681,32 @@ namespace Alnonex.Framework.Quote
                                             else if ((i - startCount) <= 11)
                                             {
                                                 ma3 += tmp_lastTrendLine.TrendLinePoints[i].Data;
-                                                ma3 -= tmp_lastTrendLine.TrendLinePoints[i - 2].Data;
+                                                ma3 -= tmp_lastTrendLine.TrendLinePoints[i - 3].Data;
                                                 ma6 += tmp_lastTrendLine.TrendLinePoints[i].Data;
-                                                ma6 -= tmp_lastTrendLine.TrendLinePoints[i - 5].Data;
+                                                ma6 -= tmp_lastTrendLine.TrendLinePoints[i - 6].Data;
                                                 ma12 += tmp_lastTrendLine.TrendLinePoints[i].Data;
                                                 ma24 += tmp_lastTrendLine.TrendLinePoints[i].Data;
                                             }
                                             else if ((i - startCount) <= 23)
                                             {
                                                 ma3 += tmp_lastTrendLine.TrendLinePoints[i].Data;
-                                                ma3 -= tmp_lastTrendLine.TrendLinePoints[i - 2].Data;
+                                                ma3 -= tmp_lastTrendLine.TrendLinePoints[i - 3].Data;
                                                 ma6 += tmp_lastTrendLine.TrendLinePoints[i].Data;
-                                                ma6 -= tmp_lastTrendLine.TrendLinePoints[i - 5].Data;
+                                                ma6 -= tmp_lastTrendLine.TrendLinePoints[i - 6].Data;
                                                 ma12 += tmp_lastTrendLine.TrendLinePoints[i].Data;
-                                                ma12 -= tmp_lastTrendLine.TrendLinePoints[i - 11].Data;
+                                                ma12 -= tmp_lastTrendLine.TrendLinePoints[i - 12].Data;
                                                 ma24 += tmp_lastTrendLine.TrendLinePoints[i].Data;
                                             }
                                             else
                                             {
                                                 ma3 += tmp_lastTrendLine.TrendLinePoints[i].Data;
-                                                ma3 -= tmp_lastTrendLine.TrendLinePoints[i - 2].Data;
+                                                ma3 -= tmp_lastTrendLine.TrendLinePoints[i - 3].Data;
                                                 ma6 += tmp_lastTrendLine.TrendLinePoints[i].Data;
-                                                ma6 -= tmp_lastTrendLine.TrendLinePoints[i - 5].Data;
+                                                ma6 -= tmp_lastTrendLine.TrendLinePoints[i - 6].Data;
                                                 ma12 += tmp_lastTrendLine.TrendLinePoints[i].Data;
-                                                ma12 -= tmp_lastTrendLine.TrendLinePoints[i - 11].Data;
+                                                ma12 -= tmp_lastTrendLine.TrendLinePoints[i - 12].Data;
                                                 ma24 += tmp_lastTrendLine.TrendLinePoints[i].Data;
-                                                ma24 -= tmp_lastTrendLine.TrendLinePoints[i - 23].Data;
+                                                ma24 -= tmp_lastTrendLine.TrendLinePoints[i - 24].Data;
                                             }
                                         }
 
@@ -831,9 +831,10 @@ namespace Alnonex.Framework.Quote
                         // value. The next quote for that stock, in the branch below, overwrites
                         // it.
                         TrendUnit tmp_currentTrendUnit1 = new TrendUnit();
-                        tmp_currentTrendUnit1.LastPrice = simpleQuote.LastPrice;
-                        tmp_currentTrendUnit1.DealVolume = Convert.ToUInt64(simpleQuote.Volume);
-                        tmp_currentTrendUnit1.AveragePrice = simpleQuote.LastPrice;
+                        List<TrendUnit> tmp_units = comparisonStockTrendUnits.Value[comparisonStockTrendUnits.Value.Count - 1];
+                        tmp_currentTrendUnit1.LastPrice = tmp_units[tmp_units.Count - 1].LastPrice;
+                        tmp_currentTrendUnit1.DealVolume = tmp_units[tmp_units.Count - 1].DealVolume;
+                        tmp_currentTrendUnit1.AveragePrice = tmp_units[tmp_units.Count - 1].AveragePrice;
                         comparisonStockTrendUnits.Value[comparisonStockTrendUnits.Value.Count - 1].Add(tmp_currentTrendUnit1);
 
                         TrendLineSeries tmp_trendLineSeries = chartPanels["TimeLine"].FindTrendLineSeries(comparisonStockTrendUnits.Key.StockID + "TimeLine");
@@ -892,6 +893,17 @@ namespace Alnonex.Framework.Quote
             SetDealInfoMarkRegion();
 
             DrawTimeLineChart();
+        }
+
+        /// <summary>
+        /// RSI from the summed rises and the summed absolute moves. With no movement the value
+        /// at previousIndex is carried forward, as CalculateRSIFS does.
+        /// </summary>
+        private static decimal RsiOrPrevious(TrendLineSeries rsiSeries, int previousIndex, decimal upSum, decimal absSum)
+        {
+            if (absSum != 0)
+                return upSum / absSum * 100;
+            return previousIndex >= 0 ? rsiSeries.TrendLinePoints[previousIndex].Data : decimal.MinValue;
         }
     }
 }
