@@ -48,7 +48,7 @@ namespace Alnonex.Framework.Quote
                 }
                 // A marker region is set only when the line already has a point at that minute;
                 // otherwise the order's earlier Region is kept as it was.
-                if (chartPanels["TimeLine"].FindTrendLineSeries("最新").TrendLinePoints.Count - 1 >= periodCount)
+                if (periodCount >= 0 && chartPanels["TimeLine"].FindTrendLineSeries("最新").TrendLinePoints.Count - 1 >= periodCount)
                 {
 
                     float baseX = Convert.ToSingle(LeftSpace + periodCount * AxisSpace);
@@ -85,7 +85,7 @@ namespace Alnonex.Framework.Quote
                         periodCount = periodCount - ((listInfoTime.Value.Subtract(listInfoTime.Key).Hours) * 60 + (listInfoTime.Value.Subtract(listInfoTime.Key).Minutes));
                     }
                 }
-                if (chartPanels["TimeLine"].FindTrendLineSeries("最新").TrendLinePoints.Count - 1 >= periodCount)
+                if (periodCount >= 0 && chartPanels["TimeLine"].FindTrendLineSeries("最新").TrendLinePoints.Count - 1 >= periodCount)
                 {
 
                     float baseX = Convert.ToSingle(LeftSpace + periodCount * AxisSpace);
@@ -291,7 +291,7 @@ namespace Alnonex.Framework.Quote
             DataRow indicatorRow = sqliteDataHandler.ExecuteDataRow(sql);
 
             //如果不存在的话，则不执行
-            if (indicatorRow["Period"] == null) return;
+            if (indicatorRow["Period"] == null || Convert.IsDBNull(indicatorRow["Period"])) return;
             //计算参数
             string[] lines = Convert.ToString(indicatorRow["LineName"]).Split('/');
             string[] lineType = Convert.ToString(indicatorRow["LineCategory"]).Split('/');
