@@ -445,7 +445,7 @@ namespace Alnonex.Framework.Quote
                                 if (10 == Convert.ToString(candleStickSeries.CandleStickPoints[this.crossCurveIndex].Time).Length)
                                 {
                                     ulong trTime = candleStickSeries.CandleStickPoints[this.crossCurveIndex].Time;
-                                    timeStr = Convert.ToString(Convert.ToInt32(trTime.ToString().Substring(0, 2)) + 1990) + candleStickSeries.CandleStickPoints[this.crossCurveIndex].Time.ToString().Substring(2, 6);
+                                    timeStr = Convert.ToString(Convert.ToInt32(trTime.ToString().Substring(0, 2)) + 1990) + candleStickSeries.CandleStickPoints[this.crossCurveIndex].Time.ToString().Substring(2, 4);
                                 }
                                 else
                                 {
@@ -1175,7 +1175,10 @@ namespace Alnonex.Framework.Quote
 
             if (null != rtSimpleQuote)
             {
-                this.simpleQuotes.Enqueue(rtSimpleQuote);
+                lock (this.simpleQuotes)
+                {
+                    this.simpleQuotes.Enqueue(rtSimpleQuote);
+                }
             }
 
             // At most one drain thread exists at a time. A new one starts only when none exists or
@@ -1197,13 +1200,22 @@ namespace Alnonex.Framework.Quote
                                          // bars and draws.
                                          while (this.simpleQuotes.Count > 0 && !this.IsDisposed)
                                          {
+                                             ISimpleQuote newestQuote;
+                                             lock (this.simpleQuotes)
+                                             {
+                                                 if (0 == this.simpleQuotes.Count)
+                                                 {
+                                                     break;
+                                                 }
+                                                 newestQuote = this.simpleQuotes.Dequeue();
+                                             }
                                              if (this.InvokeRequired)
                                              {
-                                                 this.BeginInvoke(new ControlInvoke(this.UpdateNewestDataToChart), this.simpleQuotes.Dequeue());
+                                                 this.BeginInvoke(new ControlInvoke(this.UpdateNewestDataToChart), newestQuote);
                                              }
                                              else
                                              {
-                                                 this.UpdateNewestDataToChart(this.simpleQuotes.Dequeue());
+                                                 this.UpdateNewestDataToChart(newestQuote);
                                              }
                                          }
                                      }
@@ -1307,7 +1319,8 @@ namespace Alnonex.Framework.Quote
             // Today's cumulative daily volume is refreshed, as in InitCommunication.
             IKInfo dailyKInfo = stockInfo.GetKInfo(KType.DAY, 1, 0, ref recvCounts, null, -1);
             dailyKInfo.GetKLine(KType.DAY, 0, 0, ref recvCounts);
-            this.currentVolume = dailyKInfo.GetKLineByIndex(recvCounts - 1).TotalVolume;
+            String dailyCategoryBit = Convert.ToString(this.correspondingStockCodeInfo.CodeType, 16).ToUpper();
+            this.currentVolume = dailyKInfo.GetKLineByIndex(recvCounts - 1).TotalVolume * ((dailyCategoryBit.StartsWith("1") && "0" == dailyCategoryBit.Substring((dailyCategoryBit.Length - 1), 1)) ? 1UL : 100UL);
 
             // The series are rebuilt before the window and Y range, because SetVisibleMaxAndMin
             // reads the series point lists.
@@ -2654,7 +2667,8 @@ namespace Alnonex.Framework.Quote
                 BufferedGraphicsContext context = BufferedGraphicsManager.Current;
                 // Draws off-screen and renders once to avoid flicker. The layers are painted back
                 // to front, with tips and the annotation on top.
-                BufferedGraphics buffer = context.Allocate(this.CreateGraphics(), this.ClientRectangle);
+                Graphics targetGraphics = this.CreateGraphics();
+                BufferedGraphics buffer = context.Allocate(targetGraphics, this.ClientRectangle);
                 Graphics graphics = buffer.Graphics;
 
                 this.DrawBackgroud(graphics);
@@ -2669,6 +2683,7 @@ namespace Alnonex.Framework.Quote
                 
                 buffer.Render();
                 buffer.Dispose();
+                targetGraphics.Dispose();
             }
             finally
             {
