@@ -111,7 +111,7 @@ namespace Alnonex.Framework.Quote
             {
                 // The work area leaves a strip one menu-font height wide at the right and bottom.
                 // The scroll bars are drawn there.
-                return new Rectangle(Location, new Size(Width - Convert.ToInt32(StockMenuHeight), Height - Convert.ToInt32(StockMenuHeight)));
+                return new Rectangle(new Point(0, 0), new Size(Width - Convert.ToInt32(StockMenuHeight), Height - Convert.ToInt32(StockMenuHeight)));
             }
         }
 
@@ -1249,7 +1249,8 @@ namespace Alnonex.Framework.Quote
             lock (refresh_lock)
             {
                 BufferedGraphicsContext currentContext = BufferedGraphicsManager.Current;
-                BufferedGraphics bufferedGraphics = currentContext.Allocate(CreateGraphics(), ClientRectangle);
+                Graphics targetGraphics = CreateGraphics();
+                BufferedGraphics bufferedGraphics = currentContext.Allocate(targetGraphics, ClientRectangle);
                 Graphics graphic = bufferedGraphics.Graphics;
                 graphic.Clear(this.BackColor);
                 // Drawing order matters: header, rows, then the scroll bars. Later layers paint
@@ -1260,6 +1261,7 @@ namespace Alnonex.Framework.Quote
                 DrawVScrollBar(graphic);
                 bufferedGraphics.Render();
                 bufferedGraphics.Dispose();
+                targetGraphics.Dispose();
             }
 
         }
@@ -1673,12 +1675,14 @@ namespace Alnonex.Framework.Quote
             {
                 Rectangle stockRectangle = new Rectangle(new Point(WorkSpaceRectangle.X, WorkSpaceRectangle.Y + Convert.ToInt32(StockMenuHeight)), new Size(WorkSpaceRectangle.Width, Convert.ToInt32(WorkSpaceRectangle.Height - StockMenuHeight)));
                 BufferedGraphicsContext currentContext = BufferedGraphicsManager.Current;
-                BufferedGraphics bufferedGraphics = currentContext.Allocate(CreateGraphics(), stockRectangle);
+                Graphics targetGraphics = CreateGraphics();
+                BufferedGraphics bufferedGraphics = currentContext.Allocate(targetGraphics, stockRectangle);
                 Graphics graphic = bufferedGraphics.Graphics;
                 graphic.Clear(this.BackColor);
                 DrawRows(graphic);
                 bufferedGraphics.Render();
                 bufferedGraphics.Dispose();
+                targetGraphics.Dispose();
             }
 
         }
@@ -1693,7 +1697,8 @@ namespace Alnonex.Framework.Quote
             BufferedGraphicsContext currentContext = BufferedGraphicsManager.Current;
             // The buffer covers only this row's rectangle. Clearing it erases only that row before
             // its cells are redrawn.
-            BufferedGraphics bufferedGraphics = currentContext.Allocate(CreateGraphics(), stockRow.Location);
+            Graphics targetGraphics = CreateGraphics();
+            BufferedGraphics bufferedGraphics = currentContext.Allocate(targetGraphics, stockRow.Location);
             Graphics graphic = bufferedGraphics.Graphics;
             graphic.Clear(this.BackColor);
             
@@ -1832,8 +1837,8 @@ namespace Alnonex.Framework.Quote
                         }
                         else
                         {
-                            textSize = graphic.MeasureString(Convert.ToString(Convert.ToInt32(stockData.Value) / 100), contentFont);
-                            graphic.DrawString(Convert.ToString(Convert.ToInt32(stockData.Value) / 100), contentFont, new SolidBrush(Color.Red), new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX + Convert.ToSingle(columnCollection[columnIndex].ColumnWidth - textSize.Width) / 2), Convert.ToSingle(stockRow.Location.Top)));
+                            textSize = graphic.MeasureString(stockData.Value, contentFont);
+                            graphic.DrawString(stockData.Value, contentFont, new SolidBrush(Color.Red), new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX + Convert.ToSingle(columnCollection[columnIndex].ColumnWidth - textSize.Width) / 2), Convert.ToSingle(stockRow.Location.Top)));
                         }
                         break;
                     case "卖量":
@@ -1844,8 +1849,8 @@ namespace Alnonex.Framework.Quote
                         }
                         else
                         {
-                            textSize = graphic.MeasureString(Convert.ToString(Convert.ToInt32(stockData.Value) / 100), contentFont);
-                            graphic.DrawString(Convert.ToString(Convert.ToInt32(stockData.Value) / 100), contentFont, new SolidBrush(Color.FromArgb(0, 230, 0)), new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX + Convert.ToSingle(columnCollection[columnIndex].ColumnWidth - textSize.Width) / 2), Convert.ToSingle(stockRow.Location.Top)));
+                            textSize = graphic.MeasureString(stockData.Value, contentFont);
+                            graphic.DrawString(stockData.Value, contentFont, new SolidBrush(Color.FromArgb(0, 230, 0)), new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX + Convert.ToSingle(columnCollection[columnIndex].ColumnWidth - textSize.Width) / 2), Convert.ToSingle(stockRow.Location.Top)));
                         }
                         break;
                     case "量比":
@@ -1951,6 +1956,7 @@ namespace Alnonex.Framework.Quote
            
             bufferedGraphics.Render();
             bufferedGraphics.Dispose();
+            targetGraphics.Dispose();
         }
 
         /// <summary>
@@ -2092,8 +2098,8 @@ namespace Alnonex.Framework.Quote
 
                             stockRow.Contents["买价"] = StockConstInfo.FormatDigitNumber(codeType, bidOffer.GetBidInfo(0).Price);
                             stockRow.Contents["卖价"] = StockConstInfo.FormatDigitNumber(codeType, bidOffer.GetOfferInfo(0).Price);
-                            stockRow.Contents["买量"] = Convert.ToString(bidOffer.GetBidInfo(0).Volume);
-                            stockRow.Contents["卖量"] = Convert.ToString(bidOffer.GetOfferInfo(0).Volume);
+                            stockRow.Contents["买量"] = Convert.ToString(bidOffer.GetBidInfo(0).Volume / 100);
+                            stockRow.Contents["卖量"] = Convert.ToString(bidOffer.GetOfferInfo(0).Volume / 100);
                             if (0 != totalBid + totalOffer)
                             {
                                 // This is the same imbalance formula as at load time, computed in
