@@ -243,17 +243,21 @@ namespace Alnonex.Framework.Quote
                     continue;
                 }
                 resultTemp = resultTemp + diffBetBreakTime[i];
-                // The last span has no break after it, so its total is flushed here. This relies
-                // on at least one long break already being stored, because Count - 2 is read.
+                // The last span has no break after it, so its total is flushed here. With no
+                // long break stored, the day is one span and its total is used as is.
                 if (i == diffBetBreakTime.Count - 1)
                 {
-                    tempToMinuter.Add(resultTemp + tempToMinuter[tempToMinuter.Count - 2]);
+                    tempToMinuter.Add(resultTemp + (tempToMinuter.Count == 0 ? 0 : tempToMinuter[tempToMinuter.Count - 2]));
                 }
             }
 
             // Walks the cumulative boundaries. A minute before the first boundary needs no break
             // added. Later minutes get every long-break length up to the matched segment added on
             // top of the minute offset.
+            if (tempToMinuter.Count == 1)
+            {
+                tempResult = tempResult.AddMinutes(_currentMinuter);
+            }
             for (int i = 0; i < tempToMinuter.Count - 2; i = i + 2)
             {
                 if (i == 0 && _currentMinuter < tempToMinuter[i])
@@ -275,15 +279,20 @@ namespace Alnonex.Framework.Quote
                     }
                     break;
                 }
-                // The minute is not inside this segment, so tempResult moves on by the minute
+                // A minute past this boundary that lies before the next one, or past the last
+                // one, belongs to the segment after this break, so it shifts by the minute
                 // offset plus all breaks through this one.
-                tempResult = tempResult.AddMinutes(_currentMinuter);
-                for (int j = 0; j < i + 2; j++)
+                if (_currentMinuter < tempToMinuter[i + 2] || i + 2 >= tempToMinuter.Count - 2)
                 {
-                    if (j % 2 == 1)
+                    tempResult = tempResult.AddMinutes(_currentMinuter);
+                    for (int j = 0; j < i + 2; j++)
                     {
-                        tempResult = tempResult.AddMinutes(tempToMinuter[j]);
+                        if (j % 2 == 1)
+                        {
+                            tempResult = tempResult.AddMinutes(tempToMinuter[j]);
+                        }
                     }
+                    break;
                 }
             }
             return tempResult;
@@ -535,45 +544,57 @@ namespace Alnonex.Framework.Quote
             // Slot 0 holds the simple quote and slot 1 the bid/offer book. UpdateNewestDataToPanel
             // reads them by these positions.
             object[] tempQuoteData = { tempSimpleQuote, tempBidOffer };
-            cacheQuoteData.Enqueue(new KeyValue<string, object[]>(tempStockCode, tempQuoteData));
-
-            // At most one drain thread is meant to be active. A new one is created only when none
-            // exists or the last one has ended; otherwise the running thread picks up this item
-            // from the queue.
-            if (null == updateDataToStockInfoPanelThread || updateDataToStockInfoPanelThread.ThreadState == ThreadState.Stopped)
+            lock (cacheQuoteData)
             {
-                updateDataToStockInfoPanelThread = new Thread(delegate()
-                    {
-                        try
+                cacheQuoteData.Enqueue(new KeyValue<string, object[]>(tempStockCode, tempQuoteData));
+
+                // At most one drain thread is meant to be active. A new one is created only when none
+                // exists or the last one has ended; otherwise the running thread picks up this item
+                // from the queue.
+                if (null == updateDataToStockInfoPanelThread || updateDataToStockInfoPanelThread.ThreadState == ThreadState.Stopped)
+                {
+                    updateDataToStockInfoPanelThread = new Thread(delegate()
                         {
-                            // The thread drains until the queue is empty and then ends, so the
-                            // next callback starts a new one. Stopping on IsDisposed keeps it from
-                            // posting to a dead control.
-                            while (cacheQuoteData.Count > 0 && !this.IsDisposed)
+                            try
                             {
-                                KeyValue<string, object[]> tempObject = cacheQuoteData.Dequeue();
-                                // BeginInvoke queues the update on the UI thread without waiting,
-                                // so the drain loop does not block on painting.
-                                if (this.InvokeRequired)
+                                // The thread drains until the queue is empty and then ends, so the
+                                // next callback starts a new one. Stopping on IsDisposed keeps it from
+                                // posting to a dead control.
+                                while (!this.IsDisposed)
                                 {
-                                    this.BeginInvoke(new ControlInvoke(UpdateNewestDataToPanel), new object[] { tempObject.Key, tempObject.Value });
-                                }
-                                else
-                                {
-                                    UpdateNewestDataToPanel(tempObject.Key, tempObject.Value);
+                                    KeyValue<string, object[]> tempObject;
+                                    lock (cacheQuoteData)
+                                    {
+                                        if (0 == cacheQuoteData.Count)
+                                        {
+                                            updateDataToStockInfoPanelThread = null;
+                                            break;
+                                        }
+                                        tempObject = cacheQuoteData.Dequeue();
+                                    }
+                                    // BeginInvoke queues the update on the UI thread without waiting,
+                                    // so the drain loop does not block on painting.
+                                    if (this.InvokeRequired)
+                                    {
+                                        this.BeginInvoke(new ControlInvoke(UpdateNewestDataToPanel), new object[] { tempObject.Key, tempObject.Value });
+                                    }
+                                    else
+                                    {
+                                        UpdateNewestDataToPanel(tempObject.Key, tempObject.Value);
+                                    }
                                 }
                             }
-                        }
-                        catch (Exception ex)
-                        {
-                            Console.WriteLine(ex.Message);
-                        }
-                    });
-                updateDataToStockInfoPanelThread.Start();
-            }
-            else if (updateDataToStockInfoPanelThread.ThreadState == ThreadState.Unstarted)
-            {
-                updateDataToStockInfoPanelThread.Start();
+                            catch (Exception ex)
+                            {
+                                Console.WriteLine(ex.Message);
+                            }
+                        });
+                    updateDataToStockInfoPanelThread.Start();
+                }
+                else if (updateDataToStockInfoPanelThread.ThreadState == ThreadState.Unstarted)
+                {
+                    updateDataToStockInfoPanelThread.Start();
+                }
             }
 
             return 0;
@@ -587,7 +608,7 @@ namespace Alnonex.Framework.Quote
         private void InitPanelRegion()
         {
             int occupiedPercentage;
-            int tempTop = this.Location.Y;
+            int tempTop = 0;
             string tempCodeType = Convert.ToString(correspondingStockCodeInfo.CodeType, 16).ToUpper();
             this.splittedRegionsDictionary.Clear();
             // The branch is chosen by the hex code type. It must match the branches in
@@ -601,27 +622,27 @@ namespace Alnonex.Framework.Quote
                         occupiedPercentage = 10;
                         // Band height is Height × percent / 100, rounded. Example: height 400 at
                         // 10% gives 40 pixels, and the next band starts 40 pixels lower.
-                        Rectangle tempSHStockCodeAndName = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempSHStockCodeAndName = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("StockCodeAndName", new KeyValue<int, Rectangle>(occupiedPercentage, tempSHStockCodeAndName));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 5;
-                        Rectangle tempSHBidRationAndDifference = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempSHBidRationAndDifference = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("BidRationAndDifference", new KeyValue<int, Rectangle>(occupiedPercentage, tempSHBidRationAndDifference));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 35;
-                        Rectangle tempSHCommonSecurityInfo = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempSHCommonSecurityInfo = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("CommonSecurityInfo", new KeyValue<int, Rectangle>(occupiedPercentage, tempSHCommonSecurityInfo));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 25;
-                        Rectangle tempSHIndexInfo = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempSHIndexInfo = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("SHIndexInfo", new KeyValue<int, Rectangle>(occupiedPercentage, tempSHIndexInfo));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 25;
-                        Rectangle tempSZIndexInfo = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempSZIndexInfo = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("SZIndexInfo", new KeyValue<int, Rectangle>(occupiedPercentage, tempSZIndexInfo));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
                         break;
@@ -634,36 +655,36 @@ namespace Alnonex.Framework.Quote
                     case "A":
                     case "D":
                         occupiedPercentage = 10;
-                        Rectangle tempSZStockCodeAndName = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempSZStockCodeAndName = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("StockCodeAndName", new KeyValue<int, Rectangle>(occupiedPercentage, tempSZStockCodeAndName));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 5;
-                        Rectangle tempSZBidRationAndDifference = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempSZBidRationAndDifference = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("BidRationAndDifference", new KeyValue<int, Rectangle>(occupiedPercentage, tempSZBidRationAndDifference));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         // The two book bands are also stored in their own fields because
                         // OnMouseDown hit-tests them directly.
                         occupiedPercentage = 20;
-                        Rectangle tempSZSellFiveBidOffer = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempSZSellFiveBidOffer = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         sellLevelInfoRectangle = tempSZSellFiveBidOffer;
                         splittedRegionsDictionary.Add("SellFiveBidOffer", new KeyValue<int, Rectangle>(occupiedPercentage, tempSZSellFiveBidOffer));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 20;
-                        Rectangle tempSZBuyFiveBidOffer = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempSZBuyFiveBidOffer = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         buyLevelInfoRectangle = tempSZBuyFiveBidOffer;
                         splittedRegionsDictionary.Add("BuyFiveBidOffer", new KeyValue<int, Rectangle>(occupiedPercentage, tempSZBuyFiveBidOffer));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 25;
-                        Rectangle tempSZCommonSecurityInfo = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempSZCommonSecurityInfo = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("CommonSecurityInfo", new KeyValue<int, Rectangle>(occupiedPercentage, tempSZCommonSecurityInfo));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 20;
-                        Rectangle tempSZTradeDetail = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempSZTradeDetail = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("TradeDetail", new KeyValue<int, Rectangle>(occupiedPercentage, tempSZTradeDetail));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
                         break;
@@ -682,17 +703,17 @@ namespace Alnonex.Framework.Quote
                     case "3":
                     case "4":
                         occupiedPercentage = 10;
-                        Rectangle tempZZStockCodeAndName = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempZZStockCodeAndName = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("StockCodeAndName", new KeyValue<int, Rectangle>(occupiedPercentage, tempZZStockCodeAndName));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 35;
-                        Rectangle tempZZCommonSecurityInfo = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempZZCommonSecurityInfo = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("CommonSecurityInfo", new KeyValue<int, Rectangle>(occupiedPercentage, tempZZCommonSecurityInfo));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 55;
-                        Rectangle tempZZTradeDetail = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempZZTradeDetail = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("TradeDetail", new KeyValue<int, Rectangle>(occupiedPercentage, tempZZTradeDetail));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
                         break;
@@ -700,28 +721,28 @@ namespace Alnonex.Framework.Quote
                     case "2":
                     case "8":
                         occupiedPercentage = 10;
-                        Rectangle tempQZStockCodeAndName = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempQZStockCodeAndName = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("StockCodeAndName", new KeyValue<int, Rectangle>(occupiedPercentage, tempQZStockCodeAndName));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 5;
-                        Rectangle tempQZBidRationAndDifference = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempQZBidRationAndDifference = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("BidRationAndDifference", new KeyValue<int, Rectangle>(occupiedPercentage, tempQZBidRationAndDifference));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 10;
-                        Rectangle tempQZSingleBuyAndSellBidOffer = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempQZSingleBuyAndSellBidOffer = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         singleBuyAndSellLevelInfoRectangle = tempQZSingleBuyAndSellBidOffer;
                         splittedRegionsDictionary.Add("SingleBuyAndSellBidOffer", new KeyValue<int, Rectangle>(occupiedPercentage, tempQZSingleBuyAndSellBidOffer));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 35;
-                        Rectangle tempQZCommonSecurityInfo = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempQZCommonSecurityInfo = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("CommonSecurityInfo", new KeyValue<int, Rectangle>(occupiedPercentage, tempQZCommonSecurityInfo));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                         occupiedPercentage = 40;
-                        Rectangle tempQZTradeDetail = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                        Rectangle tempQZTradeDetail = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                         splittedRegionsDictionary.Add("TradeDetail", new KeyValue<int, Rectangle>(occupiedPercentage, tempQZTradeDetail));
                         tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
                         break;
@@ -732,28 +753,28 @@ namespace Alnonex.Framework.Quote
             else if (tempCodeType.StartsWith("4"))
             {
                 occupiedPercentage = 10;
-                Rectangle tempHKStockCodeAndName = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                Rectangle tempHKStockCodeAndName = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                 splittedRegionsDictionary.Add("StockCodeAndName", new KeyValue<int, Rectangle>(occupiedPercentage, tempHKStockCodeAndName));
                 tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                 occupiedPercentage = 5;
-                Rectangle tempHKBidRationAndDifference = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                Rectangle tempHKBidRationAndDifference = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                 splittedRegionsDictionary.Add("BidRationAndDifference", new KeyValue<int, Rectangle>(occupiedPercentage, tempHKBidRationAndDifference));
                 tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                 occupiedPercentage = 10;
-                Rectangle tempHKSingleBuyAndSellBidOffer = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                Rectangle tempHKSingleBuyAndSellBidOffer = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                 singleBuyAndSellLevelInfoRectangle = tempHKSingleBuyAndSellBidOffer;
                 splittedRegionsDictionary.Add("SingleBuyAndSellBidOffer", new KeyValue<int, Rectangle>(occupiedPercentage, tempHKSingleBuyAndSellBidOffer));
                 tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                 occupiedPercentage = 35;
-                Rectangle tempHKCommonSecurityInfo = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                Rectangle tempHKCommonSecurityInfo = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                 splittedRegionsDictionary.Add("CommonSecurityInfo", new KeyValue<int, Rectangle>(occupiedPercentage, tempHKCommonSecurityInfo));
                 tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
 
                 occupiedPercentage = 40;
-                Rectangle tempHKTradeDetail = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
+                Rectangle tempHKTradeDetail = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d)));
                 splittedRegionsDictionary.Add("TradeDetail", new KeyValue<int, Rectangle>(occupiedPercentage, tempHKTradeDetail));
                 tempTop += Convert.ToInt32(Convert.ToDouble(this.Height * occupiedPercentage) / 100.0d);
             }
@@ -946,10 +967,9 @@ namespace Alnonex.Framework.Quote
                         }
                         else
                         {
-                            // Unlike the initial load, this uses CurrentMinute without + 1, so at
-                            // minute 0 the divisor is zero; the resulting exception is caught
-                            // below and the redraw for that snapshot is skipped.
-                            volumeRation = Convert.ToDecimal(totalTradedVolume) / (historyFiveDayAverageTradedVolume * tempSimpleQuote.CurrentMinute);
+                            // Like the initial load, this uses the new cumulative volume and
+                            // CurrentMinute + 1, because CurrentMinute is 0-based.
+                            volumeRation = Convert.ToDecimal(Convert.ToUInt64(tempSimpleQuote.Volume)) / (historyFiveDayAverageTradedVolume * (tempSimpleQuote.CurrentMinute + 1));
                         }
 
                         // A trade row is added only when cumulative volume moves.
@@ -1036,7 +1056,7 @@ namespace Alnonex.Framework.Quote
         /// </summary>
         protected override void OnSizeChanged(EventArgs e)
         {
-            int tempTop = this.Location.Y;
+            int tempTop = 0;
             if (0 == splittedRegionsDictionary.Count)
             {
                 return;
@@ -1054,7 +1074,7 @@ namespace Alnonex.Framework.Quote
             {
                 string tempName = item.Key;
                 int tempOccupiedPercentage = item.Value.Key;
-                Rectangle tempRegion = new Rectangle(new Point(this.Location.X, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * tempOccupiedPercentage) / 100.0d)));
+                Rectangle tempRegion = new Rectangle(new Point(0, tempTop), new Size(this.Width, Convert.ToInt32(Convert.ToDouble(this.Height * tempOccupiedPercentage) / 100.0d)));
                 // The book rectangles used for clicks are refreshed along with the bands so
                 // hit-testing follows the new size.
                 if ("SellFiveBidOffer" == tempName)
@@ -1101,10 +1121,10 @@ namespace Alnonex.Framework.Quote
                         tempLevelEventArgs.OrderDirection = OrderDirectionCategory.Sell;
                         tempLevelEventArgs.Level = this.sellLevels.Count - i;
                         tempLevelEventArgs.Price = Convert.ToDecimal(sellLevels[i].Price);
-                        // A padding row raises the event with Price -1 and converts long.MinValue
-                        // to an unsigned volume, so handlers must not assume that a clicked row
+                        // A padding row raises the event with Price -1 and Volume 0 in place of
+                        // long.MinValue, so handlers must not assume that a clicked row
                         // holds real data.
-                        tempLevelEventArgs.Volume = Convert.ToUInt64(sellLevels[i].Volume);
+                        tempLevelEventArgs.Volume = long.MinValue == sellLevels[i].Volume ? 0UL : Convert.ToUInt64(sellLevels[i].Volume);
                         if (null != LevelInfoSellActiveEvent)
                         {
                             LevelInfoSellActiveEvent(this, tempLevelEventArgs);
@@ -1125,7 +1145,7 @@ namespace Alnonex.Framework.Quote
                         tempLevelEventArgs.OrderDirection = OrderDirectionCategory.Buy;
                         tempLevelEventArgs.Level = i + 1;
                         tempLevelEventArgs.Price = Convert.ToDecimal(buyLevels[i].Price);
-                        tempLevelEventArgs.Volume = Convert.ToUInt64(buyLevels[i].Volume);
+                        tempLevelEventArgs.Volume = long.MinValue == buyLevels[i].Volume ? 0UL : Convert.ToUInt64(buyLevels[i].Volume);
                         if (null != LevelInfoBuyActiveEvent)
                         {
                             LevelInfoBuyActiveEvent(this, tempLevelEventArgs);
@@ -1260,9 +1280,10 @@ namespace Alnonex.Framework.Quote
             {
                 string tempCodeType = Convert.ToString(correspondingStockCodeInfo.CodeType, 16).ToUpper();
                 BufferedGraphicsContext bufferedGraphics = BufferedGraphicsManager.Current;
-                // Allocates against a new Graphics from CreateGraphics on each call; the buffer is
-                // disposed after Render.
-                BufferedGraphics bufferedGraphicsObject = bufferedGraphics.Allocate(this.CreateGraphics(), this.ClientRectangle);
+                // Allocates against a new Graphics from CreateGraphics on each call; the buffer and
+                // that Graphics are disposed after Render.
+                Graphics targetGraphics = this.CreateGraphics();
+                BufferedGraphics bufferedGraphicsObject = bufferedGraphics.Allocate(targetGraphics, this.ClientRectangle);
                 Graphics graphics = bufferedGraphicsObject.Graphics;
 
                 DrawBackgroud(graphics);
@@ -1330,6 +1351,7 @@ namespace Alnonex.Framework.Quote
                 }
                 bufferedGraphicsObject.Render();
                 bufferedGraphicsObject.Dispose();
+                targetGraphics.Dispose();
             }
         }
 
