@@ -35,8 +35,8 @@ namespace Alnonex.Framework.Quote.QuoteControl
         public QuoteNameForm()
         {
             InitializeComponent();
-            // Fills the current list from the saved file. doc.Load throws if Quote.xml is missing
-            // from the working directory, so the dialog cannot be built without that file.
+            // Fills the current list from the saved file. If Quote.xml is missing from the working
+            // directory, the current list starts empty.
             initCheckListBox("Quote.xml");
             // The available list comes from the quote-name map, not from a file.
             initAllCheck();
@@ -171,6 +171,10 @@ namespace Alnonex.Framework.Quote.QuoteControl
             // the file.
             doc.XmlResolver = null;
             String directory = Directory.GetCurrentDirectory();
+            if (!File.Exists(directory + "/" + XMLName))
+            {
+                return;
+            }
             doc.Load(directory + "/" + XMLName);
             XmlNode root = doc.SelectSingleNode("columns");
             XmlNodeList rootList = root.ChildNodes;
