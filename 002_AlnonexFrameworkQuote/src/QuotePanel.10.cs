@@ -166,7 +166,7 @@ namespace Alnonex.Framework.Quote
         private void QuotePanel_MouseDown(object sender, MouseEventArgs e)
         {
             btpt = Cursor.Position;
-            if (btpt.X <= workSpaceWidth && btpt.Y <= colunmNameHight && btpt.X >= 0 && btpt.Y >= 0 && e.Button == MouseButtons.Left)
+            if (e.X <= workSpaceWidth && e.Y <= colunmNameHight && e.X >= 0 && e.Y >= 0 && e.Button == MouseButtons.Left)
             {
                 flag = true;
             }
@@ -196,15 +196,15 @@ namespace Alnonex.Framework.Quote
                 //往右移动
                 if ((System.Windows.Forms.Cursor.Position.X >= btpt.X) && ((System.Windows.Forms.Cursor.Position.X - btpt.X) >= halfOfwoodlen))
                 {
-                    key = getColumnName(btpt.X, 0);
-                    value = getColumnName(System.Windows.Forms.Cursor.Position.X, 1);
+                    value = getColumnName(PointToClient(btpt).X, 0);
+                    key = getColumnName(PointToClient(System.Windows.Forms.Cursor.Position).X, 1);
 
                 }
                 //往左移动
                 else if ((System.Windows.Forms.Cursor.Position.X <= btpt.X) && ((btpt.X - System.Windows.Forms.Cursor.Position.X) >= halfOfwoodlen))
                 {
-                    value = getColumnName(btpt.X, 0);
-                    key = getColumnName(System.Windows.Forms.Cursor.Position.X, 1);
+                    value = getColumnName(PointToClient(btpt).X, 0);
+                    key = getColumnName(PointToClient(System.Windows.Forms.Cursor.Position).X, 1);
                 }
                 // The file is removed before the new one is written, and the panel is reloaded
                 // afterwards. This way the layout saved on disk and the layout on screen come from
