@@ -235,10 +235,9 @@ namespace Alnonex.Framework.Quote
                                             }
                                             else
                                             {
-                                                // Otherwise the scroll count is replaced rather than
-                                                // increased: count minus lastMovedColumnIndex minus
-                                                // the current scroll. For example, 30 - 20 - 4 = 6.
-                                                this.rightMoveCount = (this.columnCollection.Count - lastMovedColumnIndex - rightMoveCount);
+                                                // Otherwise the scroll count is set to dd, the count
+                                                // at which the last column becomes visible.
+                                                this.rightMoveCount = dd;
                                             }
                                         }
                                         else
@@ -330,9 +329,9 @@ namespace Alnonex.Framework.Quote
                                         / (this.WorkSpaceRectangle.Height
                                         - 2f * StockMenuHeight + 2f));
 
-                                    // The shown code applies no lower bound after this
-                                    // subtraction; only the selection is adjusted below.
-                                    downMoveCount -= movecount;
+                                    // The scroll count is clamped at 0, so paging up past the
+                                    // first row just shows the start.
+                                    downMoveCount = Math.Max(0, downMoveCount - movecount);
 
 
                                     {
