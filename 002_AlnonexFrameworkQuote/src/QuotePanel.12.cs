@@ -752,6 +752,7 @@ namespace Alnonex.Framework.Quote
             else if (e.KeyCode == Keys.End)
             {
                 // End keeps the selection at the same offset within the window, now at the bottom.
+                if (this.allRowCounts <= this.allowVisibleRowCount) return;
                 int temp2;
                 temp2 = this.selectIndex - this.downMoveCount;
                 this.firstVisibleRowIndex = allRowCounts - allowVisibleRowCount - 1;
@@ -788,6 +789,8 @@ namespace Alnonex.Framework.Quote
                     // and the old offset may no longer be valid.
                     moVValue = 0;
                     moVThumbTop = 0;
+                    downMoveCount = 0;
+                    selectIndex = 0;
                     firstVisibleRowIndex = 0;
                     UpdateRowRegion(firstVisibleRowIndex);
                     this.DrawQuotePanel();
