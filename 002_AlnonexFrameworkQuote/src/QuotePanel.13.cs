@@ -117,12 +117,12 @@ namespace Alnonex.Framework.Quote
             if (GlobalData.quoteXMLNameList.Contains(tradeBizUnity.getQuoteName("WEIBIItemName")))
             {
                 // The comparison uses the formatted orderPct. When it differs, the value added is
-                // the fixed text "—", not the number.
+                // the same formatted number.
                 if (!(changeZero(stockRow.Contents[tradeBizUnity.getQuoteName("WEIBIItemName")]).Equals(changeZero(string.Format("{0:0.00}", quoteData.orderPct)))))
                 {
-                    // Because "—" is added whenever the comparison differs, what the grid shows
-                    // for this column does not follow orderPct's digits.
-                    changeRow.Contents.Add(tradeBizUnity.getQuoteName("WEIBIItemName"), changeZero(Convert.ToString("—")));
+                    // The added value matches the compared value, so what the grid shows
+                    // for this column follows orderPct's digits.
+                    changeRow.Contents.Add(tradeBizUnity.getQuoteName("WEIBIItemName"), changeZero(string.Format("{0:0.00}", quoteData.orderPct)));
                 }
             }
             if (GlobalData.quoteXMLNameList.Contains(tradeBizUnity.getQuoteName("ZUOSHOUItemName")))
