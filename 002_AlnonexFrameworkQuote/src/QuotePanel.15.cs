@@ -543,7 +543,7 @@ namespace Alnonex.Framework.Quote
             // getSellPrice tries MAIJIAMItemName, then XIANJIAItemName, then ZUOSHOUItemName,
             // taking the first that is neither "—" nor empty. If none has a value it returns 0,
             // and 0 is also returned when SelectIndex is past the last row.
-            if (RowCollection.Count > SelectIndex)
+            if (RowCollection.Count > SelectIndex && SelectIndex >= 0)
             {
                 type = this.RowCollection[SelectIndex].Contents[tradeBizUnity.getQuoteName("MAIJIAMItemName")];
                 if (type.Equals("—") || type.Equals(""))
@@ -565,7 +565,7 @@ namespace Alnonex.Framework.Quote
         public decimal getSellPriceAview()
         {
             string type = "";
-            if (RowCollection.Count > SelectIndex)
+            if (RowCollection.Count > SelectIndex && SelectIndex >= 0)
             {
                 type = this.RowCollection[SelectIndex].Contents[tradeBizUnity.getQuoteName("MAIJIAMItemName")];
                 
@@ -581,7 +581,7 @@ namespace Alnonex.Framework.Quote
         {
             string type = "";
             // getBuyPrice uses the same three-step fallback, starting from MAIJIAItemName.
-            if (RowCollection.Count > SelectIndex)
+            if (RowCollection.Count > SelectIndex && SelectIndex >= 0)
             {
                 type = this.RowCollection[SelectIndex].Contents[tradeBizUnity.getQuoteName("MAIJIAItemName")];
                 if (type.Equals("—") || type.Equals(""))
@@ -603,7 +603,7 @@ namespace Alnonex.Framework.Quote
         public decimal getBuyPriceAview()
         {
             string type = "";
-            if (RowCollection.Count > SelectIndex)
+            if (RowCollection.Count > SelectIndex && SelectIndex >= 0)
             {
                 type = this.RowCollection[SelectIndex].Contents[tradeBizUnity.getQuoteName("MAIJIAItemName")];
             }
@@ -616,7 +616,7 @@ namespace Alnonex.Framework.Quote
         public decimal getBuyAmount()
         {
             string type = "";
-            if (RowCollection.Count > SelectIndex)
+            if (RowCollection.Count > SelectIndex && SelectIndex >= 0)
             {
                 type = this.RowCollection[SelectIndex].Contents[tradeBizUnity.getQuoteName("MAILIANGItemName")];
             }
@@ -633,7 +633,7 @@ namespace Alnonex.Framework.Quote
         public decimal getSellAmount()
         {
             string type = "";
-            if (RowCollection.Count > SelectIndex)
+            if (RowCollection.Count > SelectIndex && SelectIndex >= 0)
             {
                 type = this.RowCollection[SelectIndex].Contents[tradeBizUnity.getQuoteName("MAILIANGMItemName")];
             }
@@ -649,8 +649,8 @@ namespace Alnonex.Framework.Quote
         /// <returns>包含市场代码的股票代码</returns>
         public string getSelectCode()
         {
-            // This is the only getter that also rejects a negative SelectIndex. It returns "" when
-            // no row is selected, and callers treat that as no code.
+            // Like the getters above, it rejects a negative SelectIndex. It returns "" when no row
+            // is selected, and callers treat that as no code.
             if (RowCollection.Count > SelectIndex&&SelectIndex>=0)
             {
                 return RowCollection[SelectIndex].MainIndex;
@@ -663,7 +663,7 @@ namespace Alnonex.Framework.Quote
         /// <returns>选择行中的股票名称</returns>
         public string getSelectCodeName()
         {
-            if (RowCollection.Count > SelectIndex)
+            if (RowCollection.Count > SelectIndex && SelectIndex >= 0)
             {
                 return RowCollection[SelectIndex].Contents[tradeBizUnity.getQuoteName("MINGCHENGItemName")];
             }
