@@ -67,7 +67,7 @@ namespace Alnonex.Framework.Quote
                             end_pos = downMoveCount + allowVisibleRowCount + 1;
                             if ((sender.Count + downMoveCount) < end_pos)
                             {
-                                end_pos = sender.Count;
+                                end_pos = sender.Count + downMoveCount;
                             }
                         }
                         
