@@ -468,6 +468,10 @@ namespace Alnonex.Framework.Quote
                     // The event is never set, so this WaitOne is a plain 500 ms delay on the pool
                     // thread before the newest price is painted.
                     autoEvent.WaitOne(500);
+                    try
+                    {
+                    this.BeginInvoke((MethodInvoker)delegate
+                    {
                     BufferedGraphics bufferedGraphics = null;
                     BufferedGraphicsContext context = null;
                     try
@@ -559,6 +563,11 @@ namespace Alnonex.Framework.Quote
                         {
                             bufferedGraphics.Dispose();
                         }
+                    }
+                    });
+                    }
+                    catch (InvalidOperationException)
+                    {
                     }
                 });
 
