@@ -88,11 +88,9 @@ namespace Alnonex.Framework.Quote
                     else//第二种情况,调整价格 
                     {
                         value = 42;
-                        // In this branch valueP is zero or less, and the height becomes 42% of
-                        // allHight minus the amount by which allHight exceeds quoteHeight. For
-                        // example, allHight 1000 and quoteHeight 500 gives 420 - 500 = -80, a
-                        // negative height.
-                        Rectangle fifthRegion2 = new Rectangle(new Point(this.Location.X, top), new Size(this.Width, Convert.ToInt32((Convert.ToDouble(allHight * value) / 100) - allHight + GlobalData.quoteHeight)));
+                        // In this branch valueP is zero or less, and the trade list simply takes
+                        // 42% of allHight.
+                        Rectangle fifthRegion2 = new Rectangle(new Point(this.Location.X, top), new Size(this.Width, Convert.ToInt32((Convert.ToDouble(allHight * value) / 100))));
                         splittedRegionsDictionary.Add("TradeDetail", new KeyValue<int, Rectangle>(value, fifthRegion2));
                         top = top + Convert.ToInt32((Convert.ToDouble(allHight * value) / 100));
                     }
@@ -163,8 +161,8 @@ namespace Alnonex.Framework.Quote
                         {
                             value = 31;
                             // The trade list share is 31%, which makes the expanded layout total
-                            // 100%, reduced by how far allHight exceeds quoteHeight.
-                            Rectangle fifthRegion2 = new Rectangle(new Point(this.Location.X, top), new Size(this.Width, Convert.ToInt32((Convert.ToDouble(allHight * value) / 100) - allHight + GlobalData.quoteHeight)));
+                            // 100%.
+                            Rectangle fifthRegion2 = new Rectangle(new Point(this.Location.X, top), new Size(this.Width, Convert.ToInt32((Convert.ToDouble(allHight * value) / 100))));
                             splittedRegionsDictionary.Add("TradeDetail", new KeyValue<int, Rectangle>(value, fifthRegion2));
                             top = top + Convert.ToInt32((Convert.ToDouble(allHight * value) / 100));
                         }
@@ -195,7 +193,7 @@ namespace Alnonex.Framework.Quote
                         else//第二种情况,调整价格                            
                         {
                             value = 60;
-                            Rectangle fifthRegion2 = new Rectangle(new Point(this.Location.X, top), new Size(this.Width, Convert.ToInt32((Convert.ToDouble(allHight * value) / 100) - allHight + GlobalData.quoteHeight)));
+                            Rectangle fifthRegion2 = new Rectangle(new Point(this.Location.X, top), new Size(this.Width, Convert.ToInt32((Convert.ToDouble(allHight * value) / 100))));
                             splittedRegionsDictionary.Add("TradeDetail", new KeyValue<int, Rectangle>(value, fifthRegion2));
                             top = top + Convert.ToInt32((Convert.ToDouble(allHight * value) / 100));
                         }
