@@ -86,6 +86,7 @@ namespace Alnonex.Framework.Quote
             // For each long break, a minute at or past its boundary gets the lengths of all breaks
             // up to that one added. The loop stops early only when the minute falls before the
             // first boundary.
+            DateTime openTime = currentTime;
             for (int i = 0; i < time.Count - 2; i += 2)
             {
                 // Minutes before the first long break need no shift.
@@ -96,7 +97,7 @@ namespace Alnonex.Framework.Quote
                 }
                 else if (_currentMinuter == time[i])
                 {
-                    currentTime = currentTime.AddMinutes(_currentMinuter);
+                    currentTime = openTime.AddMinutes(_currentMinuter);
                     // At odd indexes j < i + 2, break lengths are added, so every break up to and
                     // including this one is skipped.
                     for (int j = 0; j < i + 2; j++)
@@ -106,9 +107,9 @@ namespace Alnonex.Framework.Quote
                     }
                     break;
                 }
-                else
+                else if (_currentMinuter > time[i])
                 {
-                    currentTime = currentTime.AddMinutes(_currentMinuter);
+                    currentTime = openTime.AddMinutes(_currentMinuter);
                     for (int j = 0; j < i + 2; j++)
                     {
                         if (j % 2 == 1)
@@ -190,7 +191,7 @@ namespace Alnonex.Framework.Quote
             circulationShares = quoteData.circulationShares;
             totalShares = quoteData.totalShares;
             marketValue = quoteData.marketValue;
-            circulationValue = quoteData.circulationShares;
+            circulationValue = quoteData.circulationValue;
             chg = quoteData.chg;
             chgPct = quoteData.chgPct;
             // Only the first circulation figure seen for a stock is kept in the shared list. Later
@@ -450,7 +451,7 @@ namespace Alnonex.Framework.Quote
                 circulationShares = quoteData.circulationShares;
                 totalShares = quoteData.totalShares;
                 marketValue = quoteData.marketValue;
-                circulationValue = quoteData.circulationShares;
+                circulationValue = quoteData.circulationValue;
                 chg = quoteData.chg;
                 chgPct = quoteData.chgPct;
                 amplitude = quoteData.amplitude;
