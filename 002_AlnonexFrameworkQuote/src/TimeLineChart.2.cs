@@ -487,8 +487,8 @@ namespace Alnonex.Framework.Quote
                         }
                         if (!flag)
                         {
-                            // The default advance is always two slots, whatever nn is.
-                            left += minuteStep * 2;
+                            // The default advance is nn slots, matching the label interval.
+                            left += minuteStep * nn;
                             graphics.DrawString(string.Format("{0:HH:mm}", temp), axisPanel.LabelFont, solidBrush3, new PointF(Convert.ToSingle(left), axisPanel.WorkSpace.Bottom));
                         }
                     }
@@ -584,11 +584,11 @@ namespace Alnonex.Framework.Quote
                     // previous close.
                     if (preClosePrice != decimal.Zero && GetChartPanelName(keyValue.Key.Y) == "TimeLine")
                     {
-                        decimal value = PanelValueToCoordinateValue(keyValue.Key.Y);
+                        decimal value = (PanelValueToCoordinateValue(keyValue.Key.Y) - preClosePrice) / preClosePrice;
                         RectangleF rect2 = new RectangleF(new PointF((float)chartPanels["TimeLine"].WorkSpace.Right, Convert.ToSingle(keyValue.Key.Y)), new SizeF(size2.Width, size2.Height));
                         graphics.DrawRectangle(pen3, rect2.X, rect2.Y, rect2.Width, rect2.Height);
                         graphics.FillRectangle(solidBrush11, rect2);
-                        graphics.DrawString(string.Format("{0:0.00}", Math.Abs(value)), tipFont, Brushes.White, rect2);
+                        graphics.DrawString(string.Format("{0:P}", Math.Abs(value)), tipFont, Brushes.White, rect2);
                     }
                     #endregion
 
