@@ -711,8 +711,9 @@ namespace Alnonex.Framework.Quote
                 foreach (ChartElement.UseMenuItem indicatorMenu in indicatorMenuItems)
                 {
                     // Text is centred inside a fixed tab width of 58 px: x + (58 - textWidth) / 2.
-                    // The Graphics that CreateGraphics makes here is not disposed.
-                    SizeF sizeF = this.CreateGraphics().MeasureString(indicatorMenu.MenuItemName, indicatorMenuFont);
+                    // The Graphics that CreateGraphics makes here is disposed after measuring.
+                    SizeF sizeF;
+                    using (Graphics measureGraphics = this.CreateGraphics()) sizeF = measureGraphics.MeasureString(indicatorMenu.MenuItemName, indicatorMenuFont);
                     if (indicatorMenu.MenuItemID == selectedMenuItemID)
                         selectedIndicatorMenu = indicatorMenu;
                     else
@@ -728,7 +729,8 @@ namespace Alnonex.Framework.Quote
                         );
                     }
                 }
-                SizeF selSizF = this.CreateGraphics().MeasureString(selectedIndicatorMenu.MenuItemName, indicatorMenuFont);
+                SizeF selSizF;
+                using (Graphics measureGraphics = this.CreateGraphics()) selSizF = measureGraphics.MeasureString(selectedIndicatorMenu.MenuItemName, indicatorMenuFont);
                 graphics.DrawPath(selectedIndicatorMenu.GraphPathPen, selectedIndicatorMenu.MenuPath);
                 graphics.FillRegion(selectedIndicatorMenu.SelectedBrush, selectedIndicatorMenu.LocationRegion);
                 graphics.DrawString(
