@@ -697,7 +697,7 @@ namespace Alnonex.Framework.Quote
                     {
                         squareSum += Convert.ToDecimal(Math.Pow(Convert.ToDouble(averageValues[n] - middleValues[i]), 2.0));
                     }
-                    decimal deviation = Convert.ToDecimal(Math.Sqrt(Convert.ToDouble(squareSum)));
+                    decimal deviation = Convert.ToDecimal(Math.Sqrt(Convert.ToDouble(squareSum / nPeriod)));
                     // The bands are placed around the current averaged value, not the middle line,
                     // at mPeriod times the deviation.
                     upperValues.Add(averageValues[i] + mPeriod * deviation);
