@@ -121,6 +121,11 @@ namespace Alnonex.Framework.Quote
                             {
                                 isToday = true;
                             }
+                            if (ls.Count == 0)
+                            {
+                                j++;
+                                continue;
+                            }
                             ChartElement.ColumnPoint columnPoint = new ChartElement.ColumnPoint();
                             // The first minute's column shows the cumulative volume as it stands.
                             // Each later column is the change from the minute before, because
@@ -360,6 +365,11 @@ namespace Alnonex.Framework.Quote
                                 if (index1 - 1 == j)
                                 {
                                     isToday = true;
+                                }
+                                if (ls.Count == 0)
+                                {
+                                    j++;
+                                    continue;
                                 }
                                 ChartElement.ColumnPoint columnPoint = new ChartElement.ColumnPoint();
                                 // The first column of each day is the cumulative volume at its
