@@ -362,9 +362,9 @@ namespace Alnonex.Framework.Quote
                         }
                     }
 
-                    // If any panel ends with no data, the method returns and every panel after it
-                    // in the list keeps its old range.
-                    if ((minValue == decimal.MaxValue) || (maxValue == decimal.MinValue)) return;
+                    // A panel with no data keeps its old range, and the remaining panels are
+                    // still updated.
+                    if ((minValue == decimal.MaxValue) || (maxValue == decimal.MinValue)) continue;
                     // Volume bars always start from zero, so only the maximum comes from the data.
                     if ((ChartPanelName.Volume.ToString()) == chartPanel.PanelName)
                     {
@@ -661,7 +661,8 @@ namespace Alnonex.Framework.Quote
                 float menuPathLeftSpace = 60;
                 // The measured size is replaced with a fixed 60×24 cell, so the font has no effect
                 // on the layout.
-                SizeF menuStringSize = this.CreateGraphics().MeasureString("Alnonex", indicatorMenuFont);
+                SizeF menuStringSize;
+                using (Graphics measureGraphics = this.CreateGraphics()) menuStringSize = measureGraphics.MeasureString("Alnonex", indicatorMenuFont);
                 menuStringSize = new SizeF(60, 24);
 
                 // Menu items sit in a strip 23 pixels above the panel's bottom edge.
