@@ -557,7 +557,7 @@ namespace Alnonex.Framework.Quote
                                     // inside the SQL string literal.
                                     string sqlIndicatorDesc = "Select * From IndicatorIntroduction Where Name = '" + (item.RootMenuName ?? string.Empty).Replace("'", "''") + "'";
                                     DataRow rowIndicatorDesc = dbHandler.ExecuteDataRow(sqlIndicatorDesc);
-                                    if (rowIndicatorDesc["Period"] == null)
+                                    if (rowIndicatorDesc["Period"] == null || Convert.IsDBNull(rowIndicatorDesc["Period"]))
                                         return;
                                     // LineName and LineCategory are parallel "/"-separated lists,
                                     // so index i in one matches index i in the other.
@@ -664,7 +664,7 @@ namespace Alnonex.Framework.Quote
                     // Single quotes are doubled, as in the menu-click path.
                     string sqlIndicatorDesc = "Select * From IndicatorIntroduction Where Name = '" + (selectedMenuItemName ?? string.Empty).Replace("'", "''") + "'";
                     DataRow rowIndicatorDesc = dbHandler.ExecuteDataRow(sqlIndicatorDesc);
-                    if (rowIndicatorDesc["Period"] == null)
+                    if (rowIndicatorDesc["Period"] == null || Convert.IsDBNull(rowIndicatorDesc["Period"]))
                         return;
                     string[] names = Convert.ToString(rowIndicatorDesc["LineName"]).Split('/');
                     string[] categories = Convert.ToString(rowIndicatorDesc["LineCategory"]).Split('/');
