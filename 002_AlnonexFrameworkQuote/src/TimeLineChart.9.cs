@@ -169,7 +169,7 @@ namespace Alnonex.Framework.Quote
                                         switch (trendLineSeries.TrendLineName)
                                         {
                                             case "K":
-                                                if (trendLineSeries.TrendLinePoints.Count > 0)
+                                                if (trendLineSeries.TrendLinePoints.Count > 1)
                                                 {
                                                     decimal max = trendlineseries.TrendLinePoints[trendlineseries.TrendLinePoints.Count - 1].Data;
                                                     decimal min = trendlineseries.TrendLinePoints[trendlineseries.TrendLinePoints.Count - 1].Data;
@@ -177,7 +177,7 @@ namespace Alnonex.Framework.Quote
                                                     // the high and the low.
                                                     for (int i = trendlineseries.TrendLinePoints.Count - 1; i > trendlineseries.TrendLinePoints.Count - 1 - assistentChartPanel.Periods[0]; --i)
                                                     {
-                                                        if (trendlineseries.TrendLinePoints.Count > i)
+                                                        if (i >= 0)
                                                         {
                                                             if (trendlineseries.TrendLinePoints[i].Data > max)
                                                                 max = trendlineseries.TrendLinePoints[i].Data;
@@ -195,8 +195,8 @@ namespace Alnonex.Framework.Quote
                                                     // weights (N−1)/N and 1/N, where N = Periods[1]. For
                                                     // example, with N = 3, a previous K of 60 and rsv of
                                                     // 0.5, K = 40 + 0.1667 ≈ 40.17. Reading Count − 2
-                                                    // needs at least two K points, while the guard above
-                                                    // only checks for one.
+                                                    // needs at least two K points, which the guard above
+                                                    // ensures.
                                                     decimal kv = Convert.ToDecimal(assistentChartPanel.Periods[1] - 1) / assistentChartPanel.Periods[1] * trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 2].Data + 1 / Convert.ToDecimal(assistentChartPanel.Periods[1]) * rsv;
                                                     if (kv < 0)
                                                         kv = 0;
@@ -210,7 +210,7 @@ namespace Alnonex.Framework.Quote
                                                 }
                                                 break;
                                             case "D":
-                                                if (trendLineSeries.TrendLinePoints.Count > 0)
+                                                if (trendLineSeries.TrendLinePoints.Count > 1)
                                                 {
                                                     TrendLineSeries trendLineKSeries = assistentChartPanel.FindTrendLineSeries("K");
                                                     decimal kData = trendLineKSeries.TrendLinePoints[trendLineKSeries.TrendLinePoints.Count - 1].Data;
@@ -261,15 +261,15 @@ namespace Alnonex.Framework.Quote
                                                 }
                                                 break;
                                             case "DEA":
-                                                if (trendLineSeries.TrendLinePoints.Count > 0)
+                                                if (trendLineSeries.TrendLinePoints.Count > 1)
                                                 {
                                                     decimal dea9 = 2 / Convert.ToDecimal(assistentChartPanel.Periods[2] + 1);
                                                     TrendLineSeries trendLineDIFFSeries = assistentChartPanel.FindTrendLineSeries("DIFF");
-                                                    // The new DIFF is blended with the DEA value
-                                                    // currently stored at the last point, using weight
+                                                    // The new DIFF is blended with the previous DEA
+                                                    // point, using weight
                                                     // 2/(Periods[2]+1). With Periods[2] = 9 the weight
                                                     // is 0.2.
-                                                    decimal value = dea9 * trendLineDIFFSeries.TrendLinePoints[trendLineDIFFSeries.TrendLinePoints.Count - 1].Data + (1 - dea9) * trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Data;
+                                                    decimal value = dea9 * trendLineDIFFSeries.TrendLinePoints[trendLineDIFFSeries.TrendLinePoints.Count - 1].Data + (1 - dea9) * trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 2].Data;
                                                     trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Data = value;
 
                                                 }
@@ -411,10 +411,10 @@ namespace Alnonex.Framework.Quote
                                                     decimal y = 0;
                                                     for (int i = trendLineSeries.TrendLinePoints.Count - 1; i > trendLineSeries.TrendLinePoints.Count - 1 - assistentChartPanel.Periods[1]; --i)
                                                         y += (decimal)System.Math.Pow((double)(assistentChartPanel.FindTrendLineSeries("BBIBOLL").TrendLinePoints[i].Data - averageValue2), 2);
-                                                    // s is the square root of the summed squared
-                                                    // deviations of the last Periods[1] BBI values from
-                                                    // their mean; the sum is not divided by the count.
-                                                    decimal s = (decimal)Math.Sqrt((double)y);
+                                                    // s is the square root of the mean squared
+                                                    // deviation of the last Periods[1] BBI values from
+                                                    // their mean.
+                                                    decimal s = (decimal)Math.Sqrt((double)(y / assistentChartPanel.Periods[1]));
 
                                                     // The upper band is BBI plus Periods[0]·s. For
                                                     // example, a BBI of 10, Periods[0] = 2 and s = 0.1
@@ -552,7 +552,7 @@ namespace Alnonex.Framework.Quote
                                                 {
                                                     decimal max = trendlineseries.TrendLinePoints[trendlineseries.TrendLinePoints.Count - 1].Data;
                                                     decimal min = trendlineseries.TrendLinePoints[trendlineseries.TrendLinePoints.Count - 1].Data;
-                                                    for (int i = trendlineseries.TrendLinePoints.Count - 1; i > trendlineseries.TrendLinePoints.Count - 1 - assistentChartPanel.Periods[0]; --i)
+                                                    for (int i = trendlineseries.TrendLinePoints.Count - 1; i >= 0 && i > trendlineseries.TrendLinePoints.Count - 1 - assistentChartPanel.Periods[0]; --i)
                                                     {
 
                                                         if (trendlineseries.TrendLinePoints[i].Data > max)
@@ -583,7 +583,7 @@ namespace Alnonex.Framework.Quote
                                                 {
                                                     TrendLineSeries trendLineKSeries = assistentChartPanel.FindTrendLineSeries("K");
                                                     decimal kData = trendLineKSeries.TrendLinePoints[trendLineKSeries.TrendLinePoints.Count - 1].Data;
-                                                    decimal dv = Convert.ToDecimal(assistentChartPanel.Periods[2] - 1) / assistentChartPanel.Periods[2] * trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 2].Data + 1 / Convert.ToDecimal(assistentChartPanel.Periods[2]) * kData;
+                                                    decimal dv = Convert.ToDecimal(assistentChartPanel.Periods[2] - 1) / assistentChartPanel.Periods[2] * trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Data + 1 / Convert.ToDecimal(assistentChartPanel.Periods[2]) * kData;
                                                     if (dv < 0)
                                                         dv = 0;
                                                     else if (dv > 100)
@@ -619,7 +619,7 @@ namespace Alnonex.Framework.Quote
                                                     // times the change from the previous price point to
                                                     // the new one.
                                                     decimal value1 = (ema12 - ema26) * (trendlineseries.TrendLinePoints[trendlineseries.TrendLinePoints.Count - 1].Data - trendlineseries.TrendLinePoints[trendlineseries.TrendLinePoints.Count - 2].Data);
-                                                    decimal value = trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 2].Data + value1;
+                                                    decimal value = trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Data + value1;
 
                                                     TrendLinePoint trendPoint = new TrendLinePoint { Data = value };
                                                     trendLineSeries.TrendLinePoints.Add(trendPoint);
@@ -664,13 +664,10 @@ namespace Alnonex.Framework.Quote
                                                         }
                                                     }
                                                     TrendLinePoint rsiPoint = new TrendLinePoint();
-                                                    // Here a zero move sum skips the append for RSI1, so
-                                                    // that series ends up one point shorter than the
+                                                    // A zero move sum carries the previous RSI1 value
+                                                    // forward, so the series stays as long as the
                                                     // price line.
-                                                    if (a2 == 0)
-                                                        continue;
-
-                                                    rsiPoint.Data = a1 / a2 * 100;
+                                                    rsiPoint.Data = RsiValue(trendLineSeries, a1, a2);
 
                                                     trendLineSeries.TrendLinePoints.Add(rsiPoint);
                                                 }
@@ -699,10 +696,9 @@ namespace Alnonex.Framework.Quote
 
                                                         }
                                                     }
-                                                    // a2 of zero throws DivideByZeroException. The outer
-                                                    // catch then logs it, and the rest of this update,
-                                                    // including the redraw, does not run.
-                                                    TrendLinePoint rsiPoint = new TrendLinePoint { Data = a1 / a2 * 100 };
+                                                    // With no price movement the previous RSI2 value is
+                                                    // carried forward.
+                                                    TrendLinePoint rsiPoint = new TrendLinePoint { Data = RsiValue(trendLineSeries, a1, a2) };
                                                     trendLineSeries.TrendLinePoints.Add(rsiPoint);
                                                 }
                                                 break;
@@ -730,7 +726,7 @@ namespace Alnonex.Framework.Quote
 
                                                         }
                                                     }
-                                                    TrendLinePoint rsiPoint = new TrendLinePoint { Data = a1 / a2 * 100 };
+                                                    TrendLinePoint rsiPoint = new TrendLinePoint { Data = RsiValue(trendLineSeries, a1, a2) };
                                                     trendLineSeries.TrendLinePoints.Add(rsiPoint);
                                                 }
                                                 break;
@@ -829,7 +825,7 @@ namespace Alnonex.Framework.Quote
                                                         decimal y = 0;
                                                         for (int i = trendLineSeries.TrendLinePoints.Count - 1; i > trendLineSeries.TrendLinePoints.Count - 1 - assistentChartPanel.Periods[1]; --i)
                                                             y += (decimal)System.Math.Pow((double)(assistentChartPanel.FindTrendLineSeries("BBIBOLL").TrendLinePoints[i].Data - averageValue2), 2);
-                                                        decimal s = (decimal)Math.Sqrt((double)y);
+                                                        decimal s = (decimal)Math.Sqrt((double)(y / assistentChartPanel.Periods[1]));
 
                                                         upperPoint.Data = bbiboll.TrendLinePoints[bbiboll.TrendLinePoints.Count - 1].Data + assistentChartPanel.Periods[0] * s;
 
@@ -858,7 +854,7 @@ namespace Alnonex.Framework.Quote
                                                         decimal y = 0;
                                                         for (int i = trendLineSeries.TrendLinePoints.Count - 1; i > trendLineSeries.TrendLinePoints.Count - 1 - assistentChartPanel.Periods[1]; --i)
                                                             y += (decimal)System.Math.Pow((double)(assistentChartPanel.FindTrendLineSeries("BBIBOLL").TrendLinePoints[i].Data - averageValue2), 2);
-                                                        decimal s = (decimal)Math.Sqrt((double)y);
+                                                        decimal s = (decimal)Math.Sqrt((double)(y / assistentChartPanel.Periods[1]));
 
                                                         // This appends BBI − Periods[0]·s, the lower
                                                         // counterpart of the upper band appended above.
@@ -933,12 +929,13 @@ namespace Alnonex.Framework.Quote
                                 //对叠加的组合线处理和分时线类似处理
                                 foreach (KeyValuePair<StockCodeInfo, List<List<TrendUnitEx>>> superposed in superposedTrendUnitsCollection)
                                 {
+                                    List<TrendUnitEx> superposedUnits = superposed.Value[superposed.Value.Count - 1];
                                     TrendUnitEx superposedUnitEx = new TrendUnitEx();
-                                    superposedUnitEx.LastPrice = simpleQuote.LastPrice;
+                                    superposedUnitEx.LastPrice = superposedUnits[superposedUnits.Count - 1].LastPrice;
                                     if (simpleQuote.Hand == 0)
                                         return;
-                                    superposedUnitEx.DealVolume = Convert.ToUInt64(simpleQuote.Volume / simpleQuote.Hand);
-                                    superposedUnitEx.AveragePrice = simpleQuote.LastPrice;
+                                    superposedUnitEx.DealVolume = 0;
+                                    superposedUnitEx.AveragePrice = superposedUnits[superposedUnits.Count - 1].AveragePrice;
                                     superposed.Value[superposed.Value.Count - 1].Add(superposedUnitEx);
 
                                     //折线 
@@ -1018,6 +1015,17 @@ namespace Alnonex.Framework.Quote
                 H5sdkLog.h5log.WriteLogFile(ex.ToString());
             }
 
+        }
+
+        /// <summary>
+        /// RSI from the summed up moves and summed absolute moves. With no movement the
+        /// series' previous value is carried forward.
+        /// </summary>
+        private static decimal RsiValue(TrendLineSeries rsiSeries, decimal a1, decimal a2)
+        {
+            if (a2 != 0)
+                return a1 / a2 * 100;
+            return rsiSeries.TrendLinePoints.Count > 0 ? rsiSeries.TrendLinePoints[rsiSeries.TrendLinePoints.Count - 1].Data : decimal.MinValue;
         }
         #endregion
     }
