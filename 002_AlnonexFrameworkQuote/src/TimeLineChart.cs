@@ -547,7 +547,7 @@ namespace Alnonex.Framework.Quote
             InitStockInfo();
             if (isWrongStockCode) return;
 
-            ClearDataCollection();
+            lock (refresh_lock) ClearDataCollection();
             InitCommunication();
             
            
@@ -660,9 +660,8 @@ namespace Alnonex.Framework.Quote
                             }
                         }
 
+                        stockCodeSimpleQuotes.Enqueue(new KeyValuePair<string, SimpleQuoteData>(sceuitycode, simpleQuote));
                     }
-
-                    stockCodeSimpleQuotes.Enqueue(new KeyValuePair<string, SimpleQuoteData>(sceuitycode, simpleQuote));
 
                     // Handle and disposal checks are repeated at each hop: before queuing to the
                     // pool, on the pool thread, and again on the UI thread. The form can close
@@ -681,11 +680,14 @@ namespace Alnonex.Framework.Quote
                                         // The queue is drained until empty on the UI thread, so
                                         // quotes from several pushes that arrived before this
                                         // callback ran are all applied in one pass.
-                                        while (stockCodeSimpleQuotes.Count > 0 && !this.IsDisposed)
+                                        lock (refresh_lock)
                                         {
-                                            if (this.InvokeRequired)
-                                                this.BeginInvoke(new SubControlInvoke(UpdateNewestDataToChart), stockCodeSimpleQuotes.Dequeue());
-                                            else UpdateNewestDataToChart(stockCodeSimpleQuotes.Dequeue());
+                                            while (stockCodeSimpleQuotes.Count > 0 && !this.IsDisposed)
+                                            {
+                                                if (this.InvokeRequired)
+                                                    this.BeginInvoke(new SubControlInvoke(UpdateNewestDataToChart), stockCodeSimpleQuotes.Dequeue());
+                                                else UpdateNewestDataToChart(stockCodeSimpleQuotes.Dequeue());
+                                            }
                                         }
                                     }
                                 }));
@@ -706,6 +708,8 @@ namespace Alnonex.Framework.Quote
 
         private void InitTime_Success(object sender, EventArgs e)
         {
+            lock (refresh_lock)
+            {
             InitStockInfo();
             if (isWrongStockCode) return;
 
@@ -721,6 +725,7 @@ namespace Alnonex.Framework.Quote
                 SetVisibleYAxisMaxAndMin();
                 SetOrderInfoMarkRegion();
                 SetDealInfoMarkRegion();
+            }
           
 
           
