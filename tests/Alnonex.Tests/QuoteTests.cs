@@ -266,6 +266,45 @@ namespace Alnonex.Tests
         }
 
 
+        [Fact]
+        public void KLineChartShowsTheDmiLinesOfTheLast14Bars()
+        {
+            QuoteLogin.Open();
+            using (Form form = new Form { Size = new Size(900, 650) })
+            {
+                KLineChart chart = new KLineChart { Dock = DockStyle.Fill };
+                form.Controls.Add(chart);
+                form.Show();
+                chart.StockCode = QuoteLogin.AStock();
+                chart.LoadQuoteData();
+                Assert.True(WaitFor(() => chart.KLines.Count > 0 && chart.ChartPanels.ContainsKey("Volume")), "the bars did not reach the chart");
+
+                // the user clicks DMI (periods 14/6) in the chart's indicator menu
+                System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                UseMenuItem dmi = ((List<UseMenuItem>)typeof(KLineChart).GetField("indicatorMenuItems", hidden).GetValue(chart)).First(item => item.MenuItemName == "DMI");
+                RectangleF bounds;
+                using (Graphics graphics = chart.CreateGraphics())
+                    bounds = dmi.LocationRegion.GetBounds(graphics);
+                typeof(KLineChart).GetMethod("OnMouseClickIndicatorMenuPanel", hidden).Invoke(chart, new object[] { new Point((int)(bounds.X + bounds.Width / 2), (int)(bounds.Y + bounds.Height / 2)) });
+                ChartPanel panel = chart.ChartPanels["DMI"];
+
+                // PDI and MDI: the up and down moves of the last 14 bars over their true ranges; ADX: the mean of the last 6 DX
+                List<Kline> k = chart.KLines;
+                Func<int, decimal> range = i => Math.Max(k[i].HighPrice - k[i].LowPrice, Math.Max(Math.Abs(k[i].HighPrice - k[i - 1].ClosePrice), Math.Abs(k[i].LowPrice - k[i - 1].ClosePrice)));
+                Func<int, decimal> up = i => k[i].HighPrice - k[i - 1].HighPrice > Math.Max(0, k[i - 1].LowPrice - k[i].LowPrice) ? k[i].HighPrice - k[i - 1].HighPrice : 0;
+                Func<int, decimal> down = i => k[i - 1].LowPrice - k[i].LowPrice > Math.Max(0, k[i].HighPrice - k[i - 1].HighPrice) ? k[i - 1].LowPrice - k[i].LowPrice : 0;
+                Func<int, Func<int, decimal>, decimal> di = (i, move) => Enumerable.Range(i - 13, 14).Sum(move) * 100 / Enumerable.Range(i - 13, 14).Sum(range);
+                Func<int, decimal> dx = i => Math.Abs(di(i, up) - di(i, down)) * 100 / (di(i, up) + di(i, down));
+                Assert.True(k.Count > 30);
+                for (int i = 19; i < k.Count; i++)
+                {
+                    Assert.Equal(di(i, up), panel.FindTrendLineSeries("PDI").TrendLinePoints[i].Data, 10);
+                    Assert.Equal(di(i, down), panel.FindTrendLineSeries("MDI").TrendLinePoints[i].Data, 10);
+                    Assert.Equal(Enumerable.Range(i - 5, 6).Sum(dx) / 6, panel.FindTrendLineSeries("ADX").TrendLinePoints[i].Data, 10);
+                }
+            }
+        }
+
         /// <summary>The K-line chart with the mouse of a user: the pointer is put where the chart reads it.</summary>
         private class Chart : KLineChart
         {
