@@ -87,6 +87,36 @@ namespace Alnonex.Tests
         }
 
         [Fact]
+        public void KLineChartTakesThePushedPriceAsTheWeeksClose()
+        {
+            QuoteLogin.Open();
+            string code = QuoteLogin.AStock();
+            List<Kline> weeks = GlobalData.getKLineInfo(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_WEEK);
+            using (Form form = new Form { Size = new Size(900, 650) })
+            {
+                KLineChart chart = new KLineChart { Dock = DockStyle.Fill };
+                form.Controls.Add(chart);
+                form.Show();
+                chart.StockCode = code;
+                chart.LoadQuoteData();
+                Assert.True(WaitFor(() => chart.KLines.Count > 0 && chart.ChartPanels.ContainsKey("KLine")), "the day bars did not reach the chart");
+                MenuItem(MenuItem(chart.ContextMenuStrip.Items, "分析周期").DropDownItems, "周").PerformClick();
+                Assert.True(WaitFor(() => chart.KLines.Count == weeks.Count), "the week bars did not reach the chart");
+                int shown = GlobalData.TimeKLineQuoteVisible;
+                GlobalData.TimeKLineQuoteVisible = 2;
+                GlobalData.SbKinelinestock = code;
+                GlobalData.subscribeCodes(new List<string> { code });
+                // this week's close is cleared first, so that only a push sets it again
+                chart.KLines.Last().ClosePrice = 0;
+                QuoteData quote = null;
+                bool taken = WaitFor(() => (quote = GlobalData.getQuoteInfo(code)) != null && quote.last > 0
+                    && chart.KLines.Last().ClosePrice == quote.last, 10000);
+                GlobalData.TimeKLineQuoteVisible = shown;
+                Assert.True(taken, "the pushed last price did not become this week's close");
+            }
+        }
+
+        [Fact]
         public void TimeLineChartAveragePriceAndVolumeFollowTheMinuteBars()
         {
             QuoteLogin.Open();
