@@ -209,6 +209,27 @@ namespace Alnonex.Tests
         }
 
         [Fact]
+        public void QuoteBoardEndKeyKeepsAListThatFitsAtItsTop()
+        {
+            QuoteLogin.Open();
+            using (Form form = new Form { Size = new Size(900, 900) })
+            {
+                Board board = new Board { Dock = DockStyle.Fill };
+                board.quoteCodeChangeBJP += (sender, e) => { };
+                form.Controls.Add(board);
+                form.Show();
+                GlobalData.initCodeType = GlobalData.MarketType + ".00";
+                board.LoadQuoteData();
+                Assert.True(WaitFor(() => board.RowCollection.Count > 0), "the board got no rows");
+
+                // the board is tall enough for every row of the list
+                board.Press(Keys.End);
+                Assert.Equal(0, board.FirstVisibleRowIndex);
+                Assert.InRange(board.SelectIndex, 0, board.RowCollection.Count - 1);
+            }
+        }
+
+        [Fact]
         public void StockInfoPanelShowsTheFiveLevelsAndTheDeals()
         {
             QuoteLogin.Open();
