@@ -144,6 +144,46 @@ namespace Alnonex.Tests
             }
         }
 
+        [Fact]
+        public void TimeLineChartBollBandsUseTheStandardDeviationOfTheMiddleLine()
+        {
+            QuoteLogin.Open();
+            string code = QuoteLogin.AStock();
+            using (Form form = new Form { Size = new Size(900, 650) })
+            {
+                TimeLineChart chart = new TimeLineChart { Dock = DockStyle.Fill };
+                form.Controls.Add(chart);
+                form.Show();
+                chart.StockCode = code;
+                chart.LoadQuoteData();
+                System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                List<UseMenuItem> items = (List<UseMenuItem>)typeof(TimeLineChart).GetField("indicatorMenuItems", hidden).GetValue(chart);
+                Assert.True(WaitFor(() => chart.ChartPanels.ContainsKey("TimeLine") && chart.ChartPanels["TimeLine"].FindTrendLineSeries("最新").TrendLinePoints.Count > 30
+                    && items.Any(item => item.MenuItemName == "BOLLFS" && item.LocationRegion != null)), "the minutes or the indicator menu did not reach the chart");
+
+                // the user clicks BOLLFS in the chart's indicator menu
+                UseMenuItem boll = items.First(item => item.MenuItemName == "BOLLFS");
+                RectangleF bounds;
+                using (Graphics graphics = chart.CreateGraphics())
+                    bounds = boll.LocationRegion.GetBounds(graphics);
+                typeof(TimeLineChart).GetMethod("OnMouseClickIndicatorMenuPanel", hidden).Invoke(chart, new object[] { new Point((int)(bounds.X + bounds.Width / 2), (int)(bounds.Y + bounds.Height / 2)) });
+
+                // each band lies its multiple of the (population) standard deviation of the last middle values away
+                ChartPanel panel = chart.ChartPanels["BOLLFS"];
+                int width = panel.Periods[0], window = panel.Periods[1];
+                List<decimal> middle = panel.FindTrendLineSeries("MID").TrendLinePoints.Select(p => p.Data).ToList();
+                List<decimal> upper = panel.FindTrendLineSeries("UPPER").TrendLinePoints.Select(p => p.Data).ToList();
+                List<int> banded = Enumerable.Range(0, upper.Count).Where(i => upper[i] != decimal.MinValue).ToList();
+                Assert.NotEmpty(banded);
+                foreach (int i in banded)
+                {
+                    List<double> last = middle.Skip(i - window + 1).Take(window).Select(v => (double)v).ToList();
+                    double deviation = Math.Sqrt(last.Sum(v => (v - last.Average()) * (v - last.Average())) / window);
+                    Assert.Equal((double)middle[i] + width * deviation, (double)upper[i], 1e-6);
+                }
+            }
+        }
+
         /// <summary>The quote board with the mouse and keys of a user.</summary>
         private class Board : QuotePanel
         {
