@@ -61,14 +61,7 @@ namespace Alnonex.Framework.Quote
                         // entry is null, the value is not updated.
                         if (iRecord == klinesCount - 1)
                         {
-                            // A ten-digit time is read as in WeekConverter; any other length is
-                            // read as yyyyMMdd... (20240315 gives year 2024, month 03 and day 15).
-                            string sTime = Convert.ToString(kLine.Time);
-                            if (sTime.Length == 10)
-                                currentTradingTime = new DateTime(Convert.ToInt32(sTime.Substring(0, 2)) + 1990, Convert.ToInt32(sTime.Substring(2, 2)), Convert.ToInt32(sTime.Substring(4, 2)));
-                            else
-                                currentTradingTime = new DateTime(Convert.ToInt32(Convert.ToString(kLine.Time).Substring(0, 4)), Convert.ToInt32(Convert.ToString(kLine.Time).Substring(4, 2)),
-                                    Convert.ToInt32(Convert.ToString(kLine.Time).Substring(6, 2)));
+                            currentTradingTime = TradingDate(kLine.Time);
                         }
                     }
                     // colorCount is shared across every panel in this loop, so each line takes the

@@ -153,6 +153,20 @@ namespace Alnonex.Framework.Quote
         }
 
         /// <summary>
+        /// The trading date of a bar time. A ten-digit time is read as a two-digit year offset from
+        /// 1990, then month and day: 2305041500 gives 2013-05-04. Every other length is read as
+        /// yyyyMMdd; a value shorter than eight digits throws from Substring, and an impossible month
+        /// or day throws from the DateTime constructor.
+        /// </summary>
+        private static DateTime TradingDate(UInt64 time)
+        {
+            string dateAndTime = time.ToString();
+            if (dateAndTime.Length == 10)
+                return new DateTime(Convert.ToInt32(dateAndTime.Substring(0, 2)) + 1990, Convert.ToInt32(dateAndTime.Substring(2, 2)), Convert.ToInt32(dateAndTime.Substring(4, 2)));
+            return new DateTime(Convert.ToInt32(dateAndTime.Substring(0, 4)), Convert.ToInt32(dateAndTime.Substring(4, 2)), Convert.ToInt32(dateAndTime.Substring(6, 2)));
+        }
+
+        /// <summary>
         /// 将星期用中文来表示
         /// </summary>
         /// <param name="_dateAndTime"></param>
@@ -160,25 +174,7 @@ namespace Alnonex.Framework.Quote
         new private string WeekConverter(UInt64 _dateAndTime)
         {
             string result = string.Empty;
-            string dateAndTime = _dateAndTime.ToString();
-            DateTime day = new DateTime();
-            // A ten-digit time is read as a two-digit year offset from 1990, then month and day.
-            // For example 2305041500 gives 2013-05-04. Every other length is read as yyyyMMdd.
-            if (dateAndTime.Length == 10)
-            {
-                int yr = Convert.ToInt32(dateAndTime.Substring(0, 2)) + 1990;
-                int mt = Convert.ToInt32(dateAndTime.Substring(2, 2));
-                int dt = Convert.ToInt32(dateAndTime.Substring(4, 2));
-                day = new DateTime(yr, mt, dt);
-            }
-            else
-            {
-                // A value shorter than eight digits throws here from Substring. An impossible
-                // month or day throws from the DateTime constructor.
-                day = new DateTime(Convert.ToInt32(dateAndTime.Substring(0, 4)),
-                    Convert.ToInt32(dateAndTime.Substring(4, 2)),
-                    Convert.ToInt32(dateAndTime.Substring(6, 2)));
-            }
+            DateTime day = TradingDate(_dateAndTime);
 
             switch (day.DayOfWeek)
             {
@@ -360,13 +356,8 @@ namespace Alnonex.Framework.Quote
                         tradeVolumes.Add(item.TotalVolume);
                         if (i == iC - 1)
                         {
-                            // The last record's time sets currentTradingTime. A ten-digit time is
-                            // read as in WeekConverter; any other length needs yyyyMMdd order.
-                            string sTime = Convert.ToString(item.Time);
-                            if (sTime.Length == 10)
-                                currentTradingTime = new DateTime(Convert.ToInt32(sTime.Substring(0, 2)) + 1990, Convert.ToInt32(sTime.Substring(2, 2)), Convert.ToInt32(sTime.Substring(4, 2)));
-                            else
-                                currentTradingTime = new DateTime(Convert.ToInt32(Convert.ToString(item.Time).Substring(0, 4)), Convert.ToInt32(Convert.ToString(item.Time).Substring(4, 2)), Convert.ToInt32(Convert.ToString(item.Time).Substring(6, 2)));
+                            // The last record's time sets currentTradingTime.
+                            currentTradingTime = TradingDate(item.Time);
                         }
                     }
                 }
@@ -697,11 +688,7 @@ namespace Alnonex.Framework.Quote
                     tradeVolumes.Add(item.TotalVolume);
                     if (i == len - 1)
                     {
-                        string sTime = Convert.ToString(item.Time);
-                        if (sTime.Length == 10)
-                            currentTradingTime = new DateTime(Convert.ToInt32(sTime.Substring(0, 2)) + 1990, Convert.ToInt32(sTime.Substring(2, 2)), Convert.ToInt32(sTime.Substring(4, 2)));
-                        else
-                            currentTradingTime = new DateTime(Convert.ToInt32(Convert.ToString(item.Time).Substring(0, 4)), Convert.ToInt32(Convert.ToString(item.Time).Substring(4, 2)), Convert.ToInt32(Convert.ToString(item.Time).Substring(6, 2)));
+                        currentTradingTime = TradingDate(item.Time);
                     }
                 }
             }
@@ -761,11 +748,7 @@ namespace Alnonex.Framework.Quote
                         tradeVolumes.Add(item.TotalVolume);
                         if (i == iC - 1)
                         {
-                            string sTime = Convert.ToString(item.Time);
-                            if (sTime.Length == 10)
-                                currentTradingTime = new DateTime(Convert.ToInt32(sTime.Substring(0, 2)) + 1990, Convert.ToInt32(sTime.Substring(2, 2)), Convert.ToInt32(sTime.Substring(4, 2)));
-                            else
-                                currentTradingTime = new DateTime(Convert.ToInt32(Convert.ToString(item.Time).Substring(0, 4)), Convert.ToInt32(Convert.ToString(item.Time).Substring(4, 2)), Convert.ToInt32(Convert.ToString(item.Time).Substring(6, 2)));
+                            currentTradingTime = TradingDate(item.Time);
                         }
                     }
                 }
