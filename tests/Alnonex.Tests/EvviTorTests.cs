@@ -156,45 +156,19 @@ namespace Alnonex.Tests
                 filterColumn.Filters.Add(set);
                 applyFilters.Invoke(grid, null);
                 Assert.Equal(new[] { 1, 3, 4 }, shown());
-            }
-        }
 
-        [Fact]
-        public void GridColumnFilter_OnATableWithADeletedRow_ListsAndFiltersTheOtherRows()
-        {
-            var table = new DataTable();
-            table.Columns.Add("id", typeof(int));
-            table.Columns.Add("name", typeof(string));
-            table.Rows.Add(1, "招商银行");
-            table.Rows.Add(2, "浦发银行");
-            table.Rows.Add(3, "贵州茅台");
-            table.AcceptChanges();
-            table.Rows[1].Delete();
-
-            using (var form = new Form())
-            {
-                var grid = new hsDataGridView();
-                form.Controls.Add(grid);
-                form.CreateControl();
-                grid.DataSource = table;
-                DataGridViewColumn nameColumn = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == "name");
+                // a deleted row, not yet accepted, is left out of the filter dialog's values and of the filter
+                table.AcceptChanges();
+                table.Rows[2].Delete();
                 using (var dialog = new ColumnFilterForm(new DataGridViewFilterColumn(nameColumn), FilterDisplayMode.Basic))
                 {
                     dialog.Show(form);
                     var list = (CheckedListBox)dialog.Controls.Find("checkedListBox1", true).Single();
-                    Assert.Equal(new[] { "(全选)", "招商银行", "贵州茅台" }, list.Items.Cast<object>().Select(i => i.ToString()));
+                    Assert.Equal(new[] { "(全选)", "招商银行", "浦发银行", "中国平安" }, list.Items.Cast<object>().Select(i => i.ToString()));
                     dialog.Close();
                 }
-                var filterColumns = (List<DataGridViewFilterColumn>)typeof(hsDataGridView).GetField("filterColumns", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
-                var filterColumn = new DataGridViewFilterColumn(nameColumn);
-                filterColumns.Add(filterColumn);
-                var set = new SetFilter<string>();
-                set.AddItem("贵州茅台");
-                set.SetItemState("贵州茅台", false);
-                filterColumn.Filters.Add(set);
-
-                typeof(hsDataGridView).GetMethod("FilterDataRowsOnDataSource", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, null);
-                Assert.Equal(new[] { 1 }, table.DefaultView.Cast<DataRowView>().Select(r => (int)r["id"]).ToList());
+                applyFilters.Invoke(grid, null);
+                Assert.Equal(new[] { 1, 4 }, shown());
             }
         }
     }

@@ -25,6 +25,56 @@ namespace Alnonex.Tests
             return items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
         }
 
+        /// <summary>A new chart of the kind filling the form, shown and given the stock; the caller loads it.</summary>
+        private static T ShowChart<T>(Form form, string code) where T : QuoteChart, new()
+        {
+            T chart = new T { Dock = DockStyle.Fill };
+            form.Controls.Add(chart);
+            form.Show();
+            chart.StockCode = code;
+            return chart;
+        }
+
+        private const System.Reflection.BindingFlags Hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+
+        /// <summary>The items of the chart's indicator menu (T is the class that declares the menu).</summary>
+        private static List<UseMenuItem> IndicatorMenu<T>(T chart) where T : QuoteChart
+        {
+            return (List<UseMenuItem>)typeof(T).GetField("indicatorMenuItems", Hidden).GetValue(chart);
+        }
+
+        /// <summary>The middle of the named item of the chart's indicator menu, where a user points at it.</summary>
+        private static Point IndicatorTab<T>(T chart, string name) where T : QuoteChart
+        {
+            UseMenuItem item = IndicatorMenu(chart).First(i => i.MenuItemName == name);
+            RectangleF bounds;
+            using (Graphics graphics = chart.CreateGraphics())
+                bounds = item.LocationRegion.GetBounds(graphics);
+            return new Point((int)(bounds.X + bounds.Width / 2), (int)(bounds.Y + bounds.Height / 2));
+        }
+
+        /// <summary>A user's click on the named item of the chart's indicator menu.</summary>
+        private static void ClickIndicator<T>(T chart, string name) where T : QuoteChart
+        {
+            typeof(T).GetMethod("OnMouseClickIndicatorMenuPanel", Hidden).Invoke(chart, new object[] { IndicatorTab(chart, name) });
+        }
+
+        /// <summary>
+        /// Subscribes the stock with its pushes going to the K-line, as while the main window shows it, and
+        /// tells whether a push came whose quote taken accepts.
+        /// </summary>
+        private static bool PushedToKLine(string code, Func<QuoteData, bool> taken)
+        {
+            int shown = GlobalData.TimeKLineQuoteVisible;
+            GlobalData.TimeKLineQuoteVisible = 2;
+            GlobalData.SbKinelinestock = code;
+            GlobalData.subscribeCodes(new List<string> { code });
+            QuoteData quote = null;
+            bool done = WaitFor(() => (quote = GlobalData.getQuoteInfo(code)) != null && taken(quote), 10000);
+            GlobalData.TimeKLineQuoteVisible = shown;
+            return done;
+        }
+
         [Fact]
         public void KLineChartShowsTheRangeOfTheDaysBarsAndSwitchesToWeeks()
         {
@@ -33,10 +83,7 @@ namespace Alnonex.Tests
             List<Kline> days = GlobalData.getKLineInfo(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_DAY);
             using (Form form = new Form { Size = new Size(900, 650) })
             {
-                KLineChart chart = new KLineChart { Dock = DockStyle.Fill };
-                form.Controls.Add(chart);
-                form.Show();
-                chart.StockCode = code;
+                KLineChart chart = ShowChart<KLineChart>(form, code);
                 chart.LoadQuoteData();
                 Assert.True(WaitFor(() => chart.KLines.Count == days.Count && chart.ChartPanels.ContainsKey("KLine")), "the day bars did not reach the chart");
 
@@ -64,25 +111,14 @@ namespace Alnonex.Tests
             List<Kline> days = GlobalData.getKLineInfo(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_DAY);
             using (Form form = new Form { Size = new Size(900, 650) })
             {
-                KLineChart chart = new KLineChart { Dock = DockStyle.Fill };
-                form.Controls.Add(chart);
-                form.Show();
-                chart.StockCode = code;
+                KLineChart chart = ShowChart<KLineChart>(form, code);
                 chart.LoadQuoteData();
                 Assert.True(WaitFor(() => chart.KLines.Count == days.Count), "the day bars did not reach the chart");
                 // the subscription's push (volume in hands) sets today's bar, which is in shares like the others
-                // the pushes go to the K-line while the main window shows it
-                int shown = GlobalData.TimeKLineQuoteVisible;
-                GlobalData.TimeKLineQuoteVisible = 2;
-                GlobalData.SbKinelinestock = code;
-                GlobalData.subscribeCodes(new List<string> { code });
                 // today's bar is cleared first, so that only a push taken in shares sets it again
                 chart.KLines.Last().TotalVolume = 0;
-                QuoteData quote = null;
-                bool taken = WaitFor(() => (quote = GlobalData.getQuoteInfo(code)) != null && quote.vol > 0
-                    && chart.KLines.Last().TotalVolume == (ulong)(quote.vol * quote.sharesPerHand), 10000);
-                GlobalData.TimeKLineQuoteVisible = shown;
-                Assert.True(taken, "the pushed day volume did not reach today's bar in shares");
+                Assert.True(PushedToKLine(code, quote => quote.vol > 0 && chart.KLines.Last().TotalVolume == (ulong)(quote.vol * quote.sharesPerHand)),
+                    "the pushed day volume did not reach today's bar in shares");
             }
         }
 
@@ -94,25 +130,15 @@ namespace Alnonex.Tests
             List<Kline> weeks = GlobalData.getKLineInfo(code, "XSHG", RequestNo.H5SDK_ENUM_PEROID_WEEK);
             using (Form form = new Form { Size = new Size(900, 650) })
             {
-                KLineChart chart = new KLineChart { Dock = DockStyle.Fill };
-                form.Controls.Add(chart);
-                form.Show();
-                chart.StockCode = code;
+                KLineChart chart = ShowChart<KLineChart>(form, code);
                 chart.LoadQuoteData();
                 Assert.True(WaitFor(() => chart.KLines.Count > 0 && chart.ChartPanels.ContainsKey("KLine")), "the day bars did not reach the chart");
                 MenuItem(MenuItem(chart.ContextMenuStrip.Items, "分析周期").DropDownItems, "周").PerformClick();
                 Assert.True(WaitFor(() => chart.KLines.Count == weeks.Count), "the week bars did not reach the chart");
-                int shown = GlobalData.TimeKLineQuoteVisible;
-                GlobalData.TimeKLineQuoteVisible = 2;
-                GlobalData.SbKinelinestock = code;
-                GlobalData.subscribeCodes(new List<string> { code });
                 // this week's close is cleared first, so that only a push sets it again
                 chart.KLines.Last().ClosePrice = 0;
-                QuoteData quote = null;
-                bool taken = WaitFor(() => (quote = GlobalData.getQuoteInfo(code)) != null && quote.last > 0
-                    && chart.KLines.Last().ClosePrice == quote.last, 10000);
-                GlobalData.TimeKLineQuoteVisible = shown;
-                Assert.True(taken, "the pushed last price did not become this week's close");
+                Assert.True(PushedToKLine(code, quote => quote.last > 0 && chart.KLines.Last().ClosePrice == quote.last),
+                    "the pushed last price did not become this week's close");
             }
         }
 
@@ -125,10 +151,7 @@ namespace Alnonex.Tests
             Assert.True(minutes.Count > 1);
             using (Form form = new Form { Size = new Size(900, 650) })
             {
-                TimeLineChart chart = new TimeLineChart { Dock = DockStyle.Fill };
-                form.Controls.Add(chart);
-                form.Show();
-                chart.StockCode = code;
+                TimeLineChart chart = ShowChart<TimeLineChart>(form, code);
                 chart.LoadQuoteData();
                 Func<TrendLineSeries> average = () => chart.ChartPanels.ContainsKey("TimeLine") ? chart.ChartPanels["TimeLine"].FindTrendLineSeries("均价") : null;
                 // the server's day moves a minute at each push round: the chart is compared with its minutes now
@@ -151,22 +174,14 @@ namespace Alnonex.Tests
             string code = QuoteLogin.AStock();
             using (Form form = new Form { Size = new Size(900, 650) })
             {
-                TimeLineChart chart = new TimeLineChart { Dock = DockStyle.Fill };
-                form.Controls.Add(chart);
-                form.Show();
-                chart.StockCode = code;
+                TimeLineChart chart = ShowChart<TimeLineChart>(form, code);
                 chart.LoadQuoteData();
-                System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                List<UseMenuItem> items = (List<UseMenuItem>)typeof(TimeLineChart).GetField("indicatorMenuItems", hidden).GetValue(chart);
+                List<UseMenuItem> items = IndicatorMenu(chart);
                 Assert.True(WaitFor(() => chart.ChartPanels.ContainsKey("TimeLine") && chart.ChartPanels["TimeLine"].FindTrendLineSeries("最新").TrendLinePoints.Count > 30
                     && items.Any(item => item.MenuItemName == "BOLLFS" && item.LocationRegion != null)), "the minutes or the indicator menu did not reach the chart");
 
                 // the user clicks BOLLFS in the chart's indicator menu
-                UseMenuItem boll = items.First(item => item.MenuItemName == "BOLLFS");
-                RectangleF bounds;
-                using (Graphics graphics = chart.CreateGraphics())
-                    bounds = boll.LocationRegion.GetBounds(graphics);
-                typeof(TimeLineChart).GetMethod("OnMouseClickIndicatorMenuPanel", hidden).Invoke(chart, new object[] { new Point((int)(bounds.X + bounds.Width / 2), (int)(bounds.Y + bounds.Height / 2)) });
+                ClickIndicator(chart, "BOLLFS");
 
                 // each band lies its multiple of the (population) standard deviation of the last middle values away
                 ChartPanel panel = chart.ChartPanels["BOLLFS"];
@@ -315,20 +330,12 @@ namespace Alnonex.Tests
             string code = QuoteLogin.AStock();
             using (Form form = new Form { Size = new Size(900, 650) })
             {
-                KLineChart chart = new KLineChart { Dock = DockStyle.Fill };
-                form.Controls.Add(chart);
-                form.Show();
-                chart.StockCode = code;
+                KLineChart chart = ShowChart<KLineChart>(form, code);
                 chart.LoadQuoteData();
                 Assert.True(WaitFor(() => chart.KLines.Count > 0 && chart.ChartPanels.ContainsKey("Volume")), "the bars did not reach the chart");
 
                 // the user clicks MACD in the chart's indicator menu
-                System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                UseMenuItem macd = ((List<UseMenuItem>)typeof(KLineChart).GetField("indicatorMenuItems", hidden).GetValue(chart)).First(item => item.MenuItemName == "MACD");
-                RectangleF bounds;
-                using (Graphics graphics = chart.CreateGraphics())
-                    bounds = macd.LocationRegion.GetBounds(graphics);
-                typeof(KLineChart).GetMethod("OnMouseClickIndicatorMenuPanel", hidden).Invoke(chart, new object[] { new Point((int)(bounds.X + bounds.Width / 2), (int)(bounds.Y + bounds.Height / 2)) });
+                ClickIndicator(chart, "MACD");
                 Assert.False(chart.ChartPanels.ContainsKey("Volume"));
                 Assert.Equal(new List<int> { 12, 26, 9 }, chart.ChartPanels["MACD"].Periods);
 
@@ -363,20 +370,12 @@ namespace Alnonex.Tests
             QuoteLogin.Open();
             using (Form form = new Form { Size = new Size(900, 650) })
             {
-                KLineChart chart = new KLineChart { Dock = DockStyle.Fill };
-                form.Controls.Add(chart);
-                form.Show();
-                chart.StockCode = QuoteLogin.AStock();
+                KLineChart chart = ShowChart<KLineChart>(form, QuoteLogin.AStock());
                 chart.LoadQuoteData();
                 Assert.True(WaitFor(() => chart.KLines.Count > 0 && chart.ChartPanels.ContainsKey("Volume")), "the bars did not reach the chart");
 
                 // the user clicks DMI (periods 14/6) in the chart's indicator menu
-                System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                UseMenuItem dmi = ((List<UseMenuItem>)typeof(KLineChart).GetField("indicatorMenuItems", hidden).GetValue(chart)).First(item => item.MenuItemName == "DMI");
-                RectangleF bounds;
-                using (Graphics graphics = chart.CreateGraphics())
-                    bounds = dmi.LocationRegion.GetBounds(graphics);
-                typeof(KLineChart).GetMethod("OnMouseClickIndicatorMenuPanel", hidden).Invoke(chart, new object[] { new Point((int)(bounds.X + bounds.Width / 2), (int)(bounds.Y + bounds.Height / 2)) });
+                ClickIndicator(chart, "DMI");
                 ChartPanel panel = chart.ChartPanels["DMI"];
 
                 // PDI and MDI: the up and down moves of the last 14 bars over their true ranges; ADX: the mean of the last 6 DX
@@ -424,20 +423,12 @@ namespace Alnonex.Tests
             QuoteLogin.Open();
             using (Form form = new Form { Size = new Size(900, 650) })
             {
-                Chart chart = new Chart { Dock = DockStyle.Fill };
-                form.Controls.Add(chart);
-                form.Show();
-                chart.StockCode = QuoteLogin.AStock();
+                Chart chart = ShowChart<Chart>(form, QuoteLogin.AStock());
                 chart.LoadQuoteData();
                 Assert.True(WaitFor(() => chart.KLines.Count > 0 && chart.ChartPanels.ContainsKey("Volume")), "the bars did not reach the chart");
                 CandleStickSeries candles = chart.ChartPanels["KLine"].FindCandleStickSeries("KLine");
                 Point candle = chart.OnACandle();
-                System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                UseMenuItem macd = ((List<UseMenuItem>)typeof(KLineChart).GetField("indicatorMenuItems", hidden).GetValue(chart)).First(item => item.MenuItemName == "MACD");
-                RectangleF bounds;
-                using (Graphics graphics = chart.CreateGraphics())
-                    bounds = macd.LocationRegion.GetBounds(graphics);
-                Point tab = new Point((int)(bounds.X + bounds.Width / 2), (int)(bounds.Y + bounds.Height / 2));
+                Point tab = IndicatorTab<KLineChart>(chart, "MACD");
 
                 // a click on the candles, then on the MACD tab and into the MACD panel
                 chart.Drag(candle, candle);
