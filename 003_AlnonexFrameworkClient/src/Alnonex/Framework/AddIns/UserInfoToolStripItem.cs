@@ -110,15 +110,25 @@ namespace Alnonex.Framework.AddIns
 				clearInfo(width);
 			}
 		}
+		private System.Windows.Forms.Timer clearTimer;
+		private int clearWidth;
 		private void clearInfo(int width)
 		{
-			// After two seconds on a thread-pool thread, rebuilds the label with the same width
-			// and no message.
-			ThreadPool.QueueUserWorkItem((o) =>
+			// After two seconds on the UI thread, rebuilds the label with the same width
+			// and no message. A newer message restarts the wait.
+			if (clearTimer == null)
 			{
-				Thread.Sleep(2000);
-				setText(width, "");
-			});
+				clearTimer = new System.Windows.Forms.Timer();
+				clearTimer.Interval = 2000;
+				clearTimer.Tick += (s, e) =>
+				{
+					clearTimer.Stop();
+					setText(clearWidth, "");
+				};
+			}
+			clearTimer.Stop();
+			clearWidth = width;
+			clearTimer.Start();
 		}
 		protected override void OnMouseEnter(EventArgs e)
 		{
@@ -136,6 +146,10 @@ namespace Alnonex.Framework.AddIns
 				if(components != null)
 				{
 					components.Dispose();
+				}
+				if(clearTimer != null)
+				{
+					clearTimer.Dispose();
 				}
 			}
 			base.Dispose( disposing );
