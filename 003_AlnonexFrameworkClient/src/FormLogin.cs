@@ -540,7 +540,7 @@ namespace Alnonex.Framework.Client
                                 tradeBizUnity.otcexchTypeStr = row["otcexch_type"].ToString();
                             }
                             ShowMsg("该账号未被激活，不能登录！");
-                            return GlobalData.otcAccount;
+                            return "feizhengchang";
                         }
                         else
                         {
@@ -2372,10 +2372,7 @@ namespace Alnonex.Framework.Client
                         {
                             if (xa.Name == "svrip")
                             {
-                                if (!GlobalData.ipList.Contains(xa.Value))
-                                {
-                                    GlobalData.ipList.Add(xa.Value);
-                                }
+                                GlobalData.ipList.Add(xa.Value);
                                 outStr = outStr + xa.Value + ",";
                             }
                             else if (xa.Name == "svrport")
@@ -3518,7 +3515,7 @@ namespace Alnonex.Framework.Client
                 options.SetServerPort(GlobalData.loginPort, 0);
                 for (int i = 0; i < GlobalData.ipList.Count; i++)
                 {
-                    if (GlobalData.ipList[i] != GlobalData.loginIp && GlobalData.portList[i] != GlobalData.loginPort)
+                    if (GlobalData.ipList[i] != GlobalData.loginIp || GlobalData.portList[i] != GlobalData.loginPort)
                     {
                         options.SetServerIp(GlobalData.ipList[i], serverIndex);
                         options.SetServerPort(GlobalData.portList[i], serverIndex);
@@ -3929,7 +3926,7 @@ namespace Alnonex.Framework.Client
             {
                 if (m.Msg == 0x201)
                 {
-                    int x = m.LParam.ToInt32() & 0xFF;
+                    int x = m.LParam.ToInt32() & 0xFFFF;
                     int y = m.LParam.ToInt32() >> 16;
                     if (MouseDown != null)
                         MouseDown(null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
