@@ -473,12 +473,13 @@ namespace Alnonex.Framework.Client
                 }
 
                 string accountAndName = GlobalData.account + "[" + GlobalData.holderName + "]";
-                // A saved entry is rewritten only when the saved password differs from the one
-                // just used. An unchecked "remember" box stores an empty password, which is what
-                // later clears the check box when the account is selected.
+                // A saved entry is rewritten when the saved password differs from the one just
+                // used, or when the "remember" box is unchecked. An unchecked "remember" box stores
+                // an empty password, which is what later clears the check box when the account is
+                // selected.
                 if (dicAccount.ContainsKey(GlobalData.account))
                 {
-                    if (!GlobalData.password.Equals(dicAccount[GlobalData.account]))
+                    if (!GlobalData.password.Equals(dicAccount[GlobalData.account]) || !cbPassword.Checked)
                     {
                         if (cbPassword.Checked)
                         {
@@ -1006,7 +1007,14 @@ namespace Alnonex.Framework.Client
                                             // This reads the password of the same entry. When an
                                             // entry has no password element, the value from the
                                             // previous entry is kept and stored for this account.
-                                            password = decrypt(xx1n[0].InnerText);
+                                            try
+                                            {
+                                                password = decrypt(xx1n[0].InnerText);
+                                            }
+                                            catch (Exception)
+                                            {
+                                                password = "";
+                                            }
                                         }
                                         // The first entry wins when an account appears twice in
                                         // the file. An entry without an account element reuses the
@@ -1303,8 +1311,10 @@ namespace Alnonex.Framework.Client
         {
             AccountTxtGetFocus();
             // The thread takes the container's language so messages built on it are localized.
-            // This dereferences addInContainer, which only the container constructor sets.
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo(addInContainer.Language.ToString());
+            // The language is taken only when addInContainer is set, which only the container
+            // constructor does.
+            if (addInContainer != null)
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo(addInContainer.Language.ToString());
             try
             {
                 PerformStep();
