@@ -127,6 +127,15 @@ namespace Alnonex.Framework.AddIns
         /// <param name="e">事件</param>
         public void AsynTime_SendSuccess(Object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                if (IsHandleCreated && !IsDisposed)
+                {
+                    BeginInvoke(new EventHandler(AsynTime_SendSuccess), sender, e);
+                }
+                return;
+            }
+
             if (sender == null)
             {
                 return;
