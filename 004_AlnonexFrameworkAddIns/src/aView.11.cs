@@ -280,7 +280,7 @@ namespace Alnonex.Framework.AddIns
                                 if (true == BondListView.IsNull())
                                 {
                                     DevUtils.gridViewIndent(BondListView, gridCCBondListColumnCollection);
-                                    CCBondListView.DataSource = CCBondListView;
+                                    CCBondListView.DataSource = dt;
                                     DevUtils.gridViewIndent(CCBondListView, gridBondListColumnCollection);
                                     SetDefaultButtonThread(gridViewNewBuyBondList);
                                     dataEvent(1, 0);
@@ -868,6 +868,10 @@ namespace Alnonex.Framework.AddIns
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
                 }
+                else
+                {
+                    showTip("委托发送失败！");
+                }
                 return;
             }
             finally
@@ -954,6 +958,10 @@ namespace Alnonex.Framework.AddIns
                 if (!T2.Connected)
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
+                }
+                else
+                {
+                    showTip("委托发送失败！");
                 }
                 return;
             }

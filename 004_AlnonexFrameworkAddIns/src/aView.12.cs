@@ -48,6 +48,10 @@ namespace Alnonex.Framework.AddIns
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
                 }
+                else
+                {
+                    showTip("委托发送失败！");
+                }
                 return;
             }
             finally
@@ -162,6 +166,10 @@ namespace Alnonex.Framework.AddIns
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
                 }
+                else
+                {
+                    showTip("撤单失败！");
+                }
                 return;
             }
             finally
@@ -266,6 +274,10 @@ namespace Alnonex.Framework.AddIns
                 if (!T2.Connected)
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
+                }
+                else
+                {
+                    showTip("委托发送失败！");
                 }
                 return;
             }
@@ -391,6 +403,10 @@ namespace Alnonex.Framework.AddIns
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
                 }
+                else
+                {
+                    showTip("委托发送失败！");
+                }
                 return;
             }
 
@@ -458,6 +474,10 @@ namespace Alnonex.Framework.AddIns
                 if (!T2.Connected)
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
+                }
+                else
+                {
+                    showTip("委托发送失败！");
                 }
                 return;
             }
@@ -540,6 +560,10 @@ namespace Alnonex.Framework.AddIns
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
                 }
+                else
+                {
+                    showTip("委托发送失败！");
+                }
                 return;
             }
 
@@ -614,6 +638,10 @@ namespace Alnonex.Framework.AddIns
                 if (!T2.Connected)
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
+                }
+                else
+                {
+                    showTip("委托发送失败！");
                 }
                 return;
             }
@@ -724,6 +752,10 @@ namespace Alnonex.Framework.AddIns
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
                 }
+                else
+                {
+                    showTip("委托发送失败！");
+                }
                 return;
             }
 
@@ -823,6 +855,10 @@ namespace Alnonex.Framework.AddIns
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
                 }
+                else
+                {
+                    showTip("委托发送失败！");
+                }
                 return;
             }
 
@@ -918,6 +954,10 @@ namespace Alnonex.Framework.AddIns
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
                 }
+                else
+                {
+                    showTip("委托发送失败！");
+                }
                 return;
             }
 
@@ -990,6 +1030,10 @@ namespace Alnonex.Framework.AddIns
                 if (!T2.Connected)
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
+                }
+                else
+                {
+                    showTip("委托发送失败！");
                 }
                 return;
             }
@@ -1065,6 +1109,10 @@ namespace Alnonex.Framework.AddIns
                 if (!T2.Connected)
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
+                }
+                else
+                {
+                    showTip("委托发送失败！");
                 }
                 return;
             }
