@@ -43,7 +43,7 @@ namespace Alnonex.Framework.AddIns
             try
             {
                 // The reply arrives in OnReceivedDataTablePaymentInHK, which reports errors first
-                // and then shows the tip.
+                // and shows the tip only when the request succeeded.
                 T2.AsyGetDataTable(
                     esbmsg,
                     OnReceivedDataTablePaymentInHK,
@@ -95,7 +95,7 @@ namespace Alnonex.Framework.AddIns
         /// 入金请求的回调函数
         /// </summary>
         private void OnReceivedDataTablePaymentInHK(IT2ESBMessage esbmsg, DataTable dt)
-        { dealT2Package(esbmsg, dt); DealPaymentInHKData(dt); }
+        { dealT2Package(esbmsg, dt); if (esbmsg != null && esbmsg.ErrorNo == 0 && dt != null) DealPaymentInHKData(dt); }
 
         /// <summary>
         /// 银证转入(HK)，另起线程操作
@@ -173,10 +173,10 @@ namespace Alnonex.Framework.AddIns
         }
 
         /// <summary>
-        /// This callback first reports any error, then confirms the cancel.
+        /// This callback reports any error, and confirms the cancel only when it succeeded.
         /// </summary>
         private void OnReceivedDataTablePaymentCancleHK(IT2ESBMessage esbmsg, DataTable dt)
-        { dealT2Package(esbmsg, dt); DealPaymentCancleHKData(dt); }
+        { dealT2Package(esbmsg, dt); if (esbmsg != null && esbmsg.ErrorNo == 0 && dt != null) DealPaymentCancleHKData(dt); }
 
         private void DealPaymentCancleHKData(DataTable dt)
         {
@@ -299,7 +299,7 @@ namespace Alnonex.Framework.AddIns
         }
 
         private void OnReceivedDataTablePaymentInBF(IT2ESBMessage esbmsg, DataTable dt)
-        { dealT2Package(esbmsg, dt); DealPaymentInBFData(dt); }
+        { dealT2Package(esbmsg, dt); if (esbmsg != null && esbmsg.ErrorNo == 0 && dt != null) DealPaymentInBFData(dt); }
 
         private void DealPaymentInBFData(DataTable dt)
         {
@@ -772,7 +772,20 @@ namespace Alnonex.Framework.AddIns
             dr["av_buy_price"] = dt.Compute("sum(av_buy_price)", null);//买入均价
             dr["market_value"] = dt.Compute("sum(market_value)", null);//市值
             dr["income_balance"] = dt.Compute("sum(income_balance)", null);//盈亏
-            dr["YKBI"] = dt.Compute("sum(YKBI)", null);//盈亏比例
+            decimal totalIncome = 0, totalFee = 0;
+            foreach (DataRow row in dt.Rows)
+            {
+                if (Convert.ToString(row["current_amount"]) != "" && Convert.ToString(row["cost_balance"]) != "" && Convert.ToDecimal(row["cost_balance"]) > 0)
+                {
+                    decimal fee = Convert.ToDecimal(row["current_amount"]) * Convert.ToDecimal(row["cost_balance"]);
+                    if (fee != 0)
+                    {
+                        totalFee += fee;
+                        totalIncome += Convert.ToDecimal(row["income_balance"]);
+                    }
+                }
+            }
+            dr["YKBI"] = totalFee == 0 ? 0m : totalIncome / totalFee * 100;//盈亏比例
             dr["otc_account"] = "";
             newDt.Rows.Add(dr);
             return newDt;
