@@ -298,7 +298,7 @@ namespace Alnonex.Framework.AddIns
         {
             if (this.IsHandleCreated && !this.IsDisposed)
             {
-                ThreadPool.QueueUserWorkItem((o) =>
+                BeginInvoke((Action)(() =>
                 {
                     Version sdkVersion = new Version(Application.ProductVersion);
                     string SoftVersion = System.Convert.ToString(sdkVersion);
@@ -373,7 +373,7 @@ namespace Alnonex.Framework.AddIns
                         }));
                     }
 
-                });
+                }));
             }
         }
 
