@@ -301,7 +301,8 @@ namespace Alnonex.Framework.AddIns
         {
             if (tbHuBaoBuyAgreeNo.Text != "")
             {
-                if (Convert.ToDecimal(tbHuBaoBuyAgreeNo.Text) >= 1000000)
+                decimal agreeNo;
+                if (!decimal.TryParse(tbHuBaoBuyAgreeNo.Text, out agreeNo) || agreeNo >= 1000000)
                 {
                     showTip("协议编号应小于100万，请重新输入！");
                     return;
@@ -363,11 +364,15 @@ namespace Alnonex.Framework.AddIns
                         }
                         btnHuBaoBuyDeal.Enabled = true;
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
                         if (T2.Connected == false)
                         {
                             sstUserInfo("交易通讯断开，请重新连接！");
+                        }
+                        else
+                        {
+                            showTip("委托失败：" + ex.Message);
                         }
                         btnHuBaoBuyDeal.Enabled = true;
                     }
@@ -528,7 +533,8 @@ namespace Alnonex.Framework.AddIns
         {
             if (tbHuBaoSellAgreeNo.Text != "")
             {
-                if (Convert.ToDecimal(tbHuBaoSellAgreeNo.Text) >= 1000000)
+                decimal agreeNo;
+                if (!decimal.TryParse(tbHuBaoSellAgreeNo.Text, out agreeNo) || agreeNo >= 1000000)
                 {
                     showTip("协议编号应小于100万，请重新输入！");
                     return;
@@ -590,11 +596,15 @@ namespace Alnonex.Framework.AddIns
                         }
                         btnHuBaoSellDeal.Enabled = true;
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
                         if (T2.Connected == false)
                         {
                             sstUserInfo("交易通讯断开，请重新连接！");
+                        }
+                        else
+                        {
+                            showTip("委托失败：" + ex.Message);
                         }
                         btnHuBaoSellDeal.Enabled = true;
                     }

@@ -173,12 +173,16 @@ using AddIns_Global_View;
                     }
                     catch (Exception)
                     {
-                        // Any exception during confirmation or sending is swallowed. The user sees
-                        // a message only when the trading link is down; otherwise the failure
-                        // stays silent and just re-enables the button.
+                        // Any exception during confirmation or sending is reported: a lost
+                        // trading link in the status line, any other failure as a tip. The button
+                        // is then re-enabled.
                         if (!this.T2.Connected)
                         {
                             this.sstUserInfo("交易通讯断开，请重新连接！");
+                        }
+                        else
+                        {
+                            this.showTip("买入委托失败，请重试！");
                         }
                         this.btnPriceBuy.Enabled = true;
                     }
@@ -339,6 +343,10 @@ using AddIns_Global_View;
                         if (!this.T2.Connected)
                         {
                             this.sstUserInfo("交易通讯断开，请重新连接！");
+                        }
+                        else
+                        {
+                            this.showTip("卖出委托失败，请重试！");
                         }
                         this.btnPriceSSell.Enabled = true;
                     }
@@ -555,6 +563,10 @@ using AddIns_Global_View;
                         {
                             this.sstUserInfo("交易通讯断开，请重新连接！");
                         }
+                        else
+                        {
+                            this.showTip("买入委托失败，请重试！");
+                        }
                         this.btnAgreeMentBuy.Enabled = true;
                     }
                 }
@@ -763,6 +775,10 @@ using AddIns_Global_View;
                         if (!this.T2.Connected)
                         {
                             this.sstUserInfo("交易通讯断开，请重新连接！");
+                        }
+                        else
+                        {
+                            this.showTip("卖出委托失败，请重试！");
                         }
                         this.btnAgreeSell.Enabled = true;
                     }

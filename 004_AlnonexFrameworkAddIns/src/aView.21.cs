@@ -367,11 +367,14 @@ namespace Alnonex.Framework.AddIns
             }
             catch (Exception ex)
             {
-                // Whatever the failure, the button is re-enabled. The user is only told when the
-                // connection has dropped.
+                // Whatever the failure, the user is told and the button is re-enabled.
                 if (!T2.Connected)
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
+                }
+                else
+                {
+                    showTip("买入委托失败，请重试！");
                 }
                 btnAgreement2.Enabled = true;
             }
@@ -513,6 +516,10 @@ namespace Alnonex.Framework.AddIns
                 if (!T2.Connected)
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
+                }
+                else
+                {
+                    showTip("卖出委托失败，请重试！");
                 }
                 btnAgreeSell2.Enabled = true;
             }

@@ -212,6 +212,10 @@ namespace Alnonex.Framework.AddIns
 				{
 					sstUserInfo("交易通讯断开，请重新连接！");
 				}
+				else
+				{
+					showTip("买入委托失败，请重试！");
+				}
 				btnInvestorBuy.Enabled = true;
 			}
 		}
@@ -526,6 +530,10 @@ namespace Alnonex.Framework.AddIns
 				if (!T2.Connected)
 				{
 					sstUserInfo("交易通讯断开，请重新连接！");
+				}
+				else
+				{
+					showTip("卖出委托失败，请重试！");
 				}
 				btnInvestorSell.Enabled = true;
 			}
