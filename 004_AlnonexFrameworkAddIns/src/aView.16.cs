@@ -481,10 +481,10 @@ namespace Alnonex.Framework.AddIns
                                 hsButton23_Click(null, null);
                             }
                             isHaveQuickTrade = true;
-                            // The side saved here is quickTradeFlag ("买价" or "卖价"), but
-                            // showQuickTradeForm checks for "买入". The resumed trade therefore
-                            // follows that method's own rule.
-                            quickTradeSaveStr = quotePanel1.quickTradeFlag + "," + getPrice + "," + getName + "," + getStock;
+                            // The side saved here maps "买价" to "买入", the text that
+                            // showQuickTradeForm checks for. Any other quickTradeFlag is saved
+                            // as it stands and follows that method's sell path.
+                            quickTradeSaveStr = (quotePanel1.quickTradeFlag.Equals("买价") ? "买入" : quotePanel1.quickTradeFlag) + "," + getPrice + "," + getName + "," + getStock;
                             tbPassword.Focus();
                             return;
                         }

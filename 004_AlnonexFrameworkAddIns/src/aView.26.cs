@@ -55,7 +55,7 @@ namespace Alnonex.Framework.AddIns
                     string type = AddIns_Global_View.GlobalData.getCodeType(securityCode);
 
                     // When the view is locked, no order is sent. The order is stored in
-                    // quickTradeSaveStr as "flag,price,name,code" (e.g. "flag,12.34,name,code"),
+                    // quickTradeSaveStr as "买入,price,name,code" (e.g. "买入,12.34,name,code"),
                     // and focus moves to the password box. Stock names are not escaped, so the
                     // comma-joined fields depend on the name having no comma.
                     if (isLock == true)
@@ -76,7 +76,7 @@ namespace Alnonex.Framework.AddIns
                        
                         isHaveQuickTrade = true;
 
-                        quickTradeSaveStr = quotePanel1.quickTradeFlag + "," + price + "," + stockName + "," + securityCode;
+                        quickTradeSaveStr = "买入" + "," + price + "," + stockName + "," + securityCode;
 
                         tbPassword.Focus();
                     }
