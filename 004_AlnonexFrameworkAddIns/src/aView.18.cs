@@ -441,6 +441,11 @@ namespace Alnonex.Framework.AddIns
             }
 
             Dictionary<string, string> infoFile = GlobalData.getInfoFileContent(fileName);
+            if (infoFile == null)
+            {
+                MessageBox.Show("[" + stockNo + "]" + GlobalData.getStockName(stockNo) + "  暂无F10资讯信息", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             informationForm infoForm = new informationForm();
             // Removing before adding keeps each handler subscribed once, so a repeated open does
             // not fire the page change or the refresh twice.
