@@ -264,9 +264,10 @@ namespace Alnonex.Framework.AddIns
         {
             if (tbAgreementInvPromiseNo2.Text != "")
             {
-                // Agreement numbers must stay below 1,000,000. Non-numeric text makes
-                // Convert.ToDecimal throw a FormatException here.
-                if (Convert.ToDecimal(tbAgreementInvPromiseNo2.Text) >= 1000000)
+                // Agreement numbers must stay below 1,000,000. Non-numeric text gets the same
+                // tip.
+                decimal promiseNo;
+                if (!decimal.TryParse(tbAgreementInvPromiseNo2.Text, out promiseNo) || promiseNo >= 1000000)
                 {
                     showTip("协议编号应小于100万，请重新输入！");
                 }
@@ -541,9 +542,10 @@ namespace Alnonex.Framework.AddIns
         {
             if (tbAgreeInvPromiseNo2.Text != "")
             {
-                // This is the same below-1,000,000 rule as on the buy side. It only warns and does
-                // not block submitting.
-                if (Convert.ToDecimal(tbAgreeInvPromiseNo2.Text) >= 1000000)
+                // This is the same below-1,000,000 rule as on the buy side, with the same tip for
+                // non-numeric text. It only warns and does not block submitting.
+                decimal promiseNo;
+                if (!decimal.TryParse(tbAgreeInvPromiseNo2.Text, out promiseNo) || promiseNo >= 1000000)
                 {
                     showTip("协议编号应小于100万，请重新输入！");
                 }
