@@ -547,11 +547,11 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorSellMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorSellMax.Text) / 2;
-                // Rounds down to a whole multiple of buyPrice, the lot size read when the buy code
-                // was set; the sell lot size is kept in sellPrice. Example: max 1050 / 2 = 525,
-                // and with a lot of 100 that gives 525 - 25 = 500. If buyPrice is 0, the %
+                // Rounds down to a whole multiple of sellPrice, the lot size read when the sell code
+                // was set. Example: max 1050 / 2 = 525,
+                // and with a lot of 100 that gives 525 - 25 = 500. If sellPrice is 0, the %
                 // operator on decimal throws DivideByZeroException.
-                nudInvestorSellAmount.Value = (a - a % buyPrice);
+                nudInvestorSellAmount.Value = (a - a % sellPrice);
 			}
 			
 		}
@@ -563,7 +563,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorSellMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorSellMax.Text) / 3;
-                nudInvestorSellAmount.Value = (a - a % buyPrice);
+                nudInvestorSellAmount.Value = (a - a % sellPrice);
 			}
 		}
 
@@ -574,7 +574,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorSellMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorSellMax.Text) / 4;
-                nudInvestorSellAmount.Value = (a - a % buyPrice);
+                nudInvestorSellAmount.Value = (a - a % sellPrice);
 			}
 		}
 
@@ -585,7 +585,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorSellMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorSellMax.Text) / 5;
-                nudInvestorSellAmount.Value = (a - a % buyPrice);
+                nudInvestorSellAmount.Value = (a - a % sellPrice);
 			}
 		}
 
@@ -596,7 +596,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorSellMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorSellMax.Text);
-                nudInvestorSellAmount.Value = (a - a % buyPrice);
+                nudInvestorSellAmount.Value = (a - a % sellPrice);
 			}
 		}
 
