@@ -124,13 +124,17 @@ namespace Alnonex.Framework.AddIns
                 }
                 btnMakerSingle.Enabled = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Every exception is swallowed here. The user is told only when the trade
-                // connection is down; any other failure just re-enables the button.
+                // Every exception is handled here. The user is told when the trade connection is
+                // down; any other failure shows its message, then the button is re-enabled.
                 if (!T2.Connected)
                 {
                     this.sstUserInfo("交易通讯断开，请重新连接！");
+                }
+                else
+                {
+                    this.sstUserInfo("委托发送失败：" + ex.Message);
                 }
                 btnMakerSingle.Enabled = true;
             }
