@@ -653,13 +653,14 @@ namespace Alnonex.Framework.AddIns
             {
                 GongGaoForm form = new GongGaoForm();
                 form.Text = title;
-                // A message that contains "http" or "www" is treated as an address and opened in
-                // the browser. Any other message is shown as plain text.
-                if (message.Contains("http") || message.Contains("www"))
+                // A message that contains "http" or "www" and parses as an absolute address is
+                // opened in the browser. Any other message is shown as plain text.
+                Uri messageUri;
+                if ((message.Contains("http") || message.Contains("www")) && Uri.TryCreate(message, UriKind.Absolute, out messageUri))
                 {
                     form.hsRichTextBox1.Visible = false;
                     form.webBrowser.Visible = true;
-                    form.webBrowser.Url = new Uri(message);
+                    form.webBrowser.Url = messageUri;
                 }
                 else
                 {
