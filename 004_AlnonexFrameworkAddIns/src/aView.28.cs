@@ -106,9 +106,11 @@ namespace Alnonex.Framework.AddIns
 
                     otcExchType = getOtcexchType(otcCode);
 
+                    entrustAmount = 0;
+                    entrustPrice = 0;
                     // Convert.ToString turns null and DBNull into an empty string. An empty amount
-                    // or price cell therefore skips the conversion, and the variable keeps
-                    // whatever value it already held.
+                    // or price cell therefore skips the conversion, and the variable stays at
+                    // zero for this row.
                     if (Convert.ToString(dgvMaiDanBuy.Rows[checkIndex[i]].Cells["entrust_amount_buy"].Value) != "")
                     {
                         entrustAmount = Convert.ToDecimal(dgvMaiDanBuy.Rows[checkIndex[i]].Cells["entrust_amount_buy"].Value);
@@ -213,6 +215,8 @@ namespace Alnonex.Framework.AddIns
                 {
                     otcCode = dgvMaiDanSell.Rows[checkIndex[i]].Cells["otc_code_sell"].Value.ToString();
                     otcProp = dgvMaiDanSell.Rows[checkIndex[i]].Cells["otc_prop_sell"].Value.ToString();
+                    entrustAmount = 0;
+                    entrustPrice = 0;
                     entrustNum = dgvMaiDanSell.Rows[checkIndex[i]].Cells["entrust_no_sell"].Value.ToString();
 
                     otcExchType = getOtcexchType(otcCode);
