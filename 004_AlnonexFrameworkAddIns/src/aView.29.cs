@@ -43,10 +43,10 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                // The text is rebuilt from e.Value, not from the stripped text above.
+                // The text is rebuilt from e.Value without its "¥".
                 // Convert.ToDecimal parses a string value with the current culture, and "0.00"
                 // rounds to two places: 12.3456 shows as "12.35", 7 shows as "7.00".
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "income_balance_ratio")
             {//盈亏比例
@@ -55,7 +55,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "last_price")
             {//最新价
@@ -64,7 +64,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "market_value")
             {//市值
@@ -73,7 +73,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "income_balance")
             {//盈亏
@@ -82,7 +82,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             // YKBI gets the same two-decimal formatting as income_balance.
             if (e.Column.FieldName == "YKBI")
@@ -92,7 +92,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
         }
         /// <summary>
@@ -164,7 +164,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "income_balance_ratio")
             {//盈亏比例
@@ -173,7 +173,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "last_price")
             {//最新价
@@ -182,7 +182,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "market_value")
             {//市值
@@ -191,7 +191,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "income_balance")
             {//盈亏
@@ -200,7 +200,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "YKBI")
             {//盈亏
@@ -209,7 +209,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
         }
         /// <summary>
@@ -273,7 +273,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "income_balance_ratio")
             {//盈亏比例
@@ -282,7 +282,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "last_price")
             {//最新价
@@ -291,7 +291,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "market_value")
             {//市值
@@ -300,7 +300,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "income_balance")
             {//盈亏
@@ -309,7 +309,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "YKBI")
             {//盈亏
@@ -318,7 +318,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
         }
         /// <summary>
@@ -334,7 +334,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "enable_balance")
             {//可提取余额
@@ -343,7 +343,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "asset_balance")
             {//资产总值
@@ -352,7 +352,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "current_balance")
             {//当前余额
@@ -361,7 +361,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             // An empty currency code is shown as a fixed renminbi label and is not looked up. Any
             // other code goes through getEnMoneyType.
@@ -388,7 +388,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "income_balance_ratio")
             {//盈亏比例
@@ -397,7 +397,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "last_price")
             {//最新价
@@ -406,7 +406,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "market_value")
             {//市值
@@ -415,7 +415,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "income_balance")
             {//盈亏
@@ -424,7 +424,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "YKBI")
             {//盈亏
@@ -433,7 +433,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
         }
         /// <summary>
@@ -510,7 +510,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "business_price")
             {//成交价格
@@ -519,7 +519,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
         }
         /// <summary>
@@ -551,11 +551,15 @@ namespace Alnonex.Framework.AddIns
                 }
                 catch (Exception)
                 {
-                    // A failed cancel is reported only when the T2 link is down, as a status
-                    // message. With the link up, the exception ends here and no message is shown.
+                    // A failed cancel is reported as a status message when the T2 link is down.
+                    // With the link up, a tip tells the user the cancel failed.
                     if (!this.T2.Connected)
                     {
                         sstUserInfo("交易通讯断开，请重新连接！");
+                    }
+                    else
+                    {
+                        showTip("撤单失败！");
                     }
 
                 }
@@ -594,7 +598,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
         }
         /// <summary>
@@ -625,7 +629,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
         }
 
@@ -686,7 +690,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "business_price")
             {//成交价格
@@ -695,7 +699,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "entrust_date")
             {//委托日期
@@ -724,7 +728,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "occur_balance")
             {
@@ -733,7 +737,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             // fare0 and fare1 are formatted exactly like occur_balance.
             if (e.Column.FieldName == "fare0")
@@ -743,7 +747,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "fare1")
             {
@@ -752,7 +756,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "report_time")
             {
@@ -796,9 +800,9 @@ namespace Alnonex.Framework.AddIns
                     int lenM = Convert.ToString(e.Value).Length;
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, lenM - 1);
                 }
-                // As in the other grids, the shown text comes from Convert.ToDecimal(e.Value). For
+                // As in the other grids, the shown text comes from the value without its "¥". For
                 // example, 3.1 is shown as "3.10".
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
             if (e.Column.FieldName == "business_price")
             {//成交价格
@@ -807,7 +811,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     e.DisplayText = Convert.ToString(e.Value).Substring(1, Convert.ToString(e.Value).Length - 1);
                 }
-                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(e.Value));
+                e.DisplayText = String.Format("{0:0.00}", Convert.ToDecimal(Convert.ToString(e.Value).Replace("¥", "")));
             }
         }
         #endregion

@@ -874,12 +874,15 @@ namespace Alnonex.Framework.AddIns
             }
             catch (Exception e3)
             {
-                // The catch only reports a lost connection; other exceptions are dropped and the
-                // status text stays on the progress message until a reply clears it.
+                // A lost connection is reported in the status line; any other failure shows a tip.
                 if (!T2.Connected)
                 {
                     sstUserInfo("交易通讯断开，请重新连接！");
                     return;
+                }
+                else
+                {
+                    showTip("撤单失败！");
                 }
             }
             finally
