@@ -310,7 +310,7 @@ namespace Alnonex.Framework.AddIns
                     // apply_count must parse as a decimal or the call throws before anything is
                     // sent.
                     AppointmentHostingCode(Convert.ToString(dr["otc_code"]), Convert.ToString(dr["otc_name"]), Convert.ToString(dr["trustee_unit"]),
-                    Convert.ToDecimal(dr["issue_price"]), Convert.ToDecimal(form.apply_count.Text), Convert.ToDecimal(DateTime.Now.ToString("yyyyMMdd")), Convert.ToDecimal(dr["appraisal_fare"]),
+                    Convert.ToDecimal(dr["issue_price"]), Convert.ToDecimal(form.apply_count.Text), Convert.ToDecimal(DateTime.Now.ToString("yyyyMMdd")), form.appraisal_fare,
                     Convert.ToDecimal(dr["trustee_fare"]), Convert.ToDecimal(dr["storage_fare"]), form.picking_address.GetValueToString("picking_address"),
                     Convert.ToDecimal(dr["latefee"]), pick_type, " ", " ", " ");
                 }
@@ -319,6 +319,10 @@ namespace Alnonex.Framework.AddIns
                     if (T2.Connected == false)
                     {
                         sstUserInfo("交易通讯断开，请重新连接！");
+                    }
+                    else
+                    {
+                        sstUserInfo("预约托管失败：" + ex.Message);
                     }
                 }
             }
