@@ -346,9 +346,9 @@ namespace Alnonex.Framework.AddIns
                     else
                     {
                         sstUserInfo("");
-                        // A null table is handled above, but a table with no rows throws here on
-                        // Rows[0].
-                        tradeBizUnity.otcexchTypeStr = Convert.ToString(dt.Rows[0]["otcexch_type"]);
+                        // A null table is handled above, and a table with no rows gives a blank
+                        // value here.
+                        tradeBizUnity.otcexchTypeStr = dt.Rows.Count > 0 ? Convert.ToString(dt.Rows[0]["otcexch_type"]) : "";
                         // A blank market type falls back to "O1" so that later requests always
                         // carry a value.
                         if (tradeBizUnity.otcexchTypeStr == "")
