@@ -676,11 +676,13 @@ namespace Alnonex.Framework.AddIns
             }
        }
 
+        private bool panelToggling = false;
+
         //窗体打开和关闭事件
         public void HsPanel_VisibleChanged(object sender, EventArgs e)
         {
             HsPanel panel = (HsPanel)sender;
-            if (panel.Visible)
+            if (panel.Visible && !panelToggling)
             {
                 hsNavBarGroupPaHK1.Expanded = true;
                 hsNavBarGroupQueryPayHK1.Expanded = true;
@@ -700,10 +702,11 @@ namespace Alnonex.Framework.AddIns
                 t0_paymentHK();
 
                 // Hiding and reshowing the panel forces it to redraw with the new layout. This
-                // raises VisibleChanged again, so the handler runs once more when the panel
-                // becomes visible.
+                // raises VisibleChanged again, which the handler ignores while toggling.
+                panelToggling = true;
                 panel.Visible = false;
                 panel.Visible = true;
+                panelToggling = false;
 
                 panel.Focus();
             }
