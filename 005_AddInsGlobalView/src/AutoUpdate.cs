@@ -123,7 +123,7 @@ namespace AddIns_Global_View
                                     foreach (XmlAttribute subAttr in cilnode.Attributes)
                                     {
                                         Console.WriteLine(subAttr.Value);
-                                        if (!UpdateData.Contentinfonew.Contains(subAttr.Value))
+                                        if (UpdateData.Contentinfonew.Count < UpdateData.Versioninfonew.Count)
                                         {
                                             UpdateData.Contentinfonew.Add(subAttr.Value);
                                         }
@@ -143,7 +143,8 @@ namespace AddIns_Global_View
             }
 
             //判断
-            if (UpdateData.Versioninfo.Last() == UpdateData.Versioninfonew.Last())
+            if (UpdateData.Versioninfo.Count == 0 || UpdateData.Versioninfonew.Count == 0
+                || UpdateData.Versioninfo.Last() == UpdateData.Versioninfonew.Last())
                 return true;
             else
                 return false;
