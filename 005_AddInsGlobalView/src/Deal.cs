@@ -13,16 +13,21 @@ namespace AddIns_Global_View
         
         }
         /// <summary>
-        /// The cast throws for an object of another type; GetHashCode is not overridden, so
-        /// hash-based collections will not group equal records.
+        /// An object of another type, or null, is never equal; GetHashCode uses the entrust number, so
+        /// hash-based collections group equal records.
         /// </summary>
         public override bool Equals(object obj)
         {
-            Deal deal = (Deal)obj;
-            if (entrust_no == deal.entrust_no)
+            Deal deal = obj as Deal;
+            if (deal != null && entrust_no == deal.entrust_no)
                 return true;
             else
                 return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return entrust_no.GetHashCode();
         }
         
         decimal _business_no;

@@ -11,16 +11,21 @@ namespace AddIns_Global_View
         
         }
         /// <summary>
-        /// Equality uses only the entrust number, so several fills of one order compare equal;
-        /// GetHashCode is not overridden.
+        /// Equality uses only the entrust number, so several fills of one order compare equal; an
+        /// object of another type, or null, is never equal. GetHashCode uses the entrust number.
         /// </summary>
         public override bool Equals(object obj)
         {
-            HistoryDeal deal = (HistoryDeal)obj;
-            if (entrust_no == deal.entrust_no)
+            HistoryDeal deal = obj as HistoryDeal;
+            if (deal != null && entrust_no == deal.entrust_no)
                 return true;
             else
                 return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return entrust_no.GetHashCode();
         }
         
         decimal _business_no;

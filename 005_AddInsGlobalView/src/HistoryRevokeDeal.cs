@@ -103,8 +103,8 @@ namespace AddIns_Global_View
 
         /// <summary>
         /// Records with the same entrust_no are equal. Otherwise the base comparison applies, which
-        /// is reference equality. GetHashCode is not overridden here, so only linear lookups such
-        /// as List.Contains see this equality.
+        /// is reference equality. GetHashCode uses the entrust number, so hash-based collections
+        /// see this equality too.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -114,6 +114,11 @@ namespace AddIns_Global_View
                 return true;
             }
             return base.Equals(obj);
+        }
+
+        public override int GetHashCode()
+        {
+            return entrust_no.GetHashCode();
         }
     }
 }

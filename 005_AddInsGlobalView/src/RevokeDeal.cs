@@ -11,16 +11,20 @@ namespace AddIns_Global_View
         { 
         }
         /// <summary>
-        /// Casting throws InvalidCastException on another type, and a null argument throws on the
-        /// field access; GetHashCode stays the default.
+        /// An object of another type, or null, is never equal; GetHashCode uses the entrust number.
         /// </summary>
         public override bool Equals(object obj)
         {
-            RevokeDeal deal = (RevokeDeal)obj;
-            if (entrust_no == deal.entrust_no)
+            RevokeDeal deal = obj as RevokeDeal;
+            if (deal != null && entrust_no == deal.entrust_no)
                 return true;
             else
                 return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return entrust_no.GetHashCode();
         }
         
         decimal _entrust_no;
