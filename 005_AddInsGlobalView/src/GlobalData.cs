@@ -1252,8 +1252,6 @@ namespace AddIns_Global_View
 
             for (int i = 0; i < marketTypeList.Count; i++)
             {
-                if (i > 0)
-                    request = session.CreateMessage(RequestNo.BIZ_H5PROTO, RequestNo.H5SDK_MSG_MARKET_TYPES, RequestNo.REQUEST);
                 int markettype = marketTypeList[i];
                 mic = getStrMarket(markettype);
                 request.SetGroup(RequestNo.H5SDK_FINANCE_MIC_GRP).AddRecord().GetItem(RequestNo.H5SDK_TAG_FINANCE_MIC).SetString(mic, 0);
@@ -1322,11 +1320,11 @@ namespace AddIns_Global_View
                         codeTypeCNameCount = codeTypeCNameList.Count;
                     }
                 }
-                request = session.CreateMessage(RequestNo.BIZ_H5PROTO, RequestNo.H5SDK_MSG_MARKET_REFERENCE, RequestNo.REQUEST);
+                IHsCommMessage refRequest = session.CreateMessage(RequestNo.BIZ_H5PROTO, RequestNo.H5SDK_MSG_MARKET_REFERENCE, RequestNo.REQUEST);
                 for (int n = 0; n < stockcodelist.Count; n++)
                 {
-                    request.GetItem(167).SetString(stockcodelist[n], 0);
-                    session.SyncCall(request, response, 2000);
+                    refRequest.GetItem(167).SetString(stockcodelist[n], 0);
+                    session.SyncCall(refRequest, response, 2000);
                     if (!SendSDK(response))
                     {
                         ErrorInfo();
@@ -1371,6 +1369,7 @@ namespace AddIns_Global_View
                     }
 
                 }
+                refRequest.Dispose();
                 response.Dispose();
 
             }
@@ -4277,7 +4276,7 @@ namespace AddIns_Global_View
             {
                 FileStream newFiles = new FileStream(newPath, FileMode.Create);
                 StreamWriter newSw = new StreamWriter(newFiles, Encoding.GetEncoding("GBK"));
-                newSw.Write(ss);
+                newFiles.Write(buf, 0, buf.Length);
 
                 ulong OffSet = response.GetItem(RequestNo.H5SDK_TAG_FILE_OFFSET).GetInt64(0);
                 uint Length = response.GetItem(RequestNo.H5SDK_TAG_FILE_LENGTH).GetInt32(0);
