@@ -73,6 +73,7 @@ namespace AddIns_Global_View
             uint len;
             uint saveLen;
             bool sliceOk = true;//分片是否下载成功
+            long fileStartSize = 0;//当前文件开始下载前已完成的大小
             int n = 3;
             int m = 3;
             string loginfo = "";
@@ -81,6 +82,7 @@ namespace AddIns_Global_View
                 for (int i = 0; i < UpdateData.Upfilelist.Count; i++)
                 {
                     sliceOk = true;
+                    fileStartSize = size1;
                     byname.Add(UpdateData.Upfilelist[i].Substring((UpdateData.Upfilelist[i].LastIndexOf("\\") + 1)));//文件名带后缀
                     filead.Add(Path.GetDirectoryName(UpdateData.Upfilelist[i]));//文件所在目录
                     relativepath = Path.GetDirectoryName(UpdateData.Upfilelist[i]) + UpdateData.Upfilelist[i].Substring((UpdateData.Upfilelist[i].LastIndexOf("\\")));
@@ -126,6 +128,10 @@ namespace AddIns_Global_View
                     filedata = RetMSG.GetItem(RequestNo.H5SDK_TAG_ORGINAL_DATA).GetRawData(0);
                     offset = RetMSG.GetItem(RequestNo.H5SDK_TAG_FILE_OFFSET).GetInt64(0);
                     len = RetMSG.GetItem(RequestNo.H5SDK_TAG_FILE_LENGTH).GetInt32(0);
+                    if (filedata == null)
+                    {
+                        break;
+                    }
                     saveLen = (uint)filedata.Length;
                     if (UpdateData.FileSize[i] != Convert.ToString((saveLen + len)))
                     {
@@ -236,11 +242,11 @@ namespace AddIns_Global_View
                     {
                         if (MessageBox.Show(filename + "下载失败，是否重新下载？", "下载提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
                         {
-                            if (File.Exists(filename))
+                            if (File.Exists(absolutepath))
                             {
-                                File.Delete(filename);
+                                File.Delete(absolutepath);
                             }
-                            size1 = 0;
+                            size1 = fileStartSize;
                             continue;
                         }
                         else
