@@ -322,7 +322,7 @@ namespace Alnonex.Framework.Quote
             string LineSql = "Select * From IndicatorIntroduction Where Name = '" + chartPanel.PanelName.Replace("'", "''") + "'";
             DataRow dr = sQLiteDataHandler.ExecuteDataRow(LineSql);
             // A row without periods (null or a database null) stops here.
-            if (dr["Period"] == null || Convert.IsDBNull(dr["Period"]))
+            if (dr["Period"] == null || Convert.ToString(dr["Period"]).Trim() == string.Empty)
             {
                 return;
             }

@@ -38,7 +38,7 @@ namespace Alnonex.Framework.Quote
 
                 // The LineName, LineCategory and Period columns each hold a '/'-separated list.
                 // For example Period "12/26/9" yields periods 12, 26 and 9.
-                if (row["Period"] == null || Convert.IsDBNull(row["Period"]))
+                if (row["Period"] == null || Convert.ToString(row["Period"]).Trim() == string.Empty)
                     return;
 
                 int currentTrendSeriesPenIndex = 0;

@@ -226,7 +226,7 @@ namespace Alnonex.Framework.Quote
             SQLiteDataHandler handler = new SQLiteDataHandler("Quotation.db3", "<database-password>");
             string cmdText = "Select * From IndicatorIntroduction Where Name = '" + newIndicatorName.Replace("'", "''") + "'";
             DataRow drIndicatorIntro = handler.ExecuteDataRow(cmdText);
-            if (null == drIndicatorIntro["Period"] || Convert.IsDBNull(drIndicatorIntro["Period"]))
+            if (null == drIndicatorIntro["Period"] || Convert.ToString(drIndicatorIntro["Period"]).Trim() == string.Empty)
             {
                 return;
             }

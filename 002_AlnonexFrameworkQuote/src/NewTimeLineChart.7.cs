@@ -95,7 +95,7 @@ namespace Alnonex.Framework.Quote
                         dr = dataHandler.ExecuteDataRow(commandText);
                         // With no Period, or with no calculate method, the method returns before
                         // the selection or the panels change.
-                        if (dr["Period"] == null || Convert.IsDBNull(dr["Period"]))
+                        if (dr["Period"] == null || Convert.ToString(dr["Period"]).Trim() == string.Empty)
                         {
                             return;
                         }

@@ -291,7 +291,7 @@ namespace Alnonex.Framework.Quote
             DataRow indicatorRow = sqliteDataHandler.ExecuteDataRow(sql);
 
             //如果不存在的话，则不执行
-            if (indicatorRow["Period"] == null || Convert.IsDBNull(indicatorRow["Period"])) return;
+            if (indicatorRow["Period"] == null || Convert.ToString(indicatorRow["Period"]).Trim() == string.Empty) return;
             //计算参数
             string[] lines = Convert.ToString(indicatorRow["LineName"]).Split('/');
             string[] lineType = Convert.ToString(indicatorRow["LineCategory"]).Split('/');

@@ -62,7 +62,7 @@ namespace Alnonex.Framework.Quote
                 string sqlString = "Select * From IndicatorIntroduction Where Name = '" + newIndicatorName.Replace("'", "''") + "'";
                 DataRow dataRow = dataHandler.ExecuteDataRow(sqlString);
 
-                if (dataRow["Period"] == null || dataRow["Period"] == DBNull.Value)
+                if (dataRow["Period"] == null || Convert.ToString(dataRow["Period"]).Trim() == string.Empty)
                 {
                     return;
                 }

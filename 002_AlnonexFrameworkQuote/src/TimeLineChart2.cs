@@ -557,8 +557,16 @@ namespace Alnonex.Framework.Quote
                                     // inside the SQL string literal.
                                     string sqlIndicatorDesc = "Select * From IndicatorIntroduction Where Name = '" + (item.RootMenuName ?? string.Empty).Replace("'", "''") + "'";
                                     DataRow rowIndicatorDesc = dbHandler.ExecuteDataRow(sqlIndicatorDesc);
-                                    if (rowIndicatorDesc["Period"] == null || Convert.IsDBNull(rowIndicatorDesc["Period"]))
+                                    if (rowIndicatorDesc["Period"] == null || Convert.ToString(rowIndicatorDesc["Period"]).Trim() == string.Empty)
+                                    {
+                                        AddChartPanel("IndicatorMenu", 10, 0, 0, 0, 0, true, true, true);
+                                        currentIndicatorName = item.RootMenuName;
+                                        SetVisibleYAxisMaxAndMin();
+                                        SetOrderInfoMarkRegion();
+                                        SetDealInfoMarkRegion();
+                                        DrawTimeLineChart();
                                         return;
+                                    }
                                     // LineName and LineCategory are parallel "/"-separated lists,
                                     // so index i in one matches index i in the other.
                                     string[] names = Convert.ToString(rowIndicatorDesc["LineName"]).Split('/');
@@ -583,7 +591,15 @@ namespace Alnonex.Framework.Quote
                                     // List<decimal>[].
                                     MethodInfo methodInfo = GetType().GetMethod("Calculate" + item.RootMenuName, BindingFlags.NonPublic | BindingFlags.Instance);
                                     if (methodInfo == null)         //没有这个指标的计算方法
+                                    {
+                                        AddChartPanel("IndicatorMenu", 10, 0, 0, 0, 0, true, true, true);
+                                        currentIndicatorName = item.RootMenuName;
+                                        SetVisibleYAxisMaxAndMin();
+                                        SetOrderInfoMarkRegion();
+                                        SetDealInfoMarkRegion();
+                                        DrawTimeLineChart();
                                         return;
+                                    }
                                     List<decimal>[] indicValues = methodInfo.Invoke(this, param.ToArray()) as List<decimal>[];
                                     if (indicValues != null && indicValues.Length != 0)
                                     {
@@ -664,7 +680,7 @@ namespace Alnonex.Framework.Quote
                     // Single quotes are doubled, as in the menu-click path.
                     string sqlIndicatorDesc = "Select * From IndicatorIntroduction Where Name = '" + (selectedMenuItemName ?? string.Empty).Replace("'", "''") + "'";
                     DataRow rowIndicatorDesc = dbHandler.ExecuteDataRow(sqlIndicatorDesc);
-                    if (rowIndicatorDesc["Period"] == null || Convert.IsDBNull(rowIndicatorDesc["Period"]))
+                    if (rowIndicatorDesc["Period"] == null || Convert.ToString(rowIndicatorDesc["Period"]).Trim() == string.Empty)
                         return;
                     string[] names = Convert.ToString(rowIndicatorDesc["LineName"]).Split('/');
                     string[] categories = Convert.ToString(rowIndicatorDesc["LineCategory"]).Split('/');
