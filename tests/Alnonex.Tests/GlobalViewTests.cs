@@ -132,6 +132,22 @@ namespace Alnonex.Tests
                 Assert.False(au.JudgeVersion());
                 au.GetContent();
                 Assert.Equal("1.0.1.0 版本:changes of 1.0.1.0\n", UpdateData.UpContent);
+
+                // two versions of the list may carry the same description
+                File.WriteAllText(Path.Combine(serverFiles, "UpdateNewer", "Versioninfo.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><Update><Soft Name=\"Client\">"
+                    + "<Version Num=\"1.0.0.0\"><Content Info=\"修正\" /></Version><Version Num=\"1.0.1.0\"><Content Info=\"修正\" /></Version>"
+                    + "<Version Num=\"1.0.2.0\"><Content Info=\"提速\" /></Version></Soft></Update>");
+                Assert.True(GlobalData.DownloadFile(RequestNo.H5SDK_ENUM_FT_COMMON_FILE, "UpdateNewer/Versioninfo.xml"));
+                Assert.False(au.JudgeVersion());
+                au.GetContent();
+                Assert.Equal("1.0.1.0 版本:修正\n1.0.2.0 版本:提速\n", UpdateData.UpContent);
+
+                // the silent update saves a file byte for byte
+                byte[] binary = { 0x4D, 0x5A, 0x90, 0x00, 0xFF, 0x80, 0xC3, 0x0A };
+                Directory.CreateDirectory(Path.Combine(serverFiles, "UpdateSilent"));
+                File.WriteAllBytes(Path.Combine(serverFiles, "UpdateSilent", "tool.dll"), binary);
+                Assert.True(GlobalData.SilentDownFile(RequestNo.H5SDK_ENUM_FT_COMMON_FILE, "UpdateSilent/tool.dll"));
+                Assert.Equal(binary, File.ReadAllBytes(Path.Combine(work, UpdateData.JINGMO_PATH, "tool.dll")));
             }
             finally
             {
@@ -139,6 +155,7 @@ namespace Alnonex.Tests
                 Directory.Delete(work, true);
                 Directory.Delete(Path.Combine(serverFiles, "UpdateSame"), true);
                 Directory.Delete(Path.Combine(serverFiles, "UpdateNewer"), true);
+                if (Directory.Exists(Path.Combine(serverFiles, "UpdateSilent"))) Directory.Delete(Path.Combine(serverFiles, "UpdateSilent"), true);
             }
         }
     }
