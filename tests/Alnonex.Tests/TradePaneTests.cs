@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AddIns_Global_View;
@@ -8,6 +9,8 @@ using Alnonex.Framework.AddIns;
 using Alnonex.Framework.Client;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.IoC;
+using Alnonex.Framework.Quote;
+using Alnonex.Framework.Quote.ChartElement;
 using Xunit;
 
 namespace Alnonex.Tests
@@ -76,6 +79,18 @@ namespace Alnonex.Tests
                     .Invoke(view, new object[] { "买入no,14.87,样本科技,600100", null });
 
                 Assert.Equal(new List<string> { "闪电买入" }, opened);
+
+                // a buy double-clicked on the board's ask price while locked is resumed as a buy on unlock
+                QuotePanel board = (QuotePanel)AddInsTests.Get(view, "quotePanel1");
+                Column ask = ((IList<Column>)typeof(QuotePanel).GetField("columnCollection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(board)).First(c => c.HeaderName == tradeBizUnity.getQuoteName("MAIJIAMItemName"));
+                Row row = null;
+                Assert.True(AddInsTests.WaitFor(() => (row = board.RowCollection.FirstOrDefault(r => r.Contents[ask.HeaderName] != "—")) != null), "the board got no quotes");
+                AddInsTests.Call(view, "btnLock_Click");
+                typeof(aView).GetMethod("quotePanel1_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(view, new object[] { board, new MouseEventArgs(MouseButtons.Left, 2, (int)(ask.StartX + ask.ColumnWidth / 2), row.Location.Y + 1, 0) });
+                ((Control)AddInsTests.Get(view, "tbPassword")).Text = GlobalData.password;
+                AddInsTests.Call(view, "btnLogin_Click");
+                Assert.Equal(new List<string> { "闪电买入", "闪电买入" }, opened);
             }
             finally
             {
