@@ -95,7 +95,7 @@ namespace Alnonex.Framework.AddIns
         /// 入金请求的回调函数
         /// </summary>
         private void OnReceivedDataTablePaymentInHK(IT2ESBMessage esbmsg, DataTable dt)
-        { dealT2Package(esbmsg, dt); if (esbmsg != null && esbmsg.ErrorNo == 0 && dt != null) DealPaymentInHKData(dt); }
+        { if (dealT2Package(esbmsg, dt)) DealPaymentInHKData(dt); }
 
         /// <summary>
         /// 银证转入(HK)，另起线程操作
@@ -176,7 +176,7 @@ namespace Alnonex.Framework.AddIns
         /// This callback reports any error, and confirms the cancel only when it succeeded.
         /// </summary>
         private void OnReceivedDataTablePaymentCancleHK(IT2ESBMessage esbmsg, DataTable dt)
-        { dealT2Package(esbmsg, dt); if (esbmsg != null && esbmsg.ErrorNo == 0 && dt != null) DealPaymentCancleHKData(dt); }
+        { if (dealT2Package(esbmsg, dt)) DealPaymentCancleHKData(dt); }
 
         private void DealPaymentCancleHKData(DataTable dt)
         {
@@ -299,7 +299,7 @@ namespace Alnonex.Framework.AddIns
         }
 
         private void OnReceivedDataTablePaymentInBF(IT2ESBMessage esbmsg, DataTable dt)
-        { dealT2Package(esbmsg, dt); if (esbmsg != null && esbmsg.ErrorNo == 0 && dt != null) DealPaymentInBFData(dt); }
+        { if (dealT2Package(esbmsg, dt)) DealPaymentInBFData(dt); }
 
         private void DealPaymentInBFData(DataTable dt)
         {
@@ -596,9 +596,9 @@ namespace Alnonex.Framework.AddIns
         }
 
         /// <summary>
-        /// 处理t2报文异常
+        /// 处理t2报文异常; true when the request succeeded (no ErrorNo and a table came back)
         /// </summary>
-        private void dealT2Package(IT2ESBMessage esbmsg, DataTable dt)
+        private bool dealT2Package(IT2ESBMessage esbmsg, DataTable dt)
         {
             if (esbmsg == null)
             {
@@ -650,7 +650,7 @@ namespace Alnonex.Framework.AddIns
                     T2.ReleaseT2UnPacker(unpacker);
                 }
             }
-
+            return esbmsg.ErrorNo == 0 && dt != null;
         }
 
         private void sendSynchronize(string flag, string requestFlag)
