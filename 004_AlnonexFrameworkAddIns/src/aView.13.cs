@@ -735,14 +735,7 @@ namespace Alnonex.Framework.AddIns
                 // This maps each otc_code to its row index. Dictionary.Add throws on a duplicate
                 // otc_code, so codes must be unique within the table.
                 DictionaryHold.Add(Convert.ToString(dr["otc_code"]), i);
-                decimal feeDecimal = 0;
-                // Both fields must be non-empty and cost_balance must be positive before the
-                // product is taken. Otherwise feeDecimal stays 0.
-                if (Convert.ToString(dr["current_amount"]) != "" && Convert.ToString(dr["cost_balance"]) != "" && Convert.ToDecimal(dr["cost_balance"]) > 0)
-                {
-                    // The base of the ratio is current_amount times cost_balance.
-                    feeDecimal = Convert.ToDecimal(dr["current_amount"])* Convert.ToDecimal(dr["cost_balance"]);
-                }
+                decimal feeDecimal = holdCost(dr);
                 // A zero base gives a ratio of 0 instead of dividing by zero.
                 if (feeDecimal == 0)
                 {
@@ -750,6 +743,19 @@ namespace Alnonex.Framework.AddIns
                 }else dr["YKBI"] = Convert.ToDecimal(dr["income_balance"]) / feeDecimal * 100;
             }
             return dt;
+        }
+
+        /// <summary>
+        /// The base of a holding's profit ratio, current_amount times cost_balance. Both fields must be
+        /// non-empty and cost_balance must be positive before the product is taken; otherwise it is 0.
+        /// </summary>
+        private static decimal holdCost(DataRow dr)
+        {
+            if (Convert.ToString(dr["current_amount"]) != "" && Convert.ToString(dr["cost_balance"]) != "" && Convert.ToDecimal(dr["cost_balance"]) > 0)
+            {
+                return Convert.ToDecimal(dr["current_amount"]) * Convert.ToDecimal(dr["cost_balance"]);
+            }
+            return 0;
         }
 
         //为持仓添加合计行
@@ -775,14 +781,11 @@ namespace Alnonex.Framework.AddIns
             decimal totalIncome = 0, totalFee = 0;
             foreach (DataRow row in dt.Rows)
             {
-                if (Convert.ToString(row["current_amount"]) != "" && Convert.ToString(row["cost_balance"]) != "" && Convert.ToDecimal(row["cost_balance"]) > 0)
+                decimal fee = holdCost(row);
+                if (fee != 0)
                 {
-                    decimal fee = Convert.ToDecimal(row["current_amount"]) * Convert.ToDecimal(row["cost_balance"]);
-                    if (fee != 0)
-                    {
-                        totalFee += fee;
-                        totalIncome += Convert.ToDecimal(row["income_balance"]);
-                    }
+                    totalFee += fee;
+                    totalIncome += Convert.ToDecimal(row["income_balance"]);
                 }
             }
             dr["YKBI"] = totalFee == 0 ? 0m : totalIncome / totalFee * 100;//盈亏比例
