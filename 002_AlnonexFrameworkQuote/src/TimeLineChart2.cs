@@ -527,12 +527,7 @@ namespace Alnonex.Framework.Quote
                                     volChartPanel.CandleStickSeriesList = volumePanel.CandleStickSeriesList;
                                     volChartPanel.ColumnSeriesList = volumePanel.ColumnSeriesList;
                                     volChartPanel.TrendLineSeriesList = volumePanel.TrendLineSeriesList;
-                                    AddChartPanel("IndicatorMenu", 10, 0, 0, 0, 0, true, true, true);
-                                    currentIndicatorName = item.RootMenuName;
-                                    SetVisibleYAxisMaxAndMin();
-                                    SetOrderInfoMarkRegion();
-                                    SetDealInfoMarkRegion();
-                                    DrawTimeLineChart();
+                                    ShowIndicatorMenu(item.RootMenuName);
                                 }
                                 else
                                 {
@@ -559,12 +554,7 @@ namespace Alnonex.Framework.Quote
                                     DataRow rowIndicatorDesc = dbHandler.ExecuteDataRow(sqlIndicatorDesc);
                                     if (rowIndicatorDesc["Period"] == null || Convert.ToString(rowIndicatorDesc["Period"]).Trim() == string.Empty)
                                     {
-                                        AddChartPanel("IndicatorMenu", 10, 0, 0, 0, 0, true, true, true);
-                                        currentIndicatorName = item.RootMenuName;
-                                        SetVisibleYAxisMaxAndMin();
-                                        SetOrderInfoMarkRegion();
-                                        SetDealInfoMarkRegion();
-                                        DrawTimeLineChart();
+                                        ShowIndicatorMenu(item.RootMenuName);
                                         return;
                                     }
                                     // LineName and LineCategory are parallel "/"-separated lists,
@@ -592,12 +582,7 @@ namespace Alnonex.Framework.Quote
                                     MethodInfo methodInfo = GetType().GetMethod("Calculate" + item.RootMenuName, BindingFlags.NonPublic | BindingFlags.Instance);
                                     if (methodInfo == null)         //没有这个指标的计算方法
                                     {
-                                        AddChartPanel("IndicatorMenu", 10, 0, 0, 0, 0, true, true, true);
-                                        currentIndicatorName = item.RootMenuName;
-                                        SetVisibleYAxisMaxAndMin();
-                                        SetOrderInfoMarkRegion();
-                                        SetDealInfoMarkRegion();
-                                        DrawTimeLineChart();
+                                        ShowIndicatorMenu(item.RootMenuName);
                                         return;
                                     }
                                     List<decimal>[] indicValues = methodInfo.Invoke(this, param.ToArray()) as List<decimal>[];
@@ -633,17 +618,25 @@ namespace Alnonex.Framework.Quote
                                     }
                                     // The menu panel is added last so it sits at the bottom of the
                                     // stack.
-                                    AddChartPanel("IndicatorMenu", 10, 0, 0, 0, 0, true, true, true);
-                                    currentIndicatorName = item.RootMenuName;
-                                    SetVisibleYAxisMaxAndMin();
-                                    SetOrderInfoMarkRegion();
-                                    SetDealInfoMarkRegion();
-                                    DrawTimeLineChart();
+                                    ShowIndicatorMenu(item.RootMenuName);
                                 }
                             }
                     }
                 }
             }
+        }
+        /// <summary>
+        /// Adds the indicator menu panel at the bottom of the stack and redraws the chart with the
+        /// given indicator as the current one.
+        /// </summary>
+        private void ShowIndicatorMenu(string indicatorName)
+        {
+            AddChartPanel("IndicatorMenu", 10, 0, 0, 0, 0, true, true, true);
+            currentIndicatorName = indicatorName;
+            SetVisibleYAxisMaxAndMin();
+            SetOrderInfoMarkRegion();
+            SetDealInfoMarkRegion();
+            DrawTimeLineChart();
         }
         /// <summary>
         /// 菜单指标右键单击响应事件
