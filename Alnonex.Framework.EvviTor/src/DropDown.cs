@@ -98,7 +98,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [ToolboxItem(true)]
     [DesignTimeVisible(true)]
-    public class hsMonthCalendar : MonthCalendar, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsMonthCalendar : MonthCalendar, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         private HSControl_THEME hsTheme;
         private bool useCustomTheme = true;
@@ -261,7 +261,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [ToolboxItem(true)]
     [DesignTimeVisible(true)]
-    public class hsContextMenuStrip : ContextMenuStrip, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsContextMenuStrip : ContextMenuStrip, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         private HSControl_THEME hsTheme;
         private bool useCustomTheme = true;

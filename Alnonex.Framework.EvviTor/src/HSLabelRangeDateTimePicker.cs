@@ -15,7 +15,7 @@ namespace Alnonex.Framework.EvviTor {
     [ToolboxBitmap(typeof(Alnonex.Framework.EvviTor.hsLabelDateTimePicker), "Label.hsLabelDateTimePicker.bmp")]
     [ToolboxItem(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
-    public class hsLabelRangeDateTimePicker : InputUserControl,IHSControlBase, IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant,IHSSkipSupport
+    public class hsLabelRangeDateTimePicker : InputUserControl,IHSControlBase, IHSSkinBase, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant,IHSSkipSupport
     {
         private HSCyclicValidator hsCyclicValidator;
         private HSControlValidator ctrlValidator;

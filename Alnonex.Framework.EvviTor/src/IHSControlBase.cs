@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace Alnonex.Framework.EvviTor
 {
     //这些是控件最基础的属性，所有控件都应该具备。
-    public interface IHSControlBase : IEvviTorkinBase
+    public interface IHSControlBase : IHSSkinBase
     {
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Alnonex.Framework.EvviTor
     [Obsolete("该控件不提供外部使用了，其使用hsPager", false)]
     [DesignTimeVisible(false), ToolboxItem(false)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
-    public class hsBindingNavigator: BindingNavigator,IHSControlBase,IEvviTorkinBase,IHSSkipSupport
+    public class hsBindingNavigator: BindingNavigator,IHSControlBase,IHSSkinBase,IHSSkipSupport
     {
         private System.ComponentModel.IContainer components;
 

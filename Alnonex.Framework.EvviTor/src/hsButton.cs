@@ -15,7 +15,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [ToolboxItem(true)]
     [ToolboxBitmap(typeof(hsButton), "Button.hsButton.bmp")]
-    public class hsButton : Button, IHSControlBase, IEvviTorkinBase, IAutoValidateRaiser, IHSSkipSupport, IHSSupportInitialize
+    public class hsButton : Button, IHSControlBase, IHSSkinBase, IAutoValidateRaiser, IHSSkipSupport, IHSSupportInitialize
     {
         private bool useCustomTheme = true;
         private HSControl_THEME hsTheme;
@@ -112,7 +112,7 @@ namespace Alnonex.Framework.EvviTor
             }
         }
 
-        #region IEvviTorkinBase 成员
+        #region IHSSkinBase 成员
 
         [Browsable(true), Description("是否启用系统主题样式")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]

@@ -14,7 +14,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true), ToolboxBitmap(typeof(hsCheckBox), @"CheckBox.hsCheckBox.bmp")]
     [DesignTimeVisible(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
-    public class hsCheckBox : CheckBox,IHSControlBase,IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport
+    public class hsCheckBox : CheckBox,IHSControlBase,IHSSkinBase, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport
     {
         #region 成员
         /// <summary>

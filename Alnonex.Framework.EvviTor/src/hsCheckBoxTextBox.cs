@@ -16,7 +16,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true)]
     [DesignTimeVisible(true)]
     [DefaultEvent("ValueChanged")]
-    public partial class hsCheckBoxTextBox : InputUserControl, IHSControlBase, IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
+    public partial class hsCheckBoxTextBox : InputUserControl, IHSControlBase, IHSSkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
     {
         public hsCheckBoxTextBox()
         {

@@ -13,7 +13,7 @@ namespace Alnonex.Framework.EvviTor
 	[ToolboxBitmap(typeof(hsCheckedListBox), "ListBox.hsCheckedListBox.bmp")]
 	[ToolboxItemFilter("Alnonex.Framework.EvviTor")]
 	[DesignTimeVisible(true)]
-    public class hsCheckedListBox : CheckedListBox,IHSControlBase,IEvviTorkinBase,IHSControlValidate,IHSCyclicValidateSponsor,IHSCyclicValidateParticipant,IHSSkipSupport
+    public class hsCheckedListBox : CheckedListBox,IHSControlBase,IHSSkinBase,IHSControlValidate,IHSCyclicValidateSponsor,IHSCyclicValidateParticipant,IHSSkipSupport
     {
         #region 和校验直接相关的字段
         /// <summary>

@@ -18,7 +18,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [DesignTimeVisible(true)]
     [DefaultEvent("ValueChanged")]
-    public class hsComboBox : ComboBox, IHSControlBase, IEvviTorkinBase, ISupportInitialize, IHSSkipSupport
+    public class hsComboBox : ComboBox, IHSControlBase, IHSSkinBase, ISupportInitialize, IHSSkipSupport
     {
         #region 成员变量
         private HSControl_THEME hsTheme;

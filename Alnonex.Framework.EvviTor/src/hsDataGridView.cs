@@ -17,7 +17,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [ToolboxBitmapAttribute(typeof(hsDataGridView), "DataGridView.hsDataGridView.bmp")]
-    public class hsDataGridView : DataGridView, ISupportInitialize, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsDataGridView : DataGridView, ISupportInitialize, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         private bool enableShowRowNumber = false;
 
@@ -2309,7 +2309,7 @@ namespace Alnonex.Framework.EvviTor
         }
         #endregion
 
-        #region IEvviTorkinBase 成员
+        #region IHSSkinBase 成员
         #endregion
 
         #region IHSSkipSupport 成员

@@ -16,7 +16,7 @@ namespace Alnonex.Framework.EvviTor
     DesignTimeVisible(true),
     ToolboxBitmap(typeof(hsDateTimePicker), "Time.hsDateTimePicker.bmp")]
     public class hsDateTimePicker : DateTimePicker
-        , IHSControlBase, IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
+        , IHSControlBase, IHSSkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
     {
         private HSCyclicValidator hsCyclicValidator;
         private HSControlValidator hsCtrlValidator;

@@ -11,7 +11,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [ToolboxItem(true)]
     [DesignTimeVisible(true)]
-    public class hsDomainUpDown : DomainUpDown, IHSControlBase, IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateParticipant,
+    public class hsDomainUpDown : DomainUpDown, IHSControlBase, IHSSkinBase, IHSControlValidate, IHSCyclicValidateParticipant,
         IHSCyclicValidateSponsor, IHSSkipSupport
     {
         #region 组件资源
@@ -887,7 +887,7 @@ namespace Alnonex.Framework.EvviTor
 
         #endregion
 
-        #region IEvviTorkinBase 成员
+        #region IHSSkinBase 成员
 
 
         bool IHSControlBase.Enabled

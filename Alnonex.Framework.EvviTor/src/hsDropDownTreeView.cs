@@ -14,7 +14,7 @@ namespace Alnonex.Framework.EvviTor
      DesignTimeVisible(true),
      ToolboxBitmap(typeof(hsDropDownTreeView), "TreeView.hsDropDownTreeView.bmp"),
      ToolboxItemFilter("Alnonex.Framework.EvviTor")]
-    public class hsDropDownTreeView : TreeView, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsDropDownTreeView : TreeView, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         /// <summary>
         /// Node whose combo box is showing. It is null when none is, which turns HideComboBox into

@@ -13,7 +13,7 @@ namespace Alnonex.Framework.EvviTor
 	[ToolboxItemFilter("Alnonex.Framework.EvviTor")]
 	[ToolboxBitmap(typeof(hsFlowLayoutPanel), "Panel.hsFlowLayoutPanel.bmp")]
 	[DesignTimeVisible(true)]
-	public class hsFlowLayoutPanel :  FlowLayoutPanel, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+	public class hsFlowLayoutPanel :  FlowLayoutPanel, IHSControlBase, IHSSkinBase, IHSSkipSupport
 	{
 		private HSControl_THEME hsTheme;
 		private bool useCustomTheme = true;

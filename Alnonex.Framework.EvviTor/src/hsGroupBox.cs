@@ -14,7 +14,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxBitmap(typeof(hsGroupBox), "Panel.hsGroupBox.bmp")]
     [ToolboxItem(true)]
 
-    public class hsGroupBox : GroupBox,IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsGroupBox : GroupBox,IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
 
         /// <summary>

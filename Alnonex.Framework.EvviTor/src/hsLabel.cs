@@ -10,7 +10,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [ToolboxBitmap(typeof(hsLabel), "Label.hsLabel.bmp")]
     [ToolboxItem(true), DesignTimeVisible(true)]
-    public class hsLabel : Label, IHSControlBase, IEvviTorkinBase
+    public class hsLabel : Label, IHSControlBase, IHSSkinBase
     {
         #region 属性
         private HSControl_THEME hsTheme;

@@ -19,7 +19,7 @@ namespace Alnonex.Framework.EvviTor
     [DesignTimeVisible(true)]
     [System.Drawing.ToolboxBitmap(typeof(hsLabelComboBox), "Label.hsLabelComboBox.bmp")]    
     [Designer(typeof(LabelInputDesigner))]
-    public partial class hsLabelComboBox : InputUserControl, IHSControlBase, IEvviTorkinBase, IComboBox, IComboBoxControlHost<DataTable>, IHSControlValidate, ISupportInitialize, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport
+    public partial class hsLabelComboBox : InputUserControl, IHSControlBase, IHSSkinBase, IComboBox, IComboBoxControlHost<DataTable>, IHSControlValidate, ISupportInitialize, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport
     {
         #region 私有变量
         /// <summary>

@@ -11,7 +11,7 @@ namespace Alnonex.Framework.EvviTor
     /// 具有标签和日期输入文本框的用户控件
     /// </summary>
     [System.ComponentModel.DefaultProperty("LabelText"), System.ComponentModel.ToolboxItemFilter("Alnonex.Framework.EvviTor"), System.ComponentModel.DesignTimeVisible(true), System.ComponentModel.DefaultEvent("ValueChanged"), System.ComponentModel.Designer(typeof(LabelInputDesigner)), System.ComponentModel.ToolboxItem(true), ToolboxBitmap(typeof(hsLabelDateTimePicker), "Label.hsLabelDateTimePicker.bmp")]
-    public class hsLabelDateTimePicker : InputUserControl,IHSControlBase, IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
+    public class hsLabelDateTimePicker : InputUserControl,IHSControlBase, IHSSkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
     {
         private const string CONST_DateIntegerFormat = "yyyyMMdd";
         private const string CONST_TimeIntegerFormat = "HHmmss";

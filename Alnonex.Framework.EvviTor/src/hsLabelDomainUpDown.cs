@@ -30,7 +30,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [DesignTimeVisible(true)]
-    public class hsLabelDomainUpDown : InputUserControl, IHSControlBase, IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
+    public class hsLabelDomainUpDown : InputUserControl, IHSControlBase, IHSSkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
 	{
         /// <summary>
         /// This holds the last value accepted by cyclic validation, and is compared on the next

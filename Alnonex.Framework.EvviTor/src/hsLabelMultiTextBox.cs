@@ -21,7 +21,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxBitmap(typeof(hsLabelTextBox), "Label.hsLabelMultiTextBox.bmp")]
     [Designer(typeof(LabelInputDesigner))]
     [DefaultEvent("ValueChanged")]
-    public class hsLabelMultiTextBox : InputUserControl, IHSControlBase, IEvviTorkinBase,
+    public class hsLabelMultiTextBox : InputUserControl, IHSControlBase, IHSSkinBase,
                                              IHSControlValidate, IHSCyclicValidateParticipant,
                                              IHSCyclicValidateSponsor, IHSSkipSupport
     {

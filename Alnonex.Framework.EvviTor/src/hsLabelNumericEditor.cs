@@ -18,7 +18,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxBitmap(typeof(hsLabelNumericEditor), "Label.hsLabelNumericUpDown.bmp")]
     [ToolboxItem(true), ToolboxItemFilter("Alnonex.Framework.EvviTor"), DesignTimeVisible(true)]
     public class hsLabelNumericEditor : InputUserControl, IHSControlBase, 
-                                                IEvviTorkinBase, IHSNumericConverter, 
+                                                IHSSkinBase, IHSNumericConverter, 
                                                 IHSControlValidate, IHSCyclicValidateSponsor, 
                                                 IHSCyclicValidateParticipant, IHSSkipSupport
     {

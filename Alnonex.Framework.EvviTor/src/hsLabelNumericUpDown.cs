@@ -14,7 +14,7 @@ namespace Alnonex.Framework.EvviTor
     [DefaultEvent("ValueChanged")]
     [DefaultProperty("LabelText")]
     [Designer(typeof(LabelInputDesigner))]
-    public partial class hsLabelNumericUpDown : InputUserControl, IHSControlBase ,IEvviTorkinBase, IHSNumericConverter, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
+    public partial class hsLabelNumericUpDown : InputUserControl, IHSControlBase ,IHSSkinBase, IHSNumericConverter, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
     {
         private ValidatedValuePair<decimal> validatedValuePair = new ValidatedValuePair<decimal>();
         private bool enableInstantValidation = true;

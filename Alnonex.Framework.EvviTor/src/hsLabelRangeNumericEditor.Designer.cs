@@ -15,7 +15,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [ToolboxBitmap(typeof(hsLabelNumericEditor), "Label.hsLabelNumericUpDown.bmp")]
     [System.ComponentModel.Designer(typeof(LabelInputDesigner))]
-    public class hsLabelRangeNumericEditor : InputUserControl, IHSControlBase, IEvviTorkinBase, IHSNumericConverter, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport
+    public class hsLabelRangeNumericEditor : InputUserControl, IHSControlBase, IHSSkinBase, IHSNumericConverter, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport
     {
         /// <summary>
         /// Required designer variable.

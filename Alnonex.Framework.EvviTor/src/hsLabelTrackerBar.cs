@@ -13,7 +13,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxBitmap(typeof(hsLabelTrackerBar), "Other.hsTrackBar.bmp")]
     [DefaultProperty("LabelText"), DefaultEvent("ValueChanged")]
     [Designer(typeof(LabelInputDesigner)), DesignTimeVisible(true), ToolboxItem(true), ToolboxItemFilter("Alnonex.Framework.EvviTor")]
-    public partial class hsLabelTrackerBar : InputUserControl, IHSControlBase, IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
+    public partial class hsLabelTrackerBar : InputUserControl, IHSControlBase, IHSSkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
     {
         #region 字段
         private bool isLeftLabel = false;

@@ -5,7 +5,7 @@ namespace Alnonex.Framework.EvviTor
     using System.Windows.Forms;
 
     [DesignTimeVisible(true), ToolboxItemFilter("Alnonex.Framework.EvviTor"), ToolboxItem(true), ToolboxBitmap(typeof(hsLinkLabel), "Label.hsLinkLabel.bmp")]
-    public class hsLinkLabel : LinkLabel, IHSControlBase, IEvviTorkinBase
+    public class hsLinkLabel : LinkLabel, IHSControlBase, IHSSkinBase
     {
         /// <summary>
         /// Holds the default enum value until a skin is assigned through HSTheme.

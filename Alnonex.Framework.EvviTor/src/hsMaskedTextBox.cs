@@ -12,7 +12,7 @@ namespace Alnonex.Framework.EvviTor
     [DesignTimeVisible(true)]
     [ToolboxItem(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]  
-    public partial class hsMaskedTextBox : MaskedTextBox,IHSControlBase,IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor,IHSSkipSupport
+    public partial class hsMaskedTextBox : MaskedTextBox,IHSControlBase,IHSSkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor,IHSSkipSupport
     {
         //循环效验管理规则处理类
         private HSCyclicValidator hsCyclicValidator;
@@ -389,7 +389,7 @@ namespace Alnonex.Framework.EvviTor
 
     #region IHSControlValidate
 
-    public partial class hsMaskedTextBox : MaskedTextBox,IHSControlBase,IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor,IHSSkipSupport
+    public partial class hsMaskedTextBox : MaskedTextBox,IHSControlBase,IHSSkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor,IHSSkipSupport
     {
         /// <summary>
         /// Changed only through the IsValid setter, which also repaints.

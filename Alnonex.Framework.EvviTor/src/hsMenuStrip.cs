@@ -8,7 +8,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [ToolboxBitmap(typeof(hsMenuStrip), "Strip.hsMenuStrip.bmp")]
     [DesignTimeVisible(true)]
-    public class hsMenuStrip : MenuStrip, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsMenuStrip : MenuStrip, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         private HSControl_THEME hsTheme = HSControl_THEME.JAVA_DYNAMIC_THEME;
 
@@ -166,7 +166,7 @@ namespace Alnonex.Framework.EvviTor
             }
         }
 
-        #region IEvviTorkinBase 成员
+        #region IHSSkinBase 成员
 
         bool IHSControlBase.Enabled
         {

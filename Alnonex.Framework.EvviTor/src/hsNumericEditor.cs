@@ -15,7 +15,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxBitmap(typeof(hsNumericEditor), "ComboBox.hsNumericUpDown.bmp")]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [DesignTimeVisible(true)]
-    public class hsNumericEditor : System.Windows.Forms.TextBox, IHSControlBase, IEvviTorkinBase, IHSNumericConverter, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport, INotifyPropertyChanged
+    public class hsNumericEditor : System.Windows.Forms.TextBox, IHSControlBase, IHSSkinBase, IHSNumericConverter, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport, INotifyPropertyChanged
     {
         #region Member Variants
         private const string Format_Specifier_N = "N";
@@ -2271,7 +2271,7 @@ namespace Alnonex.Framework.EvviTor
             }
         }
         #endregion
-        #region Implements IEvviTorkinBase
+        #region Implements IHSSkinBase
         #region 变量定义
         private bool useCustomTheme = false;
 

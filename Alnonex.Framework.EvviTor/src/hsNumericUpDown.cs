@@ -14,7 +14,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true)]
     [DesignTimeVisible(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
-    public class hsNumericUpDown : NumericUpDown, IHSControlBase, IEvviTorkinBase, IHSNumericConverter, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport
+    public class hsNumericUpDown : NumericUpDown, IHSControlBase, IHSSkinBase, IHSNumericConverter, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport
     {
         /// <summary>
         /// Value shown as text when the control is first built.

@@ -16,7 +16,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true)]
     [DesignTimeVisible(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
-    public partial class hsPager : UserControl, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public partial class hsPager : UserControl, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         #region register EventHandler
         #region AfterAutoPaging
@@ -794,7 +794,7 @@ namespace Alnonex.Framework.EvviTor
             }
         }
         #endregion
-        #region IEvviTorkinBase 成员
+        #region IHSSkinBase 成员
         [DefaultValue(typeof(Color), "Transparent")]
         public new Color BackColor
         {

@@ -15,7 +15,7 @@ namespace Alnonex.Framework.EvviTor
     /// </summary>
     [ToolboxItem(true), ToolboxBitmap(typeof(hsPanel), "Panel.hsPanel.bmp"),
     DesignTimeVisible(true), ToolboxItemFilter("Alnonex.Framework.EvviTor")]
-    public class hsPanel : System.Windows.Forms.Panel, IHSControlBase, IEvviTorkinBase, IRegionalValidateContainer, IHSSkipSupport
+    public class hsPanel : System.Windows.Forms.Panel, IHSControlBase, IHSSkinBase, IRegionalValidateContainer, IHSSkipSupport
     {
         private bool layouted;
 

@@ -10,7 +10,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxBitmap(typeof(hsPictureBox), "Other.hsPictureBox.bmp")]
     [ToolboxItem(true), ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [DesignTimeVisible(true)]
-    public class hsPictureBox : PictureBox, IHSControlBase, IEvviTorkinBase
+    public class hsPictureBox : PictureBox, IHSControlBase, IHSSkinBase
     {
         #region 成员变量
 

@@ -7,7 +7,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [System.Drawing.ToolboxBitmap(typeof(hsProgressBar), "Other.hsProgressBar.bmp")]
     [ToolboxItem(true), DesignTimeVisible(true)]
-    public class hsProgressBar : ProgressBar, IHSControlBase, IEvviTorkinBase
+    public class hsProgressBar : ProgressBar, IHSControlBase, IHSSkinBase
     {
         private HSControl_THEME hsTheme = HSControl_THEME.Default;
         bool useCustomTheme = true;

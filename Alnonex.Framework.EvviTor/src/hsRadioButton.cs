@@ -15,7 +15,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxBitmap(typeof(hsRadioButton), "RadioButton.hsRadioButton.bmp")]
     [ToolboxItem(true), ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [DesignTimeVisible(true)]
-    public class hsRadioButton : RadioButton, IHSControlBase, IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
+    public class hsRadioButton : RadioButton, IHSControlBase, IHSSkinBase, IHSControlValidate, IHSCyclicValidateParticipant, IHSCyclicValidateSponsor, IHSSkipSupport
     {
         private HSCyclicValidator hsCyclicValidator;
 

@@ -12,7 +12,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [DesignTimeVisible(true)]
-    public class hsRadioButtonList : ListBox, IHSControlBase, IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport
+    public class hsRadioButtonList : ListBox, IHSControlBase, IHSSkinBase, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport
     {
         #region ---HSFramework LogOut codeDom---
         #region   自定义消息

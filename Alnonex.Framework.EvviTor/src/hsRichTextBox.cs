@@ -11,7 +11,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [DesignTimeVisible(true)]
-    public class hsRichTextBox : RichTextBox, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsRichTextBox : RichTextBox, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         private HSControl_THEME hsTheme;
         private bool useCustomTheme = true;

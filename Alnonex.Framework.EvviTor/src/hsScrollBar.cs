@@ -14,7 +14,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxBitmap(typeof(hsScrollBar), "Other.hsScrollBar.bmp")]
     [DesignTimeVisible(true)]
     [ToolboxItem(true)]
-    public class hsScrollBar : HScrollBar, IHSControlBase, IEvviTorkinBase
+    public class hsScrollBar : HScrollBar, IHSControlBase, IHSSkinBase
     {
         #region property
         private HSControl_THEME hsTheme;

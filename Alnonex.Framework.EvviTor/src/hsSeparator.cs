@@ -9,7 +9,7 @@ namespace Alnonex.Framework.EvviTor
 
     /// </summary>
     [ToolboxBitmap(typeof(hsSeparator), "Panel.hsSplitter.bmp")]
-    public class hsSeparator : System.Windows.Forms.Control, IHSControlBase, IEvviTorkinBase
+    public class hsSeparator : System.Windows.Forms.Control, IHSControlBase, IHSSkinBase
     {
 
         #region 属性

@@ -16,7 +16,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true),
         ToolboxBitmap(typeof(hsSplitButton), "Button.hsToolStripSplitButton.bmp"),
         ToolboxItemFilter("Alnonex.Framework.EvviTor")]
-    public class hsSplitButton : hsButton, IHSControlBase, IEvviTorkinBase
+    public class hsSplitButton : hsButton, IHSControlBase, IHSSkinBase
     {
         ///<summary>
         /// Required designer variable.

@@ -12,7 +12,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [DesignTimeVisible(true)]
-    public class hsSplitContainer : System.Windows.Forms.SplitContainer, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsSplitContainer : System.Windows.Forms.SplitContainer, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         private HSControl_THEME hsTheme;
         private bool useCustomTheme = true;

@@ -9,7 +9,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [DesignTimeVisible(true)]
-    public class hsSplitter : Splitter, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsSplitter : Splitter, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         #region ---UI---
         private HSControl_THEME hsTheme;//主题设置,设计器UI

@@ -13,7 +13,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor"), DesignTimeVisible(true)]
     [ToolboxBitmap(typeof(hsTabControlEx), "TabControl.hsTabControl.bmp")]
     [ToolboxItem(true)]
-    public class hsTabControlEx : TabControl, IHSControlBase, IEvviTorkinBase, ISupportInitialize
+    public class hsTabControlEx : TabControl, IHSControlBase, IHSSkinBase, ISupportInitialize
     {
         /// <summary>
         /// Box size for the tab corner arcs; each corner's radius is half of it.
@@ -1576,7 +1576,7 @@ namespace Alnonex.Framework.EvviTor
             return colorResult;
         }
 
-        #region IEvviTorkinBase 成员
+        #region IHSSkinBase 成员
 
         [DefaultValue(typeof(Color), "166, 222, 255"),
          Description("选项卡标题正常情况下的背景色")]

@@ -11,7 +11,7 @@ namespace Alnonex.Framework.EvviTor
     [DesignTimeVisible(true)]
     [ToolboxItem(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
-    public class hsTableLayoutPanel : System.Windows.Forms.TableLayoutPanel, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsTableLayoutPanel : System.Windows.Forms.TableLayoutPanel, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         /// <summary>
         /// hs用户控件主题  

@@ -16,7 +16,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true)]
     [DesignTimeVisible(true)]
     [ToolboxBitmap(typeof(hsTextBox), "TextBox.hsTextBox.bmp")]
-    public class hsTextBox : TextBox, IHSControlBase, IEvviTorkinBase, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport
+    public class hsTextBox : TextBox, IHSControlBase, IHSSkinBase, IHSControlValidate, IHSCyclicValidateSponsor, IHSCyclicValidateParticipant, IHSSkipSupport
     {
 
         #region 成员变量

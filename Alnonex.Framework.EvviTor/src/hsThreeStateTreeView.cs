@@ -17,7 +17,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor"), Designer(typeof(ControlDesigner))]
     [ToolboxBitmap(typeof(hsThreeStateTreeView), "TreeView.hsThreeStateTreeView.bmp")]
     [DesignTimeVisible(true), ToolboxItem(true)]
-    public class hsThreeStateTreeView : TreeView, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsThreeStateTreeView : TreeView, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         /// <summary>
         /// Holds the three check images in the order 0 Indeterminate, 1 Unchecked, 2 Checked. Each

@@ -7,7 +7,7 @@ namespace Alnonex.Framework.EvviTor
 
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [ToolboxBitmap(typeof(hsToolStrip), "Strip.hsToolStrip.bmp"), DesignTimeVisible(true), ToolboxItem(true)]
-    public class hsToolStrip : ToolStrip, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsToolStrip : ToolStrip, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         /// <summary>
         ///  主题的方法

@@ -14,7 +14,7 @@ namespace Alnonex.Framework.EvviTor
     /// </summary>
     [ToolboxBitmap(typeof(hsToolStripButton), "Button.hsToolStripButton.bmp")]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
-    public class hsToolStripButton : ToolStripButton, IHSControlBase, IEvviTorkinBase, IAutoValidateRaiser, IHSSupportInitialize
+    public class hsToolStripButton : ToolStripButton, IHSControlBase, IHSSkinBase, IAutoValidateRaiser, IHSSupportInitialize
     {
         HSControl_THEME hsTheme = default(global::Alnonex.Framework.EvviTor.HSControl_THEME);
         bool useCustomTheme = true;

@@ -9,7 +9,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [ToolboxBitmap(typeof(ToolStripDropDown))]
     [DesignTimeVisible(false)]
-    class hsToolStripDropDown : ToolStripDropDown, IHSControlBase, IEvviTorkinBase, IMessageFilter, IHSSkipSupport
+    class hsToolStripDropDown : ToolStripDropDown, IHSControlBase, IHSSkinBase, IMessageFilter, IHSSkipSupport
     {
         #region 消息常量
         private const int WM_LBUTTONDOWN = 0x0201;
@@ -176,7 +176,7 @@ namespace Alnonex.Framework.EvviTor
             }
         }
 
-        #region IEvviTorkinBase 成员
+        #region IHSSkinBase 成员
 
         bool IHSControlBase.Enabled
         {

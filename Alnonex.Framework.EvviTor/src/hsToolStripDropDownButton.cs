@@ -12,7 +12,7 @@ namespace Alnonex.Framework.EvviTor
     /// </summary>
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [ToolboxBitmap(typeof(hsToolStripDropDownButton), "Button.hsToolStripDropDownButton.bmp")]
-    public class hsToolStripDropDownButton : ToolStripDropDownButton, IHSControlBase, IEvviTorkinBase, IHSSupportInitialize
+    public class hsToolStripDropDownButton : ToolStripDropDownButton, IHSControlBase, IHSSkinBase, IHSSupportInitialize
     {
         /// <summary>
         /// The theme fields and logic match hsButton but use the ToolStripDropDownButton colours.
@@ -100,7 +100,7 @@ namespace Alnonex.Framework.EvviTor
             }
         }
 
-        #region IEvviTorkinBase 成员
+        #region IHSSkinBase 成员
         [Description("是否启用系统主题样式")]
         [DefaultValue(true)]
         [Browsable(true)]

@@ -11,7 +11,7 @@ namespace Alnonex.Framework.EvviTor
     /// </summary>
     [ToolboxBitmap(typeof(hsToolStripMenuItem), "Button.hsToolStripMenuItem.bmp")]
     [System.ComponentModel.ToolboxItemFilter("Alnonex.Framework.EvviTor")] 
-	public class hsToolStripMenuItem : System.Windows.Forms.ToolStripMenuItem, IHSControlBase, IEvviTorkinBase, IAutoValidateRaiser, IHSSupportInitialize
+	public class hsToolStripMenuItem : System.Windows.Forms.ToolStripMenuItem, IHSControlBase, IHSSkinBase, IAutoValidateRaiser, IHSSupportInitialize
 	{
 		#region 属性
 
@@ -40,7 +40,7 @@ namespace Alnonex.Framework.EvviTor
             }
         }
 
-		#region IEvviTorkinBase 成员
+		#region IHSSkinBase 成员
 
         /// <summary>
         /// Write-only; kept so SetControlTheme can look the theme up again whenever CustomTheme

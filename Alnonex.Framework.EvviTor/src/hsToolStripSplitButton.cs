@@ -11,7 +11,7 @@ namespace Alnonex.Framework.EvviTor
     /// </summary>
     [ToolboxBitmap(typeof(hsToolStripSplitButton), "Button.hsToolStripSplitButton.bmp")]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
-    public class hsToolStripSplitButton : ToolStripSplitButton, IHSControlBase, IEvviTorkinBase, IHSSupportInitialize
+    public class hsToolStripSplitButton : ToolStripSplitButton, IHSControlBase, IHSSkinBase, IHSSupportInitialize
     {
         /// <summary>
         /// These must match the DefaultValue attributes on BackColor and ForeColor, so the designer

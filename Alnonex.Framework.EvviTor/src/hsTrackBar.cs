@@ -12,7 +12,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItem(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [DesignTimeVisible(true)]
-    public class hsTrackBar : TrackBar, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsTrackBar : TrackBar, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         private HSControl_THEME hsTheme;
         private bool useCustomTheme = true;

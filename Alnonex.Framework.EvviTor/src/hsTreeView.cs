@@ -15,7 +15,7 @@ namespace Alnonex.Framework.EvviTor
     DesignTimeVisible(true),
     ToolboxBitmap(typeof(hsTreeView), "TreeView.hsTreeView.bmp")]
     public class hsTreeView : TreeView,
-        IHSControlBase, IEvviTorkinBase,
+        IHSControlBase, IHSSkinBase,
         IHSSkipSupport
     {
         HSControl_THEME hsTheme;

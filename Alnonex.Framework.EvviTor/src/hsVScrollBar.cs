@@ -13,7 +13,7 @@ namespace Alnonex.Framework.EvviTor
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [System.Drawing.ToolboxBitmap(typeof(hsVScrollBar), "Other.hsVScrollBar.bmp")]
     [ToolboxItem(true), DesignTimeVisible(true)]
-    public class hsVScrollBar : VScrollBar,IHSControlBase,IEvviTorkinBase,IHSSkipSupport
+    public class hsVScrollBar : VScrollBar,IHSControlBase,IHSSkinBase,IHSSkipSupport
     {
         /// <summary>
         /// Only stored by the HSTheme setter. Nothing in this class reads it, so theming never
@@ -29,7 +29,7 @@ namespace Alnonex.Framework.EvviTor
         public hsVScrollBar()
         {
         }
-        #region IEvviTorkinBase 成员
+        #region IHSSkinBase 成员
         /// <summary>
         /// 禁用的属性，保留是为了接口一致
         /// </summary>

@@ -12,7 +12,7 @@ namespace Alnonex.Framework.EvviTor.XPanderControls
     [ToolboxItem(true)]
     [ToolboxItemFilter("Alnonex.Framework.EvviTor")]
     [Designer(typeof(System.Windows.Forms.Design.ScrollableControlDesigner))]
-    public class hsCollapsePanel : Panel, IHSControlBase, IEvviTorkinBase, IHSSkipSupport
+    public class hsCollapsePanel : Panel, IHSControlBase, IHSSkinBase, IHSSkipSupport
     {
         private HSControl_THEME hsTheme;
         /// <summary>

@@ -6,7 +6,7 @@ namespace Alnonex.Framework.EvviTor
     /// SizeF carries separate horizontal and vertical factors, so width and height can scale
     /// unequally.
     /// </summary>
-    public interface IEvviTorcaleBase
+    public interface IHSScaleBase
     {
         /// <summary>
         /// 根据缩放因子对控件进行缩放

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace Alnonex.Framework.EvviTor
 {
     //控件皮肤参数是最基础的属性，所有控件都应该具备。
-    public interface IEvviTorkinBase
+    public interface IHSSkinBase
     {
         bool CustomTheme { get; set; }
 
