@@ -3,7 +3,7 @@ using Alnonex.Framework.Communication;
 
 namespace Alnonex.Framework.Quote
 {
-    // The time-line chart's context menu (TimeLineChart.7.cs) builds items that open these four
+    // The time-line chart's context menu (TimeLineChart.ContextMenuRangesAndHitTest.cs) builds items that open these four
     // windows, but it keeps those items hidden (Visible = false) and nothing shows them; the
     // project holds no data for them (overlay stock list for the time line, company profile,
     // sectors, memo). They stand here as the plain windows the menu code creates, with the
