@@ -868,7 +868,7 @@ namespace Alnonex.Framework.AddIns
         }
 
         #endregion
-            #region 委托应答后的刷新（aView.12.cs）
+            #region 委托应答后的刷新（aView.OrderRequests.cs）
 
         /// <summary>行情表格中当前选中的区域与单元（选中代码输入区时应答后回到代码框）</summary>
         private int iCurSelectArea = 0;

@@ -11,7 +11,7 @@ namespace Alnonex.Framework.AddIns
     using AddIns_Global_View;
 
     /// <summary>
-    /// Members the reply handlers of aView.11.cs name that no file declares: the product, bond and
+    /// Members the reply handlers of aView.ProductAndBuyRequests.cs name that no file declares: the product, bond and
     /// appointment lists and the tab pages they switch to, and the small helpers they call.
     /// </summary>
     public partial class aView : AddInPartBase
