@@ -1224,7 +1224,7 @@ namespace Alnonex.Framework.EvviTor
             // header so that it clears the sort glyph, and vertically centred by rising 4 pixels
             // from the middle.
             int left = e.CellBounds.X + e.CellBounds.Width - 23;
-            int top = e.CellBounds.Y + ((int)e.CellBounds.Height / 2) - 4;
+            int top = e.CellBounds.Y + (e.CellBounds.Height / 2) - 4;
             PaintFilterIndicator(e.Graphics, pen, left, top);
         }
 
@@ -1260,7 +1260,7 @@ namespace Alnonex.Framework.EvviTor
             // dialog is cancelled. That is harmless, because entries with no filters are ignored.
             if (datagridViewfilterColumn == null)
             {
-                datagridViewfilterColumn = new DataGridViewFilterColumn(this.Columns[columnIndexOnClickRightMouse] as DataGridViewColumn);
+                datagridViewfilterColumn = new DataGridViewFilterColumn(this.Columns[columnIndexOnClickRightMouse]);
                 filterColumns.Add(datagridViewfilterColumn);
             }
             DialogResult res = new ColumnFilterForm(datagridViewfilterColumn, this.FilterDisplayMode){ StartPosition = FormStartPosition.Manual, Location = screenLocation }.ShowDialog(this);

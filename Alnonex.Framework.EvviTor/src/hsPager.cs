@@ -353,7 +353,7 @@ namespace Alnonex.Framework.EvviTor
                     // A middle page always spans a whole page size. Example: page 2 at 20 per page
                     // covers indexes 20 to 40, end exclusive.
                     beginIndex = (this.CurrentPageIndex - 1) * this.PageSize;
-                    endIndex = (int)this.CurrentPageIndex * this.PageSize;
+                    endIndex = this.CurrentPageIndex * this.PageSize;
                 }
 
                 // 最优化实现方式
@@ -617,7 +617,7 @@ namespace Alnonex.Framework.EvviTor
         /// </summary>
         public void GoLast()
         {
-            this.CurrentPageIndex = (int)this.PageCount;
+            this.CurrentPageIndex = this.PageCount;
             this.OnPaging();
         }
 

@@ -182,7 +182,7 @@ namespace Alnonex.Framework.EvviTor.NavPane
 		{
 			// Only the four corners feed the hash, each shifted into its own byte position. For
 			// example BottomRight 1 rotated by 8 contributes 256.
-			return (int)(BottomLeft ^ RotateLeft(BottomRight, 8) ^ RotateLeft(TopLeft, 16) ^ RotateLeft(TopRight, 24));
+			return BottomLeft ^ RotateLeft(BottomRight, 8) ^ RotateLeft(TopLeft, 16) ^ RotateLeft(TopRight, 24);
 		}
 
 

@@ -21,7 +21,7 @@ namespace Alnonex.Framework.EvviTor.PushPanel.Win32.Struct
         /// <summary>
         /// Exactly 6 entries, to match the native state array.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)6)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
         internal int[] rgstate;
     }
 }
