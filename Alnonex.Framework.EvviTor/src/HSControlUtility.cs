@@ -91,8 +91,7 @@ namespace Alnonex.Framework.EvviTor
         {
             Graphics g = ctrl.CreateGraphics();
             Font font = ctrl.Font;
-            System.Drawing.SizeF f2 = g.MeasureString(str.Trim(), font);
-            int height = (int)f2.Height;   //计算高度
+            int height = (int)g.MeasureString(str.Trim(), font).Height;   //计算高度
             int width = (int)g.MeasureString(str.Trim(), font).Width;
             if (g != null)
             {
@@ -188,15 +187,14 @@ namespace Alnonex.Framework.EvviTor
             }
             foreach (T local in entitys)
             {
-                T local2 = local;
-                if (local2.GetType() != type)
+                if (local.GetType() != type)
                 {
                     throw new Exception("要转换的集合元素类型不一致");
                 }
                 object[] values = new object[properties.Length];
                 for (int j = 0; j < properties.Length; j++)
                 {
-                    values[j] = properties[j].GetValue(local2, null);
+                    values[j] = properties[j].GetValue(local, null);
                 }
                 table.Rows.Add(values);
             }
@@ -219,8 +217,7 @@ namespace Alnonex.Framework.EvviTor
                 }
                 return strArray;
             }
-            string[] strArray2 = str.Split(new string[] { joinStr }, StringSplitOptions.RemoveEmptyEntries);
-            return strArray2;
+            return str.Split(new string[] { joinStr }, StringSplitOptions.RemoveEmptyEntries);
         }
     }
 }

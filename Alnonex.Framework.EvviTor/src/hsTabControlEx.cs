@@ -805,9 +805,8 @@ namespace Alnonex.Framework.EvviTor
             {
                 // 获取UpDown按钮的句柄
                 IntPtr hwnd = UpDownButtonHandle;
-                bool flag = hwnd != IntPtr.Zero;
                 // 如果UpDown按钮在显示
-                if (flag && NativeMethodss.IsWindowVisible(hwnd))
+                if (hwnd != IntPtr.Zero && NativeMethodss.IsWindowVisible(hwnd))
                 {
                     // 获取窗体的矩形
                     NativeMethodss.RECT value = default(NativeMethodss.RECT);
@@ -1126,8 +1125,7 @@ namespace Alnonex.Framework.EvviTor
                 Point[] points = new Point[6];
                 Rectangle clientRect = ClientRectangle;
                 IntPtr hwnd = UpDownButtonHandle;
-                bool flag = hwnd != IntPtr.Zero;
-                if (flag && NativeMethodss.IsWindowVisible(hwnd))
+                if (hwnd != IntPtr.Zero && NativeMethodss.IsWindowVisible(hwnd))
                 {
                     NativeMethodss.RECT value = default(NativeMethodss.RECT);
                     NativeMethodss.GetWindowRect(hwnd, ref value);

@@ -104,16 +104,14 @@ namespace Alnonex.Framework.EvviTor.NavPane
                 // BorderColor must keep a public constructor taking one Color and one taking four
                 // Colors, or GetConstructor returns null here.
                 ConstructorInfo constructor = typeof(BorderColor).GetConstructor(paraTypes);
-                ICollection arguments = paras;
-                return new InstanceDescriptor(constructor, arguments);
+                return new InstanceDescriptor(constructor, paras);
             }
             else
             {
                 Type[] paraTypes = new Type[] { typeof(Color), typeof(Color), typeof(Color), typeof(Color) };
                 System.Object[] paras = new System.Object[] { color.Left, color.Top, color.Right, color.Bottom };
                 ConstructorInfo constructor = typeof(BorderColor).GetConstructor(paraTypes);
-                ICollection arguments = paras;
-                return new InstanceDescriptor(constructor, arguments);
+                return new InstanceDescriptor(constructor, paras);
             }
         }
 
