@@ -301,16 +301,16 @@ namespace Alnonex.Framework.EvviTor
         {
             for (int i = 0; i < dt.Columns.Count; i++)
             {
-                bool flag = true;
+                bool allEmpty = true;
                 foreach (DataRow row in dt.Rows)
                 {
                     if (row[i] != null && row[i].ToString().Trim() != "")
                     {
-                        flag = false;
+                        allEmpty = false;
                         break;
                     }
                 }
-                if (flag)
+                if (allEmpty)
                 {
                     // Removing shifts later columns down by one. Stepping i back re-checks the
                     // column that moved into this slot.

@@ -27,7 +27,7 @@ namespace Alnonex.Framework.EvviTor
         /// </summary>
         public static bool Has(string[] ss, string s)
         {
-            bool flag = false;
+            bool found = false;
             if ((s == null) || (s.Trim() == ""))
             {
                 return false;
@@ -36,11 +36,11 @@ namespace Alnonex.Framework.EvviTor
             {
                 if (str == s)
                 {
-                    flag = true;
+                    found = true;
                     break;
                 }
             }
-            return flag;
+            return found;
         }
 
         /// <summary>
@@ -123,10 +123,10 @@ namespace Alnonex.Framework.EvviTor
         /// <returns>布尔值</returns>
         public static bool IsLetter(char inputStr)
         {
-            int num = Convert.ToInt32(inputStr);
+            int code = Convert.ToInt32(inputStr);
             // Only ASCII A–Z (65–90) and a–z (97–122) count, so accented or full-width letters
             // return false.
-            return (((num >= 0x41) && (num <= 90)) || ((num >= 0x61) && (num <= 0x7a)));
+            return (((code >= 0x41) && (code <= 90)) || ((code >= 0x61) && (code <= 0x7a)));
         }
 
         public static DataTable CreateDataSource(List<string> list, char splitChar)
@@ -139,8 +139,8 @@ namespace Alnonex.Framework.EvviTor
             // The first string alone fixes the column count, with columns named "0", "1" and so
             // on. With "a,b,c" first, a later "x" fills only column "0" and leaves the rest
             // DBNull, while extra fields in a later string are dropped.
-            string[] strArray = list[0].Split(new char[] { splitChar });
-            int length = strArray.Length;
+            string[] fields = list[0].Split(new char[] { splitChar });
+            int length = fields.Length;
             for (int i = 0; i < length; i++)
             {
                 DataColumn column = new DataColumn(i.ToString(), typeof(string));
@@ -148,13 +148,13 @@ namespace Alnonex.Framework.EvviTor
             }
             foreach (string str in list)
             {
-                strArray = str.Split(new char[] { splitChar });
+                fields = str.Split(new char[] { splitChar });
                 DataRow row = table.NewRow();
                 for (int j = 0; j < length; j++)
                 {
-                    if (j <= (strArray.Length - 1))
+                    if (j <= (fields.Length - 1))
                     {
-                        row[j] = strArray[j];
+                        row[j] = fields[j];
                     }
                 }
                 table.Rows.Add(row);
@@ -185,16 +185,16 @@ namespace Alnonex.Framework.EvviTor
                 // strings.
                 table.Columns.Add(properties[i].Name);
             }
-            foreach (T local in entitys)
+            foreach (T entity in entitys)
             {
-                if (local.GetType() != type)
+                if (entity.GetType() != type)
                 {
                     throw new Exception("要转换的集合元素类型不一致");
                 }
                 object[] values = new object[properties.Length];
                 for (int j = 0; j < properties.Length; j++)
                 {
-                    values[j] = properties[j].GetValue(local, null);
+                    values[j] = properties[j].GetValue(entity, null);
                 }
                 table.Rows.Add(values);
             }
@@ -207,15 +207,15 @@ namespace Alnonex.Framework.EvviTor
         /// </summary>
         public static string[] Split(string str, string joinStr)
         {
-            int num;
+            int i;
             if ((joinStr == null) || (joinStr == ""))
             {
-                string[] strArray = new string[str.Length];
-                for (num = 0; num < strArray.Length; num++)
+                string[] parts = new string[str.Length];
+                for (i = 0; i < parts.Length; i++)
                 {
-                    strArray[num] = str[num].ToString();
+                    parts[i] = str[i].ToString();
                 }
-                return strArray;
+                return parts;
             }
             return str.Split(new string[] { joinStr }, StringSplitOptions.RemoveEmptyEntries);
         }

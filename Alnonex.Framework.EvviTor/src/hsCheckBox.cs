@@ -482,14 +482,14 @@ namespace Alnonex.Framework.EvviTor
             add
             {
                 EventHandler<HSValidatedEventArgs> validated = this.validated;
-                EventHandler<HSValidatedEventArgs> temp1;
+                EventHandler<HSValidatedEventArgs> snapshot;
                 do
                 {
-                    temp1 = validated;
-                    EventHandler<HSValidatedEventArgs> temp2 = (EventHandler<HSValidatedEventArgs>)Delegate.Combine(temp1, value);
-                    validated = System.Threading.Interlocked.CompareExchange(ref this.validated, temp2, temp1);
+                    snapshot = validated;
+                    EventHandler<HSValidatedEventArgs> updated = (EventHandler<HSValidatedEventArgs>)Delegate.Combine(snapshot, value);
+                    validated = System.Threading.Interlocked.CompareExchange(ref this.validated, updated, snapshot);
                 }
-                while (validated != temp1);
+                while (validated != snapshot);
 
             }
             remove
@@ -497,14 +497,14 @@ namespace Alnonex.Framework.EvviTor
                 // Same retry loop; removing a handler that is not subscribed leaves the list
                 // unchanged.
                 EventHandler<HSValidatedEventArgs> validated = this.validated;
-                EventHandler<HSValidatedEventArgs> temp1;
+                EventHandler<HSValidatedEventArgs> snapshot;
                 do
                 {
-                    temp1 = validated;
-                    EventHandler<HSValidatedEventArgs> temp2 = (EventHandler<HSValidatedEventArgs>)Delegate.Remove(temp1, value);
-                    validated = System.Threading.Interlocked.CompareExchange(ref this.validated, temp2, temp1);
+                    snapshot = validated;
+                    EventHandler<HSValidatedEventArgs> updated = (EventHandler<HSValidatedEventArgs>)Delegate.Remove(snapshot, value);
+                    validated = System.Threading.Interlocked.CompareExchange(ref this.validated, updated, snapshot);
                 }
-                while (validated != temp1);
+                while (validated != snapshot);
             }
         }
 
@@ -516,26 +516,26 @@ namespace Alnonex.Framework.EvviTor
             add
             {
                 EventHandler<HSValidatingEventArgs> validating = this.validating;
-                EventHandler<HSValidatingEventArgs> temp1;
+                EventHandler<HSValidatingEventArgs> snapshot;
                 do
                 {
-                    temp1 = validating;
-                    EventHandler<HSValidatingEventArgs> temp2 = (EventHandler<HSValidatingEventArgs>)Delegate.Combine(temp1, value);
-                    validating = System.Threading.Interlocked.CompareExchange(ref this.validating, temp2, temp1);
+                    snapshot = validating;
+                    EventHandler<HSValidatingEventArgs> updated = (EventHandler<HSValidatingEventArgs>)Delegate.Combine(snapshot, value);
+                    validating = System.Threading.Interlocked.CompareExchange(ref this.validating, updated, snapshot);
                 }
-                while (validating != temp1);
+                while (validating != snapshot);
             }
             remove
             {
                 EventHandler<HSValidatingEventArgs> validating = this.validating;
-                EventHandler<HSValidatingEventArgs> temp1;
+                EventHandler<HSValidatingEventArgs> snapshot;
                 do
                 {
-                    temp1 = validating;
-                    EventHandler<HSValidatingEventArgs> temp2 = (EventHandler<HSValidatingEventArgs>)Delegate.Remove(temp1, value);
-                    validating = System.Threading.Interlocked.CompareExchange(ref this.validating, temp2, temp1);
+                    snapshot = validating;
+                    EventHandler<HSValidatingEventArgs> updated = (EventHandler<HSValidatingEventArgs>)Delegate.Remove(snapshot, value);
+                    validating = System.Threading.Interlocked.CompareExchange(ref this.validating, updated, snapshot);
                 }
-                while (validating != temp1);
+                while (validating != snapshot);
             }
         }
 

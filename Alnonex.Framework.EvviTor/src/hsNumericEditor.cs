@@ -211,26 +211,26 @@ namespace Alnonex.Framework.EvviTor
             add
             {
                 EventHandler<HSValidatedEventArgs> eventHandler = this.hsValidatedEvent;
-                EventHandler<HSValidatedEventArgs> eventHandler2;
+                EventHandler<HSValidatedEventArgs> snapshot;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<HSValidatedEventArgs> value2 = (EventHandler<HSValidatedEventArgs>)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler<HSValidatedEventArgs>>(ref this.hsValidatedEvent, value2, eventHandler2);
+                    snapshot = eventHandler;
+                    EventHandler<HSValidatedEventArgs> updated = (EventHandler<HSValidatedEventArgs>)Delegate.Combine(snapshot, value);
+                    eventHandler = Interlocked.CompareExchange<EventHandler<HSValidatedEventArgs>>(ref this.hsValidatedEvent, updated, snapshot);
                 }
-                while (eventHandler != eventHandler2);
+                while (eventHandler != snapshot);
             }
             remove
             {
                 EventHandler<HSValidatedEventArgs> eventHandler = this.hsValidatedEvent;
-                EventHandler<HSValidatedEventArgs> eventHandler2;
+                EventHandler<HSValidatedEventArgs> snapshot;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<HSValidatedEventArgs> value2 = (EventHandler<HSValidatedEventArgs>)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler<HSValidatedEventArgs>>(ref this.hsValidatedEvent, value2, eventHandler2);
+                    snapshot = eventHandler;
+                    EventHandler<HSValidatedEventArgs> updated = (EventHandler<HSValidatedEventArgs>)Delegate.Remove(snapshot, value);
+                    eventHandler = Interlocked.CompareExchange<EventHandler<HSValidatedEventArgs>>(ref this.hsValidatedEvent, updated, snapshot);
                 }
-                while (eventHandler != eventHandler2);
+                while (eventHandler != snapshot);
             }
         }
 
@@ -244,26 +244,26 @@ namespace Alnonex.Framework.EvviTor
             add
             {
                 EventHandler<HSValidatingEventArgs> eventHandler = this.hsValidatingEvent;
-                EventHandler<HSValidatingEventArgs> eventHandler2;
+                EventHandler<HSValidatingEventArgs> snapshot;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<HSValidatingEventArgs> value2 = (EventHandler<HSValidatingEventArgs>)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler<HSValidatingEventArgs>>(ref this.hsValidatingEvent, value2, eventHandler2);
+                    snapshot = eventHandler;
+                    EventHandler<HSValidatingEventArgs> updated = (EventHandler<HSValidatingEventArgs>)Delegate.Combine(snapshot, value);
+                    eventHandler = Interlocked.CompareExchange<EventHandler<HSValidatingEventArgs>>(ref this.hsValidatingEvent, updated, snapshot);
                 }
-                while (eventHandler != eventHandler2);
+                while (eventHandler != snapshot);
             }
             remove
             {
                 EventHandler<HSValidatingEventArgs> eventHandler = this.hsValidatingEvent;
-                EventHandler<HSValidatingEventArgs> eventHandler2;
+                EventHandler<HSValidatingEventArgs> snapshot;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<HSValidatingEventArgs> value2 = (EventHandler<HSValidatingEventArgs>)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler<HSValidatingEventArgs>>(ref this.hsValidatingEvent, value2, eventHandler2);
+                    snapshot = eventHandler;
+                    EventHandler<HSValidatingEventArgs> updated = (EventHandler<HSValidatingEventArgs>)Delegate.Remove(snapshot, value);
+                    eventHandler = Interlocked.CompareExchange<EventHandler<HSValidatingEventArgs>>(ref this.hsValidatingEvent, updated, snapshot);
                 }
-                while (eventHandler != eventHandler2);
+                while (eventHandler != snapshot);
             }
         }
 
@@ -764,9 +764,9 @@ namespace Alnonex.Framework.EvviTor
                     return;
                 }
             }
-            bool flag = false;
-            KeyValuePair<decimal, string> validedValueAndTxt = this.GetValidatedValueAndText(content, out flag);
-            if (!flag)
+            bool passValidated = false;
+            KeyValuePair<decimal, string> validedValueAndTxt = this.GetValidatedValueAndText(content, out passValidated);
+            if (!passValidated)
             {
                 return;
             }

@@ -443,29 +443,29 @@ namespace Alnonex.Framework.EvviTor
             // add is lost.
             add
             {
-                EventHandler<HSValidatingEventArgs> handler2;
+                EventHandler<HSValidatingEventArgs> snapshot;
                 EventHandler<HSValidatingEventArgs> hsValidatingHandler = this.hsValidatingHandler;
                 do
                 {
-                    handler2 = hsValidatingHandler;
-                    EventHandler<HSValidatingEventArgs> handler3 = (EventHandler<HSValidatingEventArgs>)Delegate.Combine(handler2, value);
-                    hsValidatingHandler = System.Threading.Interlocked.CompareExchange<EventHandler<HSValidatingEventArgs>>(ref this.hsValidatingHandler, handler3, handler2);
+                    snapshot = hsValidatingHandler;
+                    EventHandler<HSValidatingEventArgs> updated = (EventHandler<HSValidatingEventArgs>)Delegate.Combine(snapshot, value);
+                    hsValidatingHandler = System.Threading.Interlocked.CompareExchange<EventHandler<HSValidatingEventArgs>>(ref this.hsValidatingHandler, updated, snapshot);
                 }
-                while (hsValidatingHandler != handler2);
+                while (hsValidatingHandler != snapshot);
             }
             remove
             {
                 // Removing a handler that is not subscribed leaves the list unchanged. Removing
                 // the last one leaves null, which DoValidate treats as no handlers.
-                EventHandler<HSValidatingEventArgs> handler2;
+                EventHandler<HSValidatingEventArgs> snapshot;
                 EventHandler<HSValidatingEventArgs> hsValidatingHandler = this.hsValidatingHandler;
                 do
                 {
-                    handler2 = hsValidatingHandler;
-                    EventHandler<HSValidatingEventArgs> handler3 = (EventHandler<HSValidatingEventArgs>)Delegate.Remove(handler2, value);
-                    hsValidatingHandler = System.Threading.Interlocked.CompareExchange<EventHandler<HSValidatingEventArgs>>(ref this.hsValidatingHandler, handler3, handler2);
+                    snapshot = hsValidatingHandler;
+                    EventHandler<HSValidatingEventArgs> updated = (EventHandler<HSValidatingEventArgs>)Delegate.Remove(snapshot, value);
+                    hsValidatingHandler = System.Threading.Interlocked.CompareExchange<EventHandler<HSValidatingEventArgs>>(ref this.hsValidatingHandler, updated, snapshot);
                 }
-                while (hsValidatingHandler != handler2);
+                while (hsValidatingHandler != snapshot);
             }
         }
         /// <summary>
@@ -478,27 +478,27 @@ namespace Alnonex.Framework.EvviTor
             // Same compare-and-swap pattern as HSValidating.
             add
             {
-                EventHandler<HSValidatedEventArgs> handler2;
+                EventHandler<HSValidatedEventArgs> snapshot;
                 EventHandler<HSValidatedEventArgs> hsValidatedHandler = this.hsValidatedHandler;
                 do
                 {
-                    handler2 = hsValidatedHandler;
-                    EventHandler<HSValidatedEventArgs> handler3 = (EventHandler<HSValidatedEventArgs>)Delegate.Combine(handler2, value);
-                    hsValidatedHandler = System.Threading.Interlocked.CompareExchange<EventHandler<HSValidatedEventArgs>>(ref this.hsValidatedHandler, handler3, handler2);
+                    snapshot = hsValidatedHandler;
+                    EventHandler<HSValidatedEventArgs> updated = (EventHandler<HSValidatedEventArgs>)Delegate.Combine(snapshot, value);
+                    hsValidatedHandler = System.Threading.Interlocked.CompareExchange<EventHandler<HSValidatedEventArgs>>(ref this.hsValidatedHandler, updated, snapshot);
                 }
-                while (hsValidatedHandler != handler2);
+                while (hsValidatedHandler != snapshot);
             }
             remove
             {
-                EventHandler<HSValidatedEventArgs> handler2;
+                EventHandler<HSValidatedEventArgs> snapshot;
                 EventHandler<HSValidatedEventArgs> hsValidatedHandler = this.hsValidatedHandler;
                 do
                 {
-                    handler2 = hsValidatedHandler;
-                    EventHandler<HSValidatedEventArgs> handler3 = (EventHandler<HSValidatedEventArgs>)Delegate.Remove(handler2, value);
-                    hsValidatedHandler = System.Threading.Interlocked.CompareExchange<EventHandler<HSValidatedEventArgs>>(ref this.hsValidatedHandler, handler3, handler2);
+                    snapshot = hsValidatedHandler;
+                    EventHandler<HSValidatedEventArgs> updated = (EventHandler<HSValidatedEventArgs>)Delegate.Remove(snapshot, value);
+                    hsValidatedHandler = System.Threading.Interlocked.CompareExchange<EventHandler<HSValidatedEventArgs>>(ref this.hsValidatedHandler, updated, snapshot);
                 }
-                while (hsValidatedHandler != handler2);
+                while (hsValidatedHandler != snapshot);
             }
         }
 

@@ -264,26 +264,26 @@ namespace Alnonex.Framework.EvviTor
             {
                 // Lock-free add. The combined delegate is stored only if the field still holds the
                 // value read; otherwise the loop retries with the newer value.
-                EventHandler<AutoValidateResultEventArgs> handler2;
-                EventHandler<AutoValidateResultEventArgs> autoValidateEvent2 = this.autoValidateEvent;
+                EventHandler<AutoValidateResultEventArgs> snapshot;
+                EventHandler<AutoValidateResultEventArgs> current = this.autoValidateEvent;
                 do
                 {
-                    handler2 = autoValidateEvent2;
-                    EventHandler<AutoValidateResultEventArgs> handler3 = (EventHandler<AutoValidateResultEventArgs>)global::System.Delegate.Combine(handler2, value);
-                    autoValidateEvent2 = global::System.Threading.Interlocked.CompareExchange<EventHandler<AutoValidateResultEventArgs>>(ref autoValidateEvent, handler3, handler2);
-                } while (autoValidateEvent2 != handler2);
+                    snapshot = current;
+                    EventHandler<AutoValidateResultEventArgs> updated = (EventHandler<AutoValidateResultEventArgs>)global::System.Delegate.Combine(snapshot, value);
+                    current = global::System.Threading.Interlocked.CompareExchange<EventHandler<AutoValidateResultEventArgs>>(ref autoValidateEvent, updated, snapshot);
+                } while (current != snapshot);
             }
             remove
             {
                 // Same compare-and-retry loop as add, using Delegate.Remove.
-                EventHandler<AutoValidateResultEventArgs> handler2;
-                EventHandler<AutoValidateResultEventArgs> autoValidateEvent2 = autoValidateEvent;
+                EventHandler<AutoValidateResultEventArgs> snapshot;
+                EventHandler<AutoValidateResultEventArgs> current = autoValidateEvent;
                 do
                 {
-                    handler2 = autoValidateEvent2;
-                    EventHandler<AutoValidateResultEventArgs> handler3 = (EventHandler<AutoValidateResultEventArgs>)global::System.Delegate.Remove(handler2, value);
-                    autoValidateEvent2 = global::System.Threading.Interlocked.CompareExchange<EventHandler<AutoValidateResultEventArgs>>(ref autoValidateEvent, handler3, handler2);
-                } while (autoValidateEvent2 != handler2);
+                    snapshot = current;
+                    EventHandler<AutoValidateResultEventArgs> updated = (EventHandler<AutoValidateResultEventArgs>)global::System.Delegate.Remove(snapshot, value);
+                    current = global::System.Threading.Interlocked.CompareExchange<EventHandler<AutoValidateResultEventArgs>>(ref autoValidateEvent, updated, snapshot);
+                } while (current != snapshot);
             }
         }
 
@@ -297,25 +297,25 @@ namespace Alnonex.Framework.EvviTor
             add
             {
                 // Same lock-free pattern as AfterAutoValidate.
-                EventHandler<AutoValidateCustomEventArgs> handler2;
-                EventHandler<AutoValidateCustomEventArgs> autoValidateCustomEvent2 = this.autoValidateCustomEvent;
+                EventHandler<AutoValidateCustomEventArgs> snapshot;
+                EventHandler<AutoValidateCustomEventArgs> current = this.autoValidateCustomEvent;
                 do
                 {
-                    handler2 = autoValidateCustomEvent2;
-                    EventHandler<AutoValidateCustomEventArgs> handler3 = (EventHandler<AutoValidateCustomEventArgs>)global::System.Delegate.Combine(handler2, value);
-                    autoValidateCustomEvent2 = global::System.Threading.Interlocked.CompareExchange<EventHandler<AutoValidateCustomEventArgs>>(ref autoValidateCustomEvent, handler3, handler2);
-                } while (autoValidateCustomEvent2 != handler2);
+                    snapshot = current;
+                    EventHandler<AutoValidateCustomEventArgs> updated = (EventHandler<AutoValidateCustomEventArgs>)global::System.Delegate.Combine(snapshot, value);
+                    current = global::System.Threading.Interlocked.CompareExchange<EventHandler<AutoValidateCustomEventArgs>>(ref autoValidateCustomEvent, updated, snapshot);
+                } while (current != snapshot);
             }
             remove
             {
-                EventHandler<AutoValidateCustomEventArgs> handler2;
-                EventHandler<AutoValidateCustomEventArgs> autoValidateCustomEvent2 = this.autoValidateCustomEvent;
+                EventHandler<AutoValidateCustomEventArgs> snapshot;
+                EventHandler<AutoValidateCustomEventArgs> current = this.autoValidateCustomEvent;
                 do
                 {
-                    handler2 = autoValidateCustomEvent2;
-                    EventHandler<AutoValidateCustomEventArgs> handler3 = (EventHandler<AutoValidateCustomEventArgs>)global::System.Delegate.Remove(handler2, value);
-                    autoValidateCustomEvent2 = global::System.Threading.Interlocked.CompareExchange<EventHandler<AutoValidateCustomEventArgs>>(ref autoValidateCustomEvent, handler3, handler2);
-                } while (autoValidateCustomEvent2 != handler2);
+                    snapshot = current;
+                    EventHandler<AutoValidateCustomEventArgs> updated = (EventHandler<AutoValidateCustomEventArgs>)global::System.Delegate.Remove(snapshot, value);
+                    current = global::System.Threading.Interlocked.CompareExchange<EventHandler<AutoValidateCustomEventArgs>>(ref autoValidateCustomEvent, updated, snapshot);
+                } while (current != snapshot);
             }
         }
         #endregion

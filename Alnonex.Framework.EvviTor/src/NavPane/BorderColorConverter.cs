@@ -55,21 +55,21 @@ namespace Alnonex.Framework.EvviTor.NavPane
             // therefore be split with the same culture that produced it; for en-US this is ",".
             char listSeparator = culture.TextInfo.ListSeparator[0];
             char[] separators = new char[] { listSeparator };
-            string[] strArray = text.Split(separators);
-            for (int k = 0; k < strArray.Length; k++)
+            string[] parts = text.Split(separators);
+            for (int k = 0; k < parts.Length; k++)
             {
                 // Each part keeps only the text between its last '[' and its last ']', so "Color
                 // [Red]" becomes "Red".
-                strArray[k] = strArray[k].Substring(strArray[k].LastIndexOf('[') + 1, strArray[k].LastIndexOf(']') - (strArray[k].LastIndexOf('[') + 1));
+                parts[k] = parts[k].Substring(parts[k].LastIndexOf('[') + 1, parts[k].LastIndexOf(']') - (parts[k].LastIndexOf('[') + 1));
             }
 
-            Color[] colorArray = new Color[strArray.Length];
+            Color[] colorArray = new Color[parts.Length];
             TypeConverter converter = TypeDescriptor.GetConverter(typeof(Color));
             for (int l = 0; l < colorArray.Length; l++)
             {
                 // Every part is parsed before the count is checked, so an unreadable colour fails
                 // in the Color converter before the four-part rule applies.
-                colorArray[l] = (Color)converter.ConvertFromString(context, culture, strArray[l]);
+                colorArray[l] = (Color)converter.ConvertFromString(context, culture, parts[l]);
             }
 
             // Exactly four colours are accepted, taken in Left, Top, Right, Bottom order to match

@@ -25,7 +25,7 @@ namespace Alnonex.Framework.EvviTor.Strip
             // Correction pulls the right and bottom edges in by one pixel. Rectangle.Right and
             // Bottom are exclusive, so this keeps a pen-drawn outline inside the rect. Example: X
             // 0 with Width 100 puts the edge at 99.
-            int num = correction ? 1 : 0;
+            int inset = correction ? 1 : 0;
             switch (style)
             {
                 case RoundStyle.None:
@@ -38,9 +38,9 @@ namespace Alnonex.Framework.EvviTor.Strip
                         // diameter. Example: radius 8, Right 100, correction on: the top-right arc
                         // spans x 91 to 99.
                         path.AddArc(rect.X, rect.Y, radius, radius, 180f, 90f);
-                        path.AddArc((rect.Right) - radius - num, rect.Y, radius, radius, 270f, 90f);
-                        path.AddArc((rect.Right) - radius - num, (rect.Bottom) - radius - num, radius, radius, 0f, 90f);
-                        path.AddArc(rect.X, (rect.Bottom) - radius - num, radius, radius, 90f, 90f);
+                        path.AddArc((rect.Right) - radius - inset, rect.Y, radius, radius, 270f, 90f);
+                        path.AddArc((rect.Right) - radius - inset, (rect.Bottom) - radius - inset, radius, radius, 0f, 90f);
+                        path.AddArc(rect.X, (rect.Bottom) - radius - inset, radius, radius, 90f, 90f);
                         break;
                     }
                 case RoundStyle.Left:
@@ -49,47 +49,47 @@ namespace Alnonex.Framework.EvviTor.Strip
                         // Arcs and lines are added clockwise. GraphicsPath joins each new segment
                         // to the end of the previous one with a straight line, which supplies the
                         // edges that are not added explicitly.
-                        path.AddLine((rect.Right) - num, rect.Y, (rect.Right) - num, (rect.Bottom) - num);
-                        path.AddArc(rect.X, (rect.Bottom) - radius - num, radius, radius, 90f, 90f);
+                        path.AddLine((rect.Right) - inset, rect.Y, (rect.Right) - inset, (rect.Bottom) - inset);
+                        path.AddArc(rect.X, (rect.Bottom) - radius - inset, radius, radius, 90f, 90f);
                         break;
                     }
                 case RoundStyle.Right:
                     {
-                        path.AddArc((rect.Right) - radius - num, rect.Y, radius, radius, 270f, 90f);
-                        path.AddArc((rect.Right) - radius - num, (rect.Bottom) - radius - num, radius, radius, 0f, 90f);
+                        path.AddArc((rect.Right) - radius - inset, rect.Y, radius, radius, 270f, 90f);
+                        path.AddArc((rect.Right) - radius - inset, (rect.Bottom) - radius - inset, radius, radius, 0f, 90f);
                         // This line runs up the left edge. Closing the figure joins it to the
                         // start of the first arc.
-                        path.AddLine(rect.X, (rect.Bottom) - num, rect.X, rect.Y);
+                        path.AddLine(rect.X, (rect.Bottom) - inset, rect.X, rect.Y);
                         break;
                     }
                 case RoundStyle.Top:
                     {
                         path.AddArc(rect.X, rect.Y, radius, radius, 180f, 90f);
-                        path.AddArc((rect.Right) - radius - num, rect.Y, radius, radius, 270f, 90f);
-                        path.AddLine((rect.Right) - num, (rect.Bottom) - num, rect.X, (rect.Bottom) - num);
+                        path.AddArc((rect.Right) - radius - inset, rect.Y, radius, radius, 270f, 90f);
+                        path.AddLine((rect.Right) - inset, (rect.Bottom) - inset, rect.X, (rect.Bottom) - inset);
                         break;
                     }
                 case RoundStyle.Bottom:
                     {
-                        path.AddArc((rect.Right) - radius - num, (rect.Bottom) - radius - num, radius, radius, 0f, 90f);
-                        path.AddArc(rect.X, (rect.Bottom) - radius - num, radius, radius, 90f, 90f);
-                        path.AddLine(rect.X, rect.Y, (rect.Right) - num, rect.Y);
+                        path.AddArc((rect.Right) - radius - inset, (rect.Bottom) - radius - inset, radius, radius, 0f, 90f);
+                        path.AddArc(rect.X, (rect.Bottom) - radius - inset, radius, radius, 90f, 90f);
+                        path.AddLine(rect.X, rect.Y, (rect.Right) - inset, rect.Y);
                         break;
                     }
 
                 case RoundStyle.BottomLeft:
                     {
-                        path.AddArc(rect.X, (rect.Bottom) - radius - num, radius, radius, 90f, 90f);
-                        path.AddLine(rect.X, rect.Y, (rect.Right) - num, rect.Y);
-                        path.AddLine((rect.Right) - num, rect.Y, (rect.Right) - num, (rect.Bottom) - num);
+                        path.AddArc(rect.X, (rect.Bottom) - radius - inset, radius, radius, 90f, 90f);
+                        path.AddLine(rect.X, rect.Y, (rect.Right) - inset, rect.Y);
+                        path.AddLine((rect.Right) - inset, rect.Y, (rect.Right) - inset, (rect.Bottom) - inset);
                         break;
                     }
 
                 case RoundStyle.BottomRight:
                     {
-                        path.AddArc((rect.Right) - radius - num, (rect.Bottom) - radius - num, radius, radius, 0f, 90f);
-                        path.AddLine(rect.X, (rect.Bottom) - num, rect.X, rect.Y);
-                        path.AddLine(rect.X, rect.Y, (rect.Right) - num, rect.Y);
+                        path.AddArc((rect.Right) - radius - inset, (rect.Bottom) - radius - inset, radius, radius, 0f, 90f);
+                        path.AddLine(rect.X, (rect.Bottom) - inset, rect.X, rect.Y);
+                        path.AddLine(rect.X, rect.Y, (rect.Right) - inset, rect.Y);
                         break;
                     }
             }
