@@ -274,7 +274,7 @@ namespace Alnonex.Framework.EvviTor
         {
              const int WS_EX_TOOLWINDOW = 0x00000080;
             // The tool-window style keeps the box off the taskbar and out of Alt+Tab.
-            if (Environment.OSVersion.Platform == PlatformID.Win32NT) SetWindowLong(this.Handle, -20, WS_EX_TOOLWINDOW);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) SetWindowLong(this.Handle, PushPanel.Win32.Const.GWL.GWL_EXSTYLE, WS_EX_TOOLWINDOW);
         }
 
         private void hsPicClose_Click(object sender, EventArgs e)
