@@ -515,13 +515,13 @@ namespace AddIns_Global_View
         public void StartUpdate()
         {
 
-            string temp1 = Convert.ToString(UpdateData.Versioninfo.Last());
-            string[] percent1 = temp1.Split('.');
-            string temp2 = Convert.ToString(UpdateData.Versioninfonew.Last());
-            string[] percent2 = temp2.Split('.');
+            string currentVersion = Convert.ToString(UpdateData.Versioninfo.Last());
+            string[] currentParts = currentVersion.Split('.');
+            string newVersion = Convert.ToString(UpdateData.Versioninfonew.Last());
+            string[] newParts = newVersion.Split('.');
             
             //强制更新
-            if (percent1[0] != percent2[0] || percent1[1] != percent2[1])
+            if (currentParts[0] != newParts[0] || currentParts[1] != newParts[1])
             {
                 if (MessageBox.Show(UpdateData.UpContent, "强制更新提示", MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
                 {
@@ -531,22 +531,22 @@ namespace AddIns_Global_View
                 Environment.Exit(0);
             }
             //选择更新
-            else if (percent1[2] != percent2[2])
+            else if (currentParts[2] != newParts[2])
             {
                 if (MessageBox.Show(UpdateData.UpContent, "更新提示", MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
                 {
                     GetFilelist();
                     threadProcess = () =>
                     {
-                        UpdateForm updateformstr = new UpdateForm();
-                        updateformstr.ShowDialog();
+                        UpdateForm updateForm = new UpdateForm();
+                        updateForm.ShowDialog();
                     };
                     Application.OpenForms[0].BeginInvoke(threadProcess);// 在程序的界面线程上显示（Mono 的 X11 不容两个界面线程）
                     
                 }
             }
             //静默更新
-            else if(percent1[3] != percent2[3])
+            else if(currentParts[3] != newParts[3])
             {
                 UpdateData.SILENT_FLAG = true;
                 GetFilelist();

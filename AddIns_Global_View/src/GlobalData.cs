@@ -1281,42 +1281,42 @@ namespace AddIns_Global_View
                         TradeDate = group.GetRecord(n).GetItem(RequestNo.H5SDK_TAG_INIT_DATE).GetInt32(0);
                         MarketTradeDate.Add(markettype, TradeDate);
 
-                        string str2 = group.GetRecord(n).GetItem(RequestNo.H5SDK_TAG_FINANCE_MIC).GetString(0);
+                        string marketMic = group.GetRecord(n).GetItem(RequestNo.H5SDK_TAG_FINANCE_MIC).GetString(0);
                         #region 循环解析 codeType
                         group2 = group.GetRecord(n).GetGroup(RequestNo.H5SDK_TAG_TYPE_GRP);//获取大盘数据选项 默认增加 全部股票
                         if (group2 == null)
                         {
                             continue;
                         }
-                        if (codeTypeCNameList.Count > 0 && str2 == MarketType)
+                        if (codeTypeCNameList.Count > 0 && marketMic == MarketType)
                             codeTypeCNameList.Clear();
                         //默认 【全部】【股票】选择项
-                        if (str2 == MarketType) codeTypeCNameList.Add(str2 + ".00", string.Format("全部{0}", productName));
-                        if (str2 == MarketType) initCodeType = str2 + ".00";    //进入页面的代码类型
+                        if (marketMic == MarketType) codeTypeCNameList.Add(marketMic + ".00", string.Format("全部{0}", productName));
+                        if (marketMic == MarketType) initCodeType = marketMic + ".00";    //进入页面的代码类型
 
                         for (int x = 0; x < group2.RecordCount; x++)
                         {
                             record2 = group2.GetRecord(x);
-                            string str3 = record2.GetItem(RequestNo.H5SDK_TAG_HQ_TYPE_CODE).GetString(0);
+                            string typeCode = record2.GetItem(RequestNo.H5SDK_TAG_HQ_TYPE_CODE).GetString(0);
                             if (PriceScale == 0)
                             {
                                 PriceScale = record2.GetItem(RequestNo.H5SDK_TAG_PRICE_SCALE).GetInt32(0);
                             }
-                            string str4 = record2.GetItem(RequestNo.H5SDK_TAG_HQ_TYPE_NAME).GetString(0);
-                            WriteLogToFile(str4 + str2 + "." + str3);
-                            if (str4 != "" && str2 == MarketType && !codeTypeCNameList.ContainsKey(str3))
+                            string typeName = record2.GetItem(RequestNo.H5SDK_TAG_HQ_TYPE_NAME).GetString(0);
+                            WriteLogToFile(typeName + marketMic + "." + typeCode);
+                            if (typeName != "" && marketMic == MarketType && !codeTypeCNameList.ContainsKey(typeCode))
                             {
-                                codeTypeCNameList.Add(str2 + "." + str3, str4);
+                                codeTypeCNameList.Add(marketMic + "." + typeCode, typeName);
 
                             }
 
-                            if (!stockcodelist.Contains(str3))
+                            if (!stockcodelist.Contains(typeCode))
                             {
-                                stockcodelist.Add(str2 + "." + str3);
+                                stockcodelist.Add(marketMic + "." + typeCode);
                             }
                         }
                         #endregion
-                        if (str2 == MarketType) codeTypeCNameList.Add(str2 + ".ZX", "我的自选"); //手动添加一项：自选股（代码类型ZX）
+                        if (marketMic == MarketType) codeTypeCNameList.Add(marketMic + ".ZX", "我的自选"); //手动添加一项：自选股（代码类型ZX）
                         codeTypeCNameCount = codeTypeCNameList.Count;
                     }
                 }
@@ -2983,12 +2983,12 @@ namespace AddIns_Global_View
             if (dataCunt > (3 * lineCount + index))
             {
                 tempDr = null;
-                int cunt = dataCunt;
+                int endIndex = dataCunt;
                 if (dataCunt > (4 * lineCount + index))
                 {
-                    cunt = (4 * lineCount + index);
+                    endIndex = (4 * lineCount + index);
                 }
-                for (int i = (3 * lineCount + index); i < cunt; i++)
+                for (int i = (3 * lineCount + index); i < endIndex; i++)
                 {
                     tempDr = dt4.NewRow();
                     tempDr["time"] = tickDirectionList[i].Time;

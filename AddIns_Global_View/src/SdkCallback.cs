@@ -63,13 +63,13 @@ namespace AddIns_Global_View
             System.Console.WriteLine(String.Format("H5SDK底层登录成功"));
 
             // 进行客户登录操作(该操作是异步操作,相应通过回调函数进行回应)
-            IHsCommMessage hsCommMessage1001 = session.CreateMessage(3, 1001, 0);
-            hsCommMessage1001.GetItem(20001).SetString("userName", 0);
-            hsCommMessage1001.GetItem(20051).SetString("token", 0);
-            session.AsyncSend(hsCommMessage1001);
+            IHsCommMessage loginRequest = session.CreateMessage(3, 1001, 0);
+            loginRequest.GetItem(20001).SetString("userName", 0);
+            loginRequest.GetItem(20051).SetString("token", 0);
+            session.AsyncSend(loginRequest);
             // The message is disposed right after the async send, so it must not be touched after
             // this line.
-            hsCommMessage1001.Dispose();
+            loginRequest.Dispose();
             // ConnectFlag is set as soon as the request is sent, before the 1001 response confirms
             // the client login.
             GlobalData.ConnectFlag = true;

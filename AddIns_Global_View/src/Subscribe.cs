@@ -209,20 +209,20 @@ namespace AddIns_Global_View
             {
                 for (int i = 0; i < bid_grp.RecordCount; i++)
                 {
-                    long cp = (long)bid_grp.GetRecord(i).GetItem(RequestNo.H5SDK_TAG_TOTAL_ENTRUST_AMOUNT).GetInt64(0) / (long)quoteData.sharesPerHand;
-                    decimal po = Convert.ToDecimal(bid_grp.GetRecord(i).GetItem(RequestNo.H5SDK_TAG_ENTRUST_PX).GetInt32(0)) / GlobalData.PriceScale;
-                    quoteData.bidList.Add(cp);
-                    quoteData.bidPriceList.Add(po);
+                    long volume = (long)bid_grp.GetRecord(i).GetItem(RequestNo.H5SDK_TAG_TOTAL_ENTRUST_AMOUNT).GetInt64(0) / (long)quoteData.sharesPerHand;
+                    decimal price = Convert.ToDecimal(bid_grp.GetRecord(i).GetItem(RequestNo.H5SDK_TAG_ENTRUST_PX).GetInt32(0)) / GlobalData.PriceScale;
+                    quoteData.bidList.Add(volume);
+                    quoteData.bidPriceList.Add(price);
                 }
             }
             if (offer_grp != null && offer_grp.RecordCount >= 5)
             {
                 for (int i = 0; i < offer_grp.RecordCount; i++)
                 {
-                    long cp = (long)offer_grp.GetRecord(i).GetItem(RequestNo.H5SDK_TAG_TOTAL_ENTRUST_AMOUNT).GetInt64(0) / (long)quoteData.sharesPerHand;
-                    decimal po = Convert.ToDecimal(offer_grp.GetRecord(i).GetItem(RequestNo.H5SDK_TAG_ENTRUST_PX).GetInt32(0)) / GlobalData.PriceScale;
-                    quoteData.offerList.Add(cp);
-                    quoteData.offerPriceList.Add(po);
+                    long volume = (long)offer_grp.GetRecord(i).GetItem(RequestNo.H5SDK_TAG_TOTAL_ENTRUST_AMOUNT).GetInt64(0) / (long)quoteData.sharesPerHand;
+                    decimal price = Convert.ToDecimal(offer_grp.GetRecord(i).GetItem(RequestNo.H5SDK_TAG_ENTRUST_PX).GetInt32(0)) / GlobalData.PriceScale;
+                    quoteData.offerList.Add(volume);
+                    quoteData.offerPriceList.Add(price);
                 }
             }
 

@@ -59,7 +59,7 @@ namespace AddIns_Global_View
             prgAllFile.Value = 0;
             prgAllFile.Step = 5;
             long size = 0;//计算的文件大小
-            long size1 = 0;//下载完成的大小
+            long downloadedSize = 0;//下载完成的大小
             List<string> filead = new List<string>();
             List<string> byname = new List<string>();
             string hasdownfile = "";
@@ -82,7 +82,7 @@ namespace AddIns_Global_View
                 for (int i = 0; i < UpdateData.Upfilelist.Count; i++)
                 {
                     sliceOk = true;
-                    fileStartSize = size1;
+                    fileStartSize = downloadedSize;
                     byname.Add(UpdateData.Upfilelist[i].Substring((UpdateData.Upfilelist[i].LastIndexOf("\\") + 1)));//文件名带后缀
                     filead.Add(Path.GetDirectoryName(UpdateData.Upfilelist[i]));//文件所在目录
                     relativepath = Path.GetDirectoryName(UpdateData.Upfilelist[i]) + UpdateData.Upfilelist[i].Substring((UpdateData.Upfilelist[i].LastIndexOf("\\")));
@@ -167,9 +167,9 @@ namespace AddIns_Global_View
                     {
                         Directory.CreateDirectory(m_folderPath);
                     }
-                    size1 = size1 + Convert.ToInt64(filedata.Length);
-                    size = size1 * 100 / UpdateData.AllSize;
-                    lblProgress.Text = size1 / 1024 + "KB\\" + UpdateData.AllSize / 1024 + "KB";
+                    downloadedSize = downloadedSize + Convert.ToInt64(filedata.Length);
+                    size = downloadedSize * 100 / UpdateData.AllSize;
+                    lblProgress.Text = downloadedSize / 1024 + "KB\\" + UpdateData.AllSize / 1024 + "KB";
                     lblProgress.Refresh();
                     prgAllFile.Value = Convert.ToInt32(size);
                     loginfo = "文件偏移" + len;
@@ -211,10 +211,10 @@ namespace AddIns_Global_View
                             loginfo = "解析数据下载" + filedata.Length + "文件偏移" + len + "剩余fileOffset" + offset;
                             GlobalData.WriteLogToFile(loginfo);
                             outfile.Write(filedata, 0, filedata.Length);
-                            size1 = size1 + Convert.ToInt64(filedata.Length);
-                            size = size1 * 100 / UpdateData.AllSize;
+                            downloadedSize = downloadedSize + Convert.ToInt64(filedata.Length);
+                            size = downloadedSize * 100 / UpdateData.AllSize;
                             prgAllFile.Value = Convert.ToInt32(size);
-                            lblProgress.Text = size1 / 1024 + "KB\\" + UpdateData.AllSize / 1024 + "KB";
+                            lblProgress.Text = downloadedSize / 1024 + "KB\\" + UpdateData.AllSize / 1024 + "KB";
                             lblProgress.Refresh();
                             System.Threading.Thread.Sleep(10);
                             loginfo = filename + "文件分片下载成功";
@@ -246,7 +246,7 @@ namespace AddIns_Global_View
                             {
                                 File.Delete(absolutepath);
                             }
-                            size1 = fileStartSize;
+                            downloadedSize = fileStartSize;
                             continue;
                         }
                         else
@@ -269,7 +269,7 @@ namespace AddIns_Global_View
                 GlobalData.WriteLogToFile(ex.ToString());
                 return;
             }
-            if (UpdateData.AllSize == size1)
+            if (UpdateData.AllSize == downloadedSize)
             {
                 if (MessageBox.Show("下载完成，是否重新启动？", "下载提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
@@ -281,7 +281,7 @@ namespace AddIns_Global_View
             else
             {
                 MessageBox.Show("下载更新包失败！");
-                loginfo = "已下载大小： " + size1 + "文件总大小:" + UpdateData.AllSize;
+                loginfo = "已下载大小： " + downloadedSize + "文件总大小:" + UpdateData.AllSize;
                 GlobalData.WriteLogToFile(loginfo);
                 Close();
             }

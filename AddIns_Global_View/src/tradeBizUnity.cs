@@ -603,17 +603,17 @@ namespace AddIns_Global_View
                 
             }
 
-            bool flag = true;
+            bool hasAllColumns = true;
             string[] colStr = new string[7] { "stock_account", "stock_code", "entrust_amount", "entrust_price", "entrust_prop", "entrust_no", "inv_promise_no" };
             for (int i=0;i<colStr.Length;i++)
             {
                 if (!invPromiseDT.Columns.Contains(colStr[i]))
                 {
-                    flag = false;
+                    hasAllColumns = false;
                     break;
                 }
             }
-            if (!flag)
+            if (!hasAllColumns)
             {
                 DataColumn dc = null;
                 for (int i = 0; i < colStr.Length; i++)
@@ -677,8 +677,8 @@ namespace AddIns_Global_View
                             return newAccount;
                         }
 
-                        string index_1 = loginAccount[i - 1];
-                        string newIndexAccount = index_1.Split(',')[0];
+                        string previousAccount = loginAccount[i - 1];
+                        string newIndexAccount = previousAccount.Split(',')[0];
                         return newIndexAccount;
                     }
                 }
@@ -804,7 +804,7 @@ namespace AddIns_Global_View
             xDoc.Load(tradeBtnXMLPath);
             XmlNode rootNode = xDoc.SelectSingleNode("tradeBtns");
             XmlNodeList groupNodeList = rootNode.ChildNodes;
-            bool flag = false;
+            bool isListed = false;
             foreach (XmlNode groupNode in groupNodeList)
             {
                 foreach (XmlAttribute attribute in groupNode.Attributes)
@@ -813,12 +813,12 @@ namespace AddIns_Global_View
                     {
                         if (btnList.Contains(attribute.Value))
                         {
-                            flag = true;
+                            isListed = true;
                         }
                     }
                     if (attribute.Name == "value")
                     {
-                        if (!flag)
+                        if (!isListed)
                         {
                             attribute.Value = "0";
                         }
@@ -826,7 +826,7 @@ namespace AddIns_Global_View
                         {
                             attribute.Value = "1";
                         }
-                        flag = false;
+                        isListed = false;
                     }
                 }
 
