@@ -1323,7 +1323,7 @@ namespace AddIns_Global_View
                 IHsCommMessage refRequest = session.CreateMessage(RequestNo.BIZ_H5PROTO, RequestNo.H5SDK_MSG_MARKET_REFERENCE, RequestNo.REQUEST);
                 for (int n = 0; n < stockcodelist.Count; n++)
                 {
-                    refRequest.GetItem(167).SetString(stockcodelist[n], 0);
+                    refRequest.GetItem(RequestNo.H5SDK_TAG_HQ_TYPE_CODE).SetString(stockcodelist[n], 0);
                     session.SyncCall(refRequest, response, 2000);
                     if (!SendSDK(response))
                     {

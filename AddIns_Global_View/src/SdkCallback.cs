@@ -63,9 +63,9 @@ namespace AddIns_Global_View
             System.Console.WriteLine(String.Format("H5SDK底层登录成功"));
 
             // 进行客户登录操作(该操作是异步操作,相应通过回调函数进行回应)
-            IHsCommMessage loginRequest = session.CreateMessage(3, 1001, 0);
-            loginRequest.GetItem(20001).SetString("userName", 0);
-            loginRequest.GetItem(20051).SetString("token", 0);
+            IHsCommMessage loginRequest = session.CreateMessage(RequestNo.BIZ_H5PROTO, RequestNo.H5SDK_MSG_LOGIN, RequestNo.REQUEST);
+            loginRequest.GetItem(RequestNo.H5SDK_TAG_USER_NAME).SetString("userName", 0);
+            loginRequest.GetItem(RequestNo.H5SDK_TAG_HQ_TOKEN).SetString("token", 0);
             session.AsyncSend(loginRequest);
             // The message is disposed right after the async send, so it must not be touched after
             // this line.
