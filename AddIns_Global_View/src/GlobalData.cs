@@ -4122,8 +4122,7 @@ namespace AddIns_Global_View
         /// <returns></returns>
         public static string changeHuanHang(string text)
         {
-            string str = text.Replace("/n", Environment.NewLine);
-            return str;
+            return text.Replace("/n", Environment.NewLine);
         }
         #endregion
 
