@@ -362,8 +362,8 @@ namespace Alnonex.Framework.Client
                     }
                     else
                     {//用户登录失败
-                        string val_3 = Convert.ToString(row["error_info"]);
-                        ShowMsg(errorInfoChange(val_3));
+                        string errorInfo = Convert.ToString(row["error_info"]);
+                        ShowMsg(errorInfoChange(errorInfo));
                         return false;
                     }
                 }
@@ -550,8 +550,8 @@ namespace Alnonex.Framework.Client
                     }
                     else
                     {//用户登录失败
-                        string val_3 = Convert.ToString(row["error_info"]);
-                        ShowMsg(errorInfoChange(val_3));
+                        string errorInfo = Convert.ToString(row["error_info"]);
+                        ShowMsg(errorInfoChange(errorInfo));
                     }
                 }
                 else
@@ -894,20 +894,20 @@ namespace Alnonex.Framework.Client
             }
         }
 
-        private void Type(Control sender, int p_1, double p_2)
+        private void SetCutCornerRegion(Control control, int cornerDivisor, double tension)
         {
             System.Drawing.Drawing2D.GraphicsPath p = new System.Drawing.Drawing2D.GraphicsPath();
             p.AddClosedCurve(new Point[]{
-                new Point(0,sender.Height/p_1),
-                new Point(sender.Width/p_1,0),
-                new Point(sender.Width-sender.Width/p_1,0),
-                new Point(sender.Width,sender.Height/p_1),
-                new Point(sender.Width,sender.Height-sender.Height/p_1),
-                new Point(sender.Width-sender.Width/p_1,sender.Height),
-                new Point(sender.Width/p_1,sender.Height),
-                new Point(0,sender.Height-sender.Height/p_1)},
-                (float)p_2);
-            sender.Region = new Region(p);
+                new Point(0,control.Height/cornerDivisor),
+                new Point(control.Width/cornerDivisor,0),
+                new Point(control.Width-control.Width/cornerDivisor,0),
+                new Point(control.Width,control.Height/cornerDivisor),
+                new Point(control.Width,control.Height-control.Height/cornerDivisor),
+                new Point(control.Width-control.Width/cornerDivisor,control.Height),
+                new Point(control.Width/cornerDivisor,control.Height),
+                new Point(0,control.Height-control.Height/cornerDivisor)},
+                (float)tension);
+            control.Region = new Region(p);
         }
 
         /// <summary>
@@ -1025,18 +1025,18 @@ namespace Alnonex.Framework.Client
             PointF p7 = new PointF(0, this.Height - d);
             Point ptag = new Point(0, a);
             System.Drawing.Drawing2D.GraphicsPath p = new System.Drawing.Drawing2D.GraphicsPath();
-            PointF[] lb = GetBorderCornerPointf(ptag, p1, scale, 0);
-            PointF[] rb = GetBorderCornerPointf(p2, p3, scale, 1);
-            PointF[] rt = GetBorderCornerPointf(p4, p5, scale, 2);
-            PointF[] lt = GetBorderCornerPointf(p6, p7, scale, 3);
+            PointF[] topLeft = GetBorderCornerPointf(ptag, p1, scale, 0);
+            PointF[] topRight = GetBorderCornerPointf(p2, p3, scale, 1);
+            PointF[] bottomRight = GetBorderCornerPointf(p4, p5, scale, 2);
+            PointF[] bottomLeft = GetBorderCornerPointf(p6, p7, scale, 3);
             p.AddLines(new PointF[] { p7, ptag });
-            p.AddLines(lb);
+            p.AddLines(topLeft);
             p.AddLines(new PointF[] { p1, p2 });
-            p.AddLines(rb);
+            p.AddLines(topRight);
             p.AddLines(new PointF[] { p3, p4 });
-            p.AddLines(rt);
+            p.AddLines(bottomRight);
             p.AddLines(new PointF[] { p5, p6 });
-            p.AddLines(lt);
+            p.AddLines(bottomLeft);
             //以下语句作用为在设计界面显示该范围轨迹
             Graphics g1 = this.CreateGraphics();
             g1.DrawPath(new Pen(Color.Black, 2), p);
@@ -1060,8 +1060,8 @@ namespace Alnonex.Framework.Client
 
                 if (!HttpCommunicationClass.isTongYiDengLu)
                 {
-                    bool isIP = jiaoYanAccount();
-                    if (!isIP)
+                    bool accountChecked = jiaoYanAccount();
+                    if (!accountChecked)
                     {
                         LoginEnabled(true);
                         LoginQuoteEnabled(true);
@@ -1103,16 +1103,16 @@ namespace Alnonex.Framework.Client
                 }
 
                 string directory = tradeBizUnity.rootDirectory + "\\" + GlobalData.riskTipPath + "\\";
-                string Path = tradeBizUnity.rootDirectory + "\\" + GlobalData.riskTipPath + "\\RISKTIP.HTM";
+                string riskTipFile = tradeBizUnity.rootDirectory + "\\" + GlobalData.riskTipPath + "\\RISKTIP.HTM";
 
 
-                if (Directory.Exists(directory) && File.Exists(Path))
+                if (Directory.Exists(directory) && File.Exists(riskTipFile))
                 {
                     this.Invoke(
                    new Action(() =>
                    {
-                       string code = GlobalData.ReadFile(Path);
-                       RiskTipShowForm riskTip = new RiskTipShowForm(Path);
+                       string code = GlobalData.ReadFile(riskTipFile);
+                       RiskTipShowForm riskTip = new RiskTipShowForm(riskTipFile);
                        riskTip.StartPosition = FormStartPosition.CenterParent;
 
                        if (riskTip.ShowDialog(this) == DialogResult.Cancel)
@@ -1183,11 +1183,11 @@ namespace Alnonex.Framework.Client
                 }
                 // One entry "account[name],account,password,fund,otc", the form the account list
                 // of the global view splits.
-                string ai = accountAndName + "," + GlobalData.account + "," + GlobalData.password + "," + GlobalData.fundAccount + "," + GlobalData.otcAccount;
+                string accountEntry = accountAndName + "," + GlobalData.account + "," + GlobalData.password + "," + GlobalData.fundAccount + "," + GlobalData.otcAccount;
 
-                if (!tradeBizUnity.loginAccount.Contains(ai))
+                if (!tradeBizUnity.loginAccount.Contains(accountEntry))
                 {
-                    tradeBizUnity.loginAccount.Add(ai);
+                    tradeBizUnity.loginAccount.Add(accountEntry);
 
                 }
                 communication.DBFactory.Identity = new HsIdentity { OperCode = GlobalData.account };
@@ -1440,36 +1440,36 @@ namespace Alnonex.Framework.Client
                 XmlNode rootNode = xmlDoc.SelectSingleNode("accounts");
                 XmlNodeList nodeList = rootNode.ChildNodes;
     
-                string a = "";
-                string p = "";
-                string l = "";
+                string account = "";
+                string password = "";
+                string loginNow = "";
 
                 foreach (XmlNode xl in nodeList)
                 {
                     XmlNodeList xllogin = ((XmlElement)xl).GetElementsByTagName("loginNow");
                     if (xllogin != null && xllogin.Count > 0)
                     {
-                        l = xllogin[0].InnerText;
+                        loginNow = xllogin[0].InnerText;
                     }
 
                     XmlNodeList xls = ((XmlElement)xl).GetElementsByTagName("account");
                     if (xls != null && xls.Count > 0)
                     {
-                        a = xls[0].InnerText;
+                        account = xls[0].InnerText;
                     }
                     XmlNodeList xlp = ((XmlElement)xl).GetElementsByTagName("password");
                     if (xlp != null && xlp.Count > 0)
                     {
-                        p = decrypt(xlp[0].InnerText);
+                        password = decrypt(xlp[0].InnerText);
                     }
 
-                    if (!dicAccount.ContainsKey(a))
+                    if (!dicAccount.ContainsKey(account))
                     {
-                        if (l.Equals("1"))
+                        if (loginNow.Equals("1"))
                         {
-                            GlobalData.beforeAccount = a;
+                            GlobalData.beforeAccount = account;
                         }
-                        dicAccount.Add(a, p);
+                        dicAccount.Add(account, password);
                     }
                 }
                 if (this.IsHandleCreated && !this.IsDisposed)
@@ -2194,12 +2194,12 @@ namespace Alnonex.Framework.Client
                     Directory.CreateDirectory(UpdateData.TEMP_PATH);
                 }
 
-                bool b = false;
+                bool updaterDownloaded = false;
                 string downPath = (UpdateData.DOWN_PATH + UpdateData.UPDATE_EXE).Replace("\\", "/");
 
 
-                b = GlobalData.DownloadFile(RequestNo.H5SDK_ENUM_FT_COMMON_FILE, downPath);
-                if (!b)
+                updaterDownloaded = GlobalData.DownloadFile(RequestNo.H5SDK_ENUM_FT_COMMON_FILE, downPath);
+                if (!updaterDownloaded)
                 {
                     H5sdkLog.h5log.WriteLogFile("下载更新程序失败");
                 }
@@ -2223,10 +2223,10 @@ namespace Alnonex.Framework.Client
                 }
 
                 //更新版本信息
-                bool b1 = false;
+                bool configDownloaded = false;
                 string downPath1 = (UpdateData.DOWN_PATH + UpdateData.UPDATE_VERSIONINFO).Replace("\\", "/");
-                b1 = GlobalData.DownloadFile(RequestNo.H5SDK_ENUM_FT_COMMON_FILE, downPath1);
-                if (!b1)
+                configDownloaded = GlobalData.DownloadFile(RequestNo.H5SDK_ENUM_FT_COMMON_FILE, downPath1);
+                if (!configDownloaded)
                 {
                     H5sdkLog.h5log.WriteLogFile(H5sdkLog.h5log.Lineinfo + H5sdkLog.GetLineNum() + H5sdkLog.h5log.Nameinfo + H5sdkLog.GetCurSourceFileName() + Properties.Resources.DownconfigFail);
                 }
@@ -2236,13 +2236,13 @@ namespace Alnonex.Framework.Client
                     if (!au.JudgeVersion())
                     {
                         string downPath2 = (UpdateData.DOWN_PATH + UpdateData.UPDATE_ATTOPUDATE).Replace("\\", "/");
-                        b1 = GlobalData.DownloadFile(RequestNo.H5SDK_ENUM_FT_COMMON_FILE, downPath2);
+                        configDownloaded = GlobalData.DownloadFile(RequestNo.H5SDK_ENUM_FT_COMMON_FILE, downPath2);
 
                         for (int i = 0; i < 3; i++)
                         {
-                            b1 = GlobalData.DownloadFile(RequestNo.H5SDK_ENUM_FT_COMMON_FILE, downPath2);
-                            if (b1) { break; }
-                            if (i == 2 && !b1) return;
+                            configDownloaded = GlobalData.DownloadFile(RequestNo.H5SDK_ENUM_FT_COMMON_FILE, downPath2);
+                            if (configDownloaded) { break; }
+                            if (i == 2 && !configDownloaded) return;
                         }
                         if (File.Exists("./UpdateTemp/Versioninfo.xml"))
                         {

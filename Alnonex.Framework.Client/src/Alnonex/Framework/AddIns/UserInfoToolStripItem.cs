@@ -61,22 +61,22 @@ namespace Alnonex.Framework.AddIns
 			}
 			// The padding budget in spaces comes from the width and shrinks again below 1300, 1200
 			// and 1100. For example, a width of 1250 gives 271, minus 2, so 269.
-			int bCare = (int)(width / 4.6);
+			int spaceCount = (int)(width / 4.6);
 			if (width < 1300)
 			{
-				bCare -= 2;
+				spaceCount -= 2;
 			}
 			if (width < 1200)
 			{
-				bCare -= 3;
+				spaceCount -= 3;
 			}
 			if (width < 1100)
 			{
-				bCare -= 4;
+				spaceCount -= 4;
 			}
 			if (str == "")
 			{
-				for (int i = 0; i < bCare; i++)
+				for (int i = 0; i < spaceCount; i++)
 					info += " ";
 			}
 			else
@@ -84,22 +84,22 @@ namespace Alnonex.Framework.AddIns
 				// Each message character costs three spaces. An odd remainder puts the extra space
 				// after the message. For example, 269 minus 15 for five characters leaves 127
 				// before and 127 after.
-				bCare -= 3 * str.Length;
-				int beginCare = 0;
-				int endCare = 0;
-				if (bCare % 2 == 0)
+				spaceCount -= 3 * str.Length;
+				int spacesBefore = 0;
+				int spacesAfter = 0;
+				if (spaceCount % 2 == 0)
 				{
-					beginCare = bCare / 2;
+					spacesBefore = spaceCount / 2;
 				}
 				else
 				{
-					beginCare = (bCare - 1) / 2;
+					spacesBefore = (spaceCount - 1) / 2;
 				}
-				endCare = bCare - beginCare;
-				for (int i = 0; i < beginCare; i++)
+				spacesAfter = spaceCount - spacesBefore;
+				for (int i = 0; i < spacesBefore; i++)
 					info += " ";
 				info += str;
-				for (int i = 0; i < endCare; i++)
+				for (int i = 0; i < spacesAfter; i++)
 					info += " ";
 			}
 			this.Text = info;
