@@ -1196,8 +1196,7 @@ namespace Alnonex.Framework.Client
             }
             catch (Exception exp)
             {
-                string showerror = exp.ToString();
-                ShowMsg(showerror);
+                ShowMsg(exp.ToString());
                 LoginEnabled(true);
                 LoginQuoteEnabled(true);
             }
@@ -1924,8 +1923,7 @@ namespace Alnonex.Framework.Client
                 string[] a = ip.Split('.');
                 if (a.Length < 4)
                     return ip;
-                string ss = dealThreeIP(a[0]) + dealThreeIP(a[1]) + dealThreeIP(a[2]) + dealThreeIP(a[3]);
-                return ss;
+                return dealThreeIP(a[0]) + dealThreeIP(a[1]) + dealThreeIP(a[2]) + dealThreeIP(a[3]);
             }
         }
 
@@ -2560,8 +2558,7 @@ namespace Alnonex.Framework.Client
                 }
                 catch (Exception ex)
                 {
-                    string showerror = ex.ToString();
-                    ShowMsg(showerror);
+                    ShowMsg(ex.ToString());
                 }
                 SysTime.StartTime = DateTime.Now;
                 DialogResult = DialogResult.OK;

@@ -32,8 +32,7 @@ namespace Alnonex.Framework.Client
 
             this.label_lj.Text = Directory.GetCurrentDirectory();
             Version version = new Version(System.Windows.Forms.Application.ProductVersion);
-            String d1 = System.Convert.ToString(version);
-            this.label_bb.Text = "行情客户端" + " V" + d1;
+            this.label_bb.Text = "行情客户端" + " V" + System.Convert.ToString(version);
             this.label_sj.Text = SysTime.StartTime.ToString();
             // Pairs ipList and portList by index, so portList must hold at least as many entries
             // as ipList.
@@ -50,8 +49,7 @@ namespace Alnonex.Framework.Client
             }
             else
             {
-                string str = GlobalData.loginIp + ":" + GlobalData.loginPort + ":已连接";
-                this.comboBoxHq.Text = str;
+                this.comboBoxHq.Text = GlobalData.loginIp + ":" + GlobalData.loginPort + ":已连接";
             }
 
             if (t2 == null || !(t2.Connected))
