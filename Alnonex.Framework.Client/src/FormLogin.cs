@@ -289,11 +289,11 @@ namespace Alnonex.Framework.Client
 
             if (GlobalData.isDanDianLogin)//使用单电登录功能号
             {
-                esbmsg = T2.GetT2Esbmsg(0, 331601);
+                esbmsg = T2.GetT2Esbmsg(0, FunctionID.JIAO_YAN_ACCOUNT_DYYT);
             }
             else
             {
-                esbmsg = T2.GetT2Esbmsg(0, 331100);
+                esbmsg = T2.GetT2Esbmsg(0, FunctionID.JIAO_YAN_ACCOUNT);
             }
 
 
@@ -449,7 +449,7 @@ namespace Alnonex.Framework.Client
         {
             IT2DataHandler T2 = null;
             T2 = communication.DBFactory.GetT2Data();
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, 619820);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, FunctionID.FUNC_OTC_ACCOUNT);
             esbmsg.SystemNo = 2;
             try
             {
