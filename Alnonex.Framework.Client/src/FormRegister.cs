@@ -675,7 +675,7 @@ namespace Alnonex.Framework.Client
         private bool OpenAccount1(string branchNo, string agentNo, string clientName, string password, string organFlag, string idKind, string idNo,
             string instreprName, string instreprIdKind, string instreprIdNo, string organCode, string businessLicence, string relationName, string email, string address, string mobileTel)
         {
-            bool isTrue = false;
+            bool succeeded = false;
             IT2ESBMessage esbMessage = t2.GetT2Esbmsg(0, 619801);
             esbMessage.SystemNo = 2;
             try
@@ -693,14 +693,14 @@ namespace Alnonex.Framework.Client
 
                     if (dr.Table.Columns.Contains("client_id") && Convert.ToString(dr["client_id"]) != "")
                     {
-                        isTrue = true;
+                        succeeded = true;
                         clientId = Convert.ToString(dr["client_id"]);
                     }
                 }
             }
             catch (T2Exception ex)
             {
-                isTrue = false;
+                succeeded = false;
                 if (esbMessage.MsgBody != null)
                 {
                     IT2ResultSet resultSet = t2.GetT2UnPacker(esbMessage.MsgBody);
@@ -726,7 +726,7 @@ namespace Alnonex.Framework.Client
             {
                 t2.ReleaseT2Esbmsg(esbMessage);
             }
-            return isTrue;
+            return succeeded;
         }
         /// <summary>
         /// 开户接口2
@@ -736,7 +736,7 @@ namespace Alnonex.Framework.Client
         /// <returns></returns>
         private bool OpenAccount2(string branchNo, string password)
         {
-            bool isTrue = false;
+            bool succeeded = false;
             IT2ESBMessage esbMessage = t2.GetT2Esbmsg(0, 619802);
             esbMessage.SystemNo = 2;
             try
@@ -753,7 +753,7 @@ namespace Alnonex.Framework.Client
 
                     if (dr.Table.Columns.Contains("fund_account") && Convert.ToString(dr["fund_account"]) != "")
                     {
-                        isTrue = true;
+                        succeeded = true;
 
                         if (memMainType == "1" && idCardFrontByte != null)
                         {
@@ -772,7 +772,7 @@ namespace Alnonex.Framework.Client
             }
             catch (T2Exception ex)
             {
-                isTrue = false;
+                succeeded = false;
                 if (esbMessage.MsgBody != null)
                 {
                     IT2ResultSet resultSet = t2.GetT2UnPacker(esbMessage.MsgBody);
@@ -798,11 +798,11 @@ namespace Alnonex.Framework.Client
             {
                 t2.ReleaseT2Esbmsg(esbMessage);
             }
-            return isTrue;
+            return succeeded;
         }
         private bool GetMultipartFile(string branchNo, string clientId, string password, string imageNo, long fileLength, byte[] data, string fileName)
         {
-            bool isTrue = false;
+            bool succeeded = false;
             IT2ESBMessage esbMessage = t2.GetT2Esbmsg(0, 619810);
             esbMessage.SystemNo = 2;
 
@@ -835,13 +835,13 @@ namespace Alnonex.Framework.Client
                         {
                             result = UpLoad2(branchNo, clientId, password, imageNo, filePath, fileLength, positionStr, scanimageId, scantaskId, efileDir, fileName, data);
                         }
-                        isTrue = result;
+                        succeeded = result;
                     }
                 }
             }
             catch (T2Exception ex)
             {
-                isTrue = false;
+                succeeded = false;
                 if (esbMessage.MsgBody != null)
                 {
                     IT2ResultSet resultSet = t2.GetT2UnPacker(esbMessage.MsgBody);
@@ -867,11 +867,11 @@ namespace Alnonex.Framework.Client
             {
                 t2.ReleaseT2Esbmsg(esbMessage);
             }
-            return isTrue;
+            return succeeded;
         }
         private bool UpLoad1(string efileDir, string filePath, string clientId, string scanimageId, long filesLength, byte[] data)
         {
-            bool isTrue = false;
+            bool succeeded = false;
             IT2ESBMessage esbMessage = t2.GetT2Esbmsg(0, 709997);
             esbMessage.SystemNo = 2;
 
@@ -888,12 +888,12 @@ namespace Alnonex.Framework.Client
 
                 if (dt == null)
                 {
-                    isTrue = true;
+                    succeeded = true;
                 }
             }
             catch (T2Exception ex)
             {
-                isTrue = false;
+                succeeded = false;
                 if (esbMessage.MsgBody != null)
                 {
                     IT2ResultSet resultSet = t2.GetT2UnPacker(esbMessage.MsgBody);
@@ -919,12 +919,12 @@ namespace Alnonex.Framework.Client
             {
                 t2.ReleaseT2Esbmsg(esbMessage);
             }
-            return isTrue;
+            return succeeded;
         }
         private bool UpLoad2(string branchNo, string clientId, string password, string imageNo, string filePath, long fileLength, string positionStr,
             string scanimageId, string scantaskId, string efileDir, string fileName, byte[] data)
         {
-            bool isTrue = false;
+            bool succeeded = false;
             IT2ESBMessage esbMessage = t2.GetT2Esbmsg(0, 619811);
             esbMessage.SystemNo = 2;
 
@@ -942,12 +942,12 @@ namespace Alnonex.Framework.Client
 
                 if (dt == null)
                 {
-                    isTrue = true;
+                    succeeded = true;
                 }
             }
             catch (T2Exception ex)
             {
-                isTrue = false;
+                succeeded = false;
                 if (esbMessage.MsgBody != null)
                 {
                     IT2ResultSet resultSet = t2.GetT2UnPacker(esbMessage.MsgBody);
@@ -973,7 +973,7 @@ namespace Alnonex.Framework.Client
             {
                 t2.ReleaseT2Esbmsg(esbMessage);
             }
-            return isTrue;
+            return succeeded;
         }
         /// <summary>
         /// 开户接口3
@@ -982,7 +982,7 @@ namespace Alnonex.Framework.Client
         /// <returns></returns>
         private bool OpenAccount3(string branchNo)
         {
-            bool isTrue = false;
+            bool succeeded = false;
             IT2ESBMessage esbMessage = t2.GetT2Esbmsg(0, 619803);
             esbMessage.SystemNo = 2;
             try
@@ -998,13 +998,13 @@ namespace Alnonex.Framework.Client
 
                     if (dr.Table.Columns.Contains("serial_no") && Convert.ToString(dr["serial_no"]) != "" && Convert.ToString(dr["serial_no"]) != "0")
                     {
-                        isTrue = true;
+                        succeeded = true;
                     }
                 }
             }
             catch (T2Exception ex)
             {
-                isTrue = false;
+                succeeded = false;
                 if (esbMessage.MsgBody != null)
                 {
                     IT2ResultSet resultSet = t2.GetT2UnPacker(esbMessage.MsgBody);
@@ -1030,7 +1030,7 @@ namespace Alnonex.Framework.Client
             {
                 t2.ReleaseT2Esbmsg(esbMessage);
             }
-            return isTrue;
+            return succeeded;
         }
         /// <summary>
         /// 开户接口4 -- 开通机构业务
@@ -1040,7 +1040,7 @@ namespace Alnonex.Framework.Client
         /// <returns></returns>
         private bool OpenAccount4(string branchNo, string otcholderKind)
         {
-            bool isTrue = false;
+            bool succeeded = false;
             IT2ESBMessage esbMessage = t2.GetT2Esbmsg(0, 619840);
             esbMessage.SystemNo = 2;
             try
@@ -1053,12 +1053,12 @@ namespace Alnonex.Framework.Client
 
                 if (dt == null)
                 {
-                    isTrue = true;
+                    succeeded = true;
                 }
             }
             catch (T2Exception ex)
             {
-                isTrue = false;
+                succeeded = false;
                 if (esbMessage.MsgBody != null)
                 {
                     IT2ResultSet resultSet = t2.GetT2UnPacker(esbMessage.MsgBody);
@@ -1084,7 +1084,7 @@ namespace Alnonex.Framework.Client
             {
                 t2.ReleaseT2Esbmsg(esbMessage);
             }
-            return isTrue;
+            return succeeded;
         }
         /// <summary>
         /// 核对验证码
