@@ -127,14 +127,14 @@ namespace Alnonex.Framework.Quote
                                 // Periods, in the same order.
                                 MethodInfo calculate = this.GetType().GetMethod("Calculate" + tempChartPanel.PanelName, BindingFlags.NonPublic | BindingFlags.Instance);
                                 List<object> parameterCollection = new List<object>();
-                                parameterCollection.Add((object)kLines);
+                                parameterCollection.Add(kLines);
                                 foreach (int periodTemp in tempChartPanel.Periods)
                                 {
-                                    parameterCollection.Add((object)periodTemp);
+                                    parameterCollection.Add(periodTemp);
                                 }
                                 // The result must be an array of decimal lists with at least as
                                 // many entries as LineName holds.
-                                List<decimal>[] correspondingNames = calculate.Invoke((object)this, parameterCollection.ToArray()) as List<decimal>[];
+                                List<decimal>[] correspondingNames = calculate.Invoke(this, parameterCollection.ToArray()) as List<decimal>[];
                                 for (int index1 = 0; index1 < nameSeparatedByComma.Length; index1++)
                                 {
                                     switch (typeSeparatedByComma[index1])

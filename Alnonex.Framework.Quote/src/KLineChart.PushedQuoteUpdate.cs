@@ -1493,7 +1493,7 @@ namespace Alnonex.Framework.Quote
                                         // Inside the same bar, only the newest ROC changes. It
                                         // moves by the change in close divided by the base close, in
                                         // percent, and the average moves by 1/Periods[1] of that.
-                                        decimal adjustValue = (decimal)(lastKLine.ClosePrice - preClose) / KLines[KLines.Count - 1 - chartPanels[trendLineSeries.OriginalPanelName].Periods[0]].ClosePrice * 100;
+                                        decimal adjustValue = (lastKLine.ClosePrice - preClose) / KLines[KLines.Count - 1 - chartPanels[trendLineSeries.OriginalPanelName].Periods[0]].ClosePrice * 100;
                                         trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Data += adjustValue / (decimal)chartPanels[trendLineSeries.OriginalPanelName].Periods[1];
                                     }
                                     else
@@ -1617,7 +1617,7 @@ namespace Alnonex.Framework.Quote
                                     if (lowValue == 0)
                                         crValue = new decimal(100);
                                     else
-                                        crValue = (decimal)upValue / (decimal)lowValue * new decimal(100);
+                                        crValue = upValue / lowValue * new decimal(100);
 
                                     if (trendLineSeries.TrendLinePoints.Count == 0)
                                     {

@@ -295,7 +295,7 @@ namespace Alnonex.Framework.Quote
                         && locationX <= middleValue)
                     {
 
-                        return i > 0 ? (String)(LKeys[i - 1]) : "";
+                        return i > 0 ? LKeys[i - 1] : "";
                     }
                     //落在列的右半部分时，取当前列
                     else if (locationX > middleValue

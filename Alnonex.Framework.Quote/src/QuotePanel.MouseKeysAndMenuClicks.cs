@@ -173,7 +173,7 @@ namespace Alnonex.Framework.Quote
                             if (this.columnCollection[i].LocationRegion.IsVisible(e.Location))
                             {
 
-                                sortName = AddIns_Global_View.GlobalData.getSortEnName((string)this.columnCollection[i].HeaderName);
+                                sortName = AddIns_Global_View.GlobalData.getSortEnName(this.columnCollection[i].HeaderName);
 
                                 // Columns with no sort name cannot be sorted. Clicking them
                                 // changes no selection.
@@ -246,7 +246,7 @@ namespace Alnonex.Framework.Quote
                             {
 
 
-                                sortName = AddIns_Global_View.GlobalData.getSortEnName((string)this.columnCollection[i].HeaderName);
+                                sortName = AddIns_Global_View.GlobalData.getSortEnName(this.columnCollection[i].HeaderName);
 
                                 if (sortName.Equals(""))
                                 {

@@ -402,7 +402,7 @@ namespace Alnonex.Framework.Quote
                         // example, if start is 20 and downMoveCount is 20, row 20 reads obj[0].
                         int int_temp = i - downMoveCount;
                         obj = objList.ToArray();
-                        QuoteData q = (QuoteData)obj[int_temp];
+                        QuoteData q = obj[int_temp];
                         // A null entry means the list ran out before end, so the remaining rows
                         // keep their previous contents instead of being overwritten.
                         if (q == null)

@@ -67,7 +67,7 @@ namespace Alnonex.Framework.Quote
 
                         case "MINGCHENGItemName":
                             empty = graphics.MeasureString(dictionary[keys[i]], this.contentFontName);
-                            graphics.DrawString(dictionary[keys[i]], this.contentFont, this.solidBrush12, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + this.stockRightToLeft), Convert.ToSingle((int)(row_top - this.downYNameCount))));                         
+                            graphics.DrawString(dictionary[keys[i]], this.contentFont, this.solidBrush12, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + this.stockRightToLeft), Convert.ToSingle(row_top - this.downYNameCount)));                         
                             break;
 
                         case "ZONGLIANGItemName":
@@ -89,7 +89,7 @@ namespace Alnonex.Framework.Quote
                                     }
                                     else
                                     {
-                                        str6 = Convert.ToString((long)Convert.ToInt64(Convert.ToDouble((double)Convert.ToDouble(dictionary[keys[i]]))));
+                                        str6 = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
                                     }
 
                                 }
@@ -101,14 +101,14 @@ namespace Alnonex.Framework.Quote
                                     }
                                     else
                                     {
-                                        str6 = Convert.ToString((long)Convert.ToInt64(Convert.ToDouble((double)Convert.ToDouble(dictionary[keys[i]]))));
+                                        str6 = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
                                     }
                                 }
                                 else
                                 {
                                     // Below 10,000 the value goes through Int64, so any fraction
                                     // is rounded away. For example, 9876.6 shows as "9877".
-                                    str6 = Convert.ToString((long)Convert.ToInt64(Convert.ToDouble((double)Convert.ToDouble(dictionary[keys[i]]))));
+                                    str6 = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
                                 }
                                 empty = graphics.MeasureString(str6, this.boldNumberFont);
                                 // Right alignment is x = StartX + ColumnWidth - textWidth -
@@ -147,7 +147,7 @@ namespace Alnonex.Framework.Quote
                                     }
                                     else
                                     {
-                                        str4 = Convert.ToString((long)Convert.ToInt64(Convert.ToDouble((double)Convert.ToDouble(dictionary[keys[i]]))));
+                                        str4 = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
                                     }
                                     empty = graphics.MeasureString(str4, this.boldNumberFont);
                                     graphics.DrawString(str4, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));                             
@@ -498,7 +498,7 @@ namespace Alnonex.Framework.Quote
                         // topNow is the text baseline used by DrawRowClear (row top + downYCount),
                         // so subtracting downYCount gives back the cell top. The cell starts 10 px
                         // left of the column and is 3 px narrower than it, one row high.
-                        Rectangle rectangle = new Rectangle(Convert.ToInt32((double)(this.columnCollection[columnIndexByName].StartX - 10.0)), Convert.ToInt32((int)(topNow - this.downYCount)), Convert.ToInt32(this.columnCollection[columnIndexByName].ColumnWidth - 3.0), Convert.ToInt32(this.SpaceSize.Height));
+                        Rectangle rectangle = new Rectangle(Convert.ToInt32((double)(this.columnCollection[columnIndexByName].StartX - 10.0)), Convert.ToInt32(topNow - this.downYCount), Convert.ToInt32(this.columnCollection[columnIndexByName].ColumnWidth - 3.0), Convert.ToInt32(this.SpaceSize.Height));
                         context = BufferedGraphicsManager.Current;
                         bufferedGraphics = context.Allocate(_graphics, rectangle);
                         Graphics graphics = bufferedGraphics.Graphics;

@@ -225,7 +225,7 @@ namespace Alnonex.Framework.Quote
                             // flat data get no gridlines.
                             if (!(panel.YMaxValue - panel.YMinValue == 0))
                             {
-                                List<decimal> listV = getZuoBiao((decimal)(panel.YMaxValue),(decimal)(panel.YMinValue));
+                                List<decimal> listV = getZuoBiao(panel.YMaxValue,panel.YMinValue);
                                 List<decimal> listH = getZuoBiaoSpace(panel.YMaxValue, panel.YMinValue, Convert.ToDecimal(panel.WorkSpace.Height),listV);
                                 decimal offset = 0;
                                 // Exactly four gridlines are drawn. This relies on getZuoBiao and

@@ -138,7 +138,7 @@ namespace Alnonex.Framework.Quote
                                 trendUnitsToday[trendUnitsToday.Count - 1].AveragePrice += (simpleQuote.LastPrice - lastPrice) / trendUnitsToday.Count;
                                 decimal averagePrice = trendUnitsToday[trendUnitsToday.Count - 1].AveragePrice;
                                 //更新成交量
-                                trendUnitsToday[trendUnitsToday.Count - 1].DealVolume += (ulong)vCountTrendlinePoint;
+                                trendUnitsToday[trendUnitsToday.Count - 1].DealVolume += vCountTrendlinePoint;
 
                                 //更新成交额
                                 trendUnitsToday[trendUnitsToday.Count - 1].DealBalance += thisvCountTrendlinePoint;
