@@ -24,7 +24,7 @@ namespace Alnonex.Framework.Quote
             if (kLines.Count == 0)
                 return;
 
-            bool flag = false;
+            bool needsRedraw = false;
             switch (e.KeyData)
             {
                 case Keys.Left:
@@ -33,11 +33,11 @@ namespace Alnonex.Framework.Quote
                     // loads other K-line data.
                     if (firstVisibleRecordIndex == 1 && !(currentKType > 5))
                     {
-                        flag = false;
+                        needsRedraw = false;
                     }
                     else
                     {
-                        flag = true;
+                        needsRedraw = true;
                     }
                     currentScrollStep = 1;
                     isKeyDown = true;
@@ -51,7 +51,7 @@ namespace Alnonex.Framework.Quote
                     if (GlobalData.isShowKLineInfoForm) LoadKLineInfo();
                     break;
                 case Keys.Right:
-                    flag = true;
+                    needsRedraw = true;
                     currentScrollStep = 1;
                     isKeyDown = true;
                     isShowCrossCurve = true;
@@ -62,11 +62,11 @@ namespace Alnonex.Framework.Quote
                     break;
                 //当向上键或向下键按下时，绽放K线宽度
                 case Keys.Up:
-                    flag = true;
+                    needsRedraw = true;
                     ZoomIn();
                     break;
                 case Keys.Down:
-                    flag = true;
+                    needsRedraw = true;
                     ZoomOut();
                     break;
                 case Keys.Space:
@@ -139,7 +139,7 @@ namespace Alnonex.Framework.Quote
 
             if (e.Control && e.KeyCode == Keys.Left)
             {
-                flag = true;
+                needsRedraw = true;
                 isKeyDown = true;
                 isShowLeftAnnotation = true;
                 SetCursorPos(this.PointToScreen(new Point(Location.X + Width, Location.Y + Height)).X, this.PointToScreen(new Point(Location.X + Width, Location.Y + Height)).Y);
@@ -150,7 +150,7 @@ namespace Alnonex.Framework.Quote
             }
             else if (e.Control && e.KeyCode == Keys.Right)
             {
-                flag = true;
+                needsRedraw = true;
                 isKeyDown = true;
                 isShowLeftAnnotation = true;
                 currentScrollStep = lastVisibleRecordIndex - firstVisibleRecordIndex;
@@ -158,7 +158,7 @@ namespace Alnonex.Framework.Quote
                 CrossCurveScrollRight(currentScrollStep);
             }
 
-            if (flag)
+            if (needsRedraw)
             {
                 //重置十字线光标的位置
                 ResetCrossCurveIndex();

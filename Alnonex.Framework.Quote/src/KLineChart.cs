@@ -843,8 +843,8 @@ namespace Alnonex.Framework.Quote
                     string srtMarket = AddIns_Global_View.GlobalData.getStrMarket(AddIns_Global_View.GlobalData.getMarketType(item.Key))
                                         + "." + AddIns_Global_View.GlobalData.getCodeType(item.Key);
                     kLines1 = AddIns_Global_View.GlobalData.getKLineInfo(item.Key, srtMarket, currentKType);
-                    List<Kline> list1 = new List<Kline>();
-                    List<Kline> list2 = new List<Kline>();
+                    List<Kline> overlayKLines = new List<Kline>();
+                    List<Kline> alignedOverlayKLines = new List<Kline>();
                     if (kLines1 == null)
                         continue;
                     int len1 = kLines1.Count;
@@ -853,14 +853,14 @@ namespace Alnonex.Framework.Quote
                         Kline kline = kLines1[i];
                         if (kline == null)
                             continue;
-                        list1.Add(kline);
+                        overlayKLines.Add(kline);
                     }
-                    // Each overlay record is matched to a main-stock record, so list2 has one
+                    // Each overlay record is matched to a main-stock record, so alignedOverlayKLines has one
                     // entry per main record and lines up with the main time axis.
                     foreach (Kline kline in kLines)
-                        list2.Add(StockConstInfo.BinarySearch(list1, kline));
+                        alignedOverlayKLines.Add(StockConstInfo.BinarySearch(overlayKLines, kline));
                     string name = item.Key + "KLine";
-                    CandleStickSeries series = AddCandleStickSeries(list2, "KLine", name, item.Key, item.Value.StockName);
+                    CandleStickSeries series = AddCandleStickSeries(alignedOverlayKLines, "KLine", name, item.Key, item.Value.StockName);
                     series.RelatedStockCodeInfo = superposedStockCollection[item.Key];
                     series.IsSuperposed = true;
                     // Every overlay is given the colour at index Count - 1, so all overlays drawn

@@ -702,7 +702,7 @@ namespace Alnonex.Framework.Quote
                     {
                         break;
                     }                 
-                    bool flag = false;
+                    bool handledByBreak = false;
                     foreach (KeyValuePair<DateTime, DateTime> keyValuePair in breakTimes)
                     {
                         // Only breaks ending within an hour before the current time are handled.
@@ -711,14 +711,14 @@ namespace Alnonex.Framework.Quote
                         {
                             if (keyValuePair.Key.CompareTo(dtCurrentTime) > 0)
                             {
-                                flag = true;
+                                handledByBreak = true;
                                 currentX += stepX * 2;
                                 graphics.DrawString(string.Format("{0:HH:mm}", dtCurrentTime), chartPanel.LabelFont, solidBrush3, new PointF(Convert.ToSingle(currentX), chartPanel.HistoryWorkSpace.Bottom));
                                 break;
                             }
                             if (keyValuePair.Key.CompareTo(dtCurrentTime) == 0)
                             {
-                                flag = true;
+                                handledByBreak = true;
                                 currentX += stepX * 2;
                                 TimeSpan brk = keyValuePair.Value.Subtract(keyValuePair.Key);
                                 graphics.DrawString(string.Format("{0:HH:mm}", dtCurrentTime), chartPanel.LabelFont, solidBrush3, new PointF(Convert.ToSingle(currentX), chartPanel.HistoryWorkSpace.Bottom));
@@ -728,7 +728,7 @@ namespace Alnonex.Framework.Quote
                                     dtCurrentTime = keyValuePair.Value;
                                 break;
                             }
-                            flag = true;
+                            handledByBreak = true;
                             TimeSpan brk1 = keyValuePair.Value.Subtract(keyValuePair.Key);
                             if ((brk1.Hours * 60 + brk1.Minutes) < 30)
                             {
@@ -757,7 +757,7 @@ namespace Alnonex.Framework.Quote
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!handledByBreak)
                     {
                         currentX += stepX * 2;
                         graphics.DrawString(string.Format("{0:HH:mm}", dtCurrentTime), chartPanel.LabelFont, solidBrush3, new PointF(Convert.ToSingle(currentX), chartPanel.HistoryWorkSpace.Bottom));
@@ -795,14 +795,14 @@ namespace Alnonex.Framework.Quote
                     {
                         break;
                     }
-                    bool flag = false;
+                    bool handledByBreak = false;
                     foreach (KeyValuePair<DateTime, DateTime> keyValuePair in breakTimes)
                     {
                         if ((dtCurrentTime.Subtract(keyValuePair.Value).Hours * 60 + dtCurrentTime.Subtract(keyValuePair.Value).Minutes) < 30) //非交易时段
                         {
                             if (dtCurrentTime.CompareTo(keyValuePair.Key) < 0)
                             {
-                                flag = true;
+                                handledByBreak = true;
                                 currentX += stepLenX;
                                 penDraw.Width = 0.1f;
                                 penDraw.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
@@ -813,7 +813,7 @@ namespace Alnonex.Framework.Quote
                             }
                             if (dtCurrentTime.CompareTo(keyValuePair.Key) == 0)
                             {
-                                flag = true;
+                                handledByBreak = true;
                                 currentX += stepLenX;
                                 TimeSpan brk = keyValuePair.Value.Subtract(keyValuePair.Key);
                                 // A long break is drawn as a solid 2 px line where the two
@@ -835,7 +835,7 @@ namespace Alnonex.Framework.Quote
                                     new PointF(Convert.ToSingle(currentX), chartPanel.HistoryWorkSpace.Bottom));
                                 break;
                             }
-                            flag = true;
+                            handledByBreak = true;
                             TimeSpan brk1 = keyValuePair.Value.Subtract(keyValuePair.Key);
                             if ((brk1.Hours * 60 + brk1.Minutes) < 30)
                             {
@@ -868,7 +868,7 @@ namespace Alnonex.Framework.Quote
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!handledByBreak)
                     {
                         penDraw.Width = 0.1f;
                         penDraw.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;

@@ -138,23 +138,23 @@ namespace Alnonex.Framework.Quote {
     /// the chart unchanged and the dialog open.
     /// </summary>
     private void AddSuperposedStockToKLineChart() {
-          SecurityItem o = lbxKeyWizard.SelectedItem as SecurityItem;
+          SecurityItem selected = lbxKeyWizard.SelectedItem as SecurityItem;
           // The request code is the market string, a dot, then the code type, all derived from the
           // security code.
-          string strSecCode = GlobalData.getStrMarket(GlobalData.getMarketType(o.SecurityCode)) + "."
-                                            + GlobalData.getCodeType(o.SecurityCode);
+          string strSecCode = GlobalData.getStrMarket(GlobalData.getMarketType(selected.SecurityCode)) + "."
+                                            + GlobalData.getCodeType(selected.SecurityCode);
 
-          List<Kline> klineList = GlobalData.getKLineInfo(o.SecurityCode, strSecCode, this.KLineChart.CurrentKType);
+          List<Kline> klineList = GlobalData.getKLineInfo(selected.SecurityCode, strSecCode, this.KLineChart.CurrentKType);
 
           Alnonex.Framework.Quote.StockInfo.StockCodeInfo si=new Alnonex.Framework.Quote.StockInfo.StockCodeInfo() ;
 
           // Codes missing from the local code table stop here, before the chart is touched.
-          if (!StockInfo.StockConstInfo.IsExist(o.SecurityCode))
+          if (!StockInfo.StockConstInfo.IsExist(selected.SecurityCode))
   return;
-          si.StockID = o.SecurityCode;
-          si.StockName = StockInfo.StockConstInfo.GetStockName(o.SecurityCode);
-          si.CodeType = StockInfo.StockConstInfo.GetCodeType(o.SecurityCode);
-          si.MarketType = StockInfo.StockConstInfo.GetMarketType(o.SecurityCode);
+          si.StockID = selected.SecurityCode;
+          si.StockName = StockInfo.StockConstInfo.GetStockName(selected.SecurityCode);
+          si.CodeType = StockInfo.StockConstInfo.GetCodeType(selected.SecurityCode);
+          si.MarketType = StockInfo.StockConstInfo.GetMarketType(selected.SecurityCode);
           si.Exchange = StockInfo.StockConstInfo.GetExchange(si.MarketType);
 
           // The superposed flag is set only after K-line data has arrived.
@@ -181,13 +181,13 @@ namespace Alnonex.Framework.Quote {
           }
 
           // 去除已存在的key
-          if (this.KLineChart.SuperposedStockCollection.ContainsKey(o.SecurityCode))
-              this.KLineChart.SuperposedStockCollection.Remove(o.SecurityCode);
+          if (this.KLineChart.SuperposedStockCollection.ContainsKey(selected.SecurityCode))
+              this.KLineChart.SuperposedStockCollection.Remove(selected.SecurityCode);
 
       // Any earlier entry for this code is removed first, so adding the same code again keeps one
       // entry and the same count.
-      this.KLineChart.SuperposedStockCollection.Add(o.SecurityCode, si);
-          string superposedStockKey = o.SecurityCode + "KLine";
+      this.KLineChart.SuperposedStockCollection.Add(selected.SecurityCode, si);
+          string superposedStockKey = selected.SecurityCode + "KLine";
           CandleStickSeries superposedStockKLineCandle = this.KLineChart. AddCandleStickSeries(amendKLine, "KLine", superposedStockKey, si);
           // 叠加K线
           superposedStockKLineCandle.SeriesColor = this.KLineChart.ChartPanels["KLine"].ColorCollection[this.KLineChart.SuperposedStockCollection.Count - 1];

@@ -168,7 +168,7 @@ namespace Alnonex.Framework.Quote
             btpt = Cursor.Position;
             if (e.X <= workSpaceWidth && e.Y <= colunmNameHight && e.X >= 0 && e.Y >= 0 && e.Button == MouseButtons.Left)
             {
-                flag = true;
+                headerPressed = true;
             }
         }
 
@@ -182,13 +182,13 @@ namespace Alnonex.Framework.Quote
         /// </summary>
         private void QuotePanel_MouseUp(object sender, MouseEventArgs e)
         {
-            if (!flag)
+            if (!headerPressed)
             {
                 return;
             }
             else
             {
-                flag = false;
+                headerPressed = false;
 
                 double halfOfwoodlen = colunmNameWidth / 2;
                 String key = "";
@@ -259,29 +259,29 @@ namespace Alnonex.Framework.Quote
         }
 
         /// <summary>
-        /// flag 0 returns the column whose span contains locationX. Any other flag splits each
+        /// mode 0 returns the column whose span contains locationX. Any other mode splits each
         /// column at its midpoint. The left half gives the previous column and the right half gives
         /// this column. "Previous" follows the key order of dicColumnInfo. A hit on the left half
         /// of the first column returns "", as does a point outside every column, and either ""
         /// blocks the swap.
         /// </summary>
-        private String getColumnName(int locationX, int flag)
+        private String getColumnName(int locationX, int mode)
         {
-            ColumnLocation o = null;
+            ColumnLocation columnLocation = null;
             List<String> LKeys = new List<String>(dicColumnInfo.Keys);
 
             for (int i = 0; i < LKeys.Count; i++)
             {
                 string key = LKeys[i];
-                o = dicColumnInfo[key];
+                columnLocation = dicColumnInfo[key];
 
                 // Example: a column spanning 100..180 has a midpoint of 140. An x of 130 picks the
                 // previous column; an x of 150 picks this one.
-                int middleValue = Convert.ToInt32((o.getEnd() + o.getStart()) / 2d);
-                if (flag == 0)
+                int middleValue = Convert.ToInt32((columnLocation.getEnd() + columnLocation.getStart()) / 2d);
+                if (mode == 0)
                 {
                     //返回位置所在的列名
-                    if (locationX >= o.getStart() && locationX <= o.getEnd())
+                    if (locationX >= columnLocation.getStart() && locationX <= columnLocation.getEnd())
                     {
                         return key;
                     }
@@ -291,7 +291,7 @@ namespace Alnonex.Framework.Quote
                     //落在列的左半部分时，取前一列
                     //此时如果是在集合中最前面的元素，返回的就是"",此时由于不能与自身进行交换
                     //此时不会执行交换动作
-                    if (locationX >= o.getStart()
+                    if (locationX >= columnLocation.getStart()
                         && locationX <= middleValue)
                     {
 
@@ -299,7 +299,7 @@ namespace Alnonex.Framework.Quote
                     }
                     //落在列的右半部分时，取当前列
                     else if (locationX > middleValue
-                        && locationX <= o.getEnd())
+                        && locationX <= columnLocation.getEnd())
                     {
                         return key;
                     }

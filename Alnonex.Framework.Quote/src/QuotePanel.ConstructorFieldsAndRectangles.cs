@@ -68,7 +68,7 @@ namespace Alnonex.Framework.Quote
         private List<Column> columnCollection = new List<Column>();
         private List<Row> rowCollection = new List<Row>();
         private SolidBrush selectColor = new SolidBrush(Color.FromArgb(22, 42, 83));
-        private bool flag = false;
+        private bool headerPressed = false;
         private bool flagArrow = false;
         private bool VFlagArrow = false;
         private bool isSelected = false;
@@ -420,10 +420,10 @@ namespace Alnonex.Framework.Quote
             foreach (var keyC in AddIns_Global_View.GlobalData.codeTypeCNameList.Keys)
             {
 
-                string count1 = AddIns_Global_View.GlobalData.getStockIndexCount(AddIns_Global_View.GlobalData.codeTypeCNameList[keyC]);
+                string stockRowRange = AddIns_Global_View.GlobalData.getStockIndexCount(AddIns_Global_View.GlobalData.codeTypeCNameList[keyC]);
                 // Categories whose count comes back as "none" are skipped entirely and take no
                 // horizontal space. Later tabs and the scroll area shift left to fill the gap.
-                if (!count1.Equals("none"))
+                if (!stockRowRange.Equals("none"))
                 {
                     temp = new Rectangle(new Point(WorkSpaceRectangle.Left + widthCrom, height), LongSize);
                     // The darker fill marks the tab that was asked for, but only when it differs

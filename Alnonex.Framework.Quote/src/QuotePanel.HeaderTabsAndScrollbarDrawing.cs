@@ -361,13 +361,13 @@ namespace Alnonex.Framework.Quote
                 // return exits before the right arrow and the rectangle registration at the end of
                 // the method. With the lists built above, q never goes past drawNum.
                 if (q > drawNum) return;
-                string flag = AddIns_Global_View.GlobalData.getStockIndexCount(key);
+                string stockRowRange = AddIns_Global_View.GlobalData.getStockIndexCount(key);
                 string codeType = key.Substring(key.LastIndexOf(".") + 1);
 
                 // A tab is drawn only if getStockIndexCount returns something other than "none",
                 // or the key is the current market's ".ZX" entry. Skipped keys take no horizontal
                 // space because v does not advance.
-                if (!flag.Equals("none") || key.Equals(AddIns_Global_View.GlobalData.MarketType + ".ZX"))
+                if (!stockRowRange.Equals("none") || key.Equals(AddIns_Global_View.GlobalData.MarketType + ".ZX"))
                 {
                     lbsLayout =
                         new Rectangle(new Point(codeXInt + v + 3, heightYSS + 3), LongSize);

@@ -27,7 +27,7 @@ namespace Alnonex.Framework.Quote
                 btpt = e.Location;
                 // This is the column-header strip: workSpaceWidth wide and colunmNameHight tall,
                 // starting at the top-left corner. In it only the left scroll arrow acts at once;
-                // every other header hit just sets flag. The button test repeats the outer check
+                // every other header hit just sets headerPressed. The button test repeats the outer check
                 // and never changes the result.
                 if (btpt.X <= this.workSpaceWidth && btpt.Y <= colunmNameHight && btpt.X >= 0 && btpt.Y >= 0 && e.Button == MouseButtons.Left)
                 {
@@ -58,8 +58,8 @@ namespace Alnonex.Framework.Quote
                     else
                     {
                         // The press is only recorded here. Whatever header action follows, such as
-                        // sorting or dragging, is decided by code that reads flag later.
-                        flag = true;
+                        // sorting or dragging, is decided by code that reads headerPressed later.
+                        headerPressed = true;
                     }
                 }
                 else

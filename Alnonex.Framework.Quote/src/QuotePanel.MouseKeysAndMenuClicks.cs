@@ -160,7 +160,7 @@ namespace Alnonex.Framework.Quote
                     // With no rows there is nothing to sort, so no column state is changed.
                     if (this.RowCollection == null || !(this.RowCollection.Count > 0)) return;
 
-                    if (this.flag)
+                    if (this.headerPressed)
                     {
 
                         #region 排序
@@ -311,11 +311,11 @@ namespace Alnonex.Framework.Quote
                 else if (e.Y <= SpaceSize.Height && e.X < this.VTrackRectangle.Left)
                 {
 
-                    // A header release that is not a sort click only clears flag and does nothing
+                    // A header release that is not a sort click only clears headerPressed and does nothing
                     // else.
-                    if (this.flag)
+                    if (this.headerPressed)
                     {
-                        this.flag = false;
+                        this.headerPressed = false;
                         return;
                     }
 

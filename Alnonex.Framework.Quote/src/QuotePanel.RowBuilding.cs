@@ -32,7 +32,7 @@ namespace Alnonex.Framework.Quote
 
                     Row newRow = null;
 
-                    QuoteData[] obj = null;
+                    QuoteData[] quoteArray = null;
                     List<QuoteData> objList = null;
 
                     // Rebuilt on every call from the rows filled below, so it lists only the codes
@@ -399,10 +399,10 @@ namespace Alnonex.Framework.Quote
                         // objList holds quotes beginning at the requested start, so the row index
                         // is shifted back by downMoveCount to reach the matching quote. This lines
                         // up only while downMoveCount equals the offset used for the fetch. For
-                        // example, if start is 20 and downMoveCount is 20, row 20 reads obj[0].
-                        int int_temp = i - downMoveCount;
-                        obj = objList.ToArray();
-                        QuoteData q = obj[int_temp];
+                        // example, if start is 20 and downMoveCount is 20, row 20 reads quoteArray[0].
+                        int quoteIndex = i - downMoveCount;
+                        quoteArray = objList.ToArray();
+                        QuoteData q = quoteArray[quoteIndex];
                         // A null entry means the list ran out before end, so the remaining rows
                         // keep their previous contents instead of being overwritten.
                         if (q == null)

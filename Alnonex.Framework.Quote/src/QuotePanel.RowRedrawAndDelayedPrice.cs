@@ -76,7 +76,7 @@ namespace Alnonex.Framework.Quote
                                 graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, System.Drawing.Brushes.White, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                             else
                             {
-                                string str6;
+                                string formattedValue;
                                 // Amounts of 1e8 and up use 亿 and those of 1e4 and up use 万, each
                                 // with two decimals. For example, 123456789 gives "1.23亿" and
                                 // 56789 gives "5.68万". With isShowUnit off, the value is shown as
@@ -85,11 +85,11 @@ namespace Alnonex.Framework.Quote
                                 {
                                     if (tradeSystemPara.isShowUnit)
                                     {
-                                        str6 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0)) + "亿";
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0)) + "亿";
                                     }
                                     else
                                     {
-                                        str6 = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
+                                        formattedValue = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
                                     }
 
                                 }
@@ -97,25 +97,25 @@ namespace Alnonex.Framework.Quote
                                 {
                                     if (tradeSystemPara.isShowUnit)
                                     {
-                                        str6 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 4.0)) + "万";
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 4.0)) + "万";
                                     }
                                     else
                                     {
-                                        str6 = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
+                                        formattedValue = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
                                     }
                                 }
                                 else
                                 {
                                     // Below 10,000 the value goes through Int64, so any fraction
                                     // is rounded away. For example, 9876.6 shows as "9877".
-                                    str6 = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
+                                    formattedValue = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
                                 }
-                                empty = graphics.MeasureString(str6, this.boldNumberFont);
+                                empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
                                 // Right alignment is x = StartX + ColumnWidth - textWidth -
                                 // rightToLeft. For example, StartX 100, width 80, text 30 and
                                 // rightToLeft 5 give x = 145. The width must be measured on the
                                 // final string, as here, not on the raw value.
-                                graphics.DrawString(str6, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                             }
 
                             break;
@@ -133,24 +133,24 @@ namespace Alnonex.Framework.Quote
                                     graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, System.Drawing.Brushes.White, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));  
                                 else
                                 {
-                                    string str4;
+                                    string formattedValue;
                                     // These fields always get unit suffixes, whatever the
                                     // isShowUnit setting. The thresholds and rounding are the same
                                     // as for ZONGLIANG.
                                     if (Convert.ToDouble(dictionary[keys[i]]) >= Math.Pow(10.0, 8.0))
                                     {
-                                        str4 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0)) + "亿";
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0)) + "亿";
                                     }
                                     else if (Convert.ToDouble(dictionary[keys[i]]) >= Math.Pow(10.0, 4.0))
                                     {
-                                        str4 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 4.0)) + "万";
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 4.0)) + "万";
                                     }
                                     else
                                     {
-                                        str4 = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
+                                        formattedValue = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
                                     }
-                                    empty = graphics.MeasureString(str4, this.boldNumberFont);
-                                    graphics.DrawString(str4, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));                             
+                                    empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                    graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));                             
 
                                 }
                                 break;
@@ -325,49 +325,49 @@ namespace Alnonex.Framework.Quote
                                 // Exactly 1e8 fails the 亿 test and shows as "10000.00万".
                                 if (Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 11.0) > 1.0)
                                 {
-                                    string str7 = "";
+                                    string formattedValue = "";
                                     if (tradeSystemPara.isShowUnit)
                                     {
-                                        str7 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 11.0)) + "千亿";
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 11.0)) + "千亿";
                                     }
                                     else
                                     {
                                         // With units off, large totals are still formatted with
                                         // two decimals, not rounded to an integer like the volume
                                         // columns.
-                                        str7 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]));
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]));
                                     }
-                                    empty = graphics.MeasureString(str7, this.boldNumberFont);
-                                    graphics.DrawString(str7, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                    empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                    graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
 
                                 }
                                 else if (Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0) > 1.0)
                                 {
-                                    string str7 = "";
+                                    string formattedValue = "";
                                     if (tradeSystemPara.isShowUnit)
                                     {
-                                        str7 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0)) + "亿";
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0)) + "亿";
                                     }
                                     else
                                     {
-                                        str7 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]));
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]));
                                     }
-                                    empty = graphics.MeasureString(str7, this.boldNumberFont);
-                                    graphics.DrawString(str7, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                    empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                    graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                 }
                                 else if (Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 5.0) > 1.0)
                                 {
-                                    string str7 = "";
+                                    string formattedValue = "";
                                     if (tradeSystemPara.isShowUnit)
                                     {
-                                        str7 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 4.0)) + "万";
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 4.0)) + "万";
                                     }
                                     else
                                     {
-                                        str7 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]));
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]));
                                     }
-                                    empty = graphics.MeasureString(str7, this.boldNumberFont);
-                                    graphics.DrawString(str7, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                    empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                    graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                 }
                                 else
                                 {                               
@@ -389,27 +389,27 @@ namespace Alnonex.Framework.Quote
                                     graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));                          
                                 else
                                 {
-                                    string str2;
+                                    string formattedValue;
                                     // Market values always use units, and the thresholds match
                                     // ZONGE: 千亿 above 1e11, 亿 above 1e8, and 万 above 1e5 (divided
                                     // by 1e4).
                                     if (Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 11.0) > 1.0)
                                     {
-                                        str2 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 11.0)) + "千亿";
-                                        empty = graphics.MeasureString(str2, this.boldNumberFont);
-                                        graphics.DrawString(str2, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 11.0)) + "千亿";
+                                        empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                        graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                     }
                                     else if (Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0) > 1.0)
                                     {
-                                        str2 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0)) + "亿";
-                                        empty = graphics.MeasureString(str2, this.boldNumberFont);
-                                        graphics.DrawString(str2, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0)) + "亿";
+                                        empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                        graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                     }
                                     else if (Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 5.0) > 1.0)
                                     {
-                                        str2 = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 4.0)) + "万";
-                                        empty = graphics.MeasureString(str2, this.boldNumberFont);
-                                        graphics.DrawString(str2, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                        formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 4.0)) + "万";
+                                        empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                        graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                     }
                                     else
                                         graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));                           

@@ -260,7 +260,7 @@ namespace Alnonex.Framework.Quote
                                 // Grey is the default for ZHENFU and HUANSHOU. The volume fields
                                 // below override it with cyan.
                                 BoldColor = Color.FromArgb(192, 192, 192);
-                                var value1 = keyValuePair.Value;
+                                var volumeOrRateText = keyValuePair.Value;
                                 // Both case groups resolve to the same cyan; they are only split
                                 // by key.
                                 if (keyValuePair.Key == tradeBizUnity.getQuoteName("MAILIANGItemName") || keyValuePair.Key == tradeBizUnity.getQuoteName("MAILIANGYIItemName") || keyValuePair.Key == tradeBizUnity.getQuoteName("MAILIANGERItemName") || keyValuePair.Key == tradeBizUnity.getQuoteName("MAILIANGSANItemName") || keyValuePair.Key == tradeBizUnity.getQuoteName("MAILIANGSIItemName") || keyValuePair.Key == tradeBizUnity.getQuoteName("MAILIANGWUItemName"))
@@ -275,14 +275,14 @@ namespace Alnonex.Framework.Quote
                                 {
                                     // Only ZHENFU and HUANSHOU reach here. They get a "%" suffix
                                     // unless the value is "—".
-                                    if (!value1.Equals("—"))
+                                    if (!volumeOrRateText.Equals("—"))
                                     {
-                                        value1 = value1 + "%";
+                                        volumeOrRateText = volumeOrRateText + "%";
                                     }
                                 }
-                                sizef = graphics.MeasureString(value1, boldNumberFont);
+                                sizef = graphics.MeasureString(volumeOrRateText, boldNumberFont);
                                 var solidBrush14 = new SolidBrush(BoldColor);
-                                graphics.DrawString(value1, boldNumberFont, solidBrush14, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
+                                graphics.DrawString(volumeOrRateText, boldNumberFont, solidBrush14, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
                                 solidBrush14.Dispose();
                                 break;
                             case "LIANGBIItemName":
@@ -295,19 +295,19 @@ namespace Alnonex.Framework.Quote
                             case "ZHANGFUItemName":
                             case "ZHANGDIEItemName":
                             case "WEICHAItemName":
-                                var value2 = keyValuePair.Value;
+                                var signedText = keyValuePair.Value;
                                 // WEIBI and ZHANGFU get a "%" suffix. ZHANGDIE and WEICHA are
                                 // shown without one.
                                 if (keyValuePair.Key.Equals(tradeBizUnity.getQuoteName("WEIBIItemName")) || keyValuePair.Key.Equals(tradeBizUnity.getQuoteName("ZHANGFUItemName")))
                                 {
-                                    value2 = value2 + "%";
+                                    signedText = signedText + "%";
                                 }
                                 // A "—" value drops the suffix again, so the placeholder is shown
                                 // bare, in grey.
                                 if (keyValuePair.Value.Equals("—"))
                                 {
                                     BoldColor = Color.FromArgb(222, 222, 222);
-                                    value2 = keyValuePair.Value;
+                                    signedText = keyValuePair.Value;
                                 }
                                 else
                                 {
@@ -327,9 +327,9 @@ namespace Alnonex.Framework.Quote
                                         BoldColor = Color.FromArgb(111, 178, 79);
                                     }
                                 }
-                                sizef = graphics.MeasureString(value2, boldNumberFont);
+                                sizef = graphics.MeasureString(signedText, boldNumberFont);
                                 var solidBrush15 = new SolidBrush(BoldColor);
-                                graphics.DrawString(value2, boldNumberFont, solidBrush15, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
+                                graphics.DrawString(signedText, boldNumberFont, solidBrush15, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
                                 solidBrush15.Dispose();
                                 break;
                             case "ZONGEItemName":
@@ -345,49 +345,49 @@ namespace Alnonex.Framework.Quote
                                     // "2.50亿".
                                     if (Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 11) > 1)
                                     {
-                                        string str = "";
+                                        string formattedValue = "";
                                         if (tradeSystemPara.isShowUnit)
                                         {
-                                            str = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 11)) + "千亿";
+                                            formattedValue = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 11)) + "千亿";
                                         }
                                         else
                                         {
                                             // With units off, the full amount is shown with two
                                             // decimals instead of a rounded integer.
-                                            str = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value));
+                                            formattedValue = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value));
                                         }
 
-                                        sizef = graphics.MeasureString(str, boldNumberFont);
-                                        graphics.DrawString(str, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
+                                        sizef = graphics.MeasureString(formattedValue, boldNumberFont);
+                                        graphics.DrawString(formattedValue, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
                                     }
                                     else if (Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 8) > 1)
                                     {
-                                        string str = "";
+                                        string formattedValue = "";
                                         if (tradeSystemPara.isShowUnit)
                                         {
-                                            str = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 8)) + "亿";
+                                            formattedValue = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 8)) + "亿";
                                         }
                                         else
                                         {
-                                            str = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value));
+                                            formattedValue = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value));
                                         }
-                                        sizef = graphics.MeasureString(str, boldNumberFont);
-                                        graphics.DrawString(str, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
+                                        sizef = graphics.MeasureString(formattedValue, boldNumberFont);
+                                        graphics.DrawString(formattedValue, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
                                     }
                                     else if (Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 5) > 1)
                                     {
-                                        string str = "";
+                                        string formattedValue = "";
                                         if (tradeSystemPara.isShowUnit)
                                         {
-                                            str = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 4)) + "万";
+                                            formattedValue = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 4)) + "万";
                                         }
                                         else
                                         {
-                                            str = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value));
+                                            formattedValue = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value));
                                         }
 
-                                        sizef = graphics.MeasureString(str, boldNumberFont);
-                                        graphics.DrawString(str, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
+                                        sizef = graphics.MeasureString(formattedValue, boldNumberFont);
+                                        graphics.DrawString(formattedValue, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
                                     }
                                     else
                                         graphics.DrawString(keyValuePair.Value, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
@@ -405,21 +405,21 @@ namespace Alnonex.Framework.Quote
                                     // amount. They always show units, even when isShowUnit is off.
                                     if (Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 11) > 1)
                                     {
-                                        string str = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 11)) + "千亿";
-                                        sizef = graphics.MeasureString(str, boldNumberFont);
-                                        graphics.DrawString(str, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
+                                        string formattedValue = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 11)) + "千亿";
+                                        sizef = graphics.MeasureString(formattedValue, boldNumberFont);
+                                        graphics.DrawString(formattedValue, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
                                     }
                                     else if (Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 8) > 1)
                                     {
-                                        string str = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 8)) + "亿";
-                                        sizef = graphics.MeasureString(str, boldNumberFont);
-                                        graphics.DrawString(str, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
+                                        string formattedValue = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 8)) + "亿";
+                                        sizef = graphics.MeasureString(formattedValue, boldNumberFont);
+                                        graphics.DrawString(formattedValue, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
                                     }
                                     else if (Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 5) > 1)
                                     {
-                                        string str = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 4)) + "万";
-                                        sizef = graphics.MeasureString(str, boldNumberFont);
-                                        graphics.DrawString(str, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
+                                        string formattedValue = string.Format("{0:0.00}", Convert.ToDouble(keyValuePair.Value) / Math.Pow(10, 4)) + "万";
+                                        sizef = graphics.MeasureString(formattedValue, boldNumberFont);
+                                        graphics.DrawString(formattedValue, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
                                     }
                                     else
                                         graphics.DrawString(keyValuePair.Value, boldNumberFont, solidBrush13, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));

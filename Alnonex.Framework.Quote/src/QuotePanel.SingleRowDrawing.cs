@@ -282,7 +282,7 @@ namespace Alnonex.Framework.Quote
                             // sign. Amplitude and turnover stay light grey and get "%" unless they
                             // are "—".
                             colorString = Color.FromArgb(192, 192, 192);
-                            string val3 = kv.Value;
+                            string volumeOrRateText = kv.Value;
                             if (kv.Key == tradeBizUnity.getQuoteName("MAILIANGItemName") || kv.Key == tradeBizUnity.getQuoteName("MAILIANGYIItemName") || kv.Key == tradeBizUnity.getQuoteName("MAILIANGERItemName") || kv.Key == tradeBizUnity.getQuoteName("MAILIANGSANItemName") || kv.Key == tradeBizUnity.getQuoteName("MAILIANGSIItemName") || kv.Key == tradeBizUnity.getQuoteName("MAILIANGWUItemName"))
                             {
                                 colorString = Color.FromArgb(2, 226, 244);
@@ -293,14 +293,14 @@ namespace Alnonex.Framework.Quote
                             }
                             else
                             {
-                                if (!val3.Equals("—"))
+                                if (!volumeOrRateText.Equals("—"))
                                 {
-                                    val3 += "%";
+                                    volumeOrRateText += "%";
                                 }
                             }
-                            measureSize = gp.MeasureString(val3, boldNumberFont);
+                            measureSize = gp.MeasureString(volumeOrRateText, boldNumberFont);
                             SolidBrush solidBrush19 = new SolidBrush(colorString);
-                            gp.DrawString(val3, boldNumberFont, solidBrush19, new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX) + Convert.ToSingle((columnCollection[columnIndex].ColumnWidth - measureSize.Width)) - rightToLeft, y));
+                            gp.DrawString(volumeOrRateText, boldNumberFont, solidBrush19, new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX) + Convert.ToSingle((columnCollection[columnIndex].ColumnWidth - measureSize.Width)) - rightToLeft, y));
                             solidBrush19.Dispose();
                             break;
                         case "LIANGBIItemName":

@@ -725,8 +725,8 @@ namespace Alnonex.Framework.Quote
             {
                 // The tip names the missing column by its display name, so it stays correct if
                 // getQuoteName maps the key to different text.
-                string flag = tradeBizUnity.getQuoteName("MAIJIAItemName");
-                GlobalData.showTip("暂无" + flag + "!");
+                string columnName = tradeBizUnity.getQuoteName("MAIJIAItemName");
+                GlobalData.showTip("暂无" + columnName + "!");
             }
             else
             {
@@ -748,8 +748,8 @@ namespace Alnonex.Framework.Quote
             decimal v = getSellPriceAview();
             if (v == 0m)
             {
-                string flag = tradeBizUnity.getQuoteName( "MAIJIAMItemName");
-                GlobalData.showTip("暂无" + flag + "!");
+                string columnName = tradeBizUnity.getQuoteName( "MAIJIAMItemName");
+                GlobalData.showTip("暂无" + columnName + "!");
             }
             else
             {

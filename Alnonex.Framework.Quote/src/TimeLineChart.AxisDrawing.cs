@@ -291,7 +291,7 @@ namespace Alnonex.Framework.Quote
                         {
                             break;
                         }
-                        bool flag = false;
+                        bool handledByBreak = false;
                         foreach (KeyValuePair<DateTime, DateTime> pair in breakTimes)//坐标显示。存在休盘周期
                         {
                             // A break is only considered when the current label time is less than
@@ -303,7 +303,7 @@ namespace Alnonex.Framework.Quote
                                 // drawn at the normal next slot.
                                 if (pair.Key.CompareTo(temp) > 0)
                                 {
-                                    flag = true;
+                                    handledByBreak = true;
                                     left += minuteStep;
                                     graphics.DrawString(string.Format("{0:HH:mm}", temp), axisPanel.LabelFont, solidBrush3, new PointF(Convert.ToSingle(left), axisPanel.WorkSpace.Bottom));
                                     break;
@@ -314,7 +314,7 @@ namespace Alnonex.Framework.Quote
                                 // boundary.
                                 if (pair.Key.CompareTo(temp) == 0)
                                 {
-                                    flag = true;
+                                    handledByBreak = true;
                                     decimal labelX = left + ((minuteStep / 4) * 3.2m);
                                     left += minuteStep;
                                     TimeSpan span = pair.Value.Subtract(pair.Key);
@@ -332,7 +332,7 @@ namespace Alnonex.Framework.Quote
                                 }
                                 // Any break inside the one-hour window stops the scan of the other
                                 // breaks and suppresses the default label below.
-                                flag = true;
+                                handledByBreak = true;
                                 TimeSpan span2 = pair.Value.Subtract(pair.Key);
                                 if (((span2.Hours * 60) + span2.Minutes) < 30)
                                 {
@@ -366,7 +366,7 @@ namespace Alnonex.Framework.Quote
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!handledByBreak)
                         {
                             left += minuteStep;
                             graphics.DrawString(string.Format("{0:HH:mm}", temp), axisPanel.LabelFont, solidBrush3, new PointF(Convert.ToSingle(left), axisPanel.WorkSpace.Bottom));
@@ -430,21 +430,21 @@ namespace Alnonex.Framework.Quote
                         {
                             break;
                         }
-                        bool flag = false;
+                        bool handledByBreak = false;
                         foreach (KeyValuePair<DateTime, DateTime> pair in breakTimes)//5日分时图
                         {
                             if (temp.Subtract(pair.Value).Hours < 1)
                             {
                                 if (pair.Key.CompareTo(temp) > 0)
                                 {
-                                    flag = true;
+                                    handledByBreak = true;
                                     left += minuteStep * nn;
                                     graphics.DrawString(string.Format("{0:HH:mm}", temp), axisPanel.LabelFont, solidBrush3, new PointF(Convert.ToSingle(left), axisPanel.WorkSpace.Bottom));
                                     break;
                                 }
                                 if (pair.Key.CompareTo(temp) == 0)
                                 {
-                                    flag = true;
+                                    handledByBreak = true;
                                     // The combined "start/end" label is centred over the step it
                                     // replaces.
                                     decimal labelX = left + minuteStep * nn / 2;
@@ -458,7 +458,7 @@ namespace Alnonex.Framework.Quote
                                         temp = pair.Value;
                                     break;
                                 }
-                                flag = true;
+                                handledByBreak = true;
                                 TimeSpan span2 = pair.Value.Subtract(pair.Key);
                                 if (((span2.Hours * 60) + span2.Minutes) < 30)
                                 {
@@ -485,7 +485,7 @@ namespace Alnonex.Framework.Quote
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!handledByBreak)
                         {
                             // The default advance is nn slots, matching the label interval.
                             left += minuteStep * nn;

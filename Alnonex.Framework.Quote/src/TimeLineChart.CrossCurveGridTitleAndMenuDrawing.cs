@@ -141,7 +141,7 @@ namespace Alnonex.Framework.Quote
                             {
                                 break;
                             }
-                            bool flag = false;
+                            bool handledByBreak = false;
                             foreach (KeyValuePair<DateTime, DateTime> breakTime in breakTimes)
                             {
                                 //offset是否小于30分钟
@@ -153,7 +153,7 @@ namespace Alnonex.Framework.Quote
                                 // ordinary dotted line. The break is handled on a later step.
                                 if (dateTimeSplitTheLine.CompareTo(breakTime.Key) < 0)
                                 {  //当前时间早于休息开始时间
-                                    flag = true;
+                                    handledByBreak = true;
                                     xStartPosition = xStartPosition + intervalWidth;
                                     pen.Width = 0.1f;
                                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
@@ -170,7 +170,7 @@ namespace Alnonex.Framework.Quote
                                 // stands for both the start and the end of the break.
                                 if (dateTimeSplitTheLine.CompareTo(breakTime.Key) == 0)
                                 {   //与开始时间重叠
-                                    flag = true;
+                                    handledByBreak = true;
                                     xStartPosition = xStartPosition + intervalWidth;
                                     TimeSpan sp = breakTime.Value.Subtract(breakTime.Key);
                                     if ((sp.Hours * 60 + sp.Minutes) < 30)//休息时间小于30分钟 虚线画
@@ -194,7 +194,7 @@ namespace Alnonex.Framework.Quote
                                 }
                                 else
                                 { //break Start -- End 之间
-                                    flag = true;
+                                    handledByBreak = true;
                                     TimeSpan sp = breakTime.Value.Subtract(breakTime.Key);
                                     if ((sp.Hours * 60 + sp.Minutes) < 30)//小于30分钟，虚线过
                                     {
@@ -245,7 +245,7 @@ namespace Alnonex.Framework.Quote
                             }
                             // The tick is not near any break, so it is an ordinary 30-minute
                             // dotted line.
-                            if (!flag)
+                            if (!handledByBreak)
                             {
                                 pen.Width = 0.1f;
                                 pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
@@ -294,7 +294,7 @@ namespace Alnonex.Framework.Quote
                             {
                                 break;
                             }
-                            bool flag1 = false;
+                            bool handledByBreak = false;
                             foreach (KeyValuePair<DateTime, DateTime> breakTime in breakTimes)
                             {
                                 //offset是否小于30分钟
@@ -304,7 +304,7 @@ namespace Alnonex.Framework.Quote
                                 }
                                 if (DateTimeSplitTheLine.CompareTo(breakTime.Key) < 0)
                                 {  //当前时间早于休息开始时间
-                                    flag1 = true;
+                                    handledByBreak = true;
                                     intervalX11 = intervalX11 + intervalWidthDivideMinute;
                                     pen.Width = 0.1f;
                                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
@@ -317,7 +317,7 @@ namespace Alnonex.Framework.Quote
                                 }
                                 if (DateTimeSplitTheLine.CompareTo(breakTime.Key) == 0)
                                 {   //与开始时间重叠
-                                    flag1 = true;
+                                    handledByBreak = true;
                                     intervalX11 = intervalX11 + intervalWidthDivideMinute;
                                     TimeSpan sp = breakTime.Value.Subtract(breakTime.Key);
                                     if ((sp.Hours * 60 + sp.Minutes) < 30)//休息时间小于30分钟 虚线画
@@ -341,7 +341,7 @@ namespace Alnonex.Framework.Quote
                                 }
                                 else
                                 { //break Start -- End 之间
-                                    flag1 = true;
+                                    handledByBreak = true;
                                     TimeSpan sp = breakTime.Value.Subtract(breakTime.Key);
                                     if ((sp.Hours * 60 + sp.Minutes) < 30)//小于30分钟，虚线过
                                     {
@@ -388,7 +388,7 @@ namespace Alnonex.Framework.Quote
                                     break;
                                 }
                             }
-                            if (!flag1)
+                            if (!handledByBreak)
                             {
                                 pen.Width = 0.1f;
                                 pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;

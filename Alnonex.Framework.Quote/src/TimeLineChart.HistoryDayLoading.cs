@@ -110,14 +110,14 @@ namespace Alnonex.Framework.Quote
                         // in the same order.
                         this.tradebalances.Clear();
 
-                        // index1 is the number of loaded days. The last one, j == index1 - 1, is
+                        // dayCount is the number of loaded days. The last one, j == dayCount - 1, is
                         // today.
-                        int index1 = trendUnitsCollection.Count;
+                        int dayCount = trendUnitsCollection.Count;
                         int j = 0;
                         foreach (List<TrendUnitEx> ls in this.trendUnitsCollection)
                         {
                             bool isToday = false;
-                            if (index1 - 1 == j)
+                            if (dayCount - 1 == j)
                             {
                                 isToday = true;
                             }
@@ -357,12 +357,12 @@ namespace Alnonex.Framework.Quote
                             this.tradebalances.Clear();
                             // The same count-based check marks the last list as today's when
                             // building the volume columns.
-                            int index1 = trendUnitsCollection.Count;
+                            int dayCount = trendUnitsCollection.Count;
                             int j = 0;
                             foreach (List<TrendUnitEx> ls in trendUnitsCollection)
                             {
                                 bool isToday = false;
-                                if (index1 - 1 == j)
+                                if (dayCount - 1 == j)
                                 {
                                     isToday = true;
                                 }

@@ -618,8 +618,8 @@ namespace Alnonex.Framework.Quote
                                                     // The new DIFF is the previous DIFF plus (α12 − α26)
                                                     // times the change from the previous price point to
                                                     // the new one.
-                                                    decimal value1 = (ema12 - ema26) * (trendlineseries.TrendLinePoints[trendlineseries.TrendLinePoints.Count - 1].Data - trendlineseries.TrendLinePoints[trendlineseries.TrendLinePoints.Count - 2].Data);
-                                                    decimal value = trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Data + value1;
+                                                    decimal diffChange = (ema12 - ema26) * (trendlineseries.TrendLinePoints[trendlineseries.TrendLinePoints.Count - 1].Data - trendlineseries.TrendLinePoints[trendlineseries.TrendLinePoints.Count - 2].Data);
+                                                    decimal value = trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Data + diffChange;
 
                                                     TrendLinePoint trendPoint = new TrendLinePoint { Data = value };
                                                     trendLineSeries.TrendLinePoints.Add(trendPoint);

@@ -100,25 +100,25 @@ namespace Alnonex.Framework.Quote
             {
                 return;
             }
-            int num = 0;
+            int colorIndex = 0;
             SQLiteDataHandler handler = new SQLiteDataHandler("Quotation.db3", "<database-password>");
             // Single quotes are doubled so the indicator name can sit inside the SQL literal.
             // ExecuteDataRow is expected to return the indicator's row, and its fields are read
             // below.
-            string text = "Select * From IndicatorIntroduction Where Name = '" + indicatorName.Replace("'", "''") + "'";
-            DataRow row = handler.ExecuteDataRow(text);
+            string sql = "Select * From IndicatorIntroduction Where Name = '" + indicatorName.Replace("'", "''") + "'";
+            DataRow row = handler.ExecuteDataRow(sql);
             // LineName and LineCategory are parallel '/'-separated lists, and entry i of each
             // describes output i of the calculation. LineCategory needs at least as many entries
             // as LineName, or the loop below runs past its end.
-            string[] strArray = Convert.ToString(row["LineName"]).Split(new char[] { '/' });
-            string[] strArray2 = Convert.ToString(row["LineCategory"]).Split(new char[] { '/' });
-            List<object> list = new List<object>();
+            string[] lineNames = Convert.ToString(row["LineName"]).Split(new char[] { '/' });
+            string[] lineCategories = Convert.ToString(row["LineCategory"]).Split(new char[] { '/' });
+            List<object> parameters = new List<object>();
             // The latest-price series goes first and the periods follow in order, matching the
             // parameter list of the Calculate<indicatorName> method found by reflection.
-            list.Add(this.chartPanels["TimeLine"].FindTrendLineSeries("最新"));
-            foreach (int num2 in _periods)
+            parameters.Add(this.chartPanels["TimeLine"].FindTrendLineSeries("最新"));
+            foreach (int period in _periods)
             {
-                list.Add(num2);
+                parameters.Add(period);
             }
             // The calculation method is looked up by naming convention among non-public instance
             // methods. If none is found the panel gets no new series and is not redrawn.
@@ -127,12 +127,12 @@ namespace Alnonex.Framework.Quote
             {
                 return;
             }
-            // If the method returns something other than List<decimal>[], obj2 is null and the
+            // If the method returns something other than List<decimal>[], lineValues is null and the
             // first Column, Aid or Trend entry throws.
-            List<decimal>[] obj2 = method.Invoke(this, list.ToArray()) as List<decimal>[];
-            for (int i = 0; i < strArray.Length; i++)
+            List<decimal>[] lineValues = method.Invoke(this, parameters.ToArray()) as List<decimal>[];
+            for (int i = 0; i < lineNames.Length; i++)
             {
-                string key = strArray2[i];
+                string key = lineCategories[i];
                 if (key != null)
                 {
                     if (!(key == "Trend"))
@@ -141,13 +141,13 @@ namespace Alnonex.Framework.Quote
                         {
                             // Categories other than Trend, Column and Aid are skipped without
                             // adding a series.
-                            this.chartPanels[indicatorName].AddColumnSeries(strArray[i], obj2[i], this.times, false);
+                            this.chartPanels[indicatorName].AddColumnSeries(lineNames[i], lineValues[i], this.times, false);
                         }
                         else if (key == "Aid")
                         {
                             Pen dashPen = new Pen(Color.White, 0.1f);
                             dashPen.DashStyle = DashStyle.Dash;
-                            this.chartPanels[indicatorName].AddTrendLineSeries(strArray[i], obj2[i], this.times, dashPen);
+                            this.chartPanels[indicatorName].AddTrendLineSeries(lineNames[i], lineValues[i], this.times, dashPen);
                         }
                     }
                     else
@@ -155,7 +155,7 @@ namespace Alnonex.Framework.Quote
                         // Each Trend line takes the next colour from the panel's ColorCollection
                         // in order, so the collection needs at least as many colours as there are
                         // Trend entries.
-                        this.chartPanels[indicatorName].AddTrendLineSeries(strArray[i], obj2[i], this.times, new Pen(this.chartPanels[indicatorName].ColorCollection[num++], 0.1f));
+                        this.chartPanels[indicatorName].AddTrendLineSeries(lineNames[i], lineValues[i], this.times, new Pen(this.chartPanels[indicatorName].ColorCollection[colorIndex++], 0.1f));
                     }
                 }
             }
