@@ -119,8 +119,8 @@ namespace Alnonex.Framework.Quote
                                 // LineName and LineCategory are '/'-separated lists read in
                                 // parallel. Entry i of each describes the same line and the i-th
                                 // array returned by the calculation.
-                                string[] nameSeparatedByComma = Convert.ToString(indicatorInfo["LineName"]).Split(new char[] { '/' });
-                                string[] typeSeparatedByComma = Convert.ToString(indicatorInfo["LineCategory"]).Split(new char[] { '/' });
+                                string[] lineNames = Convert.ToString(indicatorInfo["LineName"]).Split(new char[] { '/' });
+                                string[] lineCategories = Convert.ToString(indicatorInfo["LineCategory"]).Split(new char[] { '/' });
                                 // The calculation is found by reflection as a private instance
                                 // method named "Calculate" plus the panel name. Its parameters
                                 // must be the bar list followed by one int for each entry in
@@ -134,10 +134,10 @@ namespace Alnonex.Framework.Quote
                                 }
                                 // The result must be an array of decimal lists with at least as
                                 // many entries as LineName holds.
-                                List<decimal>[] correspondingNames = calculate.Invoke(this, parameterCollection.ToArray()) as List<decimal>[];
-                                for (int index1 = 0; index1 < nameSeparatedByComma.Length; index1++)
+                                List<decimal>[] lineValues = calculate.Invoke(this, parameterCollection.ToArray()) as List<decimal>[];
+                                for (int lineIndex = 0; lineIndex < lineNames.Length; lineIndex++)
                                 {
-                                    switch (typeSeparatedByComma[index1])
+                                    switch (lineCategories[lineIndex])
                                     {
                                         case "Trend":
                                             // A trend line is only added while colours remain.
@@ -145,12 +145,12 @@ namespace Alnonex.Framework.Quote
                                             // rather than failing.
                                             if (tempChartPanel.ColorCollection.Count() > colorCount)
                                             {
-                                                tempChartPanel.AddTrendLineSeries(nameSeparatedByComma[index1], correspondingNames[index1], times,
+                                                tempChartPanel.AddTrendLineSeries(lineNames[lineIndex], lineValues[lineIndex], times,
                                                     new Pen(tempChartPanel.ColorCollection[colorCount++], 0.1f));
                                             }
                                             break;
                                         case "Column":
-                                            tempChartPanel.AddColumnSeries(nameSeparatedByComma[index1], correspondingNames[index1], times, false);
+                                            tempChartPanel.AddColumnSeries(lineNames[lineIndex], lineValues[lineIndex], times, false);
                                             break;
                                         case "Aid":
                                             // Auxiliary lines are always drawn white and dashed,
@@ -158,7 +158,7 @@ namespace Alnonex.Framework.Quote
                                             // collection.
                                             Pen dashPen = new Pen(Color.White, 0.1f);
                                             dashPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-                                            tempChartPanel.AddTrendLineSeries(nameSeparatedByComma[index1], correspondingNames[index1], times, dashPen);
+                                            tempChartPanel.AddTrendLineSeries(lineNames[lineIndex], lineValues[lineIndex], times, dashPen);
                                             break;
                                     }
                                 }

@@ -21,7 +21,7 @@ namespace Alnonex.Framework.Quote
                 bufferedGraphics = context.Allocate(_graphics, stockRow.Location);
                 Graphics graphics = bufferedGraphics.Graphics;
                 graphics.Transform = new Matrix(1, 0, 0, 1, -stockRow.Location.X, -stockRow.Location.Y); // panel coordinates (Mono's buffer does not translate)
-                SizeF empty = new SizeF();
+                SizeF textSize = new SizeF();
                 // The whole row rectangle is cleared to the panel background first, so text from
                 // the previous value cannot show through narrower new text.
                 graphics.Clear(Color.FromArgb(18, 18, 18));
@@ -56,24 +56,24 @@ namespace Alnonex.Framework.Quote
                     switch (tradeBizUnity.getQuoteStr(keys[i]))
                     {
                         case "XUHAOItemName":
-                            empty = graphics.MeasureString(keys[i], this.contentFont);
-                            graphics.DrawString(Convert.ToString(dictionary[keys[i]]), this.boldNumberFont, this.solidBrush10, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)), Convert.ToSingle(row_top)));
+                            textSize = graphics.MeasureString(keys[i], this.contentFont);
+                            graphics.DrawString(Convert.ToString(dictionary[keys[i]]), this.boldNumberFont, this.solidBrush10, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)), Convert.ToSingle(row_top)));
                             break;
 
                         case "DAIMAItemName":
-                            empty = graphics.MeasureString(dictionary[keys[i]], this.contentFont);
+                            textSize = graphics.MeasureString(dictionary[keys[i]], this.contentFont);
                             graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, this.solidBrush15, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + this.stockRightToLeft), Convert.ToSingle(row_top)));
                             break;
 
                         case "MINGCHENGItemName":
-                            empty = graphics.MeasureString(dictionary[keys[i]], this.contentFontName);
+                            textSize = graphics.MeasureString(dictionary[keys[i]], this.contentFontName);
                             graphics.DrawString(dictionary[keys[i]], this.contentFont, this.solidBrush12, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + this.stockRightToLeft), Convert.ToSingle(row_top - this.downYNameCount)));                         
                             break;
 
                         case "ZONGLIANGItemName":
-                            empty = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
+                            textSize = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
                             if (dictionary[keys[i]].Equals("—"))                        
-                                graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, System.Drawing.Brushes.White, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, System.Drawing.Brushes.White, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                             else
                             {
                                 string formattedValue;
@@ -110,12 +110,12 @@ namespace Alnonex.Framework.Quote
                                     // is rounded away. For example, 9876.6 shows as "9877".
                                     formattedValue = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
                                 }
-                                empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                textSize = graphics.MeasureString(formattedValue, this.boldNumberFont);
                                 // Right alignment is x = StartX + ColumnWidth - textWidth -
                                 // rightToLeft. For example, StartX 100, width 80, text 30 and
                                 // rightToLeft 5 give x = 145. The width must be measured on the
                                 // final string, as here, not on the raw value.
-                                graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                             }
 
                             break;
@@ -128,9 +128,9 @@ namespace Alnonex.Framework.Quote
                         case "SHIYINGItemName":
                         case "SHIJINGItemName":
                             {
-                                empty = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
+                                textSize = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
                                 if (dictionary[keys[i]].Equals("—"))                         
-                                    graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, System.Drawing.Brushes.White, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));  
+                                    graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, System.Drawing.Brushes.White, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));  
                                 else
                                 {
                                     string formattedValue;
@@ -149,8 +149,8 @@ namespace Alnonex.Framework.Quote
                                     {
                                         formattedValue = Convert.ToString(Convert.ToInt64(Convert.ToDouble(Convert.ToDouble(dictionary[keys[i]]))));
                                     }
-                                    empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
-                                    graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));                             
+                                    textSize = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                    graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));                             
 
                                 }
                                 break;
@@ -158,11 +158,11 @@ namespace Alnonex.Framework.Quote
 
                         case "ZUOSHOUItemName":
                             {
-                                empty = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
+                                textSize = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
                                 // Each brush made for one field is disposed right after its single
                                 // DrawString.
                                 SolidBrush brush = new SolidBrush(Color.FromArgb(222, 222, 222));
-                                graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, brush, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, brush, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                 brush.Dispose();
                                 break;
                             }
@@ -186,7 +186,7 @@ namespace Alnonex.Framework.Quote
                         case "MAIJIASIMItemName":
                         case "MAIJIAWUMItemName":
                             {
-                                empty = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
+                                textSize = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
                                 if (dictionary[keys[i]].Equals("—"))
                                 {
                                     color = Color.FromArgb(222, 222, 222);
@@ -219,7 +219,7 @@ namespace Alnonex.Framework.Quote
                                     }
                                 }
                                 SolidBrush brush2 = new SolidBrush(color);
-                                graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, brush2, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, brush2, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                 brush2.Dispose();
                                 break;
                             }
@@ -258,17 +258,17 @@ namespace Alnonex.Framework.Quote
                                         text = text + "%";
                                     }                                 
                                 }
-                                empty = graphics.MeasureString(text, this.boldNumberFont);
+                                textSize = graphics.MeasureString(text, this.boldNumberFont);
                                 SolidBrush brush3 = new SolidBrush(color);
-                                graphics.DrawString(text, this.boldNumberFont, brush3, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                graphics.DrawString(text, this.boldNumberFont, brush3, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                 brush3.Dispose();
                                 break;
                             }
                         case "LIANGBIItemName":
                             {
-                                empty = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
+                                textSize = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
                                 SolidBrush brush4 = new SolidBrush(Color.FromArgb(192, 192, 192));
-                                graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, brush4, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, brush4, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                 brush4.Dispose();
                                 break;
                             }
@@ -306,17 +306,17 @@ namespace Alnonex.Framework.Quote
                                         color = Color.FromArgb(111, 178, 79);
                                     }
                                 }
-                                empty = graphics.MeasureString(text, this.boldNumberFont);
+                                textSize = graphics.MeasureString(text, this.boldNumberFont);
                                 SolidBrush brush5 = new SolidBrush(color);
-                                graphics.DrawString(text, this.boldNumberFont, brush5, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                graphics.DrawString(text, this.boldNumberFont, brush5, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                 brush5.Dispose();
                                 break;
                             }
                         case "ZONGEItemName":                      
-                            empty = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
+                            textSize = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
 
                             if (dictionary[keys[i]].Equals("—"))                          
-                                graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                             else
                             {
                                 // The tests use strict ">". Above 1e11 the value is shown in 千亿,
@@ -337,8 +337,8 @@ namespace Alnonex.Framework.Quote
                                         // columns.
                                         formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]));
                                     }
-                                    empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
-                                    graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                    textSize = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                    graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
 
                                 }
                                 else if (Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0) > 1.0)
@@ -352,8 +352,8 @@ namespace Alnonex.Framework.Quote
                                     {
                                         formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]));
                                     }
-                                    empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
-                                    graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                    textSize = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                    graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                 }
                                 else if (Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 5.0) > 1.0)
                                 {
@@ -366,15 +366,15 @@ namespace Alnonex.Framework.Quote
                                     {
                                         formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]));
                                     }
-                                    empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
-                                    graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                    textSize = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                    graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                 }
                                 else
                                 {                               
                                     // Values of 1e5 or less are drawn as received. The width
                                     // measured at the top of this case already matches this
                                     // string.
-                                    graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                    graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
 
                                 }
                             }
@@ -384,9 +384,9 @@ namespace Alnonex.Framework.Quote
                         case "SHIZHIItemName":
                         case "ZONGZHIItemName":
                             {
-                                empty = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
+                                textSize = graphics.MeasureString(dictionary[keys[i]], this.boldNumberFont);
                                 if (dictionary[keys[i]].Equals("—"))                         
-                                    graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));                          
+                                    graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));                          
                                 else
                                 {
                                     string formattedValue;
@@ -396,23 +396,23 @@ namespace Alnonex.Framework.Quote
                                     if (Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 11.0) > 1.0)
                                     {
                                         formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 11.0)) + "千亿";
-                                        empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
-                                        graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                        textSize = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                        graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                     }
                                     else if (Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0) > 1.0)
                                     {
                                         formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 8.0)) + "亿";
-                                        empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
-                                        graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                        textSize = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                        graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                     }
                                     else if (Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 5.0) > 1.0)
                                     {
                                         formattedValue = string.Format("{0:0.00}", Convert.ToDouble(dictionary[keys[i]]) / Math.Pow(10.0, 4.0)) + "万";
-                                        empty = graphics.MeasureString(formattedValue, this.boldNumberFont);
-                                        graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
+                                        textSize = graphics.MeasureString(formattedValue, this.boldNumberFont);
+                                        graphics.DrawString(formattedValue, this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));
                                     }
                                     else
-                                        graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));                           
+                                        graphics.DrawString(dictionary[keys[i]], this.boldNumberFont, this.solidBrush13, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(row_top)));                           
 
                                 }
                                 break;
@@ -505,7 +505,7 @@ namespace Alnonex.Framework.Quote
                         graphics.Transform = new Matrix(1, 0, 0, 1, -rectangle.X, -rectangle.Y); // panel coordinates (Mono's buffer does not translate)
                         graphics.Clear(Color.FromArgb(18, 18, 18));
                         Color color;
-                        SizeF empty = new SizeF();
+                        SizeF textSize = new SizeF();
                         int y = Convert.ToInt32(this.SpaceSize.Height * (this.selectIndex - this.downMoveCount) + this.columnHeight);
                         // If this cell lies on the selected row, the selection colour is filled
                         // under the price so the highlight is kept.
@@ -513,7 +513,7 @@ namespace Alnonex.Framework.Quote
                         {
                             graphics.FillRectangle(this.selectColor, rectangle);
                         }
-                        empty = graphics.MeasureString(lastPriceNow, this.boldNumberFont);
+                        textSize = graphics.MeasureString(lastPriceNow, this.boldNumberFont);
                         if (lastPriceNow.Equals("—"))                       
                             color = Color.FromArgb(222, 222, 222);                       
                         else
@@ -543,7 +543,7 @@ namespace Alnonex.Framework.Quote
                         }
                         
                         SolidBrush brush3 = new SolidBrush(color);
-                        graphics.DrawString(lastPriceNow, this.boldNumberFont, brush3, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - empty.Width)) - this.rightToLeft, Convert.ToSingle(topNow)));
+                        graphics.DrawString(lastPriceNow, this.boldNumberFont, brush3, new PointF((Convert.ToSingle(this.columnCollection[columnIndexByName].StartX) + Convert.ToSingle(this.columnCollection[columnIndexByName].ColumnWidth - textSize.Width)) - this.rightToLeft, Convert.ToSingle(topNow)));
                         brush3.Dispose();
 
                         // This uses the same visibility and resize gate as DrawRowClear.

@@ -281,9 +281,9 @@ namespace Alnonex.Framework.Quote
                                     }
                                 }
                                 sizef = graphics.MeasureString(volumeOrRateText, boldNumberFont);
-                                var solidBrush14 = new SolidBrush(BoldColor);
-                                graphics.DrawString(volumeOrRateText, boldNumberFont, solidBrush14, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
-                                solidBrush14.Dispose();
+                                var volumeOrRateBrush = new SolidBrush(BoldColor);
+                                graphics.DrawString(volumeOrRateText, boldNumberFont, volumeOrRateBrush, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
+                                volumeOrRateBrush.Dispose();
                                 break;
                             case "LIANGBIItemName":
                                 sizef = graphics.MeasureString(keyValuePair.Value, boldNumberFont);
@@ -328,9 +328,9 @@ namespace Alnonex.Framework.Quote
                                     }
                                 }
                                 sizef = graphics.MeasureString(signedText, boldNumberFont);
-                                var solidBrush15 = new SolidBrush(BoldColor);
-                                graphics.DrawString(signedText, boldNumberFont, solidBrush15, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
-                                solidBrush15.Dispose();
+                                var signedTextBrush = new SolidBrush(BoldColor);
+                                graphics.DrawString(signedText, boldNumberFont, signedTextBrush, new PointF(Convert.ToSingle(this.columnCollection[columnIndex].StartX) + Convert.ToSingle(this.columnCollection[columnIndex].ColumnWidth - sizef.Width) - rightToLeft, Convert.ToSingle(nextRowY)));
+                                signedTextBrush.Dispose();
                                 break;
                             case "ZONGEItemName":
                                 sizef = graphics.MeasureString(keyValuePair.Value, boldNumberFont);

@@ -162,9 +162,9 @@ namespace Alnonex.Framework.Quote
                         case "ZUOSHOUItemName":
                             measureSize = gp.MeasureString(kv.Value, boldNumberFont);
                             // A brush is created for each draw and disposed right after use.
-                            SolidBrush solidBrush11 = new SolidBrush(Color.FromArgb(222, 222, 222));
-                            gp.DrawString(kv.Value, boldNumberFont, solidBrush11, new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX) + Convert.ToSingle((columnCollection[columnIndex].ColumnWidth - measureSize.Width)) - rightToLeft, y));
-                            solidBrush11.Dispose();
+                            SolidBrush preCloseBrush = new SolidBrush(Color.FromArgb(222, 222, 222));
+                            gp.DrawString(kv.Value, boldNumberFont, preCloseBrush, new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX) + Convert.ToSingle((columnCollection[columnIndex].ColumnWidth - measureSize.Width)) - rightToLeft, y));
+                            preCloseBrush.Dispose();
                             break;
                         case "XIANJIAItemName":
                             // The price cell is flagged when DrawChangeRows holds this key. The
@@ -209,9 +209,9 @@ namespace Alnonex.Framework.Quote
                                     colorString = Color.FromArgb(222, 222, 222);
                                 }
                             }
-                            SolidBrush solidBrush17 = new SolidBrush(colorString);
-                            gp.DrawString(kv.Value, boldNumberFont, solidBrush17, new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX) + Convert.ToSingle((columnCollection[columnIndex].ColumnWidth - measureSize.Width)) - rightToLeft, y));
-                            solidBrush17.Dispose();
+                            SolidBrush lastPriceBrush = new SolidBrush(colorString);
+                            gp.DrawString(kv.Value, boldNumberFont, lastPriceBrush, new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX) + Convert.ToSingle((columnCollection[columnIndex].ColumnWidth - measureSize.Width)) - rightToLeft, y));
+                            lastPriceBrush.Dispose();
                             break;
                         case "JUNJIAItemName":
                         case "ZHANGTINGItemName":
@@ -260,9 +260,9 @@ namespace Alnonex.Framework.Quote
                                     colorString = Color.FromArgb(222, 222, 222);
                                 }
                             }
-                            SolidBrush solidBrush18 = new SolidBrush(colorString);
-                            gp.DrawString(kv.Value, boldNumberFont, solidBrush18, new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX) + Convert.ToSingle((columnCollection[columnIndex].ColumnWidth - measureSize.Width)) - rightToLeft, y));
-                            solidBrush18.Dispose();
+                            SolidBrush priceBrush = new SolidBrush(colorString);
+                            gp.DrawString(kv.Value, boldNumberFont, priceBrush, new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX) + Convert.ToSingle((columnCollection[columnIndex].ColumnWidth - measureSize.Width)) - rightToLeft, y));
+                            priceBrush.Dispose();
                             break;
                         case "MAILIANGItemName":
                         case "MAILIANGYIItemName":
@@ -299,9 +299,9 @@ namespace Alnonex.Framework.Quote
                                 }
                             }
                             measureSize = gp.MeasureString(volumeOrRateText, boldNumberFont);
-                            SolidBrush solidBrush19 = new SolidBrush(colorString);
-                            gp.DrawString(volumeOrRateText, boldNumberFont, solidBrush19, new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX) + Convert.ToSingle((columnCollection[columnIndex].ColumnWidth - measureSize.Width)) - rightToLeft, y));
-                            solidBrush19.Dispose();
+                            SolidBrush volumeOrRateBrush = new SolidBrush(colorString);
+                            gp.DrawString(volumeOrRateText, boldNumberFont, volumeOrRateBrush, new PointF(Convert.ToSingle(columnCollection[columnIndex].StartX) + Convert.ToSingle((columnCollection[columnIndex].ColumnWidth - measureSize.Width)) - rightToLeft, y));
+                            volumeOrRateBrush.Dispose();
                             break;
                         case "LIANGBIItemName":
                             measureSize = gp.MeasureString(kv.Value, boldNumberFont);
