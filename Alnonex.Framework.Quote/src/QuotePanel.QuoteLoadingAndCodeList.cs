@@ -380,8 +380,7 @@ namespace Alnonex.Framework.Quote
                         int ListCount = i - countOfMove;
                         if (!(quoteDataList.Count > ListCount))
                         {
-                            string sss = "quoteDataList.Count:" + quoteDataList.Count + "ListCount:" + ListCount;
-                            GlobalData.WriteLogToFile(sss);
+                            GlobalData.WriteLogToFile("quoteDataList.Count:" + quoteDataList.Count + "ListCount:" + ListCount);
                             break;
                         }
                         quoteData = quoteDataList[ListCount];
@@ -626,12 +625,10 @@ namespace Alnonex.Framework.Quote
                         needPub = false;
                         // This reads the row now at index i, which may not be the row just built
                         // if no match was found.
-                        string str = "添加每一行信息" + rowCollection[i].MainIndex + "   end：" + end_list + "start:" + start_list;
-                        GlobalData.WriteLogToFile(str);
+                        GlobalData.WriteLogToFile("添加每一行信息" + rowCollection[i].MainIndex + "   end：" + end_list + "start:" + start_list);
 
                     }
-                    string ssr = "——————————————————所有信息添加完成，重绘————————————————";
-                    GlobalData.WriteLogToFile(ssr);
+                    GlobalData.WriteLogToFile("——————————————————所有信息添加完成，重绘————————————————");
                     UpdateRowRegion(firstVisibleRowIndex);
                     DrawQuotePanel();
                     m.ReleaseMutex();

@@ -369,8 +369,7 @@ namespace Alnonex.Framework.Quote
                              if (!stockIdlist.Contains(rowCollection[i].MainIndex))
                              {
                                  stockIdlist.Add(rowCollection[i].MainIndex);
-                                 string logstr = "请求代码：" + rowCollection[i].MainIndex;
-                                 GlobalData.WriteLogToFile(logstr);
+                                 GlobalData.WriteLogToFile("请求代码：" + rowCollection[i].MainIndex);
                              }
                              else {
                                  GlobalData.WriteLogToFile("丢掉代码："+rowCollection[i].MainIndex);

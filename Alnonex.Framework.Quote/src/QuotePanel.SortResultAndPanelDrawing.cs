@@ -335,9 +335,8 @@ namespace Alnonex.Framework.Quote
                     // isInit marks the row as filled with data.
                     r.isInit = true;
                     rowCollection[i] = r;
-                    string s = "排序代码："+r.MainIndex+"代码索引："+i;
                     // Writes one log line for each filled row, giving its code and row index.
-                    GlobalData.WriteLogToFile(s);
+                    GlobalData.WriteLogToFile("排序代码："+r.MainIndex+"代码索引："+i);
                     r = null;
                     mark = false;
                 }

@@ -519,9 +519,7 @@ namespace Alnonex.Framework.Quote
         public DataTable getAllStockInfo()
         {
             // Returns the shared table from GlobalData, as getStockInitDt hands it back.
-            DataTable dt = GlobalData.getStockInitDt();
-
-            return dt;
+            return GlobalData.getStockInitDt();
         }
 
         /// <summary>

@@ -496,8 +496,7 @@ namespace Alnonex.Framework.Quote
                 {
                     for (int i = 0; i < info.Count; i++)
                     {
-                        long aa = info[i].difVolume;
-                        result.Add(aa);
+                        result.Add(info[i].difVolume);
                     }
                 }
                 else
@@ -566,8 +565,7 @@ namespace Alnonex.Framework.Quote
                 {
                     for (int i = 0; i < info.Count; i++)
                     {
-                        long aa = info[i].difVolume;
-                        result.Add(aa);
+                        result.Add(info[i].difVolume);
                     }
                 }
                 else

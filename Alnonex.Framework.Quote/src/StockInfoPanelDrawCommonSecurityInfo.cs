@@ -299,8 +299,7 @@ namespace Alnonex.Framework.Quote
 			{
 				// Convert.ToInt32 rounds to the nearest integer, with halves going to even.
 				// Example: 12.5 shows as 12 and 13.5 shows as 14.
-				double tmpdouble = Convert.ToDouble(this.lastvol);
-				tmpString = Convert.ToString(Convert.ToInt32(tmpdouble));
+				tmpString = Convert.ToString(Convert.ToInt32(Convert.ToDouble(this.lastvol)));
 				sizeTemp = graphics.MeasureString(tmpString, this.boldNumberFont);
 				graphics.DrawString(tmpString, this.boldNumberFont, this.solidBrush3, new PointF(_tmpLeft - sizeTemp.Width, _tmpTop + (_tmpHeightPerRow - sizeTemp.Height) / 2));
 			}

@@ -320,10 +320,9 @@ namespace Alnonex.Framework.Quote
                                     TimeSpan span = pair.Value.Subtract(pair.Key);
                                     String star = string.Format("{0:HH:mm}", temp);
                                     String end = string.Format("{0:HH:mm}", pair.Value);
-                                    String str = star + "/" + end;
                                     // The string is already composed, so the HH:mm format item has
                                     // no effect on it and the text prints as it is.
-                                    graphics.DrawString(string.Format("{0:HH:mm}", str), axisPanel.LabelFont, solidBrush3, new PointF(Convert.ToSingle(labelX), axisPanel.WorkSpace.Bottom));
+                                    graphics.DrawString(string.Format("{0:HH:mm}", star + "/" + end), axisPanel.LabelFont, solidBrush3, new PointF(Convert.ToSingle(labelX), axisPanel.WorkSpace.Bottom));
                                     // Only breaks of 30 minutes or more move the walk to the break
                                     // end. Shorter breaks keep the plain 30-minute cadence.
                                     if (((span.Hours * 60) + span.Minutes) >= 30)
@@ -452,8 +451,7 @@ namespace Alnonex.Framework.Quote
                                     TimeSpan span = pair.Value.Subtract(pair.Key);
                                     String star = string.Format("{0:HH:mm}", temp);
                                     String end = string.Format("{0:HH:mm}", pair.Value);
-                                    String str = star + "/" + end;
-                                    graphics.DrawString(string.Format("{0:HH:mm}", str), axisPanel.LabelFont, solidBrush3, new PointF(Convert.ToSingle(labelX), axisPanel.WorkSpace.Bottom));
+                                    graphics.DrawString(string.Format("{0:HH:mm}", star + "/" + end), axisPanel.LabelFont, solidBrush3, new PointF(Convert.ToSingle(labelX), axisPanel.WorkSpace.Bottom));
                                     if (((span.Hours * 60) + span.Minutes) >= 30)
                                         temp = pair.Value;
                                     break;
@@ -525,8 +523,7 @@ namespace Alnonex.Framework.Quote
                     graphics.DrawRectangle(pen3, rect1.X, rect1.Y, rect1.Width, rect1.Height);
                     graphics.FillRectangle(solidBrush11, rect1);
                     graphics.DrawString(tip, tipFont, tipFontBrush, rect1);
-                    string str = Convert.ToString(correspondingStockCodeInfo.CodeType).ToUpper();
-                    String y = StockConstInfo.FormatDigitNumber(str, chartPanels["TimeLine"].TrendLineSeriesList[0].TrendLinePoints[crossCurveIndex].Data);
+                    String y = StockConstInfo.FormatDigitNumber(Convert.ToString(correspondingStockCodeInfo.CodeType).ToUpper(), chartPanels["TimeLine"].TrendLineSeriesList[0].TrendLinePoints[crossCurveIndex].Data);
                     SizeF size2 = graphics.MeasureString(y, tipFont);
                     RectangleF rect2 = new RectangleF(new PointF(chartPanels["TimeLine"].LeftSpace - size2.Width, CoordinateValueToPanelValue(chartPanels["TimeLine"], chartPanels["TimeLine"].TrendLineSeriesList[0].TrendLinePoints[crossCurveIndex].Data)), new SizeF(size2.Width, size2.Height));
                     graphics.DrawRectangle(pen3, rect2.X, rect2.Y, rect2.Width, rect2.Height);
@@ -576,8 +573,7 @@ namespace Alnonex.Framework.Quote
                         strValue = Convert.ToString(Convert.ToUInt64(PanelValueToCoordinateValue(keyValue.Key.Y)));
                     else
                     {
-                        string str = Convert.ToString(correspondingStockCodeInfo.CodeType).ToUpper();
-                        strValue = StockConstInfo.FormatDigitNumber(str, PanelValueToCoordinateValue(keyValue.Key.Y));
+                        strValue = StockConstInfo.FormatDigitNumber(Convert.ToString(correspondingStockCodeInfo.CodeType).ToUpper(), PanelValueToCoordinateValue(keyValue.Key.Y));
                     }
                     size2 = graphics.MeasureString(strValue, tipFont);
                     // The right-side box only appears over the TimeLine panel, and only with a

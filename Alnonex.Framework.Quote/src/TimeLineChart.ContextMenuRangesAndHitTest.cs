@@ -40,8 +40,7 @@ namespace Alnonex.Framework.Quote
 
                         // The next ID is the largest stored ID plus one; an empty table gives a
                         // null MaxID, so the count starts again from 1.
-                        string s = " Select Max(ID) As MaxID From optionalstocks ";
-                        System.Data.DataTable DT = sqlite.ExecuteDataTable(s);
+                        System.Data.DataTable DT = sqlite.ExecuteDataTable(" Select Max(ID) As MaxID From optionalstocks ");
                         int i = 0;
                         if (DT != null && DT.Rows.Count > 0)
                         {
@@ -564,8 +563,7 @@ namespace Alnonex.Framework.Quote
                         float x = chart.WorkSpace.Left + 2 + Convert.ToSingle(currentIndex * AxisSpace);
 
                         float xa, yb, ya = x;
-                        decimal yaDecimal1 = Convert.ToDecimal(trendLineSeries.TrendLinePoints[currentIndex].Data);
-                        yb = CoordinateValueToPanelValue(chart, yaDecimal1);
+                        yb = CoordinateValueToPanelValue(chart, Convert.ToDecimal(trendLineSeries.TrendLinePoints[currentIndex].Data));
 
                         // A cursor right of the point is tested against the segment to the next
                         // point, or to the last point at the series end. A cursor left of it is
@@ -588,13 +586,11 @@ namespace Alnonex.Framework.Quote
                             ya = Convert.ToSingle(x - AxisSpace);
                             if (crossCurveIndex > 0 && crossCurveIndex < trendLineSeries.TrendLinePoints.Count)
                             {
-                                decimal ya3 = Convert.ToDecimal(trendLineSeries.TrendLinePoints[currentIndex - 1].Data);
-                                xa = Convert.ToInt32(CoordinateValueToPanelValue(chart, ya3));
+                                xa = Convert.ToInt32(CoordinateValueToPanelValue(chart, Convert.ToDecimal(trendLineSeries.TrendLinePoints[currentIndex - 1].Data)));
                             }
                             else
                             {
-                                decimal ya3 = Convert.ToDecimal(trendLineSeries.TrendLinePoints[0].Data);
-                                xa = Convert.ToInt32(CoordinateValueToPanelValue(chart, ya3));
+                                xa = Convert.ToInt32(CoordinateValueToPanelValue(chart, Convert.ToDecimal(trendLineSeries.TrendLinePoints[0].Data)));
                             }
                         }
                         RectangleF area = new RectangleF();
