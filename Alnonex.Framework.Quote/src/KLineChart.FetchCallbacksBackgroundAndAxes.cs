@@ -24,7 +24,7 @@ namespace Alnonex.Framework.Quote
             List<Kline> klines = Send;
             // The merge only runs when currentKType is 5 or lower; for higher types the fetched
             // bars are dropped and nothing is redrawn.
-            if (currentKType <= 5)
+            if (currentKType <= RequestNo.H5SDK_ENUM_PEROID_60MIN)
             {
                 if (klines != null && klines.Count > 0)
                 {

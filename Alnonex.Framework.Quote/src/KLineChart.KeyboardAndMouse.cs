@@ -31,7 +31,7 @@ namespace Alnonex.Framework.Quote
                     // The move counts as a real scroll unless the view is already at the first
                     // record and the period value is 5 or below. In that case the else branch
                     // loads other K-line data.
-                    if (firstVisibleRecordIndex == 1 && !(currentKType > 5))
+                    if (firstVisibleRecordIndex == 1 && !(currentKType > RequestNo.H5SDK_ENUM_PEROID_60MIN))
                     {
                         needsRedraw = false;
                     }

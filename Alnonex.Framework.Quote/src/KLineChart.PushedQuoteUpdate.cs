@@ -2320,7 +2320,7 @@ namespace Alnonex.Framework.Quote
                     // can be compared numerically: yyyyMMddHHmm for intraday bars, yyyyMMdd for
                     // daily and longer bars.
                     string strMin = Convert.ToString(curMin.Year) + String.Format("{0:D2}", curMin.Month) + String.Format("{0:D2}", curMin.Day);
-                    if (currentKType <= 5)
+                    if (currentKType <= RequestNo.H5SDK_ENUM_PEROID_60MIN)
                         strMin += String.Format("{0:D2}", curMin.Hour) + String.Format("{0:D2}", curMin.Minute);
 
                     if (strMin.StartsWith("-"))
