@@ -184,10 +184,10 @@ namespace Alnonex.Framework.AddIns
                 // The "agreementBuy" tag tells the shared initializer which panel's fields to
                 // fill.
                 initSCOtherInfoBuy(getStockText(), "agreementBuy");
-                // Despite its name, buyPrice holds the lot unit. It becomes the amount spinner's
+                // buyUnit holds the lot unit. It becomes the amount spinner's
                 // step and the divisor for the multiple checks below.
-                buyPrice = tradeBizUnity.getBuyUnit(getStockText());
-                nudAgreementBuyAmount2.Increment = buyPrice;
+                buyUnit = tradeBizUnity.getBuyUnit(getStockText());
+                nudAgreementBuyAmount2.Increment = buyUnit;
                 buyFloatnum = tradeBizUnity.getFloatnum(getStockText());
                 nudAgreementPrice2.Increment = buyFloatnum;
             }
@@ -235,9 +235,9 @@ namespace Alnonex.Framework.AddIns
             {
                 decimal temp = Convert.ToDecimal(tbAgreementMaxBuy2.Text);
                 // Rounds the maximum down to a whole multiple of the lot unit, e.g. max 1050 with
-                // unit 100 gives 1000. If buyPrice is 0, the remainder throws, because a decimal
+                // unit 100 gives 1000. If buyUnit is 0, the remainder throws, because a decimal
                 // modulo by zero raises DivideByZeroException.
-                nudAgreementBuyAmount2.Value = temp - (temp % buyPrice);
+                nudAgreementBuyAmount2.Value = temp - (temp % buyUnit);
             }
         }
 
@@ -245,13 +245,13 @@ namespace Alnonex.Framework.AddIns
         {
             // A unit of 0 means no code has been loaded yet. Returning here keeps the remainder
             // below from dividing by zero.
-            if (buyPrice == 0) return;
+            if (buyUnit == 0) return;
 
             // This only warns. The value is left as typed, and the submit handler does not check
             // the multiple again.
-            if ((nudAgreementBuyAmount2.Value % buyPrice) != 0)
+            if ((nudAgreementBuyAmount2.Value % buyUnit) != 0)
             {
-                showTip("买入数量必须是" + buyPrice + "的整数倍，请重新输入！");
+                showTip("买入数量必须是" + buyUnit + "的整数倍，请重新输入！");
             }
         }
 
@@ -390,11 +390,11 @@ namespace Alnonex.Framework.AddIns
         {
             // The same guard applies on the sell side: with no lot unit loaded, the multiple check
             // is skipped.
-            if (sellPrice == 0) return;
+            if (sellUnit == 0) return;
 
-            if (nudAgreeSellAmount2.Value % sellPrice != 0)
+            if (nudAgreeSellAmount2.Value % sellUnit != 0)
             {
-                showTip("卖出数量必须是" + sellPrice + "的整数倍，请重新输入！");
+                showTip("卖出数量必须是" + sellUnit + "的整数倍，请重新输入！");
             }
         }
 
@@ -416,8 +416,8 @@ namespace Alnonex.Framework.AddIns
                 getCCAmount(getStockText());
                 // getBuyUnit supplies the sell-side lot unit too, so sell amounts are stepped and
                 // checked in the same units as buys.
-                sellPrice = tradeBizUnity.getBuyUnit(getStockText());
-                nudAgreeSellAmount2.Increment = sellPrice;
+                sellUnit = tradeBizUnity.getBuyUnit(getStockText());
+                nudAgreeSellAmount2.Increment = sellUnit;
                 sellFloatnum = tradeBizUnity.getFloatnum(getStockText());
                 nudAgreeSellPrice2.Increment = sellFloatnum;
             }
@@ -533,8 +533,8 @@ namespace Alnonex.Framework.AddIns
             {
                 decimal temp = Convert.ToDecimal(tbAgreeMaxSell2.Text);
                 // Rounds the maximum sellable amount down to a whole lot, e.g. 2370 with unit 100
-                // gives 2300. The remainder throws if sellPrice is still 0.
-                nudAgreeSellAmount2.Value = temp - (temp % sellPrice);
+                // gives 2300. The remainder throws if sellUnit is still 0.
+                nudAgreeSellAmount2.Value = temp - (temp % sellUnit);
             }
         }
 

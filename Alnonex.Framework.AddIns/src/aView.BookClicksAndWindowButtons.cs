@@ -129,7 +129,7 @@ namespace Alnonex.Framework.AddIns
             decimal amountTag = Convert.ToDecimal(amountStr);
             decimal maxBuyAmount;
             // Buy side: the clicked volume is capped at the buy maximum, then rounded down to a
-            // whole multiple of buyPrice, which holds the buy unit (see
+            // whole multiple of buyUnit, which holds the buy unit (see
             // cmbShenGouText_ValueChanged). With a unit of 100, a volume of 1234 becomes 1200;
             // with a maximum of 950 it is capped to 950 and then rounded to 900. A unit of zero
             // makes the % throw DivideByZeroException.
@@ -153,7 +153,7 @@ namespace Alnonex.Framework.AddIns
 
                 // Focusing the label first moves focus off the volume box, so the Focus call on
                 // the next line enters the box afresh even if it already had focus.
-                this.nupBuyAmount.Value = amountTag - amountTag % this.buyPrice;
+                this.nupBuyAmount.Value = amountTag - amountTag % this.buyUnit;
                 (sender as hsLabel).Focus();
                 nupBuyAmount.Focus();
             }
@@ -175,9 +175,9 @@ namespace Alnonex.Framework.AddIns
                     amountTag = maxBuyAmount;
                 }
 
-                // Sell side uses the same rule with sellPrice as the unit: with a unit of 100 and
+                // Sell side uses the same rule with sellUnit as the unit: with a unit of 100 and
                 // a maximum of 530, a click on 800 is capped to 530 and gives 500.
-                this.sellAmount.Value = amountTag - amountTag % this.sellPrice;
+                this.sellAmount.Value = amountTag - amountTag % this.sellUnit;
                 (sender as hsLabel).Focus();
                 sellAmount.Focus();
             }
@@ -198,7 +198,7 @@ namespace Alnonex.Framework.AddIns
                     {
                         amountTag = maxBuyAmount;
                     }
-                    this.sellAmount.Value = amountTag - amountTag % sellPrice;
+                    this.sellAmount.Value = amountTag - amountTag % sellUnit;
                     (sender as hsLabel).Focus();
                     sellAmount.Focus();
                 }
@@ -216,7 +216,7 @@ namespace Alnonex.Framework.AddIns
                         amountTag = maxBuyAmount;
                     }
 
-                    this.nupBuyAmount.Value = amountTag - amountTag % this.buyPrice;
+                    this.nupBuyAmount.Value = amountTag - amountTag % this.buyUnit;
                     (sender as hsLabel).Focus();
                     nupBuyAmount.Focus();
                 }
@@ -337,8 +337,8 @@ namespace Alnonex.Framework.AddIns
                 this.reInitCodeInfo();
                 // The buy unit sets the volume step and is also the divisor used when a clicked
                 // volume is rounded. The price step comes from the code's float precision.
-                this.buyPrice = tradeBizUnity.getBuyUnit(getStockText());
-                this.nupBuyAmount.Increment = this.buyPrice;//买入数量调整
+                this.buyUnit = tradeBizUnity.getBuyUnit(getStockText());
+                this.nupBuyAmount.Increment = this.buyUnit;//买入数量调整
 
                 this.buyFloatnum = tradeBizUnity.getFloatnum(getStockText());
                 this.nupBuyPrice.Increment = this.buyFloatnum;//买入价格精度调整

@@ -32,11 +32,11 @@ using AddIns_Global_View;
             if (this.tbPriceMaxBuy.Text != "")
             {
                 decimal num = Convert.ToDecimal(this.tbPriceMaxBuy.Text);
-                // Rounds the maximum down to a whole multiple of the lot unit buyPrice, e.g. max
-                // 1250 with unit 100 gives 1250 - 50 = 1200. A buyPrice of zero throws
+                // Rounds the maximum down to a whole multiple of the lot unit buyUnit, e.g. max
+                // 1250 with unit 100 gives 1250 - 50 = 1200. A buyUnit of zero throws
                 // DivideByZeroException here, and non-numeric text in tbPriceMaxBuy throws
                 // FormatException, since neither is caught.
-                this.nudPriceAmount.Value = num - (num % this.buyPrice);
+                this.nudPriceAmount.Value = num - (num % this.buyUnit);
             }
         }
         private void hsRadioButton20_Click(object sender, EventArgs e)
@@ -49,7 +49,7 @@ using AddIns_Global_View;
                 // 100 gives 625 - 25 = 600. The result can be zero when half the maximum is below
                 // one lot.
                 decimal num = Convert.ToDecimal(this.tbPriceMaxBuy.Text) / 2M;
-                this.nudPriceAmount.Value = num - (num % this.buyPrice);
+                this.nudPriceAmount.Value = num - (num % this.buyUnit);
             }
         }
         private void hsRadioButton19_Click(object sender, EventArgs e)
@@ -62,7 +62,7 @@ using AddIns_Global_View;
                 // the remainder drops it, e.g. 1000 / 3 = 333.33..., minus 33.33... gives 300 with
                 // unit 100.
                 decimal num = Convert.ToDecimal(this.tbPriceMaxBuy.Text) / 3M;
-                this.nudPriceAmount.Value = num - (num % this.buyPrice);
+                this.nudPriceAmount.Value = num - (num % this.buyUnit);
             }
         }
         private void hsRadioButton18_Click(object sender, EventArgs e)
@@ -74,7 +74,7 @@ using AddIns_Global_View;
                 // Quarter of the maximum rounded down to the lot unit, e.g. max 1000 with unit 100
                 // gives 250 - 50 = 200.
                 decimal num = Convert.ToDecimal(this.tbPriceMaxBuy.Text) / 4M;
-                this.nudPriceAmount.Value = num - (num % this.buyPrice);
+                this.nudPriceAmount.Value = num - (num % this.buyUnit);
             }
         }
         private void hsRadioButton17_Click(object sender, EventArgs e)
@@ -86,7 +86,7 @@ using AddIns_Global_View;
                 // Fifth of the maximum rounded down to the lot unit, e.g. max 1000 with unit 300
                 // gives 200 - 200 = 0, which the buy button later rejects as a zero amount.
                 decimal num = Convert.ToDecimal(this.tbPriceMaxBuy.Text) / 5M;
-                this.nudPriceAmount.Value = num - (num % this.buyPrice);
+                this.nudPriceAmount.Value = num - (num % this.buyUnit);
             }
         }
         private void nudPriceAmount_Enter(object sender, EventArgs e)
@@ -97,12 +97,12 @@ using AddIns_Global_View;
         {
             // A zero lot unit skips the multiple check, because the modulo would throw
             // DivideByZeroException when the code has not yet set a unit.
-            if (this.buyPrice == 0M)
+            if (this.buyUnit == 0M)
             {
             }
-            else if (((this.nudPriceAmount.Value % this.buyPrice) != 0M))
+            else if (((this.nudPriceAmount.Value % this.buyUnit) != 0M))
             {
-                this.showTip("买入数量必须是" + this.buyPrice + "的整数倍，请重新输入！");
+                this.showTip("买入数量必须是" + this.buyUnit + "的整数倍，请重新输入！");
             }
         }
         private void btnPriceBuy_Click(object sender, EventArgs e)
@@ -203,13 +203,13 @@ using AddIns_Global_View;
 
         private void nudPriceSAmount_Leave(object sender, EventArgs e)
         {
-            // Same zero-unit guard as on the buy side, with sellPrice as the sell lot unit.
-            if (this.sellPrice == 0M)
+            // Same zero-unit guard as on the buy side, with sellUnit as the sell lot unit.
+            if (this.sellUnit == 0M)
             {
             }
-            else if (((this.nudPriceSAmount.Value % this.sellPrice) != 0M))
+            else if (((this.nudPriceSAmount.Value % this.sellUnit) != 0M))
             {
-                this.showTip("卖出数量必须是" + this.sellPrice + "的整数倍，请重新输入！");
+                this.showTip("卖出数量必须是" + this.sellUnit + "的整数倍，请重新输入！");
             }
         }
 
@@ -221,8 +221,8 @@ using AddIns_Global_View;
             {
                 decimal num = Convert.ToDecimal(this.tbPriceSMaxSell.Text) / 2M;
                 // Half the sellable maximum, rounded down to the sell lot unit, e.g. 1250 / 2 =
-                // 625, minus 25 gives 600 with unit 100. A zero sellPrice throws here.
-                this.nudPriceSAmount.Value = num - (num % this.sellPrice);
+                // 625, minus 25 gives 600 with unit 100. A zero sellUnit throws here.
+                this.nudPriceSAmount.Value = num - (num % this.sellUnit);
             }
         }
         private void hsRadioButton23_Click(object sender, EventArgs e)
@@ -234,7 +234,7 @@ using AddIns_Global_View;
                 decimal num = Convert.ToDecimal(this.tbPriceSMaxSell.Text) / 3M;
                 // Third of the sellable maximum rounded down, e.g. 1000 / 3 with unit 100 gives
                 // 300.
-                this.nudPriceSAmount.Value = num - (num % this.sellPrice);
+                this.nudPriceSAmount.Value = num - (num % this.sellUnit);
             }
         }
 
@@ -247,7 +247,7 @@ using AddIns_Global_View;
                 decimal num = Convert.ToDecimal(this.tbPriceSMaxSell.Text) / 4M;
                 // Quarter of the sellable maximum rounded down, e.g. 1000 / 4 with unit 100 gives
                 // 200.
-                this.nudPriceSAmount.Value = num - (num % this.sellPrice);
+                this.nudPriceSAmount.Value = num - (num % this.sellUnit);
             }
         }
 
@@ -260,7 +260,7 @@ using AddIns_Global_View;
                 // Fifth of the sellable maximum rounded down, e.g. 1000 / 5 with unit 100 gives
                 // 200.
                 decimal num = Convert.ToDecimal(this.tbPriceSMaxSell.Text) / 5M;
-                this.nudPriceSAmount.Value = num - (num % this.sellPrice);
+                this.nudPriceSAmount.Value = num - (num % this.sellUnit);
             }
         }
 
@@ -273,7 +273,7 @@ using AddIns_Global_View;
             {
                 decimal num = Convert.ToDecimal(this.tbPriceSMaxSell.Text);
                 // Whole sellable maximum trimmed to full lots, e.g. 1250 with unit 100 gives 1200.
-                this.nudPriceSAmount.Value = num - (num % this.sellPrice);
+                this.nudPriceSAmount.Value = num - (num % this.sellUnit);
             }
         }
 
@@ -369,8 +369,8 @@ using AddIns_Global_View;
                 this.initSCOtherInfoBuy(getStockText(), "agreementBuy");
                 // The lot unit drives both the spin step and the multiple checks. It must be set
                 // before any quick-fill button is used, or their modulo divides by zero.
-                this.buyPrice = tradeBizUnity.getBuyUnit(getStockText());
-                this.nupAgreementBuyAmount.Increment = this.buyPrice;
+                this.buyUnit = tradeBizUnity.getBuyUnit(getStockText());
+                this.nupAgreementBuyAmount.Increment = this.buyUnit;
                 // The price step comes from the product's minimum price move.
                 this.buyFloatnum = tradeBizUnity.getFloatnum(getStockText());
                 this.nudAgreementBuyPrice.Increment = this.buyFloatnum;
@@ -424,7 +424,7 @@ using AddIns_Global_View;
                 decimal num = Convert.ToDecimal(this.tbAgreementMaxBuy.Text);
                 // Whole agreement maximum rounded down to the buy lot unit, e.g. 1250 with unit
                 // 100 gives 1200.
-                this.nupAgreementBuyAmount.Value = num - (num % this.buyPrice);
+                this.nupAgreementBuyAmount.Value = num - (num % this.buyUnit);
             }
         }
 
@@ -436,7 +436,7 @@ using AddIns_Global_View;
             {
                 decimal num = Convert.ToDecimal(this.tbAgreementMaxBuy.Text) / 2M;
                 // Half of the agreement maximum rounded down, e.g. 625 with unit 100 gives 600.
-                this.nupAgreementBuyAmount.Value = num - (num % this.buyPrice);
+                this.nupAgreementBuyAmount.Value = num - (num % this.buyUnit);
             }
         }
 
@@ -449,7 +449,7 @@ using AddIns_Global_View;
                 decimal num = Convert.ToDecimal(this.tbAgreementMaxBuy.Text) / 3M;
                 // Third of the agreement maximum rounded down, e.g. 1000 / 3 with unit 100 gives
                 // 300.
-                this.nupAgreementBuyAmount.Value = num - (num % this.buyPrice);
+                this.nupAgreementBuyAmount.Value = num - (num % this.buyUnit);
             }
         }
 
@@ -461,7 +461,7 @@ using AddIns_Global_View;
             {
                 decimal num = Convert.ToDecimal(this.tbAgreementMaxBuy.Text) / 4M;
                 // Quarter of the agreement maximum rounded down, e.g. 250 with unit 100 gives 200.
-                this.nupAgreementBuyAmount.Value = num - (num % this.buyPrice);
+                this.nupAgreementBuyAmount.Value = num - (num % this.buyUnit);
             }
         }
 
@@ -473,7 +473,7 @@ using AddIns_Global_View;
             {
                 decimal num = Convert.ToDecimal(this.tbAgreementMaxBuy.Text) / 5M;
                 // Fifth of the agreement maximum rounded down, e.g. 200 with unit 100 gives 200.
-                this.nupAgreementBuyAmount.Value = num - (num % this.buyPrice);
+                this.nupAgreementBuyAmount.Value = num - (num % this.buyUnit);
             }
         }
 
@@ -485,12 +485,12 @@ using AddIns_Global_View;
         private void nupAgreementBuyAmount_Leave(object sender, EventArgs e)
         {
             // Zero lot unit skips the check to avoid division by zero.
-            if (this.buyPrice == 0M)
+            if (this.buyUnit == 0M)
             {
             }
-            else if (((this.nupAgreementBuyAmount.Value % this.buyPrice) != 0M))
+            else if (((this.nupAgreementBuyAmount.Value % this.buyUnit) != 0M))
             {
-                this.showTip("买入数量必须是" + this.buyPrice + "的整数倍，请重新输入！");
+                this.showTip("买入数量必须是" + this.buyUnit + "的整数倍，请重新输入！");
             }
         }
 
@@ -603,8 +603,8 @@ using AddIns_Global_View;
                 this.isSellDoubleClick = false;
                 this.btnAgreeSell.Enabled = true;
                 // The sell lot unit is read with getBuyUnit, the same call the buy side uses.
-                this.sellPrice = tradeBizUnity.getBuyUnit(getStockText());
-                this.nudAgreeSellAmount.Increment = this.sellPrice;
+                this.sellUnit = tradeBizUnity.getBuyUnit(getStockText());
+                this.nudAgreeSellAmount.Increment = this.sellUnit;
                 this.sellFloatnum = tradeBizUnity.getFloatnum(getStockText());
                 this.nudAgreeSellPrice.Increment = this.sellFloatnum;
                 // Focus moves to the amount, since the code is complete.
@@ -626,7 +626,7 @@ using AddIns_Global_View;
                 decimal num = Convert.ToDecimal(this.tbAgreeMaxSell.Text);
                 // Whole sellable agreement maximum trimmed to full sell lots, e.g. 1250 with unit
                 // 100 gives 1200.
-                this.nudAgreeSellAmount.Value = num - (num % this.sellPrice);
+                this.nudAgreeSellAmount.Value = num - (num % this.sellUnit);
             }
         }
 
@@ -638,7 +638,7 @@ using AddIns_Global_View;
             {
                 decimal num = Convert.ToDecimal(this.tbAgreeMaxSell.Text) / 2M;
                 // Half of the sellable maximum rounded down to the sell lot unit.
-                this.nudAgreeSellAmount.Value = num - (num % this.sellPrice);
+                this.nudAgreeSellAmount.Value = num - (num % this.sellUnit);
             }
         }
 
@@ -651,7 +651,7 @@ using AddIns_Global_View;
                 decimal num = Convert.ToDecimal(this.tbAgreeMaxSell.Text) / 3M;
                 // Third of the sellable maximum rounded down, e.g. 1000 / 3 with unit 100 gives
                 // 300.
-                this.nudAgreeSellAmount.Value = num - (num % this.sellPrice);
+                this.nudAgreeSellAmount.Value = num - (num % this.sellUnit);
             }
         }
 
@@ -663,7 +663,7 @@ using AddIns_Global_View;
             {
                 decimal num = Convert.ToDecimal(this.tbAgreeMaxSell.Text) / 4M;
                 // Quarter of the sellable maximum rounded down to the sell lot unit.
-                this.nudAgreeSellAmount.Value = num - (num % this.sellPrice);
+                this.nudAgreeSellAmount.Value = num - (num % this.sellUnit);
             }
         }
 
@@ -675,7 +675,7 @@ using AddIns_Global_View;
             {
                 decimal num = Convert.ToDecimal(this.tbAgreeMaxSell.Text) / 5M;
                 // Fifth of the sellable maximum rounded down to the sell lot unit.
-                this.nudAgreeSellAmount.Value = num - (num % this.sellPrice);
+                this.nudAgreeSellAmount.Value = num - (num % this.sellUnit);
             }
         }
 
@@ -687,12 +687,12 @@ using AddIns_Global_View;
         private void nudAgreeSellAmount_Leave(object sender, EventArgs e)
         {
             // Zero sell unit skips the check to avoid division by zero.
-            if (this.sellPrice == 0M)
+            if (this.sellUnit == 0M)
             {
             }
-            else if (((this.nudAgreeSellAmount.Value % this.sellPrice) != 0M))
+            else if (((this.nudAgreeSellAmount.Value % this.sellUnit) != 0M))
             {
-                this.showTip("卖出数量必须是" + this.sellPrice + "的整数倍，请重新输入！");
+                this.showTip("卖出数量必须是" + this.sellUnit + "的整数倍，请重新输入！");
             }
         }
 

@@ -96,9 +96,9 @@ namespace Alnonex.Framework.AddIns
 
                 // The quantity spinner steps by the product's buy unit. For example, a unit of 100
                 // makes each arrow click change the amount by 100.
-                sellPrice = tradeBizUnity.getBuyUnit(getStockText());
+                sellUnit = tradeBizUnity.getBuyUnit(getStockText());
 
-                sellAmount.Increment = sellPrice;
+                sellAmount.Increment = sellUnit;
 
                 // The price spinner steps by the product's float number, so each click moves the
                 // price by one tick.

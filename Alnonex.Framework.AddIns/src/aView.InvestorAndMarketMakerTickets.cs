@@ -59,15 +59,15 @@ namespace Alnonex.Framework.AddIns
 		{
 			// A lot size of 0 means no code is loaded yet; returning here also avoids a modulo by
 			// zero.
-			if (buyPrice == 0)
+			if (buyUnit == 0)
 			{
 				return;
 			}
 
 			// Only a tip is shown. Focus is not held and the value is not changed.
-			if (nudInvestorBuyAmount.Value % buyPrice != 0)
+			if (nudInvestorBuyAmount.Value % buyUnit != 0)
 			{
-				showTip("买入数量必须是" + buyPrice + "的整数倍，请重新输入！");
+				showTip("买入数量必须是" + buyUnit + "的整数倍，请重新输入！");
 			}
 		}
 
@@ -92,11 +92,11 @@ namespace Alnonex.Framework.AddIns
 			// This is a separate if, so Return both submits the order and then runs this chain.
 			if (e.KeyCode == Keys.Up)
 			{
-				nudInvestorBuyAmount.Value = nudInvestorBuyAmount.Value + buyPrice;
+				nudInvestorBuyAmount.Value = nudInvestorBuyAmount.Value + buyUnit;
 			}
 			else if (e.KeyCode == Keys.Down && nudInvestorBuyAmount.Value>0)
 			{
-				nudInvestorBuyAmount.Value = nudInvestorBuyAmount.Value - buyPrice; //两值相减 
+				nudInvestorBuyAmount.Value = nudInvestorBuyAmount.Value - buyUnit; //两值相减 
 			}
 			else if (e.KeyCode == Keys.F3)
 			{
@@ -237,10 +237,10 @@ namespace Alnonex.Framework.AddIns
 				getCCAmount(getStockText());
 				reInitCodeInfo();
 				lbInvestorSellName.Text = AddIns_Global_View.tradeBizUnity.getOtcName(getStockText());
-				// sellPrice holds the lot size, not a price. It becomes the step for the quantity
+				// sellUnit holds the lot size, not a price. It becomes the step for the quantity
 				// box, and Leave checks that the quantity is a multiple of it.
-				sellPrice = AddIns_Global_View.tradeBizUnity.getBuyUnit(getStockText());
-				nudInvestorSellAmount.Increment = sellPrice;
+				sellUnit = AddIns_Global_View.tradeBizUnity.getBuyUnit(getStockText());
+				nudInvestorSellAmount.Increment = sellUnit;
 				sellFloatnum = AddIns_Global_View.tradeBizUnity.getFloatnum(getStockText());
 				nudInvestorSellPrice.Increment = sellFloatnum;
 			}
@@ -374,14 +374,14 @@ namespace Alnonex.Framework.AddIns
 
 		private void nudInvestorSellAmount_Leave(object sender, EventArgs e)
 		{
-			if (sellPrice == 0)
+			if (sellUnit == 0)
 			{
 				return;
 			}
 
-			if (nudInvestorSellAmount.Value % sellPrice != 0)
+			if (nudInvestorSellAmount.Value % sellUnit != 0)
 			{
-				showTip("卖出数量必须是" + sellPrice + "的整数倍，请重新输入！");
+				showTip("卖出数量必须是" + sellUnit + "的整数倍，请重新输入！");
 				return;
 			}
 
@@ -421,11 +421,11 @@ namespace Alnonex.Framework.AddIns
 			
 			if (e.KeyCode == Keys.Up)
 			{
-				nudInvestorSellAmount.Value = nudInvestorSellAmount.Value + sellPrice;
+				nudInvestorSellAmount.Value = nudInvestorSellAmount.Value + sellUnit;
 			}
 			else if (e.KeyCode == Keys.Down && nudInvestorSellAmount.Value>0)
 			{
-				nudInvestorSellAmount.Value = nudInvestorSellAmount.Value - sellPrice; //两值相减
+				nudInvestorSellAmount.Value = nudInvestorSellAmount.Value - sellUnit; //两值相减
 			}
 			else if (e.KeyCode == Keys.F3)
 			{
@@ -547,11 +547,11 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorSellMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorSellMax.Text) / 2;
-                // Rounds down to a whole multiple of sellPrice, the lot size read when the sell code
+                // Rounds down to a whole multiple of sellUnit, the lot size read when the sell code
                 // was set. Example: max 1050 / 2 = 525,
-                // and with a lot of 100 that gives 525 - 25 = 500. If sellPrice is 0, the %
+                // and with a lot of 100 that gives 525 - 25 = 500. If sellUnit is 0, the %
                 // operator on decimal throws DivideByZeroException.
-                nudInvestorSellAmount.Value = (a - a % sellPrice);
+                nudInvestorSellAmount.Value = (a - a % sellUnit);
 			}
 			
 		}
@@ -563,7 +563,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorSellMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorSellMax.Text) / 3;
-                nudInvestorSellAmount.Value = (a - a % sellPrice);
+                nudInvestorSellAmount.Value = (a - a % sellUnit);
 			}
 		}
 
@@ -574,7 +574,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorSellMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorSellMax.Text) / 4;
-                nudInvestorSellAmount.Value = (a - a % sellPrice);
+                nudInvestorSellAmount.Value = (a - a % sellUnit);
 			}
 		}
 
@@ -585,7 +585,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorSellMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorSellMax.Text) / 5;
-                nudInvestorSellAmount.Value = (a - a % sellPrice);
+                nudInvestorSellAmount.Value = (a - a % sellUnit);
 			}
 		}
 
@@ -596,7 +596,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorSellMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorSellMax.Text);
-                nudInvestorSellAmount.Value = (a - a % sellPrice);
+                nudInvestorSellAmount.Value = (a - a % sellUnit);
 			}
 		}
 
@@ -607,7 +607,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorBuyMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorBuyMax.Text);
-                nudInvestorBuyAmount.Value = (a - a % buyPrice);
+                nudInvestorBuyAmount.Value = (a - a % buyUnit);
 			}
 		}
 
@@ -618,7 +618,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorBuyMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorBuyMax.Text) / 2;
-                nudInvestorBuyAmount.Value = (a - a % buyPrice);
+                nudInvestorBuyAmount.Value = (a - a % buyUnit);
 			}
 		}
 
@@ -629,7 +629,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorBuyMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorBuyMax.Text) / 3;
-                nudInvestorBuyAmount.Value = (a - a % buyPrice);
+                nudInvestorBuyAmount.Value = (a - a % buyUnit);
 			}
 		}
 
@@ -640,7 +640,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorBuyMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorBuyMax.Text) / 4;
-                nudInvestorBuyAmount.Value = (a - a % buyPrice);
+                nudInvestorBuyAmount.Value = (a - a % buyUnit);
 			}
 		}
 
@@ -651,7 +651,7 @@ namespace Alnonex.Framework.AddIns
 			if (tbInvestorBuyMax.Text != "")
 			{
                 decimal a = Convert.ToDecimal(tbInvestorBuyMax.Text) / 5;
-                nudInvestorBuyAmount.Value = (a - a % buyPrice);
+                nudInvestorBuyAmount.Value = (a - a % buyUnit);
 			}
 		}
 
@@ -748,14 +748,14 @@ namespace Alnonex.Framework.AddIns
 
 		private void nudMakerBuyAmount_Leave(object sender, EventArgs e)
 		{
-			if (buyPrice == 0)
+			if (buyUnit == 0)
 			{
 				return;
 			}
 
-			if (nudMakerBuyAmount.Value % buyPrice != 0)
+			if (nudMakerBuyAmount.Value % buyUnit != 0)
 			{
-				showTip("买入数量必须是" + buyPrice + "的整数倍，请重新输入！");
+				showTip("买入数量必须是" + buyUnit + "的整数倍，请重新输入！");
 			}
 		}
 
@@ -768,11 +768,11 @@ namespace Alnonex.Framework.AddIns
 			}
 			else if (e.KeyCode == Keys.Up)
 			{
-				nudMakerBuyAmount.Value = nudMakerBuyAmount.Value + buyPrice;
+				nudMakerBuyAmount.Value = nudMakerBuyAmount.Value + buyUnit;
 			}
 			else if (e.KeyCode == Keys.Down && nudMakerBuyAmount.Value > 0)
 			{
-				nudMakerBuyAmount.Value = nudMakerBuyAmount.Value - buyPrice; //两值相减 
+				nudMakerBuyAmount.Value = nudMakerBuyAmount.Value - buyUnit; //两值相减 
 			}
 		}
 
@@ -784,16 +784,16 @@ namespace Alnonex.Framework.AddIns
 
 		private void nudMakerPriceAmount_Leave(object sender, EventArgs e)//卖出做市
 		{
-			if (sellPrice == 0)
+			if (sellUnit == 0)
 			{
 				return;
 			}
 
 			// nudMakerPriceAmount holds the maker's sell quantity, so it is checked against the
 			// sell lot size.
-			if (nudMakerPriceAmount.Value % sellPrice != 0)
+			if (nudMakerPriceAmount.Value % sellUnit != 0)
 			{
-				showTip("卖出数量必须是" + sellPrice + "的整数倍，请重新输入！");
+				showTip("卖出数量必须是" + sellUnit + "的整数倍，请重新输入！");
 			}
 		}
 
@@ -805,11 +805,11 @@ namespace Alnonex.Framework.AddIns
 			}
 			else if (e.KeyCode == Keys.Up)
 			{
-				nudMakerPriceAmount.Value = nudMakerPriceAmount.Value + sellPrice;
+				nudMakerPriceAmount.Value = nudMakerPriceAmount.Value + sellUnit;
 			}
 			else if (e.KeyCode == Keys.Down && nudMakerPriceAmount.Value > 0)
 			{
-				nudMakerPriceAmount.Value = nudMakerPriceAmount.Value - sellPrice; //两值相减 
+				nudMakerPriceAmount.Value = nudMakerPriceAmount.Value - sellUnit; //两值相减 
 			}
 		}
 

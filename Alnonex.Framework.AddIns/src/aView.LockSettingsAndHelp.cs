@@ -699,42 +699,42 @@ namespace Alnonex.Framework.AddIns
 
         private void nupBuyAmount_Leave(object sender, EventArgs e)
         {
-            // buyPrice is used here as the minimum buy unit. Zero skips the check, because decimal
+            // buyUnit is used here as the minimum buy unit. Zero skips the check, because decimal
             // % 0 would throw DivideByZeroException.
-            if (buyPrice == 0)
+            if (buyUnit == 0)
             {
             }
             else
             {
                 // Example: with a unit of 100, an amount of 300 passes and an amount of 250 raises
                 // the tip. The tip only warns and does not change the value.
-                if (nupBuyAmount.Value % buyPrice == 0)
+                if (nupBuyAmount.Value % buyUnit == 0)
                 {
                     
                 }
                 else
                 {
-                    showTip("买入数量必须是"+buyPrice+"的整数倍，请重新输入！");
+                    showTip("买入数量必须是"+buyUnit+"的整数倍，请重新输入！");
                 }
             }
         }
 
         private void sellAmount_Leave(object sender, EventArgs e)
         {
-            // sellPrice acts as the sell unit in the same way. Zero skips the check and so avoids
+            // sellUnit acts as the sell unit in the same way. Zero skips the check and so avoids
             // dividing by zero.
-            if (sellPrice == 0)
+            if (sellUnit == 0)
             {
             }
             else
             {
-                if (sellAmount.Value % sellPrice == 0)
+                if (sellAmount.Value % sellUnit == 0)
                 {
 
                 }
                 else
                 {
-                    showTip("卖出数量必须是" + sellPrice + "的整数倍，请重新输入！");
+                    showTip("卖出数量必须是" + sellUnit + "的整数倍，请重新输入！");
                 }
             }
         }

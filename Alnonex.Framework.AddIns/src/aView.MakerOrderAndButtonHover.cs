@@ -199,8 +199,8 @@ namespace Alnonex.Framework.AddIns
                 // The code's trading unit becomes the amount spinner's step, and its float number
                 // becomes the price step. For example, with a unit of 100 each arrow click moves
                 // the amount by 100.
-                buyPrice = AddIns_Global_View.tradeBizUnity.getBuyUnit(this.getStockText());
-                nupBuyAmount.Increment = buyPrice;
+                buyUnit = AddIns_Global_View.tradeBizUnity.getBuyUnit(this.getStockText());
+                nupBuyAmount.Increment = buyUnit;
                 buyFloatnum = AddIns_Global_View.tradeBizUnity.getFloatnum(this.getStockText());
                 nupBuyPrice.Increment = buyFloatnum;
                 // The code's quote fills the name, price and five levels (quote_SendSuccess); the
@@ -226,9 +226,9 @@ namespace Alnonex.Framework.AddIns
                 // code.
                 this.getCCAmount(this.getStockText());
                 // On the sell side, the step also comes from getBuyUnit, and it is stored in
-                // sellPrice.
-                sellPrice = AddIns_Global_View.tradeBizUnity.getBuyUnit(this.getStockText());
-                sellAmount.Increment = sellPrice;
+                // sellUnit.
+                sellUnit = AddIns_Global_View.tradeBizUnity.getBuyUnit(this.getStockText());
+                sellAmount.Increment = sellUnit;
                 sellFloatnum = AddIns_Global_View.tradeBizUnity.getFloatnum(this.getStockText());
                 nudSellPrice.Increment = sellFloatnum;
             }
@@ -247,8 +247,8 @@ namespace Alnonex.Framework.AddIns
                 }
                 btnPriceBuy.Enabled = false;
                 initSCOtherInfoBuy(this.getStockText(), "priceBuy");
-                buyPrice = AddIns_Global_View.tradeBizUnity.getBuyUnit(this.getStockText());
-                nudPriceAmount.Increment = buyPrice;
+                buyUnit = AddIns_Global_View.tradeBizUnity.getBuyUnit(this.getStockText());
+                nudPriceAmount.Increment = buyUnit;
                 buyFloatnum = AddIns_Global_View.tradeBizUnity.getFloatnum(this.getStockText());
                 nudPriceBuy.Increment = buyFloatnum;
             }
@@ -269,8 +269,8 @@ namespace Alnonex.Framework.AddIns
                 btnPriceSSell.Enabled = false;
                 initSCOtherInfoBuy(this.getStockText(), "priceSell");
                 this.getCCAmount(this.getStockText());
-                sellPrice = AddIns_Global_View.tradeBizUnity.getBuyUnit(this.getStockText());
-                nudPriceSAmount.Increment = sellPrice;
+                sellUnit = AddIns_Global_View.tradeBizUnity.getBuyUnit(this.getStockText());
+                nudPriceSAmount.Increment = sellUnit;
                 sellFloatnum = AddIns_Global_View.tradeBizUnity.getFloatnum(this.getStockText());
                 nudPriceSSell.Increment = sellFloatnum;
             }
@@ -777,8 +777,8 @@ namespace Alnonex.Framework.AddIns
                 // handlers.
                 btnInvestorBuy.Enabled = false;
                 initSCOtherInfoBuy(this.getStockText(), "investorBuy");
-                buyPrice = AddIns_Global_View.tradeBizUnity.getBuyUnit(this.getStockText());
-                nudInvestorBuyAmount.Increment = buyPrice;
+                buyUnit = AddIns_Global_View.tradeBizUnity.getBuyUnit(this.getStockText());
+                nudInvestorBuyAmount.Increment = buyUnit;
                 buyFloatnum = AddIns_Global_View.tradeBizUnity.getFloatnum(this.getStockText());
                 nudInvestorBuyPrice.Increment = buyFloatnum;
             }
@@ -799,8 +799,8 @@ namespace Alnonex.Framework.AddIns
                 initSCOtherInfoBuy(this.getStockText(), "investorSell");
                 // The investor sell side also loads holdings before setting the steps.
                 this.getCCAmount(this.getStockText());
-                sellPrice = AddIns_Global_View.tradeBizUnity.getBuyUnit(this.getStockText());
-                nudInvestorSellAmount.Increment = sellPrice;
+                sellUnit = AddIns_Global_View.tradeBizUnity.getBuyUnit(this.getStockText());
+                nudInvestorSellAmount.Increment = sellUnit;
                 sellFloatnum = AddIns_Global_View.tradeBizUnity.getFloatnum(this.getStockText());
                 nudInvestorSellPrice.Increment = sellFloatnum;
             }

@@ -30,10 +30,10 @@ namespace Alnonex.Framework.AddIns
                 fundQuery();
                 getCCAmount(getStockText());
                 lbInvestorBuyName.Text = getOtcName(getStockText());
-                buyPrice = tradeBizUnity.getBuyUnit(getStockText());
-                sellPrice = buyPrice;
-                nudMakerBuyAmount.Increment = buyPrice;
-                nudMakerPriceAmount.Increment = sellPrice;
+                buyUnit = tradeBizUnity.getBuyUnit(getStockText());
+                sellUnit = buyUnit;
+                nudMakerBuyAmount.Increment = buyUnit;
+                nudMakerPriceAmount.Increment = sellUnit;
                 buyFloatnum = tradeBizUnity.getFloatnum(getStockText());
                 sellFloatnum = buyFloatnum;
                 nudMakerBuyPrice.Increment = buyFloatnum;
@@ -183,8 +183,8 @@ namespace Alnonex.Framework.AddIns
                 }
                 btnHuBaoBuyDeal.Enabled = false;
                 initSCOtherInfoBuy(getStockText(), "huBaoBuy");
-                buyPrice = tradeBizUnity.getBuyUnit(getStockText());
-                nudHuBaoBuyAmount.Increment = buyPrice;
+                buyUnit = tradeBizUnity.getBuyUnit(getStockText());
+                nudHuBaoBuyAmount.Increment = buyUnit;
                 buyFloatnum = tradeBizUnity.getFloatnum(getStockText());
                 nudHuBaoBuyPrice.Increment = buyFloatnum;
             }
@@ -254,7 +254,7 @@ namespace Alnonex.Framework.AddIns
             if (tbHuBaoBuyMax.Text != "")
             {
                 decimal typeTMP = Convert.ToDecimal(tbHuBaoBuyMax.Text);
-                nudHuBaoBuyAmount.Value = typeTMP - typeTMP % buyPrice;
+                nudHuBaoBuyAmount.Value = typeTMP - typeTMP % buyUnit;
             }
         }
 
@@ -267,26 +267,26 @@ namespace Alnonex.Framework.AddIns
             }
             else if (e.KeyCode == Keys.Up)
             {
-                nudHuBaoBuyAmount.Value = nudHuBaoBuyAmount.Value + buyPrice;
+                nudHuBaoBuyAmount.Value = nudHuBaoBuyAmount.Value + buyUnit;
             }
             else if (e.KeyCode == Keys.Down)
             {
                 if (nudHuBaoBuyAmount.Value > 0)
                 {
-                    nudHuBaoBuyAmount.Value = nudHuBaoBuyAmount.Value - buyPrice;
+                    nudHuBaoBuyAmount.Value = nudHuBaoBuyAmount.Value - buyUnit;
                 }
             }
         }
 
         private void nudHuBaoBuyAmount_Leave(object sender, EventArgs e)
         {
-            if (buyPrice == 0)
+            if (buyUnit == 0)
             {
                 return;
             }
-            else if (nudHuBaoBuyAmount.Value % buyPrice != 0)
+            else if (nudHuBaoBuyAmount.Value % buyUnit != 0)
             {
-                showTip("买入数量必须是" + buyPrice + "的整数倍，请重新输入！");
+                showTip("买入数量必须是" + buyUnit + "的整数倍，请重新输入！");
                 return;
             }
         }
@@ -394,8 +394,8 @@ namespace Alnonex.Framework.AddIns
                 btnHuBaoSellDeal.Enabled = false;
                 initSCOtherInfoBuy(getStockText(), "huBaoSell");
                 getCCAmount(getStockText());
-                sellPrice = tradeBizUnity.getBuyUnit(getStockText());
-                nudHuBaoSellAmount.Increment = sellPrice;
+                sellUnit = tradeBizUnity.getBuyUnit(getStockText());
+                nudHuBaoSellAmount.Increment = sellUnit;
                 sellFloatnum = tradeBizUnity.getFloatnum(getStockText());
                 nudHuBaoSellPrice.Increment = sellFloatnum;
             }
@@ -442,7 +442,7 @@ namespace Alnonex.Framework.AddIns
             if (tbHuBaoSellMax.Text != "")
             {
                 decimal typeTMP = Convert.ToDecimal(tbHuBaoSellMax.Text);
-                nudHuBaoSellAmount.Value = typeTMP - typeTMP % sellPrice;
+                nudHuBaoSellAmount.Value = typeTMP - typeTMP % sellUnit;
             }
         }
 
@@ -464,26 +464,26 @@ namespace Alnonex.Framework.AddIns
             }
             else if (e.KeyCode == Keys.Up)
             {
-                nudHuBaoSellAmount.Value = nudHuBaoSellAmount.Value + sellPrice;
+                nudHuBaoSellAmount.Value = nudHuBaoSellAmount.Value + sellUnit;
             }
             else if (e.KeyCode == Keys.Down)
             {
                 if (nudHuBaoSellAmount.Value > 0)
                 {
-                    nudHuBaoSellAmount.Value = nudHuBaoSellAmount.Value - sellPrice;
+                    nudHuBaoSellAmount.Value = nudHuBaoSellAmount.Value - sellUnit;
                 }
             }
         }
 
         private void nudHuBaoSellAmount_Leave(object sender, EventArgs e)
         {
-            if (sellPrice == 0)
+            if (sellUnit == 0)
             {
                 return;
             }
-            else if (nudHuBaoSellAmount.Value % sellPrice != 0)
+            else if (nudHuBaoSellAmount.Value % sellUnit != 0)
             {
-                showTip("卖出数量必须是" + sellPrice + "的整数倍，请重新输入！");
+                showTip("卖出数量必须是" + sellUnit + "的整数倍，请重新输入！");
                 return;
             }
         }

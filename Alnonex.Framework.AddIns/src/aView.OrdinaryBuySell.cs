@@ -425,7 +425,7 @@ namespace Alnonex.Framework.AddIns
             if (tbMaxbuy.Text != "")
             {
                 decimal maxBuy = Convert.ToDecimal(tbMaxbuy.Text);
-                nupBuyAmount.Value = maxBuy - maxBuy % buyPrice;
+                nupBuyAmount.Value = maxBuy - maxBuy % buyUnit;
 
 
 
@@ -479,7 +479,7 @@ namespace Alnonex.Framework.AddIns
             {
                 decimal maxBuy = Convert.ToDecimal(tbMaxbuy.Text);
                 decimal buy = maxBuy / 2;
-                nupBuyAmount.Value = buy - buy % buyPrice;
+                nupBuyAmount.Value = buy - buy % buyUnit;
 
 
             }
@@ -495,7 +495,7 @@ namespace Alnonex.Framework.AddIns
             {
                 decimal maxBuy = Convert.ToDecimal(tbMaxbuy.Text);
                 decimal buy = maxBuy / 3;
-                nupBuyAmount.Value = buy - buy % buyPrice;
+                nupBuyAmount.Value = buy - buy % buyUnit;
 
 
             }
@@ -510,7 +510,7 @@ namespace Alnonex.Framework.AddIns
             {
                 decimal maxBuy = Convert.ToDecimal(tbMaxbuy.Text);
                 decimal buy = maxBuy / 4;
-                nupBuyAmount.Value = buy - buy % buyPrice;
+                nupBuyAmount.Value = buy - buy % buyUnit;
 
             }
         }
@@ -524,7 +524,7 @@ namespace Alnonex.Framework.AddIns
             {
                 decimal maxBuy = Convert.ToDecimal(tbMaxbuy.Text);
                 decimal buy = maxBuy / 5;
-                nupBuyAmount.Value = buy - buy % buyPrice;
+                nupBuyAmount.Value = buy - buy % buyUnit;
 
 
 
@@ -811,7 +811,7 @@ namespace Alnonex.Framework.AddIns
             if (tbMaxAmountS.Text != "")
             {
                 decimal maxSell = Convert.ToDecimal(tbMaxAmountS.Text);
-                sellAmount.Value = maxSell - maxSell % sellPrice;
+                sellAmount.Value = maxSell - maxSell % sellUnit;
 
 
 
@@ -831,7 +831,7 @@ namespace Alnonex.Framework.AddIns
             {
                 decimal maxSell = Convert.ToDecimal(tbMaxAmountS.Text);
                 decimal sell = maxSell / 2;
-                sellAmount.Value = sell - sell % sellPrice;
+                sellAmount.Value = sell - sell % sellUnit;
 
 
             }
@@ -846,7 +846,7 @@ namespace Alnonex.Framework.AddIns
             {
                 decimal maxSell = Convert.ToDecimal(tbMaxAmountS.Text);
                 decimal sell = maxSell / 3;
-                sellAmount.Value = sell - sell % sellPrice;
+                sellAmount.Value = sell - sell % sellUnit;
 
 
             }
@@ -861,7 +861,7 @@ namespace Alnonex.Framework.AddIns
             {
                 decimal maxSell = Convert.ToDecimal(tbMaxAmountS.Text);
                 decimal sell = maxSell / 4;
-                sellAmount.Value = sell - sell % sellPrice;
+                sellAmount.Value = sell - sell % sellUnit;
 
 
             }
@@ -876,7 +876,7 @@ namespace Alnonex.Framework.AddIns
             {
                 decimal maxSell = Convert.ToDecimal(tbMaxAmountS.Text);
                 decimal sell = maxSell / 5;
-                sellAmount.Value = sell - sell % sellPrice;
+                sellAmount.Value = sell - sell % sellUnit;
 
 
             }

@@ -26,8 +26,8 @@ namespace Alnonex.Framework.AddIns
         private ICommunication communication;
 
         /// <summary>最小买入/卖出单位（tradeBizUnity.getBuyUnit）</summary>
-        private decimal buyPrice = 0;
-        private decimal sellPrice = 0;
+        private decimal buyUnit = 0;
+        private decimal sellUnit = 0;
         /// <summary>价格最小变动单位（tradeBizUnity.getFloatnum）</summary>
         private decimal buyFloatnum = 0;
         private decimal sellFloatnum = 0;

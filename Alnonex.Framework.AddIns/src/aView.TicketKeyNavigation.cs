@@ -172,14 +172,14 @@ namespace Alnonex.Framework.AddIns {
             }
             else if (e.KeyCode == Keys.Up)
             {
-                // Quantity moves by buyPrice, the buy unit for the code, not by a price.
-                nupBuyAmount.Value = nupBuyAmount.Value + buyPrice;
+                // Quantity moves by buyUnit, the buy unit for the code, not by a price.
+                nupBuyAmount.Value = nupBuyAmount.Value + buyUnit;
             }
             else if (e.KeyCode == Keys.Down)
             {
                 if (nupBuyAmount.Value > 0)
                 {
-                    nupBuyAmount.Value = nupBuyAmount.Value - buyPrice;
+                    nupBuyAmount.Value = nupBuyAmount.Value - buyUnit;
                 }
             }
         }
@@ -225,14 +225,14 @@ namespace Alnonex.Framework.AddIns {
             }
             else if (e.KeyCode == Keys.Up)
             {
-                // The sell quantity moves by sellPrice, the sell unit for the code.
-                sellAmount.Value = sellAmount.Value + sellPrice;
+                // The sell quantity moves by sellUnit, the sell unit for the code.
+                sellAmount.Value = sellAmount.Value + sellUnit;
             }
             else if (e.KeyCode == Keys.Down)
             {
                 if (sellAmount.Value > 0)
                 {
-                    sellAmount.Value = sellAmount.Value - sellPrice;
+                    sellAmount.Value = sellAmount.Value - sellUnit;
                 }
             }
         }
@@ -288,13 +288,13 @@ namespace Alnonex.Framework.AddIns {
             }
             else if (e.KeyCode == Keys.Up)
             {
-                nudPriceAmount.Value = nudPriceAmount.Value + buyPrice;
+                nudPriceAmount.Value = nudPriceAmount.Value + buyUnit;
             }
             else if (e.KeyCode == Keys.Down)
             {
                 if (nudPriceAmount.Value > 0)
                 {
-                    nudPriceAmount.Value = nudPriceAmount.Value - buyPrice;
+                    nudPriceAmount.Value = nudPriceAmount.Value - buyUnit;
                 }
             }
         }
@@ -343,13 +343,13 @@ namespace Alnonex.Framework.AddIns {
             }
             else if (e.KeyCode == Keys.Up)
             {
-                nudPriceSAmount.Value = nudPriceSAmount.Value + sellPrice;
+                nudPriceSAmount.Value = nudPriceSAmount.Value + sellUnit;
             }
             else if (e.KeyCode == Keys.Down)
             {
                 if (nudPriceSAmount.Value > 0)
                 {
-                    nudPriceSAmount.Value = nudPriceSAmount.Value - sellPrice;
+                    nudPriceSAmount.Value = nudPriceSAmount.Value - sellUnit;
                 }
             }
         }
@@ -417,13 +417,13 @@ namespace Alnonex.Framework.AddIns {
             }
             else if (e.KeyCode == Keys.Up)
             {
-                nupAgreementBuyAmount.Value = nupAgreementBuyAmount.Value + buyPrice;
+                nupAgreementBuyAmount.Value = nupAgreementBuyAmount.Value + buyUnit;
             }
             else if (e.KeyCode == Keys.Down)
             {
                 if (nupAgreementBuyAmount.Value > 0)
                 {
-                    nupAgreementBuyAmount.Value = nupAgreementBuyAmount.Value - buyPrice;
+                    nupAgreementBuyAmount.Value = nupAgreementBuyAmount.Value - buyUnit;
                 }
             }
         }
@@ -478,13 +478,13 @@ namespace Alnonex.Framework.AddIns {
             }
             else if (e.KeyCode == Keys.Up)
             {
-                nudAgreementBuyAmount2.Value = nudAgreementBuyAmount2.Value + buyPrice;
+                nudAgreementBuyAmount2.Value = nudAgreementBuyAmount2.Value + buyUnit;
             }
             else if (e.KeyCode == Keys.Down)
             {
                 if (nudAgreementBuyAmount2.Value > 0)
                 {
-                    nudAgreementBuyAmount2.Value = nudAgreementBuyAmount2.Value - buyPrice;
+                    nudAgreementBuyAmount2.Value = nudAgreementBuyAmount2.Value - buyUnit;
                 }
             }
         }
@@ -568,13 +568,13 @@ namespace Alnonex.Framework.AddIns {
             }
             else if (e.KeyCode == Keys.Up)
             {
-                nudAgreeSellAmount.Value = nudAgreeSellAmount.Value + sellPrice;
+                nudAgreeSellAmount.Value = nudAgreeSellAmount.Value + sellUnit;
             }
             else if (e.KeyCode == Keys.Down)
             {
                 if (nudAgreeSellAmount.Value > 0)
                 {
-                    nudAgreeSellAmount.Value = nudAgreeSellAmount.Value - sellPrice;
+                    nudAgreeSellAmount.Value = nudAgreeSellAmount.Value - sellUnit;
                 }
             }
         }
@@ -627,13 +627,13 @@ namespace Alnonex.Framework.AddIns {
             }
             else if (e.KeyCode == Keys.Up)
             {
-                nudAgreeSellAmount2.Value = nudAgreeSellAmount2.Value + sellPrice;
+                nudAgreeSellAmount2.Value = nudAgreeSellAmount2.Value + sellUnit;
             }
             else if (e.KeyCode == Keys.Down)
             {
                 if (nudAgreeSellAmount2.Value > 0)
                 {
-                    nudAgreeSellAmount2.Value = nudAgreeSellAmount2.Value - sellPrice;
+                    nudAgreeSellAmount2.Value = nudAgreeSellAmount2.Value - sellUnit;
                 }
             }
         }
@@ -847,11 +847,11 @@ namespace Alnonex.Framework.AddIns {
                 // Refreshes the code table before getOtcName and the unit lookups use it.
                 reInitCodeInfo();
                 lbInvestorBuyName.Text = AddIns_Global_View.tradeBizUnity.getOtcName(getStockText());
-                // buyPrice is the quantity step and buyFloatnum is the price step for this code.
+                // buyUnit is the quantity step and buyFloatnum is the price step for this code.
                 // Setting the Increment values keeps the spinner arrows in step with the Up and
                 // Down keys.
-                buyPrice = AddIns_Global_View.tradeBizUnity.getBuyUnit(getStockText());
-                nudInvestorBuyAmount.Increment = buyPrice;
+                buyUnit = AddIns_Global_View.tradeBizUnity.getBuyUnit(getStockText());
+                nudInvestorBuyAmount.Increment = buyUnit;
                 buyFloatnum = AddIns_Global_View.tradeBizUnity.getFloatnum(getStockText());
                 nudInvestorBuyPrice.Increment = buyFloatnum;
             }
