@@ -861,8 +861,8 @@ namespace Alnonex.Framework.AddIns
         /// </summary>
         private void btnTimeCD_MouseHover(object sender, EventArgs e)
         {
-            bool mouseEntered = (bool)btnTimeCD.Tag;
-            if (!mouseEntered)
+            bool selected = (bool)btnTimeCD.Tag;
+            if (!selected)
             {
                 btnTimeCD.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.newfenshi_1;
             }
@@ -870,8 +870,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTimeCD_MouseLeave(object sender, EventArgs e)
         {
-            bool mouseEntered = (bool)btnTimeCD.Tag;
-            if (!mouseEntered)
+            bool selected = (bool)btnTimeCD.Tag;
+            if (!selected)
             {
                 btnTimeCD.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.newfenshi;
             }
@@ -879,8 +879,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnKLineCD_MouseHover(object sender, EventArgs e)
         {
-            bool mouseEntered = (bool)btnKLineCD.Tag;
-            if (!mouseEntered)
+            bool selected = (bool)btnKLineCD.Tag;
+            if (!selected)
             {
                 btnKLineCD.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.newkxian_1;
             }
@@ -888,8 +888,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnKLineCD_MouseLeave(object sender, EventArgs e)
         {
-            bool mouseEntered = (bool)btnKLineCD.Tag;
-            if (!mouseEntered)
+            bool selected = (bool)btnKLineCD.Tag;
+            if (!selected)
             {
                 btnKLineCD.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.newkxian;
             }
@@ -897,8 +897,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnBJPCD_MouseHover(object sender, EventArgs e)
         {
-            bool mouseEntered = (bool)btnBJPCD.Tag;
-            if (!mouseEntered)
+            bool selected = (bool)btnBJPCD.Tag;
+            if (!selected)
             {
                 btnBJPCD.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.newbaojia_1;
             }
@@ -906,8 +906,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnBJPCD_MouseLeave(object sender, EventArgs e)
         {
-            bool mouseEntered = (bool)btnBJPCD.Tag;
-            if (!mouseEntered)
+            bool selected = (bool)btnBJPCD.Tag;
+            if (!selected)
             {
                 btnBJPCD.BackgroundImage = Alnonex.Framework.AddIns.Properties.Resources.newbaojia;
             }

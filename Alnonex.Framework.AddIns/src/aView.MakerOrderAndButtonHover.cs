@@ -405,8 +405,8 @@ namespace Alnonex.Framework.AddIns
             // Tag must hold a bool on every one of these buttons. The unboxing cast throws if it
             // is null or another type. While Tag is true, hover and leave leave the button's look
             // unchanged.
-            bool falg = (bool)btnBuy.Tag;
-            if (!falg)
+            bool selected = (bool)btnBuy.Tag;
+            if (!selected)
             {
                 btnBuy.BackgroundImage = Properties.Resources.btn8_2;
                 btnBuy.ForeColor = Color.White;
@@ -418,8 +418,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnBuy_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnBuy.Tag;
-            if (!falg)
+            bool selected = (bool)btnBuy.Tag;
+            if (!selected)
             {
                 btnBuy.BackgroundImage = Properties.Resources.btn8;
                 btnBuy.ForeColor = Color.Black;
@@ -429,8 +429,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnSell_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnSell.Tag;
-            if (!falg)
+            bool selected = (bool)btnSell.Tag;
+            if (!selected)
             {
                 btnSell.BackgroundImage = Properties.Resources.btn8_2;
                 btnSell.ForeColor = Color.White;
@@ -440,8 +440,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnSell_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnSell.Tag;
-            if (!falg)
+            bool selected = (bool)btnSell.Tag;
+            if (!selected)
             {
                 btnSell.BackgroundImage = Properties.Resources.btn8;
                 btnSell.ForeColor = Color.Black;
@@ -451,8 +451,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnRevoke_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnRevoke.Tag;
-            if (!falg)
+            bool selected = (bool)btnRevoke.Tag;
+            if (!selected)
             {
                 btnRevoke.BackgroundImage = Properties.Resources.btn8_2;
                 btnRevoke.ForeColor = Color.White;
@@ -462,8 +462,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnRevoke_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnRevoke.Tag;
-            if (!falg)
+            bool selected = (bool)btnRevoke.Tag;
+            if (!selected)
             {
                 btnRevoke.BackgroundImage = Properties.Resources.btn8;
                 btnRevoke.ForeColor = Color.Black;
@@ -473,8 +473,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnFund_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnFund.Tag;
-            if (!falg)
+            bool selected = (bool)btnFund.Tag;
+            if (!selected)
             {
                 btnFund.BackgroundImage = Properties.Resources.btn8_2;
                 btnFund.ForeColor = Color.White;
@@ -484,8 +484,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnFund_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnFund.Tag;
-            if (!falg)
+            bool selected = (bool)btnFund.Tag;
+            if (!selected)
             {
                 btnFund.BackgroundImage = Properties.Resources.btn8;
                 btnFund.ForeColor = Color.Black;
@@ -495,8 +495,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnNowDayOrder_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnNowDayOrder.Tag;
-            if (!falg)
+            bool selected = (bool)btnNowDayOrder.Tag;
+            if (!selected)
             {
                 btnNowDayOrder.BackgroundImage = Properties.Resources.btn8_2;
                 btnNowDayOrder.ForeColor = Color.White;
@@ -506,8 +506,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnNowDayOrder_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnNowDayOrder.Tag;
-            if (!falg)
+            bool selected = (bool)btnNowDayOrder.Tag;
+            if (!selected)
             {
                 btnNowDayOrder.BackgroundImage = Properties.Resources.btn8;
                 btnNowDayOrder.ForeColor = Color.Black;
@@ -517,8 +517,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnDeal_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnDeal.Tag;
-            if (!falg)
+            bool selected = (bool)btnDeal.Tag;
+            if (!selected)
             {
                 btnDeal.BackgroundImage = Properties.Resources.btn8_2;
                 btnDeal.ForeColor = Color.White;
@@ -528,8 +528,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnDeal_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnDeal.Tag;
-            if (!falg)
+            bool selected = (bool)btnDeal.Tag;
+            if (!selected)
             {
                 btnDeal.BackgroundImage = Properties.Resources.btn8;
                 btnDeal.ForeColor = Color.Black;
@@ -541,8 +541,8 @@ namespace Alnonex.Framework.AddIns
         /// </summary>
         private void btnTopIn_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopIn.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopIn.Tag;
+            if (!selected)
             {
                 btnTopIn.BackgroundImage = Properties.Resources.btn8_2;
             }
@@ -551,8 +551,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopIn_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopIn.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopIn.Tag;
+            if (!selected)
             {
                 btnTopIn.BackgroundImage = Properties.Resources.btn8;
             }
@@ -560,8 +560,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopOut_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopOut.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopOut.Tag;
+            if (!selected)
             {
                 btnTopOut.BackgroundImage = Properties.Resources.btn8_2;
             }
@@ -570,8 +570,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopOut_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopOut.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopOut.Tag;
+            if (!selected)
             {
                 btnTopOut.BackgroundImage = Properties.Resources.btn8;
             }
@@ -579,8 +579,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopPriceBuy_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopPriceBuy.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopPriceBuy.Tag;
+            if (!selected)
             {
                 btnTopPriceBuy.BackgroundImage = Properties.Resources.btn8_2;
             }
@@ -589,8 +589,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopPriceBuy_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopPriceBuy.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopPriceBuy.Tag;
+            if (!selected)
             {
                 btnTopPriceBuy.BackgroundImage = Properties.Resources.btn8;
             }
@@ -598,8 +598,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopPriceSell_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopPriceSell.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopPriceSell.Tag;
+            if (!selected)
             {
                 btnTopPriceSell.BackgroundImage = Properties.Resources.btn8_2;
             }
@@ -608,8 +608,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopPriceSell_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopPriceSell.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopPriceSell.Tag;
+            if (!selected)
             {
                 btnTopPriceSell.BackgroundImage = Properties.Resources.btn8;
             }
@@ -617,8 +617,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopAgreementBuy_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopAgreementBuy.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopAgreementBuy.Tag;
+            if (!selected)
             {
                 btnTopAgreementBuy.BackgroundImage = Properties.Resources.btn8_2;
             }
@@ -628,8 +628,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopAgreementBuy_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopAgreementBuy.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopAgreementBuy.Tag;
+            if (!selected)
             {
                 btnTopAgreementBuy.BackgroundImage = Properties.Resources.btn8;
             }
@@ -641,8 +641,8 @@ namespace Alnonex.Framework.AddIns
         /// </summary>
         private void btnTopAgreementSell_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopAgreementSell.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopAgreementSell.Tag;
+            if (!selected)
             {
                 btnTopAgreementSell.BackgroundImage = Properties.Resources.btn8;
             }
@@ -650,8 +650,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopAgreementSell_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopAgreementSell.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopAgreementSell.Tag;
+            if (!selected)
             {
                 btnTopAgreementSell.BackgroundImage = Properties.Resources.btn8_2;
             }
@@ -661,8 +661,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopInvestorBuy_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopInvestorBuy.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopInvestorBuy.Tag;
+            if (!selected)
             {
                 btnTopInvestorBuy.BackgroundImage = Properties.Resources.btn8_2;
             }
@@ -672,8 +672,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopInvestorBuy_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopInvestorBuy.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopInvestorBuy.Tag;
+            if (!selected)
             {
                 btnTopInvestorBuy.BackgroundImage = Properties.Resources.btn8;
             }
@@ -683,8 +683,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopInvestorSell_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopInvestorSell.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopInvestorSell.Tag;
+            if (!selected)
             {
                 btnTopInvestorSell.BackgroundImage = Properties.Resources.btn8_2;
             }
@@ -693,8 +693,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopInvestorSell_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopInvestorSell.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopInvestorSell.Tag;
+            if (!selected)
             {
                 btnTopInvestorSell.BackgroundImage = Properties.Resources.btn8;
             }
@@ -703,8 +703,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopMarket_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopMarket.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopMarket.Tag;
+            if (!selected)
             {
                 btnTopMarket.BackgroundImage = Properties.Resources.btn8_2;
             }
@@ -714,8 +714,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopMarket_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopMarket.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopMarket.Tag;
+            if (!selected)
             {
                 btnTopMarket.BackgroundImage = Properties.Resources.btn8;
             }
@@ -723,8 +723,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopHuBaoBuy_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopHuBaoBuy.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopHuBaoBuy.Tag;
+            if (!selected)
             {
                 btnTopHuBaoBuy.BackgroundImage = Properties.Resources.btn8_2;
             }
@@ -733,8 +733,8 @@ namespace Alnonex.Framework.AddIns
         }
         private void btnTopHuBaoBuy_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopHuBaoBuy.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopHuBaoBuy.Tag;
+            if (!selected)
             {
                 btnTopHuBaoBuy.BackgroundImage = Properties.Resources.btn8;
             }
@@ -742,8 +742,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopHuBaoSell_MouseHover(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopHuBaoSell.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopHuBaoSell.Tag;
+            if (!selected)
             {
                 btnTopHuBaoSell.BackgroundImage = Properties.Resources.btn8_2;
             }
@@ -753,8 +753,8 @@ namespace Alnonex.Framework.AddIns
 
         private void btnTopHuBaoSell_MouseLeave(object sender, EventArgs e)
         {
-            bool falg = (bool)btnTopHuBaoSell.Tag;
-            if (!falg)
+            bool selected = (bool)btnTopHuBaoSell.Tag;
+            if (!selected)
             {
                 btnTopHuBaoSell.BackgroundImage = Properties.Resources.btn8;
             }

@@ -101,8 +101,8 @@ namespace Alnonex.Framework.AddIns
 
         private void hsPictureBoxTime_MouseHover(object sender, EventArgs e)
         {
-            bool type = (bool)(hsPictureBoxTime.Tag);
-            if (type == false)
+            bool selected = (bool)(hsPictureBoxTime.Tag);
+            if (selected == false)
             {
                 hsPictureBoxTime.Image = Alnonex.Framework.AddIns.Properties.Resources.btn2_1;
             }
@@ -110,8 +110,8 @@ namespace Alnonex.Framework.AddIns
 
         private void hsPictureBoxTime_MouseLeave(object sender, EventArgs e)
         {
-            bool type = (bool)(hsPictureBoxTime.Tag);
-            if (type == false)
+            bool selected = (bool)(hsPictureBoxTime.Tag);
+            if (selected == false)
             {
                 hsPictureBoxTime.Image = Alnonex.Framework.AddIns.Properties.Resources.btn2;
             }
@@ -119,8 +119,8 @@ namespace Alnonex.Framework.AddIns
 
         private void hsPictureBoxKLine_MouseHover(object sender, EventArgs e)
         {
-            bool type = (bool)(hsPictureBoxKLine.Tag);
-            if (type == false)
+            bool selected = (bool)(hsPictureBoxKLine.Tag);
+            if (selected == false)
             {
                 hsPictureBoxKLine.Image = Alnonex.Framework.AddIns.Properties.Resources.btn3_1;
             }
@@ -128,8 +128,8 @@ namespace Alnonex.Framework.AddIns
 
         private void hsPictureBoxKLine_MouseLeave(object sender, EventArgs e)
         {
-            bool type = (bool)(hsPictureBoxKLine.Tag);
-            if (type == false)
+            bool selected = (bool)(hsPictureBoxKLine.Tag);
+            if (selected == false)
             {
                 hsPictureBoxKLine.Image = Alnonex.Framework.AddIns.Properties.Resources.btn3;
             }
@@ -137,8 +137,8 @@ namespace Alnonex.Framework.AddIns
 
         private void hsPictureBoxBJP_MouseHover(object sender, EventArgs e)
         {
-            bool type = (bool)(hsPictureBoxBJP.Tag);
-            if (type == false)
+            bool selected = (bool)(hsPictureBoxBJP.Tag);
+            if (selected == false)
             {
                 hsPictureBoxBJP.Image = Alnonex.Framework.AddIns.Properties.Resources.btn4_1;
             }
@@ -146,8 +146,8 @@ namespace Alnonex.Framework.AddIns
 
         private void hsPictureBoxBJP_MouseLeave(object sender, EventArgs e)
         {
-            bool type = (bool)(hsPictureBoxBJP.Tag);
-            if (type == false)
+            bool selected = (bool)(hsPictureBoxBJP.Tag);
+            if (selected == false)
             {
                 hsPictureBoxBJP.Image = Alnonex.Framework.AddIns.Properties.Resources.btn4;
             }
@@ -155,8 +155,8 @@ namespace Alnonex.Framework.AddIns
 
         private void hsPictureBoxInfo_MouseHover(object sender, EventArgs e)
         {
-            bool type = (bool)(hsPictureBoxInfo.Tag);
-            if (type == false)
+            bool selected = (bool)(hsPictureBoxInfo.Tag);
+            if (selected == false)
             {
                 hsPictureBoxInfo.Image = Alnonex.Framework.AddIns.Properties.Resources.btn6_1;
             }
@@ -164,8 +164,8 @@ namespace Alnonex.Framework.AddIns
 
         private void hsPictureBoxInfo_MouseLeave(object sender, EventArgs e)
         {
-            bool type = (bool)(hsPictureBoxInfo.Tag);
-            if (type == false)
+            bool selected = (bool)(hsPictureBoxInfo.Tag);
+            if (selected == false)
             {
                 hsPictureBoxInfo.Image = Alnonex.Framework.AddIns.Properties.Resources.btn6;
             }
