@@ -147,10 +147,9 @@ using AddIns_Global_View;
                         content = content + string.Format("{0}代码：", GlobalData.productName) + this.getStockText() + "\n";
                         content = content + string.Format("{0}名称：", GlobalData.productName) + this.lbPriceName.Text + "\n";
                         content = content + "委托价格：" + this.nudPriceBuy.Value + "(元)\n";
-                        string str2 = content;
                         // The amount is formatted with no decimals here, while the other three
                         // order paths print the raw decimal value.
-                        content = str2 + "委托数量：" + string.Format("{0:0}", this.nudPriceAmount.Value) + "\n";
+                        content = content + "委托数量：" + string.Format("{0:0}", this.nudPriceAmount.Value) + "\n";
                         content = content + "\n\n确定要发出委托吗？";
                         // The order query runs only after the user answers Yes; any other answer
                         // falls through and enables the button again.
@@ -318,10 +317,8 @@ using AddIns_Global_View;
                         string content = "买卖方向：卖出\n";
                         content = content + string.Format("{0}代码：", GlobalData.productName) + this.getStockText() + "\n";
                         content = content + string.Format("{0}名称：", GlobalData.productName) + this.lbPriceSName.Text + "\n";
-                        string str3 = content;
-                        content = str3 + "委托价格：" + this.nudPriceSSell.Value + "(元)\n";
-                        string str4 = content;
-                        content = str4 + "委托数量：" + this.nudPriceSAmount.Value + "\n";
+                        content = content + "委托价格：" + this.nudPriceSSell.Value + "(元)\n";
+                        content = content + "委托数量：" + this.nudPriceSAmount.Value + "\n";
                         content = content + "\n\n确定要发出委托吗？";
                         if (DialogResult.Yes == MessageUtility.ShowTipsYesNo(content))
                         {
@@ -538,10 +535,8 @@ using AddIns_Global_View;
                         content = "买卖方向：买入\n";
                         content = content + string.Format("{0}代码：", GlobalData.productName) + this.getStockText() + "\n";
                         content = content + string.Format("{0}名称：", GlobalData.productName) + this.lbAgreementName.Text + "\n";
-                        string str3 = content;
-                        content = str3 + "委托价格：" + this.nudAgreementBuyPrice.Value + "(元)\n";
-                        string str4 = content;
-                        content = str4 + "委托数量：" + this.nupAgreementBuyAmount.Value + "\n";
+                        content = content + "委托价格：" + this.nudAgreementBuyPrice.Value + "(元)\n";
+                        content = content + "委托数量：" + this.nupAgreementBuyAmount.Value + "\n";
                         content = content + "\n\n确定要发出委托吗？";
                         if (DialogResult.Yes == MessageUtility.ShowTipsYesNo(content))
                         {
@@ -752,10 +747,8 @@ using AddIns_Global_View;
                         content = "买卖方向：卖出\n";
                         content = content + string.Format("{0}代码：", GlobalData.productName) + this.getStockText() + "\n";
                         content = content + string.Format("{0}名称：", GlobalData.productName) + this.lbAgreeName.Text + "\n";
-                        string str3 = content;
-                        content = str3 + "委托价格：" + this.nudAgreeSellPrice.Value + "(元)\n";
-                        string str4 = content;
-                        content = str4 + "委托数量：" + this.nudAgreeSellAmount.Value + "\n";
+                        content = content + "委托价格：" + this.nudAgreeSellPrice.Value + "(元)\n";
+                        content = content + "委托数量：" + this.nudAgreeSellAmount.Value + "\n";
                         content = content + "\n\n确定要发出委托吗？";
                         if (DialogResult.Yes == MessageUtility.ShowTipsYesNo(content))
                         {

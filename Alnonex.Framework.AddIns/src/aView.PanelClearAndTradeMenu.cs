@@ -382,10 +382,9 @@ namespace Alnonex.Framework.AddIns
                 sstUserInfo("该代码未获取到行情数据！");
                 return;
             }
-            QuoteData obj2 = sender;
-            if (obj2 != null)
+            if (sender != null)
             {
-                quoteSucc(obj2);
+                quoteSucc(sender);
             }
         }
 
