@@ -488,13 +488,13 @@ namespace Alnonex.Framework.AddIns
                 return;
             }
 
-            int num = indexList.Count;
-            if (num == 0)
+            int selectedCount = indexList.Count;
+            if (selectedCount == 0)
             {
                 return;
             }
 
-            if (MessageUtility.ShowTipsYesNo("您选中了" + num + "条记录，确定要删除吗") != DialogResult.Yes)
+            if (MessageUtility.ShowTipsYesNo("您选中了" + selectedCount + "条记录，确定要删除吗") != DialogResult.Yes)
             {
                 return;
             }
@@ -503,7 +503,7 @@ namespace Alnonex.Framework.AddIns
             string no = "";
             // Each ticked type-6 or type-7 record asks for confirmation. Declining any one aborts
             // the whole batch before any request is sent.
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < selectedCount; i++)
             {
                 type = dgvAppointmentHosting.Rows[indexList[i]].Cells["apply_type"].Value.ToString();
                 no = dgvAppointmentHosting.Rows[indexList[i]].Cells["apply_no"].Value.ToString();
@@ -524,8 +524,8 @@ namespace Alnonex.Framework.AddIns
             }
 
             // The request count is set and the response count reset before sending, so replies can
-            // be tallied against num.
-            maiDanRequestRemoveCount = num;
+            // be tallied against selectedCount.
+            maiDanRequestRemoveCount = selectedCount;
             maiDanResponseRemoveCount = 0;
 
             string client_name = "";
@@ -537,7 +537,7 @@ namespace Alnonex.Framework.AddIns
             string cancel_operator = "";
             decimal cancel_date = 0;
             // One cancel request is sent per ticked row, in grid order.
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < selectedCount; i++)
             {
                 client_name = dgvAppointmentHosting.Rows[indexList[i]].Cells["client_name"].Value.ToString();
                 curr_date = Convert.ToDecimal(dgvAppointmentHosting.Rows[indexList[i]].Cells["curr_date"].Value);

@@ -311,7 +311,7 @@ using AddIns_Global_View;
                 }
                 else
                 {
-                    string str2;
+                    string otcexchType;
                     try
                     {
                         string content = "买卖方向：卖出\n";
@@ -322,8 +322,8 @@ using AddIns_Global_View;
                         content = content + "\n\n确定要发出委托吗？";
                         if (DialogResult.Yes == MessageUtility.ShowTipsYesNo(content))
                         {
-                            str2 = this.getOtcexchType(this.getStockText());
-                            if (str2 == "")
+                            otcexchType = this.getOtcexchType(this.getStockText());
+                            if (otcexchType == "")
                             {
                                 this.sstUserInfo(string.Format("该{0}权益市场查询失败！", GlobalData.productName));
                                 this.btnPriceSSell.Enabled = true;
@@ -331,7 +331,7 @@ using AddIns_Global_View;
                                 // on the line above.
                                 return;
                             }
-                            this.SellPriceOprQuery(str2);
+                            this.SellPriceOprQuery(otcexchType);
                         }
                         this.btnPriceSSell.Enabled = true;
                     }
@@ -528,7 +528,7 @@ using AddIns_Global_View;
                 }
                 else
                 {
-                    string str2;
+                    string otcexchType;
                     string content;
                     try
                     {
@@ -540,15 +540,15 @@ using AddIns_Global_View;
                         content = content + "\n\n确定要发出委托吗？";
                         if (DialogResult.Yes == MessageUtility.ShowTipsYesNo(content))
                         {
-                            str2 = this.getOtcexchType(this.getStockText());
-                            if (str2 == "")
+                            otcexchType = this.getOtcexchType(this.getStockText());
+                            if (otcexchType == "")
                             {
                                 this.sstUserInfo(string.Format("该{0}权益市场查询失败！", GlobalData.productName));
                                 this.btnAgreeMentBuy.Enabled = true;
                                 return;
                             }
                             // The second argument is passed as true for a confirmed order.
-                            this.buyAgreementQuery(str2, true);
+                            this.buyAgreementQuery(otcexchType, true);
                         }
                         this.btnAgreeMentBuy.Enabled = true;
                     }
@@ -740,7 +740,7 @@ using AddIns_Global_View;
                 }
                 else
                 {
-                    string str2;
+                    string otcexchType;
                     string content;
                     try
                     {
@@ -752,14 +752,14 @@ using AddIns_Global_View;
                         content = content + "\n\n确定要发出委托吗？";
                         if (DialogResult.Yes == MessageUtility.ShowTipsYesNo(content))
                         {
-                            str2 = this.getOtcexchType(this.getStockText());
-                            if (str2 == "")
+                            otcexchType = this.getOtcexchType(this.getStockText());
+                            if (otcexchType == "")
                             {
                                 this.sstUserInfo(string.Format("该{0}权益市场查询失败！", GlobalData.productName));
                                 this.btnAgreeSell.Enabled = true;
                                 return;
                             }
-                            this.sellAgreementQuery(str2, true);
+                            this.sellAgreementQuery(otcexchType, true);
                         }
                         this.btnAgreeSell.Enabled = true;
                     }

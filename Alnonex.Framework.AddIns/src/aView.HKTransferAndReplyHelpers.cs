@@ -854,8 +854,8 @@ namespace Alnonex.Framework.AddIns
                     // Empty entrust_no values leave entrust_no_1 as DBNull.
                     if (!Convert.ToString(dr["entrust_no"]).Equals(""))
                     {
-                        int num = Convert.ToInt32(dr["entrust_no"]);
-                        dr["entrust_no_1"] = num;
+                        int entrustNo = Convert.ToInt32(dr["entrust_no"]);
+                        dr["entrust_no_1"] = entrustNo;
                     }
                 }
             }

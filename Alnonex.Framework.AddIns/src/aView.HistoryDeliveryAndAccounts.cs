@@ -879,9 +879,9 @@ namespace Alnonex.Framework.AddIns
         {
             // The quantity check warns only. It does not clear the box or block a submit.
             if (hsLabelTextBox2.Text == "" || hsLabelTextBox3.Text == "") return;
-            decimal num1 = Convert.ToDecimal(hsLabelTextBox3.Text);
-            decimal num2 = Convert.ToDecimal(hsLabelTextBox2.Text);
-            if (num1 > num2)
+            decimal pickUpAmount = Convert.ToDecimal(hsLabelTextBox3.Text);
+            decimal holdAmount = Convert.ToDecimal(hsLabelTextBox2.Text);
+            if (pickUpAmount > holdAmount)
             {
                 MessageBox.Show("提货数量不能大于持仓量，请重新输入", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }

@@ -259,19 +259,19 @@ namespace Alnonex.Framework.AddIns
                     if (!up.IsEmpty())
                     {
                         string tempStr = "";
-                        string str = up.GetStr("error_info");
+                        string errorInfo = up.GetStr("error_info");
                         // Splits error_info on ']' and, when there are at least three pieces,
                         // keeps the second piece without its first character. For example,
                         // "[a][b]c" gives "[a", "[b", "c", so the shown text is "b". Shorter
                         // messages are shown unchanged. An empty second piece would make
                         // Substring(1) throw.
-                        string[] strArray = str.Split(']');
-                        if (strArray.Length >= 3)
+                        string[] pieces = errorInfo.Split(']');
+                        if (pieces.Length >= 3)
                         {
-                            tempStr = strArray[1].Substring(1);
+                            tempStr = pieces[1].Substring(1);
                         }
                         else
-                            tempStr = str;
+                            tempStr = errorInfo;
                         T2errorInfo = tempStr;
 
 

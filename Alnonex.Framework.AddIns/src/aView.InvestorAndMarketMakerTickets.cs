@@ -179,26 +179,26 @@ namespace Alnonex.Framework.AddIns
 					info = info + "\n\n确定要发出委托吗？";
 					if (MessageUtility.ShowTipsYesNo(info) == DialogResult.Yes)
 					{
-						string a = getOtcexchType(getStockText());
-						if (a == "")
+						string otcexchType = getOtcexchType(getStockText());
+						if (otcexchType == "")
 						{
 							sstUserInfo("该"+AddIns_Global_View.GlobalData.productName+"权益市场查询失败！");
 							btnInvestorBuy.Enabled = true;
 							return;
 						}
-						buyInvestorQuery(a);
+						buyInvestorQuery(otcexchType);
 					}
 				}
 				else
 				{
-					string a = getOtcexchType(getStockText());
-					if (a == "")
+					string otcexchType = getOtcexchType(getStockText());
+					if (otcexchType == "")
 					{
 						sstUserInfo("该"+AddIns_Global_View.GlobalData.productName+"权益市场查询失败！");
 						btnInvestorBuy.Enabled = true;
 						return;
 					}
-					buyInvestorQuery(a);
+					buyInvestorQuery(otcexchType);
 				}
 
 				// After an order is sent, or the dialog is declined, the button is enabled again
@@ -500,26 +500,26 @@ namespace Alnonex.Framework.AddIns
 
 					if (MessageUtility.ShowTipsYesNo(info) == DialogResult.Yes)
 					{
-						string a = getOtcexchType(getStockText());
-						if (a == "")
+						string otcexchType = getOtcexchType(getStockText());
+						if (otcexchType == "")
 						{
 							sstUserInfo("该"+AddIns_Global_View.GlobalData.productName+"权益市场查询失败！");
 							btnInvestorSell.Enabled = true;
 							return;
 						}
-						SellInvestorOprQuery(a);
+						SellInvestorOprQuery(otcexchType);
 					}
 				}
 				else
 				{
-					string a = getOtcexchType(getStockText());
-					if (a == "")
+					string otcexchType = getOtcexchType(getStockText());
+					if (otcexchType == "")
 					{
 						sstUserInfo("该"+AddIns_Global_View.GlobalData.productName+"权益市场查询失败！");
 						btnInvestorSell.Enabled = true;
 						return;
 					}
-					SellInvestorOprQuery(a);
+					SellInvestorOprQuery(otcexchType);
 				}
 
 				btnInvestorSell.Enabled = true;

@@ -61,12 +61,12 @@ namespace Alnonex.Framework.AddIns
                 // If the max-buy field is empty, Decimal.MaxValue is used, so no limit applies.
                 // For example, an empty field lets an amount of 500000 pass, while "1000" rejects
                 // 1001.
-                Decimal value = Decimal.MaxValue;
+                Decimal maxBuy = Decimal.MaxValue;
                 if(tbMakerMaxBuy.Text!="")
                 {
-                    value=Convert.ToDecimal(tbMakerMaxBuy.Text);
+                    maxBuy=Convert.ToDecimal(tbMakerMaxBuy.Text);
                 }
-                if (nudMakerBuyAmount.Value > value)
+                if (nudMakerBuyAmount.Value > maxBuy)
                 {
                     this.showTip("买入数量不能大于最大可买，请重新输入！");
                     btnMakerSingle.Enabled = true;
@@ -78,12 +78,12 @@ namespace Alnonex.Framework.AddIns
             if (nudMakerSellPrice.Value != 0 && nudMakerPriceAmount.Value !=0)
             {
                 // If the max-sell field is empty, no limit applies, just as on the buy side.
-                Decimal value1 = Decimal.MaxValue;
+                Decimal maxSell = Decimal.MaxValue;
                 if(tbMakerMaxSell.Text!="")
                 {
-                    value1 = Convert.ToDecimal(tbMakerMaxSell.Text);
+                    maxSell = Convert.ToDecimal(tbMakerMaxSell.Text);
                 }
-                if (nudMakerPriceAmount.Value > value1)
+                if (nudMakerPriceAmount.Value > maxSell)
                 {
                     this.showTip("卖出数量不能大于最大可卖，请重新输入！");
                     btnMakerSingle.Enabled = true;

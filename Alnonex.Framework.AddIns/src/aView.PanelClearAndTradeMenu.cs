@@ -352,7 +352,7 @@ namespace Alnonex.Framework.AddIns
                             if (this.IsHandleCreated && (!this.IsDisposed))
                             {
                                 DataTable stockCodeTypeDt = GlobalData.getStockCodeTypeDt(GlobalData.agreeValue);
-                                DataTable table2 = GlobalData.getStockCodeTypeDt(GlobalData.marketValue);
+                                DataTable marketCodeTypeDt = GlobalData.getStockCodeTypeDt(GlobalData.marketValue);
                                 DataTable table3 = GlobalData.getGenerayCode(GlobalData.marketValue, GlobalData.agreeValue);
                                 // All the agreement code boxes share one table and the market
                                 // boxes share another, so they all see the same rows.
@@ -362,9 +362,9 @@ namespace Alnonex.Framework.AddIns
                                 this.tbAgreementCode2.DataSource = stockCodeTypeDt;
                                 this.tbAgreeCode.DataSource = stockCodeTypeDt;
                                 this.tbAgreeCode2.DataSource = stockCodeTypeDt;
-                                this.tbMakerCode.DataSource = table2;
-                                this.cmbHuBaoBuyCode.DataSource = table2;
-                                this.cmbHuBaoSellCode.DataSource = table2;
+                                this.tbMakerCode.DataSource = marketCodeTypeDt;
+                                this.cmbHuBaoBuyCode.DataSource = marketCodeTypeDt;
+                                this.cmbHuBaoSellCode.DataSource = marketCodeTypeDt;
                             }
                         }
                         );

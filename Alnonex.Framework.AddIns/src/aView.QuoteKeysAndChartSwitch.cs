@@ -61,17 +61,17 @@ namespace Alnonex.Framework.AddIns
                     }
                 case Keys.F5:
                     {
-                        string str2 = this.quotePanel1.getSelectCode();
-                        this.AddHisBack("BJP", str2);
+                        string code = this.quotePanel1.getSelectCode();
+                        this.AddHisBack("BJP", code);
                         this.hsPanel1.Visible = false;
                         this.hsPanel2.Visible = true;
                         this.ucQuoteEx1.SendSuccess -= new EventHandler(this.KeyDown_SendSuccess);
                         this.ucQuoteEx1.SendSuccess += new EventHandler(this.KeyDown_SendSuccess);
                         this.ucQuoteEx1.ButtonSuccess -= new EventHandler(this.ButtonDown_SendSuccess);
                         this.ucQuoteEx1.ButtonSuccess += new EventHandler(this.ButtonDown_SendSuccess);
-                        if (!this.lastStockCode.Equals(str2))
+                        if (!this.lastStockCode.Equals(code))
                         {
-                            this.lastStockCode = str2;
+                            this.lastStockCode = code;
                             this.ucQuoteEx1.StockNo = this.lastStockCode;
                         }
                         this.ucQuoteEx1.setFocus();
@@ -141,21 +141,21 @@ namespace Alnonex.Framework.AddIns
 
         private void keyBoradSelect_codeBJP(object sender, EventArgs e)
         {
-            string str;
+            string code;
             // An empty selection from the wizard leaves the current view and history unchanged.
             if (GlobalData.keyBoardSeleStockID != "")
             {
-                str = GlobalData.keyBoardSeleStockID;
-                this.AddHisBack("BJP", str);
+                code = GlobalData.keyBoardSeleStockID;
+                this.AddHisBack("BJP", code);
                 this.hsPanel1.Visible = false;
                 this.hsPanel2.Visible = true;
                 this.ucQuoteEx1.SendSuccess -= new EventHandler(this.KeyDown_SendSuccess);
                 this.ucQuoteEx1.SendSuccess += new EventHandler(this.KeyDown_SendSuccess);
                 this.ucQuoteEx1.ButtonSuccess -= new EventHandler(this.ButtonDown_SendSuccess);
                 this.ucQuoteEx1.ButtonSuccess += new EventHandler(this.ButtonDown_SendSuccess);
-                if (!this.lastStockCode.Equals(str))
+                if (!this.lastStockCode.Equals(code))
                 {
-                    this.lastStockCode = str;
+                    this.lastStockCode = code;
                     this.ucQuoteEx1.StockNo = this.lastStockCode;
                 }
                 this.ucQuoteEx1.setFocus();
@@ -312,8 +312,8 @@ namespace Alnonex.Framework.AddIns
         {
             if (sender is string)
             {
-                string[] strArray = (sender as string).Split(new char[] { ',' });
-                this.panelFlag = strArray[0];
+                string[] parts = (sender as string).Split(new char[] { ',' });
+                this.panelFlag = parts[0];
                 if (this.panelFlag.Equals("Time"))
                 {
                     this.hsPictureBoxTime_Click(null, null);
@@ -328,15 +328,15 @@ namespace Alnonex.Framework.AddIns
                 }
                 else if (this.panelFlag.Equals("JPJL"))
                 {
-                    this.getKeyBoard(strArray[1]);
+                    this.getKeyBoard(parts[1]);
                     // Wizard text never creates a history entry.
                     return;
                 }
                 // A history entry is added only when both name and code are present and the code
                 // is not "no".
-                if ((((strArray[1] != null) && !strArray[1].Equals("")) && ((strArray[2] != null) && !strArray[2].Equals(""))) && !strArray[2].Equals("no"))
+                if ((((parts[1] != null) && !parts[1].Equals("")) && ((parts[2] != null) && !parts[2].Equals(""))) && !parts[2].Equals("no"))
                 {
-                    this.AddHisBack(strArray[1], strArray[2]);
+                    this.AddHisBack(parts[1], parts[2]);
                     this.quotePanel1.Focus();
                 }
             }
@@ -344,17 +344,17 @@ namespace Alnonex.Framework.AddIns
 
         private void hsPictureBoxBack_Click(object sender, EventArgs e)
         {
-            int num;
+            int count;
             this.dealRevertImage();
             // With nothing to go back to, the only effect is closing the tick-detail form.
-            if ((num = this.historyBackList.Count) <= 0)
+            if ((count = this.historyBackList.Count) <= 0)
 			{
 				this.closeFenBiForm();
 				return;
 			}
             // The buttons are disabled before the pop because this click removes the last
             // remaining entry.
-            if (num == 1)
+            if (count == 1)
             {
                 this.hsPictureBoxBack.Image = Resources.btn1_0;
                 this.hsPictureBoxBack.Enabled = false;
@@ -363,7 +363,7 @@ namespace Alnonex.Framework.AddIns
             }
             // History is used as a stack: the newest entry is restored and then removed at the end
             // of this method.
-            HistoryBack back = this.historyBackList[num - 1];
+            HistoryBack back = this.historyBackList[count - 1];
             this.panelFlag = back.backName;
             if (back.backName.Equals("BJP"))
             {
@@ -455,10 +455,10 @@ namespace Alnonex.Framework.AddIns
                 {
                     GlobalData.closeKLineForm();
                 }
-                this.historyBackList.RemoveAt(num - 1);
+                this.historyBackList.RemoveAt(count - 1);
                 return;
             }
-            this.historyBackList.RemoveAt(num - 1);
+            this.historyBackList.RemoveAt(count - 1);
             this.closeFenBiForm();
         }
 
@@ -518,7 +518,7 @@ namespace Alnonex.Framework.AddIns
                         GlobalData.closeKLineForm();
                     }
                     this.panelFlag = "Time";
-                    string str2 = this.quotePanel1.getSelectCode();
+                    string code = this.quotePanel1.getSelectCode();
                     // Coming from the candlestick chart, the chart's current security is recorded,
                     // not the board's selection. The switch is then made by sending the chart its
                     // own F5 key.

@@ -99,10 +99,10 @@ namespace Alnonex.Framework.AddIns
         /// </summary>
         private void quote_codeChange(object sender, EventArgs e)
         {
-            string[] strArray = Convert.ToString(sender).Split(',');
-            if (isLegelStockNo(strArray[0]))
+            string[] parts = Convert.ToString(sender).Split(',');
+            if (isLegelStockNo(parts[0]))
             {
-                setPanelVisibleText(strArray[0]);
+                setPanelVisibleText(parts[0]);
             }
         }
 
