@@ -162,9 +162,9 @@ namespace Alnonex.Framework.AddIns
 
         }
 
-        private void showTip(string str)
+        private void showTip(string message)
         {
-            MessageBox.Show(str, "警告", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(message, "警告", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
        
         /// <summary>

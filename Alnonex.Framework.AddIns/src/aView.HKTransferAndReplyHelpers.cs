@@ -653,7 +653,7 @@ namespace Alnonex.Framework.AddIns
             return esbmsg.ErrorNo == 0 && dt != null;
         }
 
-        private void sendSynchronize(string flag, string requestFlag)
+        private void sendSynchronize(string transType, string requestFlag)
         {
             //批量交易委托查询：input是
             //op_branch_no，exchange_type，op_entrust_way，otc_code,identity_type,
@@ -684,7 +684,7 @@ namespace Alnonex.Framework.AddIns
                     "",
                     "",
                     "",
-                    flag
+                    transType
                 }
                         , 6177, 5000);//同步委托，超时时间请根据需要设置
                 // The grid is chosen by requestFlag. An unknown flag or an empty result leaves

@@ -306,7 +306,7 @@ namespace Alnonex.Framework.AddIns
             // again. btnTopIn, btnTopOut and btnAllFresh have no entry below, so they stay hidden
             // after this runs. A null list returns early, which leaves the current visibility
             // unchanged.
-            setBtnFalse(false);
+            setBtnVisible(false);
             // Matching is on the exact caption text, including the function key suffix.
             if (AddIns_Global_View.tradeSystemPara.buttonSelectList.Contains("买入F2"))
             {
@@ -377,26 +377,26 @@ namespace Alnonex.Framework.AddIns
             }
         }
 
-        private void setBtnFalse(bool flag)
+        private void setBtnVisible(bool visible)
         {
-            this.btnBuy.Visible = flag;
-            this.btnSell.Visible = flag;
-            this.btnRevoke.Visible = flag;
-            this.btnFund.Visible = flag;
-            this.btnNowDayOrder.Visible = flag;
-            this.btnDeal.Visible = flag;
-            this.btnTopIn.Visible = flag;
-            this.btnTopOut.Visible = flag;
-            this.btnTopPriceBuy.Visible = flag;
-            this.btnTopPriceSell.Visible = flag;
-            this.btnTopAgreementBuy.Visible = flag;
-            this.btnTopAgreementSell.Visible = flag;
-            this.btnTopInvestorBuy.Visible = flag;
-            this.btnTopInvestorSell.Visible = flag;
-            this.btnTopMarket.Visible = flag;
-            this.btnAllFresh.Visible = flag;
-            this.btnTopHuBaoBuy.Visible = flag;
-            this.btnTopHuBaoSell.Visible = flag;
+            this.btnBuy.Visible = visible;
+            this.btnSell.Visible = visible;
+            this.btnRevoke.Visible = visible;
+            this.btnFund.Visible = visible;
+            this.btnNowDayOrder.Visible = visible;
+            this.btnDeal.Visible = visible;
+            this.btnTopIn.Visible = visible;
+            this.btnTopOut.Visible = visible;
+            this.btnTopPriceBuy.Visible = visible;
+            this.btnTopPriceSell.Visible = visible;
+            this.btnTopAgreementBuy.Visible = visible;
+            this.btnTopAgreementSell.Visible = visible;
+            this.btnTopInvestorBuy.Visible = visible;
+            this.btnTopInvestorSell.Visible = visible;
+            this.btnTopMarket.Visible = visible;
+            this.btnAllFresh.Visible = visible;
+            this.btnTopHuBaoBuy.Visible = visible;
+            this.btnTopHuBaoSell.Visible = visible;
         }
 
         private void btnLeftBuy_Click(object sender, EventArgs e)
@@ -869,11 +869,11 @@ namespace Alnonex.Framework.AddIns
             }
         }
 
-        private void setAgreementBuyEnable(bool flag)
+        private void setAgreementBuyEnable(bool enabled)
         {
-            tbAgreementCode.Enabled = flag;
-            nudAgreementBuyPrice.Enabled = flag;
-            tbAgreementInvPromiseNo.Enabled = flag;
+            tbAgreementCode.Enabled = enabled;
+            nudAgreementBuyPrice.Enabled = enabled;
+            tbAgreementInvPromiseNo.Enabled = enabled;
         }
         private void btnLeftPriceBuy_Click(object sender, EventArgs e)
         {

@@ -161,7 +161,7 @@ namespace Alnonex.Framework.AddIns
             }
         }
 
-        private void sstUserInfo(string str)
+        private void sstUserInfo(string message)
         {
             // BeginInvoke needs a window handle, so the message is skipped before the handle
             // exists or after disposal. The call posts to the UI thread, which makes this usable
@@ -173,7 +173,7 @@ namespace Alnonex.Framework.AddIns
                     // The message box is shown asynchronously. The caller carries on without
                     // waiting for it to close.
                     HSInfoException hSInfoException = new HSInfoException();
-                    hSInfoException.ShowInfoException("提示", str, MessageUtility.GetMessageInfo(), IInfoException.InfoType.Information);
+                    hSInfoException.ShowInfoException("提示", message, MessageUtility.GetMessageInfo(), IInfoException.InfoType.Information);
                 }));
             }
 
@@ -187,8 +187,8 @@ namespace Alnonex.Framework.AddIns
             {
                // An invalid code returns silently here, and the buy button keeps its previous
                // state.
-               bool flag= isLegelStockNo(hsTextBox1.Text);
-               if (!flag)
+               bool legal= isLegelStockNo(hsTextBox1.Text);
+               if (!legal)
                {
                     return;
                }
@@ -215,8 +215,8 @@ namespace Alnonex.Framework.AddIns
             // This uses the same six-character rule as the buy box.
             if (hsTextBox2.Text.Length == 6)
             {
-                bool flag = isLegelStockNo(hsTextBox2.Text);
-                if (!flag)
+                bool legal = isLegelStockNo(hsTextBox2.Text);
+                if (!legal)
                 {
                     return;
                 }
@@ -240,8 +240,8 @@ namespace Alnonex.Framework.AddIns
             // the same.
             if (tbPriceCode.Value.Length == 6)
             {
-                bool flag = isLegelStockNo(tbPriceCode.Value);
-                if (!flag)
+                bool legal = isLegelStockNo(tbPriceCode.Value);
+                if (!legal)
                 {
                     return;
                 }
@@ -261,8 +261,8 @@ namespace Alnonex.Framework.AddIns
             // details, then holdings, then steps.
             if (tbPriceSCode.Value.Length == 6)
             {
-                bool flag = isLegelStockNo(tbPriceSCode.Value);
-                if (!flag)
+                bool legal = isLegelStockNo(tbPriceSCode.Value);
+                if (!legal)
                 {
                     return;
                 }
@@ -765,10 +765,10 @@ namespace Alnonex.Framework.AddIns
             // The investor boxes read Text and use the same six-character trigger.
             if (tbInvestorBuyCode.Text.Length == 6)
             {
-                bool flag = isLegelStockNo(tbInvestorBuyCode.Text);
+                bool legal = isLegelStockNo(tbInvestorBuyCode.Text);
                 // Unlike the other code boxes, the investor boxes show a tip when the code has no
                 // normal trading permission.
-                if (!flag)
+                if (!legal)
                 {
                     this.showTip("该代码没有普通交易权限，请重新输入！");
                     return;
@@ -789,8 +789,8 @@ namespace Alnonex.Framework.AddIns
         {
             if (tbInvestorSellCode.Text.Length == 6)
             {
-                bool flag = isLegelStockNo(tbInvestorSellCode.Text);
-                if (!flag)
+                bool legal = isLegelStockNo(tbInvestorSellCode.Text);
+                if (!legal)
                 {
                     this.showTip("该代码没有普通交易权限，请重新输入！");
                     return;

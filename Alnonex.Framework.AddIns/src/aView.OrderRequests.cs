@@ -708,14 +708,14 @@ namespace Alnonex.Framework.AddIns
         {
             // TB0 is the default. A quick-trade buy replaces both the property and the function
             // number, so the same investor inputs can place a plain buy.
-            string flag = "TB0";
+            string otcProp = "TB0";
             IT2ESBMessage messageReqBuy = null;
             // isQuickTradeBuy is read when the request is built. The status text shown to the user
             // follows the same choice.
             if (isQuickTradeBuy)
             {//买操作中的普通买
 
-                flag = "0B0";
+                otcProp = "0B0";
                 messageReqBuy = T2.GetT2Esbmsg(0, 619003);
 
                 sstUserInfo("正在下普通买单，请稍等...");
@@ -742,7 +742,7 @@ namespace Alnonex.Framework.AddIns
 
                     new List<object> { GlobalData.account, GlobalData.password, GlobalData.fundAccount, 
                         11, 11,
-                         getStockText(), nudInvestorBuyAmount.Value, nudInvestorBuyPrice.Value, flag, otcexchType , "7" });
+                         getStockText(), nudInvestorBuyAmount.Value, nudInvestorBuyPrice.Value, otcProp, otcexchType , "7" });
 
 
             }
@@ -817,12 +817,12 @@ namespace Alnonex.Framework.AddIns
         {
             // This mirrors buyInvestorQuery. A quick-trade sell switches to 0S0 and the other
             // function number.
-            string flag = "TS0";
+            string otcProp = "TS0";
             IT2ESBMessage messageReqBuy = null;
             if (isQuickTradeSell)
             {//卖操作中的普通卖
 
-                flag = "0S0";
+                otcProp = "0S0";
                 messageReqBuy = T2.GetT2Esbmsg(0, 619003);
                 sstUserInfo("正在下普通卖单，请稍等...");
 
@@ -846,7 +846,7 @@ namespace Alnonex.Framework.AddIns
 
                     new List<object> { GlobalData.account, GlobalData.password, GlobalData.fundAccount, 
                         11, 11,
-                         getStockText(), nudInvestorSellAmount.Value, nudInvestorSellPrice.Value, flag, otcexchType , "7" });
+                         getStockText(), nudInvestorSellAmount.Value, nudInvestorSellPrice.Value, otcProp, otcexchType , "7" });
 
             }
             catch (Exception sEx)

@@ -191,13 +191,13 @@ namespace Alnonex.Framework.AddIns
 
 
         //代码的资料取得后，显示名称并恢复下单按钮
-        private void initBuyCodeData(string stockCode, string flag)
+        private void initBuyCodeData(string stockCode, string ticketKind)
         {
-            if (flag.Equals("generalSell"))
+            if (ticketKind.Equals("generalSell"))
             {
                 btnSellDeal.Enabled = true;
             }
-            else if (flag.Equals("generalBuy") || flag.Equals("shenGou"))
+            else if (ticketKind.Equals("generalBuy") || ticketKind.Equals("shenGou"))
             {
                 lbStockName.Text = nameMostLeng(getOtcName(stockCode));
                 btnbuyOp.Enabled = true;
@@ -205,11 +205,11 @@ namespace Alnonex.Framework.AddIns
             else
             {
                 // 确定成交页的代码框（取所选定价记录的代码）
-                if (flag.Equals("agreementBuy") && hsTabControl1.SelectedIndex == 0)
+                if (ticketKind.Equals("agreementBuy") && hsTabControl1.SelectedIndex == 0)
                 {
                     tbAgreementCode.Value = stockCode;
                 }
-                else if (flag.Equals("agreementSell") && hsTabControl2.SelectedIndex == 0)
+                else if (ticketKind.Equals("agreementSell") && hsTabControl2.SelectedIndex == 0)
                 {
                     tbAgreeCode.Value = stockCode;
                 }
@@ -303,10 +303,10 @@ namespace Alnonex.Framework.AddIns
         }
 
         //初始化商品下单的其他数据
-        private void initSCOtherInfoBuy(string stockCode, string flag)
+        private void initSCOtherInfoBuy(string stockCode, string ticketKind)
         {
-            initBuyCodeData(Convert.ToString(stockCode), flag);
-            buyOrSellFund = flag;
+            initBuyCodeData(Convert.ToString(stockCode), ticketKind);
+            buyOrSellFund = ticketKind;
             isRequestAssert();
         }
 

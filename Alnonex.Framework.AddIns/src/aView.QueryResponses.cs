@@ -118,7 +118,7 @@ namespace Alnonex.Framework.AddIns
                         // A quote with a zero last price is dropped so a holding is never revalued
                         // to a market value of zero.
                         if (quoteData == null || quoteData.last == 0 ) continue;
-                        bool flag = false;
+                        bool holdingUpdated = false;
                         int rowIndex = 0;
                         if (dataT != null && DictionaryHold != null && DictionaryHold.Count > 0)
                         {
@@ -155,14 +155,14 @@ namespace Alnonex.Framework.AddIns
                                 // rebound.
                                 dIncomeBalance = dCostBalance = dMarketValue - Convert.ToDecimal(dataT.Rows[rowIndex]["cost_price"]);
                                 dataT.Rows[rowIndex]["income_balance"] = dCostBalance;
-                                flag = true;
+                                holdingUpdated = true;
                                 
                                  
                             }
                         }
                         // The grids are rebound only when a held row was actually changed, so
                         // quotes for stocks that are not held cause no UI work.
-                        if (flag)
+                        if (holdingUpdated)
                         {
                             // BeginInvoke throws if the window handle does not exist yet or is
                             // already gone, so the check comes first, and it is repeated inside

@@ -61,16 +61,16 @@ namespace Alnonex.Framework.AddIns
 
         #region 提示
 
-        private void showTip(string str)
+        private void showTip(string message)
         {
             // Reply handlers call this on pool threads; the box is shown on the UI thread (Mono's X11
             // dies on a message loop of a second thread) and the caller waits for it as before.
             if (InvokeRequired)
             {
-                Invoke(new Action<string>(showTip), str);
+                Invoke(new Action<string>(showTip), message);
                 return;
             }
-            MessageBox.Show(str, "警告", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(message, "警告", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
         #endregion

@@ -107,11 +107,11 @@ namespace Alnonex.Framework.AddIns {
             }
         }
 
-        private void setAgreementSellEnable(bool flag)
+        private void setAgreementSellEnable(bool enabled)
         {
-            tbAgreeCode.Enabled = flag;
-            nudAgreeSellPrice.Enabled = flag;
-            tbAgreeInvPromiseNo.Enabled = flag;
+            tbAgreeCode.Enabled = enabled;
+            nudAgreeSellPrice.Enabled = enabled;
+            tbAgreeInvPromiseNo.Enabled = enabled;
         }
         #endregion
 
