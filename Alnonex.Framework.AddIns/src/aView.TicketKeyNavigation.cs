@@ -757,7 +757,7 @@ namespace Alnonex.Framework.AddIns {
             // Auto-generation is turned off before the layout is loaded so that only the columns
             // from the layout appear.
             dgvHoldAmount4.AutoGenerateColumns = false;
-            ColumnLayoutUtility.LoadColumnLayout("619008", dgvHoldAmount4, (IList<string>)null);
+            ColumnLayoutUtility.LoadColumnLayout("619008", dgvHoldAmount4, null);
             dgvHoldAmount4.EnableShowRowNumber = true;
             // Focus is set before HoldQuery so the code box is ready while the holdings load.
             tbInvestorBuyCode.Focus();
@@ -775,7 +775,7 @@ namespace Alnonex.Framework.AddIns {
             addBuyAndSellFivePanel(hsPanel24First);
             clearInvestorSellPanel();
             dgvHoldAmount5.AutoGenerateColumns = false;
-            ColumnLayoutUtility.LoadColumnLayout("619008", dgvHoldAmount5, (IList<string>)null);
+            ColumnLayoutUtility.LoadColumnLayout("619008", dgvHoldAmount5, null);
             dgvHoldAmount5.EnableShowRowNumber = true;
             tbInvestorSellCode.Focus();
             HoldQuery();
