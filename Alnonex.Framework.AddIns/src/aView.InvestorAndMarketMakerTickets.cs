@@ -83,7 +83,7 @@ namespace Alnonex.Framework.AddIns
 			{
 					// Typing digit keys 0 to 9 on the main keyboard clears the quick-fraction
 					// choice, because the quantity is now typed in by hand.
-					if(e.KeyValue >= 48 && e.KeyValue <= 57)
+					if(e.KeyValue >= (int)Keys.D0 && e.KeyValue <= (int)Keys.D9)
 						{
 							setBuyInvestorRadioButton(null);
 						}
@@ -412,7 +412,7 @@ namespace Alnonex.Framework.AddIns
 			}
 			else
 			{
-				if(e.KeyValue >= 48 && e.KeyValue <= 57)
+				if(e.KeyValue >= (int)Keys.D0 && e.KeyValue <= (int)Keys.D9)
 					{
 						setSellInvestorRadioButton(null);
 					}
