@@ -40,7 +40,7 @@ namespace Alnonex.Framework.AddIns
             sstUserInfo("正在进行提货申请撤销，请稍后...");
             // 619504 is the function number of the cancel request; SystemNo 2 routes it to the
             // same system as the other requests in this class.
-            IT2ESBMessage esbmsgCode = T2.GetT2Esbmsg(0, 619504);
+            IT2ESBMessage esbmsgCode = T2.GetT2Esbmsg(0, FunctionID.LS_DELIVERY_APPLY_CANCLE);
             esbmsgCode.SystemNo = 2;
             try
             {
@@ -121,7 +121,7 @@ namespace Alnonex.Framework.AddIns
                 return;
 
             sstUserInfo("正在获取用户可用资金，请稍后...");
-            IT2ESBMessage esbmsgExchange = T2.GetT2Esbmsg(0, 619709);
+            IT2ESBMessage esbmsgExchange = T2.GetT2Esbmsg(0, FunctionID.LS_ASSETEXT_EXCHANGERATE_QUERY);
             esbmsgExchange.SystemNo = 2;
             try
             {
@@ -189,7 +189,7 @@ namespace Alnonex.Framework.AddIns
             }
             sstUserInfo("正在获取银行余额，请稍后...");
             IT2ESBMessage esbmsg = null;
-            esbmsg = T2.GetT2Esbmsg(0, 332262);
+            esbmsg = T2.GetT2Esbmsg(0, FunctionID.LS_EXTASSET_BANKFUND_REQ);
             esbmsg.SystemNo = 2;
             try
             {
@@ -267,7 +267,7 @@ namespace Alnonex.Framework.AddIns
             sstUserInfo("正在获取用户账户币种，请稍后...");
             // Uses the same function, 619014, and the same fields as fundQuery, but the reply goes
             // to a different handler.
-            IT2ESBMessage esbmsgMoneyType = T2.GetT2Esbmsg(0, 619014);
+            IT2ESBMessage esbmsgMoneyType = T2.GetT2Esbmsg(0, FunctionID.ASSET_QUERY);
             esbmsgMoneyType.SystemNo = 2;
             try
             {
@@ -320,7 +320,7 @@ namespace Alnonex.Framework.AddIns
             // No request is sent until a fund account is known.
             if (GlobalData.fundAccount == "") return;
             sstUserInfo("正在获取用户可用资金，请稍后...");
-            IT2ESBMessage esbmsgFund = T2.GetT2Esbmsg(0, 619014);
+            IT2ESBMessage esbmsgFund = T2.GetT2Esbmsg(0, FunctionID.ASSET_QUERY);
             esbmsgFund.SystemNo = 2;
             try
             {
@@ -382,11 +382,11 @@ namespace Alnonex.Framework.AddIns
             // get the same field list.
             if (payMentFlag == 2)
             {
-                esbmsgBank = T2.GetT2Esbmsg(0, 619700);
+                esbmsgBank = T2.GetT2Esbmsg(0, FunctionID.BANK_ACCOUNT_QUERY);
             }
             else
             {
-                esbmsgBank = T2.GetT2Esbmsg(0, 331157);
+                esbmsgBank = T2.GetT2Esbmsg(0, FunctionID.LS_EXTINBANKACCOUNT_INBANKACCOUNT_QUERY);
             }
 
             esbmsgBank.SystemNo = 2;
@@ -464,7 +464,7 @@ namespace Alnonex.Framework.AddIns
                 sstUserInfo("交易通讯断开，请重新连接！");
             }
             sstUserInfo("正在获取用户可卖数量，请稍后...");
-            IT2ESBMessage esbmsgSellAccount = T2.GetT2Esbmsg(0, 619008);
+            IT2ESBMessage esbmsgSellAccount = T2.GetT2Esbmsg(0, FunctionID.HOLD_QUERY);
             esbmsgSellAccount.SystemNo = 2;
             try
             {
@@ -527,7 +527,7 @@ namespace Alnonex.Framework.AddIns
                 sstUserInfo("交易通讯断开，请重新连接！");
             }
             sstUserInfo("正在获取用户可买数量，请稍后...");
-            IT2ESBMessage esbmsgBuyAccount = T2.GetT2Esbmsg(0, 619001);
+            IT2ESBMessage esbmsgBuyAccount = T2.GetT2Esbmsg(0, FunctionID.MAX_BUY_QUERY);
             esbmsgBuyAccount.SystemNo = 2;
             try
             {
@@ -590,7 +590,7 @@ namespace Alnonex.Framework.AddIns
                 sstUserInfo("交易通讯断开，请重新连接！");
             }
             sstUserInfo(string.Format("正在获取所有{0}信息，请稍后...", GlobalData.productName));
-            IT2ESBMessage esbmsgTradeCode = T2.GetT2Esbmsg(0, 619000);
+            IT2ESBMessage esbmsgTradeCode = T2.GetT2Esbmsg(0, FunctionID.CODE_INFO_QUERY);
             esbmsgTradeCode.SystemNo = 2;
             try
             {
@@ -663,7 +663,7 @@ namespace Alnonex.Framework.AddIns
                 sstUserInfo("交易通讯断开，请重新连接！");
             }
             sstUserInfo("正在获取权益市场，请稍后...");
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, 610203);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, FunctionID.CODE_INFO_EXCTYPE_QUERY);
             esbmsg.SystemNo = 2;
             try
             {
@@ -712,7 +712,7 @@ namespace Alnonex.Framework.AddIns
                 sstUserInfo("交易通讯断开，请重新连接！");
             }
             sstUserInfo("正在获取股东账号，请稍后...");
-            IT2ESBMessage esbmsgOtcAccount = T2.GetT2Esbmsg(0, 619820);
+            IT2ESBMessage esbmsgOtcAccount = T2.GetT2Esbmsg(0, FunctionID.FUNC_OTC_ACCOUNT);
             esbmsgOtcAccount.SystemNo = 2;
             try
             {
@@ -765,7 +765,7 @@ namespace Alnonex.Framework.AddIns
 
             // The reply goes to OnReceivedDataTableAddAccount. The request carries
             // GlobalData.otcAccount and the market type string, so both must be set first.
-            IT2ESBMessage esbmsgAddress = T2.GetT2Esbmsg(0, 619502);
+            IT2ESBMessage esbmsgAddress = T2.GetT2Esbmsg(0, FunctionID.FUNC_ADDRESSPACKING_QUERY);
             esbmsgAddress.SystemNo = 2;
             try
             {

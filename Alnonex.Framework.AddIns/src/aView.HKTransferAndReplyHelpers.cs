@@ -38,7 +38,7 @@ namespace Alnonex.Framework.AddIns
                 showTip("交易通讯已断开！");
             }
             // All requests in this file use SystemNo 2. Only the function number differs.
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg((int)EnumT2.Normal, 619702);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg((int)EnumT2.Normal, FunctionID.LS_EXTINBANKACCOUNT_FUND_APPLY);
             esbmsg.SystemNo = 2;
             try
             {
@@ -126,7 +126,7 @@ namespace Alnonex.Framework.AddIns
             {
                 showTip("交易通讯已断开！");
             }
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg((int)EnumT2.Normal, 619704);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg((int)EnumT2.Normal, FunctionID.LS_EXTINBANKACCOUNT_FUND_CANCEL);
             esbmsg.SystemNo = 2;
             try
             {
@@ -424,7 +424,7 @@ namespace Alnonex.Framework.AddIns
             // The status line is updated before the request is sent. The reply fills the grid of
             // the visible panel.
             sstUserInfo("正在查询出入金当日状态，请稍等...");
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg((int)EnumT2.Normal, 619703);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg((int)EnumT2.Normal, FunctionID.LS_EXTINBANKACCOUNT_FUND_APPLY_QUERY);
             esbmsg.SystemNo = 2;
             try
             {
@@ -491,7 +491,7 @@ namespace Alnonex.Framework.AddIns
             {
                 showTip("交易通讯已断开！");
             }
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg((int)EnumT2.Normal, 331101);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg((int)EnumT2.Normal, FunctionID.CHANGE_PASSWORD);
             esbmsg.SystemNo = 2;
             try
             {
@@ -686,7 +686,7 @@ namespace Alnonex.Framework.AddIns
                     "",
                     transType
                 }
-                        , 6177, 5000);//同步委托，超时时间请根据需要设置
+                        , FunctionID.PRICE_TRADE_QUERY, 5000);//同步委托，超时时间请根据需要设置
                 // The grid is chosen by requestFlag. An unknown flag or an empty result leaves
                 // every grid unchanged.
                 if (dt != null && dt.Rows.Count > 0)

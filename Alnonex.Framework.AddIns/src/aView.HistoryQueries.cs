@@ -39,7 +39,7 @@ namespace Alnonex.Framework.AddIns
 
             // The function number chooses the back-end service. Each query keeps its own: 333001
             // here, 619903 and 619904 for order and deal history, 6177 for price records.
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, 333001);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, FunctionID.HISTORY_PAYMENT_QUERY);
             //设置客户系统编号
             esbmsg.SystemNo = 2;
             try
@@ -196,7 +196,7 @@ namespace Alnonex.Framework.AddIns
             {
                 panelFourFlag = 4;
             }
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, 6177);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, FunctionID.PRICE_TRADE_QUERY);
             //设置客户系统编号
             esbmsg.SystemNo = 2;
             try

@@ -395,7 +395,7 @@ namespace Alnonex.Framework.AddIns
                 // This overload takes the function number directly, so no message object is
                 // created or released here. Unlike the other requests, fund_account is filled from
                 // GlobalData.account.
-                T2.AsyGetDataTable(619013, OnReceivedDataTablePriceBuyOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudPriceAmount.Value, nudPriceBuy.Value, "OB0", otcexchType, "7" });
+                T2.AsyGetDataTable(FunctionID.OTCTRADE_DJWT, OnReceivedDataTablePriceBuyOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudPriceAmount.Value, nudPriceBuy.Value, "OB0", otcexchType, "7" });
             }
             catch (Exception sEx)
             {
@@ -467,7 +467,7 @@ namespace Alnonex.Framework.AddIns
 
                 // The field layout matches buyPriceQuery, and only the sell inputs and the OS0
                 // property differ.
-                T2.AsyGetDataTable(619013, OnReceivedDataTableSellPriceOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudPriceSAmount.Value, nudPriceSSell.Value, "OS0", otcexchType, "7" });
+                T2.AsyGetDataTable(FunctionID.OTCTRADE_DJWT, OnReceivedDataTableSellPriceOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudPriceSAmount.Value, nudPriceSSell.Value, "OS0", otcexchType, "7" });
             }
             catch (Exception sEx)
             {
@@ -545,12 +545,12 @@ namespace Alnonex.Framework.AddIns
                 // second set of inputs. Each field list has to stay aligned with its value list.
                 if (flag)
                 {
-                    T2.AsyGetDataTable(619013, OnReceivedDataTableAgreementBuyOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way", "inv_promise_no" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nupAgreementBuyAmount.Value, nudAgreementBuyPrice.Value, "1B0", otcexchType, "7", tbAgreementInvPromiseNo.Text });
+                    T2.AsyGetDataTable(FunctionID.OTCTRADE_DJWT, OnReceivedDataTableAgreementBuyOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way", "inv_promise_no" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nupAgreementBuyAmount.Value, nudAgreementBuyPrice.Value, "1B0", otcexchType, "7", tbAgreementInvPromiseNo.Text });
                 }
                 else
                 {
 
-                    T2.AsyGetDataTable(619013, OnReceivedDataTableAgreementBuyOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way", "inv_promise_no", "opp_stock_account", "prop_seat_no" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudAgreementBuyAmount2.Value, nudAgreementPrice2.Value, "1B0", otcexchType, "7", tbAgreementInvPromiseNo2.Text, tbAgreementAccount.Text, tbAgreementSeatNo.Text });
+                    T2.AsyGetDataTable(FunctionID.OTCTRADE_DJWT, OnReceivedDataTableAgreementBuyOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way", "inv_promise_no", "opp_stock_account", "prop_seat_no" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudAgreementBuyAmount2.Value, nudAgreementPrice2.Value, "1B0", otcexchType, "7", tbAgreementInvPromiseNo2.Text, tbAgreementAccount.Text, tbAgreementSeatNo.Text });
                 }
 
             }
@@ -625,11 +625,11 @@ namespace Alnonex.Framework.AddIns
                 {
                     // This mirrors buyAgreementQuery, with the sell-side inputs and the 1S0
                     // property.
-                    T2.AsyGetDataTable(619013, OnReceivedDataTableAgreementSellOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way", "inv_promise_no" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudAgreeSellAmount.Value, nudAgreeSellPrice.Value, "1S0", otcexchType, "7", tbAgreeInvPromiseNo.Text });
+                    T2.AsyGetDataTable(FunctionID.OTCTRADE_DJWT, OnReceivedDataTableAgreementSellOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way", "inv_promise_no" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudAgreeSellAmount.Value, nudAgreeSellPrice.Value, "1S0", otcexchType, "7", tbAgreeInvPromiseNo.Text });
                 }
                 else
                 {
-                    T2.AsyGetDataTable(619013, OnReceivedDataTableAgreementSellOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way", "inv_promise_no", "opp_stock_account", "prop_seat_no" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudAgreeSellAmount2.Value, nudAgreeSellPrice2.Value, "1S0", otcexchType, "7", tbAgreeInvPromiseNo2.Text, tbAgreeAccount.Text, tbAgreeSeatNo.Text });
+                    T2.AsyGetDataTable(FunctionID.OTCTRADE_DJWT, OnReceivedDataTableAgreementSellOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way", "inv_promise_no", "opp_stock_account", "prop_seat_no" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudAgreeSellAmount2.Value, nudAgreeSellPrice2.Value, "1S0", otcexchType, "7", tbAgreeInvPromiseNo2.Text, tbAgreeAccount.Text, tbAgreeSeatNo.Text });
                 }
 
             }
@@ -724,7 +724,7 @@ namespace Alnonex.Framework.AddIns
             }
             else
             {
-                messageReqBuy = T2.GetT2Esbmsg(0, 619013);
+                messageReqBuy = T2.GetT2Esbmsg(0, FunctionID.OTCTRADE_DJWT);
 
 
                 sstUserInfo("正在下投资者买单，请稍等...");
@@ -830,7 +830,7 @@ namespace Alnonex.Framework.AddIns
             }
             else
             {
-                messageReqBuy = T2.GetT2Esbmsg(0, 619013);
+                messageReqBuy = T2.GetT2Esbmsg(0, FunctionID.OTCTRADE_DJWT);
                 sstUserInfo("正在下投资者卖单，请稍等...");
 
             }
@@ -931,7 +931,7 @@ namespace Alnonex.Framework.AddIns
 
                     // Both sides share one callback, so a two-sided quote makes the refresh and
                     // the quick-trade handling run once per reply.
-                    T2.AsyGetDataTable(619013, OnReceivedDataTableMarketOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudMakerBuyAmount.Value, nudMakerBuyPrice.Value, "MB0", otcexchType, "7" });
+                    T2.AsyGetDataTable(FunctionID.OTCTRADE_DJWT, OnReceivedDataTableMarketOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudMakerBuyAmount.Value, nudMakerBuyPrice.Value, "MB0", otcexchType, "7" });
 
 
                 }
@@ -941,7 +941,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     // If the buy-side send throws, control jumps to the catch and this sell side
                     // is never sent.
-                    T2.AsyGetDataTable(619013, OnReceivedDataTableMarketOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudMakerPriceAmount.Value, nudMakerSellPrice.Value, "MS0", otcexchType, "7" });
+                    T2.AsyGetDataTable(FunctionID.OTCTRADE_DJWT, OnReceivedDataTableMarketOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudMakerPriceAmount.Value, nudMakerSellPrice.Value, "MS0", otcexchType, "7" });
 
                 }
 
@@ -1020,7 +1020,7 @@ namespace Alnonex.Framework.AddIns
             {
                 // This uses the same MB0 property as the market-maker buy. It is kept apart from
                 // that flow only by its own input boxes and reply handler.
-                T2.AsyGetDataTable(619013, OnReceivedDataTableHuBaoBuyOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudHuBaoBuyAmount.Value, nudHuBaoBuyPrice.Value, "MB0", otcexchType, "7" });
+                T2.AsyGetDataTable(FunctionID.OTCTRADE_DJWT, OnReceivedDataTableHuBaoBuyOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudHuBaoBuyAmount.Value, nudHuBaoBuyPrice.Value, "MB0", otcexchType, "7" });
 
 
 
@@ -1099,7 +1099,7 @@ namespace Alnonex.Framework.AddIns
 
                 // This uses the MS0 property with the protection sell inputs. Replies go to
                 // DealHuBaoSellOptData.
-                T2.AsyGetDataTable(619013, OnReceivedDataTableHuBaoSellOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudHuBaoSellAmount.Value, nudHuBaoSellPrice.Value, "MS0", otcexchType, "7" });
+                T2.AsyGetDataTable(FunctionID.OTCTRADE_DJWT, OnReceivedDataTableHuBaoSellOpr, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "otc_code", "entrust_amount", "entrust_price", "otc_prop", "otcexch_type", "op_entrust_way" }, new List<object> { GlobalData.account, GlobalData.password, GlobalData.account, 11, 11, getStockText(), nudHuBaoSellAmount.Value, nudHuBaoSellPrice.Value, "MS0", otcexchType, "7" });
 
 
 

@@ -1066,7 +1066,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     //查询交易所类型
                     DataTable dt = T2.GetDataTable(new List<string> { "branch_no" },
-                                                                       new List<object> { 11 }, 619000, 5000, null);
+                                                                       new List<object> { 11 }, FunctionID.CODE_INFO_QUERY, 5000, null);
                     tradeBizUnity.otcexchTypeDT = dt;
                 }
                 if (!(tradeBizUnity.otcexchTypeDT.Rows.Count > 0)) return "";
@@ -1103,7 +1103,7 @@ namespace Alnonex.Framework.AddIns
                 {
                     //查询交易所类型
                     DataTable dt = T2.GetDataTable(new List<string> { "branch_no" },
-                                                                       new List<object> { 11 }, 619000, 5000, null);
+                                                                       new List<object> { 11 }, FunctionID.CODE_INFO_QUERY, 5000, null);
                     tradeBizUnity.otcexchTypeDT = dt;
                 }
                 if (!(tradeBizUnity.otcexchTypeDT.Rows.Count > 0)) return "";

@@ -70,7 +70,7 @@ namespace Alnonex.Framework.AddIns
                 sstUserInfo("交易通讯断开，请重新连接！");
             }
             sstUserInfo(string.Format("正在获取{0}信息，请稍后...",GlobalData.productName));
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, 619510);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, FunctionID.FUNC_CPXX_QUERY);
             esbmsg.SystemNo = 2;
             try
             {
@@ -206,7 +206,7 @@ namespace Alnonex.Framework.AddIns
                 sstUserInfo("交易通讯断开，请重新连接！");
             }
             sstUserInfo("正在查询可申购代码记录，请稍等...");
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, 619039);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, FunctionID.LS_EXTOTC_OTCAVA);
             esbmsg.SystemNo = 2;
             try
             {
@@ -322,7 +322,7 @@ namespace Alnonex.Framework.AddIns
                 sstUserInfo("交易通讯断开，请重新连接！");
             }
             sstUserInfo("正在获取预约，请稍后...");   
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, 619511);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, FunctionID.FUNC_YYXX_QUERY);
             esbmsg.SystemNo = 2;
             try
             {
@@ -436,7 +436,7 @@ namespace Alnonex.Framework.AddIns
             {
                 showTip("交易通讯已断开！");
             }
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, 619512);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, FunctionID.FUNC_YYOPR_QUERY);
             esbmsg.SystemNo = 2;
             try
             {
@@ -527,7 +527,7 @@ namespace Alnonex.Framework.AddIns
             {
                 showTip("交易通讯已断开！");
             }
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, 619513);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, FunctionID.FUNC_CANCLE_YYOPR_QUERY);
             esbmsg.SystemNo = 2;
             try
             {

@@ -61,7 +61,7 @@ namespace Alnonex.Framework.AddIns
         /// </summary>
         private void btnProductInfoFresh_Click(object sender, EventArgs e)
         {
-            T2.AsyGetDataTable(619510, (esbmsg, dt) => productCategoryback(dt),
+            T2.AsyGetDataTable(FunctionID.FUNC_CPXX_QUERY, (esbmsg, dt) => productCategoryback(dt),
                 new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no", "op_entrust_way" },
                 new List<object> { GlobalData.account, GlobalData.password, GlobalData.fundAccount, 11, 11, "7" });
         }

@@ -37,7 +37,7 @@ namespace Alnonex.Framework.AddIns
                // Each region below is a separate if, not an else-if chain, so one reply could fill
                // more than one grid when several conditions match; functionID decides which query
                // the table answers.
-               if ( functionID == 619008 )
+               if ( functionID == FunctionID.HOLD_QUERY )
                 {
                    // dataT is a field rather than a local, so the deferred lambdas below read
                    // whatever table it holds when they run.
@@ -216,7 +216,7 @@ namespace Alnonex.Framework.AddIns
                #region 买入卖出交易委托
                 // dt is bound unchanged here, so the order grids show the raw column set returned
                 // for 619022.
-                if (functionID == 619022)
+                if (functionID == FunctionID.MANDAN_QUERY)
                 {
                     if (hsPanelMaiDanBuy.Visible && buyMaiPanelGrid)//委托买入
                     {
@@ -401,7 +401,7 @@ namespace Alnonex.Framework.AddIns
                 }
                 #endregion 
                #region 当日委托撤单
-                if (functionID == 619005 )
+                if (functionID == FunctionID.REVOKE_CANCLE_QUERY )
                 {
                     if (canclePanelGrid)
                     {
@@ -439,7 +439,7 @@ namespace Alnonex.Framework.AddIns
                 }
                 #endregion 
                 #region 当日委托
-                if (functionID == 619006 )
+                if (functionID == FunctionID.REVOKE_QUERY )
                 {
                     if (hsPanelNowDayOrder.Visible && orderPanelGrid)
                     {
@@ -506,7 +506,7 @@ namespace Alnonex.Framework.AddIns
                 }
                 #endregion 
                #region 当日成交
-                if (functionID == 619007 )
+                if (functionID == FunctionID.DEAL_QUERY )
                 {
                     if (dealPanelGrid)
                     {
@@ -543,7 +543,7 @@ namespace Alnonex.Framework.AddIns
                 }
                 #endregion 
                #region 资产信息
-                if (functionID == 619014 )
+                if (functionID == FunctionID.ASSET_QUERY )
                 {
                     if (assertPanelGrid)
                     {
@@ -616,7 +616,7 @@ namespace Alnonex.Framework.AddIns
                 }
                #endregion 
                 #region 券商出入金
-                if (functionID == 333001)
+                if (functionID == FunctionID.HISTORY_PAYMENT_QUERY)
                 {
                     // 333001 and the non-HK 619710 branch both target dgvPaymentHisToryQuery;
                     // whichever reply arrives last decides what it shows.
@@ -652,7 +652,7 @@ namespace Alnonex.Framework.AddIns
                 }
                 #endregion 
                #region 买卖报价
-                if (functionID == 6177)
+                if (functionID == FunctionID.PRICE_TRADE_QUERY)
                 {
                     // panelFourFlag picks the quote grid together with panel visibility: 1 buy
                     // price, 2 sell price, 3 agreement buy, 4 agreement sell.
@@ -719,7 +719,7 @@ namespace Alnonex.Framework.AddIns
                 }
                #endregion 
                 #region 配号查询
-                if (functionID == 619901 && peiHaoPanelGrid)
+                if (functionID == FunctionID.LS_EXTQRYOTC_MATCHINFO_REQ && peiHaoPanelGrid)
                 {
                     DataTable newdt = addRowNumber(dt);
                     if (dgvPeiHao.InvokeRequired)
@@ -735,7 +735,7 @@ namespace Alnonex.Framework.AddIns
                 }
                 #endregion 
                 #region 中签查询
-                if (functionID == 619902 && zhongQianPanelGrid)
+                if (functionID == FunctionID.LS_EXTQRYOTC_LUCKYINFO_REQ && zhongQianPanelGrid)
                 {
                     DataTable newdt = addRowNumber(dt);
                     if (dgvZhongQian.InvokeRequired)
@@ -750,7 +750,7 @@ namespace Alnonex.Framework.AddIns
                 }
                 #endregion 
                 #region 交割单查询
-                if (functionID == 619900 && jiaoGePanelGrid)
+                if (functionID == FunctionID.func_otc_client_deliver_qry && jiaoGePanelGrid)
                 {
                     // The delivery-note grid uses addRowNumberAndAccount, unlike the other query
                     // grids that only add row numbers.
@@ -767,7 +767,7 @@ namespace Alnonex.Framework.AddIns
                 }
                 #endregion 
                 #region 申购
-                if (functionID == 619039 )
+                if (functionID == FunctionID.LS_EXTOTC_OTCAVA )
                 {
                     DataTable dtb = dt;
                     // dtb starts as dt and is replaced by the numbered copy, so the code list and
@@ -939,7 +939,7 @@ namespace Alnonex.Framework.AddIns
                 showTip("交易通讯已断开！");
             }
             sstUserInfo("正在进行提货申请，请稍后...");
-            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, 619501);
+            IT2ESBMessage esbmsg = T2.GetT2Esbmsg(0, FunctionID.LS_DELIVERY_APPLY);
 
             esbmsg.SystemNo = 2;
             try

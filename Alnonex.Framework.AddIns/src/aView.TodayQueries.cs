@@ -36,7 +36,7 @@ namespace Alnonex.Framework.AddIns
             // a status line, takes a message for one function number, and sends it asynchronously.
             // The message is then released in finally. All results arrive at the same
             // OnReceivedDataTable, so that handler has to tell the replies apart by itself.
-            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, 619008);
+            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, FunctionID.HOLD_QUERY);
             // Every request here is sent with SystemNo 2. Keep it unchanged unless the back end's
             // routing changes.
             aESBMessage.SystemNo = 2;
@@ -95,7 +95,7 @@ namespace Alnonex.Framework.AddIns
 
             this.sstUserInfo("正在查询预埋单，请稍等...");
 
-            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, 619022);
+            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, FunctionID.MANDAN_QUERY);
             aESBMessage.SystemNo = 2;
             try
             {
@@ -144,7 +144,7 @@ namespace Alnonex.Framework.AddIns
 
             this.sstUserInfo("正在查询当日可撤订单，请稍等...");
 
-            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, 619005);
+            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, FunctionID.REVOKE_CANCLE_QUERY);
             aESBMessage.SystemNo = 2;
             try
             {
@@ -190,7 +190,7 @@ namespace Alnonex.Framework.AddIns
 
             this.sstUserInfo("正在查询当日订单，请稍等...");
 
-            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, 619006);
+            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, FunctionID.REVOKE_QUERY);
             aESBMessage.SystemNo = 2;
             try
             {
@@ -237,7 +237,7 @@ namespace Alnonex.Framework.AddIns
             // This uses the same function number as RevokeQuery, 619006. The only difference is
             // query_type "3", so changing one function number without the other splits the two
             // queries apart.
-            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, 619006);
+            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, FunctionID.REVOKE_QUERY);
             aESBMessage.SystemNo = 2;
             try
             {
@@ -281,7 +281,7 @@ namespace Alnonex.Framework.AddIns
 
             this.sstUserInfo("正在查询可申购代码记录，请稍等...");
 
-            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, 619039);
+            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, FunctionID.LS_EXTOTC_OTCAVA);
             aESBMessage.SystemNo = 2;
             try
             {
@@ -316,7 +316,7 @@ namespace Alnonex.Framework.AddIns
 
             this.sstUserInfo("正在查询当日成交，请稍等...");
 
-            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, 619007);
+            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, FunctionID.DEAL_QUERY);
             aESBMessage.SystemNo = 2;
             try
             {
@@ -360,7 +360,7 @@ namespace Alnonex.Framework.AddIns
 
             this.sstUserInfo("正在查询配号信息，请稍等...");
 
-            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, 619901);
+            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, FunctionID.LS_EXTQRYOTC_MATCHINFO_REQ);
             aESBMessage.SystemNo = 2;
             try
             {
@@ -406,7 +406,7 @@ namespace Alnonex.Framework.AddIns
 
             this.sstUserInfo("正在查询配号信息，请稍等...");
 
-            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, 619902);
+            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, FunctionID.LS_EXTQRYOTC_LUCKYINFO_REQ);
             aESBMessage.SystemNo = 2;
             try
             {
@@ -451,7 +451,7 @@ namespace Alnonex.Framework.AddIns
 
             this.sstUserInfo("正在查询交割信息，请稍等...");
 
-            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, 619900);
+            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, FunctionID.func_otc_client_deliver_qry);
             aESBMessage.SystemNo = 2;
             try
             {
@@ -576,7 +576,7 @@ namespace Alnonex.Framework.AddIns
 
             // Function 619014 carries only the common identity fields, with no paging or date
             // parameters.
-            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, 619014);
+            IT2ESBMessage aESBMessage = T2.GetT2Esbmsg(0, FunctionID.ASSET_QUERY);
             aESBMessage.SystemNo = 2;
             try
             {

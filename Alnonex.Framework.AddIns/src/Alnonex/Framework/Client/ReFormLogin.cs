@@ -725,7 +725,7 @@ namespace Alnonex.Framework.Client
         /// <returns></returns>
         private bool jiaoYanAccount()
         {
-            IT2ESBMessage esbmsg = t2.GetT2Esbmsg(0, 331100);
+            IT2ESBMessage esbmsg = t2.GetT2Esbmsg(0, FunctionID.JIAO_YAN_ACCOUNT);
             esbmsg.SystemNo = 2;
             try
             {
@@ -798,7 +798,7 @@ namespace Alnonex.Framework.Client
         /// </summary>
         private String getOtcAccount()
         {
-            IT2ESBMessage esbmsg = t2.GetT2Esbmsg(0, 619820);
+            IT2ESBMessage esbmsg = t2.GetT2Esbmsg(0, FunctionID.FUNC_OTC_ACCOUNT);
             esbmsg.SystemNo = 2;
             try
             {
