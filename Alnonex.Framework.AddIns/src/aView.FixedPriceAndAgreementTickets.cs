@@ -31,12 +31,12 @@ using AddIns_Global_View;
             this.setPriceRadioButton(null);
             if (this.tbPriceMaxBuy.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbPriceMaxBuy.Text);
+                decimal fractionOfMax = Convert.ToDecimal(this.tbPriceMaxBuy.Text);
                 // Rounds the maximum down to a whole multiple of the lot unit buyUnit, e.g. max
                 // 1250 with unit 100 gives 1250 - 50 = 1200. A buyUnit of zero throws
                 // DivideByZeroException here, and non-numeric text in tbPriceMaxBuy throws
                 // FormatException, since neither is caught.
-                this.nudPriceAmount.Value = num - (num % this.buyUnit);
+                this.nudPriceAmount.Value = fractionOfMax - (fractionOfMax % this.buyUnit);
             }
         }
         private void hsRadioButton20_Click(object sender, EventArgs e)
@@ -48,8 +48,8 @@ using AddIns_Global_View;
                 // Halves the maximum before rounding down to the lot unit, e.g. max 1250 with unit
                 // 100 gives 625 - 25 = 600. The result can be zero when half the maximum is below
                 // one lot.
-                decimal num = Convert.ToDecimal(this.tbPriceMaxBuy.Text) / 2M;
-                this.nudPriceAmount.Value = num - (num % this.buyUnit);
+                decimal fractionOfMax = Convert.ToDecimal(this.tbPriceMaxBuy.Text) / 2M;
+                this.nudPriceAmount.Value = fractionOfMax - (fractionOfMax % this.buyUnit);
             }
         }
         private void hsRadioButton19_Click(object sender, EventArgs e)
@@ -61,8 +61,8 @@ using AddIns_Global_View;
                 // Splits the maximum into thirds, and decimal division keeps the fraction before
                 // the remainder drops it, e.g. 1000 / 3 = 333.33..., minus 33.33... gives 300 with
                 // unit 100.
-                decimal num = Convert.ToDecimal(this.tbPriceMaxBuy.Text) / 3M;
-                this.nudPriceAmount.Value = num - (num % this.buyUnit);
+                decimal fractionOfMax = Convert.ToDecimal(this.tbPriceMaxBuy.Text) / 3M;
+                this.nudPriceAmount.Value = fractionOfMax - (fractionOfMax % this.buyUnit);
             }
         }
         private void hsRadioButton18_Click(object sender, EventArgs e)
@@ -73,8 +73,8 @@ using AddIns_Global_View;
             {
                 // Quarter of the maximum rounded down to the lot unit, e.g. max 1000 with unit 100
                 // gives 250 - 50 = 200.
-                decimal num = Convert.ToDecimal(this.tbPriceMaxBuy.Text) / 4M;
-                this.nudPriceAmount.Value = num - (num % this.buyUnit);
+                decimal fractionOfMax = Convert.ToDecimal(this.tbPriceMaxBuy.Text) / 4M;
+                this.nudPriceAmount.Value = fractionOfMax - (fractionOfMax % this.buyUnit);
             }
         }
         private void hsRadioButton17_Click(object sender, EventArgs e)
@@ -85,8 +85,8 @@ using AddIns_Global_View;
             {
                 // Fifth of the maximum rounded down to the lot unit, e.g. max 1000 with unit 300
                 // gives 200 - 200 = 0, which the buy button later rejects as a zero amount.
-                decimal num = Convert.ToDecimal(this.tbPriceMaxBuy.Text) / 5M;
-                this.nudPriceAmount.Value = num - (num % this.buyUnit);
+                decimal fractionOfMax = Convert.ToDecimal(this.tbPriceMaxBuy.Text) / 5M;
+                this.nudPriceAmount.Value = fractionOfMax - (fractionOfMax % this.buyUnit);
             }
         }
         private void nudPriceAmount_Enter(object sender, EventArgs e)
@@ -218,10 +218,10 @@ using AddIns_Global_View;
             this.nudPriceSAmount.Clear();
             if (this.tbPriceSMaxSell.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbPriceSMaxSell.Text) / 2M;
+                decimal fractionOfMax = Convert.ToDecimal(this.tbPriceSMaxSell.Text) / 2M;
                 // Half the sellable maximum, rounded down to the sell lot unit, e.g. 1250 / 2 =
                 // 625, minus 25 gives 600 with unit 100. A zero sellUnit throws here.
-                this.nudPriceSAmount.Value = num - (num % this.sellUnit);
+                this.nudPriceSAmount.Value = fractionOfMax - (fractionOfMax % this.sellUnit);
             }
         }
         private void hsRadioButton23_Click(object sender, EventArgs e)
@@ -230,10 +230,10 @@ using AddIns_Global_View;
             this.nudPriceSAmount.Clear();
             if (this.tbPriceSMaxSell.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbPriceSMaxSell.Text) / 3M;
+                decimal fractionOfMax = Convert.ToDecimal(this.tbPriceSMaxSell.Text) / 3M;
                 // Third of the sellable maximum rounded down, e.g. 1000 / 3 with unit 100 gives
                 // 300.
-                this.nudPriceSAmount.Value = num - (num % this.sellUnit);
+                this.nudPriceSAmount.Value = fractionOfMax - (fractionOfMax % this.sellUnit);
             }
         }
 
@@ -243,10 +243,10 @@ using AddIns_Global_View;
             this.nudPriceSAmount.Clear();
             if (this.tbPriceSMaxSell.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbPriceSMaxSell.Text) / 4M;
+                decimal fractionOfMax = Convert.ToDecimal(this.tbPriceSMaxSell.Text) / 4M;
                 // Quarter of the sellable maximum rounded down, e.g. 1000 / 4 with unit 100 gives
                 // 200.
-                this.nudPriceSAmount.Value = num - (num % this.sellUnit);
+                this.nudPriceSAmount.Value = fractionOfMax - (fractionOfMax % this.sellUnit);
             }
         }
 
@@ -258,8 +258,8 @@ using AddIns_Global_View;
             {
                 // Fifth of the sellable maximum rounded down, e.g. 1000 / 5 with unit 100 gives
                 // 200.
-                decimal num = Convert.ToDecimal(this.tbPriceSMaxSell.Text) / 5M;
-                this.nudPriceSAmount.Value = num - (num % this.sellUnit);
+                decimal fractionOfMax = Convert.ToDecimal(this.tbPriceSMaxSell.Text) / 5M;
+                this.nudPriceSAmount.Value = fractionOfMax - (fractionOfMax % this.sellUnit);
             }
         }
 
@@ -270,9 +270,9 @@ using AddIns_Global_View;
             this.nudPriceSAmount.Clear();
             if (this.tbPriceSMaxSell.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbPriceSMaxSell.Text);
+                decimal fractionOfMax = Convert.ToDecimal(this.tbPriceSMaxSell.Text);
                 // Whole sellable maximum trimmed to full lots, e.g. 1250 with unit 100 gives 1200.
-                this.nudPriceSAmount.Value = num - (num % this.sellUnit);
+                this.nudPriceSAmount.Value = fractionOfMax - (fractionOfMax % this.sellUnit);
             }
         }
 
@@ -418,10 +418,10 @@ using AddIns_Global_View;
             this.nupAgreementBuyAmount.Clear();
             if (this.tbAgreementMaxBuy.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbAgreementMaxBuy.Text);
+                decimal fractionOfMax = Convert.ToDecimal(this.tbAgreementMaxBuy.Text);
                 // Whole agreement maximum rounded down to the buy lot unit, e.g. 1250 with unit
                 // 100 gives 1200.
-                this.nupAgreementBuyAmount.Value = num - (num % this.buyUnit);
+                this.nupAgreementBuyAmount.Value = fractionOfMax - (fractionOfMax % this.buyUnit);
             }
         }
 
@@ -431,9 +431,9 @@ using AddIns_Global_View;
             this.nupAgreementBuyAmount.Clear();
             if (this.tbAgreementMaxBuy.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbAgreementMaxBuy.Text) / 2M;
+                decimal fractionOfMax = Convert.ToDecimal(this.tbAgreementMaxBuy.Text) / 2M;
                 // Half of the agreement maximum rounded down, e.g. 625 with unit 100 gives 600.
-                this.nupAgreementBuyAmount.Value = num - (num % this.buyUnit);
+                this.nupAgreementBuyAmount.Value = fractionOfMax - (fractionOfMax % this.buyUnit);
             }
         }
 
@@ -443,10 +443,10 @@ using AddIns_Global_View;
             this.nupAgreementBuyAmount.Clear();
             if (this.tbAgreementMaxBuy.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbAgreementMaxBuy.Text) / 3M;
+                decimal fractionOfMax = Convert.ToDecimal(this.tbAgreementMaxBuy.Text) / 3M;
                 // Third of the agreement maximum rounded down, e.g. 1000 / 3 with unit 100 gives
                 // 300.
-                this.nupAgreementBuyAmount.Value = num - (num % this.buyUnit);
+                this.nupAgreementBuyAmount.Value = fractionOfMax - (fractionOfMax % this.buyUnit);
             }
         }
 
@@ -456,9 +456,9 @@ using AddIns_Global_View;
             this.nupAgreementBuyAmount.Clear();
             if (this.tbAgreementMaxBuy.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbAgreementMaxBuy.Text) / 4M;
+                decimal fractionOfMax = Convert.ToDecimal(this.tbAgreementMaxBuy.Text) / 4M;
                 // Quarter of the agreement maximum rounded down, e.g. 250 with unit 100 gives 200.
-                this.nupAgreementBuyAmount.Value = num - (num % this.buyUnit);
+                this.nupAgreementBuyAmount.Value = fractionOfMax - (fractionOfMax % this.buyUnit);
             }
         }
 
@@ -468,9 +468,9 @@ using AddIns_Global_View;
             this.nupAgreementBuyAmount.Clear();
             if (this.tbAgreementMaxBuy.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbAgreementMaxBuy.Text) / 5M;
+                decimal fractionOfMax = Convert.ToDecimal(this.tbAgreementMaxBuy.Text) / 5M;
                 // Fifth of the agreement maximum rounded down, e.g. 200 with unit 100 gives 200.
-                this.nupAgreementBuyAmount.Value = num - (num % this.buyUnit);
+                this.nupAgreementBuyAmount.Value = fractionOfMax - (fractionOfMax % this.buyUnit);
             }
         }
 
@@ -618,10 +618,10 @@ using AddIns_Global_View;
             this.nudAgreeSellAmount.Clear();
             if (this.tbAgreeMaxSell.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbAgreeMaxSell.Text);
+                decimal fractionOfMax = Convert.ToDecimal(this.tbAgreeMaxSell.Text);
                 // Whole sellable agreement maximum trimmed to full sell lots, e.g. 1250 with unit
                 // 100 gives 1200.
-                this.nudAgreeSellAmount.Value = num - (num % this.sellUnit);
+                this.nudAgreeSellAmount.Value = fractionOfMax - (fractionOfMax % this.sellUnit);
             }
         }
 
@@ -631,9 +631,9 @@ using AddIns_Global_View;
             this.nudAgreeSellAmount.Clear();
             if (this.tbAgreeMaxSell.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbAgreeMaxSell.Text) / 2M;
+                decimal fractionOfMax = Convert.ToDecimal(this.tbAgreeMaxSell.Text) / 2M;
                 // Half of the sellable maximum rounded down to the sell lot unit.
-                this.nudAgreeSellAmount.Value = num - (num % this.sellUnit);
+                this.nudAgreeSellAmount.Value = fractionOfMax - (fractionOfMax % this.sellUnit);
             }
         }
 
@@ -643,10 +643,10 @@ using AddIns_Global_View;
             this.nudAgreeSellAmount.Clear();
             if (this.tbAgreeMaxSell.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbAgreeMaxSell.Text) / 3M;
+                decimal fractionOfMax = Convert.ToDecimal(this.tbAgreeMaxSell.Text) / 3M;
                 // Third of the sellable maximum rounded down, e.g. 1000 / 3 with unit 100 gives
                 // 300.
-                this.nudAgreeSellAmount.Value = num - (num % this.sellUnit);
+                this.nudAgreeSellAmount.Value = fractionOfMax - (fractionOfMax % this.sellUnit);
             }
         }
 
@@ -656,9 +656,9 @@ using AddIns_Global_View;
             this.nudAgreeSellAmount.Clear();
             if (this.tbAgreeMaxSell.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbAgreeMaxSell.Text) / 4M;
+                decimal fractionOfMax = Convert.ToDecimal(this.tbAgreeMaxSell.Text) / 4M;
                 // Quarter of the sellable maximum rounded down to the sell lot unit.
-                this.nudAgreeSellAmount.Value = num - (num % this.sellUnit);
+                this.nudAgreeSellAmount.Value = fractionOfMax - (fractionOfMax % this.sellUnit);
             }
         }
 
@@ -668,9 +668,9 @@ using AddIns_Global_View;
             this.nudAgreeSellAmount.Clear();
             if (this.tbAgreeMaxSell.Text != "")
             {
-                decimal num = Convert.ToDecimal(this.tbAgreeMaxSell.Text) / 5M;
+                decimal fractionOfMax = Convert.ToDecimal(this.tbAgreeMaxSell.Text) / 5M;
                 // Fifth of the sellable maximum rounded down to the sell lot unit.
-                this.nudAgreeSellAmount.Value = num - (num % this.sellUnit);
+                this.nudAgreeSellAmount.Value = fractionOfMax - (fractionOfMax % this.sellUnit);
             }
         }
 

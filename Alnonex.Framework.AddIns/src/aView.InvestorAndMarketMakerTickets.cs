@@ -546,12 +546,12 @@ namespace Alnonex.Framework.AddIns
 			nudInvestorSellAmount.Clear();
 			if (tbInvestorSellMax.Text != "")
 			{
-                decimal a = Convert.ToDecimal(tbInvestorSellMax.Text) / 2;
+                decimal fractionOfMax = Convert.ToDecimal(tbInvestorSellMax.Text) / 2;
                 // Rounds down to a whole multiple of sellUnit, the lot size read when the sell code
                 // was set. Example: max 1050 / 2 = 525,
                 // and with a lot of 100 that gives 525 - 25 = 500. If sellUnit is 0, the %
                 // operator on decimal throws DivideByZeroException.
-                nudInvestorSellAmount.Value = (a - a % sellUnit);
+                nudInvestorSellAmount.Value = (fractionOfMax - fractionOfMax % sellUnit);
 			}
 			
 		}
@@ -562,8 +562,8 @@ namespace Alnonex.Framework.AddIns
 			nudInvestorSellAmount.Clear();
 			if (tbInvestorSellMax.Text != "")
 			{
-                decimal a = Convert.ToDecimal(tbInvestorSellMax.Text) / 3;
-                nudInvestorSellAmount.Value = (a - a % sellUnit);
+                decimal fractionOfMax = Convert.ToDecimal(tbInvestorSellMax.Text) / 3;
+                nudInvestorSellAmount.Value = (fractionOfMax - fractionOfMax % sellUnit);
 			}
 		}
 
@@ -573,8 +573,8 @@ namespace Alnonex.Framework.AddIns
 			nudInvestorSellAmount.Clear();
 			if (tbInvestorSellMax.Text != "")
 			{
-                decimal a = Convert.ToDecimal(tbInvestorSellMax.Text) / 4;
-                nudInvestorSellAmount.Value = (a - a % sellUnit);
+                decimal fractionOfMax = Convert.ToDecimal(tbInvestorSellMax.Text) / 4;
+                nudInvestorSellAmount.Value = (fractionOfMax - fractionOfMax % sellUnit);
 			}
 		}
 
@@ -584,8 +584,8 @@ namespace Alnonex.Framework.AddIns
 			nudInvestorSellAmount.Clear();
 			if (tbInvestorSellMax.Text != "")
 			{
-                decimal a = Convert.ToDecimal(tbInvestorSellMax.Text) / 5;
-                nudInvestorSellAmount.Value = (a - a % sellUnit);
+                decimal fractionOfMax = Convert.ToDecimal(tbInvestorSellMax.Text) / 5;
+                nudInvestorSellAmount.Value = (fractionOfMax - fractionOfMax % sellUnit);
 			}
 		}
 
@@ -595,8 +595,8 @@ namespace Alnonex.Framework.AddIns
 			nudInvestorSellAmount.Clear();
 			if (tbInvestorSellMax.Text != "")
 			{
-                decimal a = Convert.ToDecimal(tbInvestorSellMax.Text);
-                nudInvestorSellAmount.Value = (a - a % sellUnit);
+                decimal fractionOfMax = Convert.ToDecimal(tbInvestorSellMax.Text);
+                nudInvestorSellAmount.Value = (fractionOfMax - fractionOfMax % sellUnit);
 			}
 		}
 
@@ -606,8 +606,8 @@ namespace Alnonex.Framework.AddIns
 			nudInvestorBuyAmount.Clear();
 			if (tbInvestorBuyMax.Text != "")
 			{
-                decimal a = Convert.ToDecimal(tbInvestorBuyMax.Text);
-                nudInvestorBuyAmount.Value = (a - a % buyUnit);
+                decimal fractionOfMax = Convert.ToDecimal(tbInvestorBuyMax.Text);
+                nudInvestorBuyAmount.Value = (fractionOfMax - fractionOfMax % buyUnit);
 			}
 		}
 
@@ -617,8 +617,8 @@ namespace Alnonex.Framework.AddIns
 			nudInvestorBuyAmount.Clear();
 			if (tbInvestorBuyMax.Text != "")
 			{
-                decimal a = Convert.ToDecimal(tbInvestorBuyMax.Text) / 2;
-                nudInvestorBuyAmount.Value = (a - a % buyUnit);
+                decimal fractionOfMax = Convert.ToDecimal(tbInvestorBuyMax.Text) / 2;
+                nudInvestorBuyAmount.Value = (fractionOfMax - fractionOfMax % buyUnit);
 			}
 		}
 
@@ -628,8 +628,8 @@ namespace Alnonex.Framework.AddIns
 			nudInvestorBuyAmount.Clear();
 			if (tbInvestorBuyMax.Text != "")
 			{
-                decimal a = Convert.ToDecimal(tbInvestorBuyMax.Text) / 3;
-                nudInvestorBuyAmount.Value = (a - a % buyUnit);
+                decimal fractionOfMax = Convert.ToDecimal(tbInvestorBuyMax.Text) / 3;
+                nudInvestorBuyAmount.Value = (fractionOfMax - fractionOfMax % buyUnit);
 			}
 		}
 
@@ -639,8 +639,8 @@ namespace Alnonex.Framework.AddIns
 			nudInvestorBuyAmount.Clear();
 			if (tbInvestorBuyMax.Text != "")
 			{
-                decimal a = Convert.ToDecimal(tbInvestorBuyMax.Text) / 4;
-                nudInvestorBuyAmount.Value = (a - a % buyUnit);
+                decimal fractionOfMax = Convert.ToDecimal(tbInvestorBuyMax.Text) / 4;
+                nudInvestorBuyAmount.Value = (fractionOfMax - fractionOfMax % buyUnit);
 			}
 		}
 
@@ -650,8 +650,8 @@ namespace Alnonex.Framework.AddIns
 			nudInvestorBuyAmount.Clear();
 			if (tbInvestorBuyMax.Text != "")
 			{
-                decimal a = Convert.ToDecimal(tbInvestorBuyMax.Text) / 5;
-                nudInvestorBuyAmount.Value = (a - a % buyUnit);
+                decimal fractionOfMax = Convert.ToDecimal(tbInvestorBuyMax.Text) / 5;
+                nudInvestorBuyAmount.Value = (fractionOfMax - fractionOfMax % buyUnit);
 			}
 		}
 
