@@ -91,8 +91,9 @@ namespace Alnonex.Framework.EvviTor
         {
             Graphics g = ctrl.CreateGraphics();
             Font font = ctrl.Font;
-            int height = (int)g.MeasureString(str.Trim(), font).Height;   //计算高度
-            int width = (int)g.MeasureString(str.Trim(), font).Width;
+            SizeF size = g.MeasureString(str.Trim(), font);
+            int height = (int)size.Height;   //计算高度
+            int width = (int)size.Width;
             if (g != null)
             {
                 g.Dispose();
