@@ -492,6 +492,7 @@ namespace Alnonex.Framework.Quote
         {
             // Layout is skipped for a zero size, such as when minimised, so no panel gets a
             // zero-height rectangle.
+            base.OnSizeChanged(e);
             if (this.Size.Width == 0 || this.Size.Height == 0)
             {
                 return;

@@ -808,6 +808,7 @@ namespace Alnonex.Framework.Quote
 
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             // A zero width or height, as when the window is minimized, would give panels with no
             // height. The layout is left unchanged in that case.
             if (Size.Width == 0 || Size.Height == 0)

@@ -517,6 +517,7 @@ namespace Alnonex.Framework.Quote
         }
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             // A minimized or zero-sized control would give empty panels and division by zero in
             // the scales, so it is skipped.
             if (this.Size.Width == 0 || this.Size.Height == 0) return;

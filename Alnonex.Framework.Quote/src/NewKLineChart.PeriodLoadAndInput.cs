@@ -412,6 +412,7 @@ namespace Alnonex.Framework.Quote
         /// <param name="e">事件数据</param>
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             Size size = this.Size;
             // A minimised or collapsed control has a zero size. Laying out at zero height would
             // give every pane an empty rectangle.

@@ -737,6 +737,7 @@ namespace Alnonex.Framework.Quote
         protected override void OnSizeChanged(EventArgs e)
         {
             // A zero-sized control is skipped to avoid building zero-height panels.
+            base.OnSizeChanged(e);
             if (this.Size.Width == 0 || this.Size.Height == 0)
             {
                 return;

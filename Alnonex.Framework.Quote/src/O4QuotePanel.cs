@@ -863,6 +863,7 @@ namespace Alnonex.Framework.Quote
 
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             if (this.Width == 0 || this.Height == 0)
             {
                 return;

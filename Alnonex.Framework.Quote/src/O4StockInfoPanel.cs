@@ -1056,6 +1056,7 @@ namespace Alnonex.Framework.Quote
         /// </summary>
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             int tempTop = 0;
             if (0 == splittedRegionsDictionary.Count)
             {

@@ -2208,6 +2208,7 @@ namespace Alnonex.Framework.Quote
             // Resizes to zero width or height are skipped, avoiding layout of empty panels while
             // minimized.
             if (0 == this.Size.Width || 0 == this.Size.Height)
+            base.OnSizeChanged(e);
             {
                 return;
             }

@@ -569,6 +569,7 @@ namespace Alnonex.Framework.Quote
         /// </summary>
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             //当前允许显示的行数
             nowallowVisibleRowCount = GetnowAllowVisibleRowCount();
             allowVisibleRowCount = nowallowVisibleRowCount;

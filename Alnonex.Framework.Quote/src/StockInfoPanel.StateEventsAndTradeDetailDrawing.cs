@@ -560,6 +560,7 @@ namespace Alnonex.Framework.Quote
 
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             // Under Mono a window Graphics keeps the clip of the size it was made at, so the
             // chart draws through one made again for the new size.
             if (this.IsHandleCreated)

@@ -310,6 +310,11 @@ namespace Alnonex.Tests
                 Assert.Equal(quote.offerPriceList.Take(5).Reverse(), panel.sellLevels.Select(l => l.Price));
                 Assert.Equal(quote.bidList.Take(5).Select(v => (long)v), panel.buyLevels.Select(l => l.Volume));
                 Assert.All(deals, d => Assert.InRange(d.TradePrice, quote.low, quote.high));
+
+                bool resized = false;
+                panel.Resize += (sender, e) => resized = true;
+                panel.Width = 300;
+                Assert.True(resized, "the panel's resize raised no Resize event");
             }
         }
 
