@@ -741,9 +741,9 @@ namespace Alnonex.Framework.AddIns
 
             try
             {
-                // The chart reloads when the code changes. "1A0001" always reloads, even when the
-                // code is unchanged.
-                if (this.timeLineChart.StockCode != stockCode || this.timeLineChart.StockCode == "1A0001")
+                // The chart reloads when the code changes or it has no adapter yet. "1A0001" always
+                // reloads, even when the code is unchanged.
+                if (this.timeLineChart.StockCode != stockCode || this.timeLineChart.StockCode == "1A0001" || this.timeLineChart.H5 == null)
                 {
 
                     if (this.timeLineChart.H5 == null)
@@ -789,7 +789,7 @@ namespace Alnonex.Framework.AddIns
         {
             try
             {
-                if (this.kLineChart.StockCode != stockCode || this.kLineChart.StockCode == "1A0001")
+                if (this.kLineChart.StockCode != stockCode || this.kLineChart.StockCode == "1A0001" || this.kLineChart.H5 == null)
                 {
                     // The adapter and its market-type handler are set only when the chart has no
                     // adapter yet. The handler is assigned with "=", so it replaces any handler
@@ -813,7 +813,7 @@ namespace Alnonex.Framework.AddIns
         {
             try
             {
-                if (this.stockInfoPanel.StockCode != stockCode || this.stockInfoPanel.StockCode == "1A0001")
+                if (this.stockInfoPanel.StockCode != stockCode || this.stockInfoPanel.StockCode == "1A0001" || this.stockInfoPanel.H5 == null)
                 {
                     if (this.stockInfoPanel.H5 == null)
                         this.stockInfoPanel.H5 = h5;
@@ -906,9 +906,8 @@ namespace Alnonex.Framework.AddIns
         /// </summary>
         public void ShowTimeLineAndStockInfo(string stockCode)
         {
-            // The panel's code is set before InitStockInfo runs, so the inequality test there
-            // fails. The panel therefore reloads only when the code is "1A0001" and otherwise just
-            // refreshes.
+            // The panel's code is set before InitStockInfo runs, so InitStockInfo loads it only when
+            // it has no adapter yet or the code is "1A0001", and otherwise just refreshes.
             this.stockInfoPanel.StockCode = stockCode;
             InitStockInfo(stockCode);
             InitTimeLine(stockCode);

@@ -481,6 +481,22 @@ namespace Alnonex.Tests
         }
 
         [Fact]
+        public void QuoteScreenGivenItsStockBeforeTheQuoteLinkLoadsItWithTheLink()
+        {
+            QuoteLogin.Open();
+            string code = QuoteLogin.AStock();
+            using (Form form = new Form { Size = new Size(1200, 700) })
+            {
+                Alnonex.Framework.AddIns.UCQuoteEx quote = new Alnonex.Framework.AddIns.UCQuoteEx { Dock = DockStyle.Fill };
+                form.Controls.Add(quote);
+                form.Show();
+                quote.StockNo = code;
+                quote.H5 = GlobalData.H5;
+                Assert.True(WaitFor(() => quote.stockInfoPanel.buyLevels.Count == 5 && quote.kLineChart.KLines.Count > 0), "the stock's quote did not reach the screen");
+            }
+        }
+
+        [Fact]
         public void QuoteBoardOwnStockListTakesAndDropsTheSelectedStock()
         {
             QuoteLogin.Open();
