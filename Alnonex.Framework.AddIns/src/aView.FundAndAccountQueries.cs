@@ -717,7 +717,7 @@ namespace Alnonex.Framework.AddIns
             try
             {
                 T2.AsyGetDataTable(esbmsgOtcAccount, OnReceivedDataTableOtcAccount, new List<string> { "client_id", "password", "fund_account", "op_branch_no", "branch_no" }
-                , new List<Object> { "100501", "<password>", "100501", 11, 11 });
+                , new List<Object> { GlobalData.account, GlobalData.password, GlobalData.fundAccount, 11, 11 });
             }
             catch (Exception e)
             {
