@@ -622,7 +622,7 @@ namespace Alnonex.Framework.Quote
                                     // than two points, K stays 0.
                                     if (trendLineSeries.TrendLinePoints.Count >= 2)
                                         K = Convert.ToDecimal(chartPanels[trendLineSeries.OriginalPanelName].Periods[1] - 1) / chartPanels[trendLineSeries.OriginalPanelName].Periods[1] * trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 2].Data + (decimal)1 / Convert.ToDecimal(chartPanels[trendLineSeries.OriginalPanelName].Periods[1]) * RSV;
-                                    if (trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Time == lastKLine.Time)
+                                    if (trendLineSeries.TrendLinePoints.Count > 0 && trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Time == lastKLine.Time)
                                         trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Data = K;
                                     else
                                     {
@@ -633,7 +633,6 @@ namespace Alnonex.Framework.Quote
                                             TrendLinePoint trendPoint = new TrendLinePoint();
                                             if (trendLineSeries.TrendLinePoints.Count == 0)
                                             {
-                                                trendPoint = trendLineSeries.TrendLinePoints[trendLineSeries.TrendLinePoints.Count - 1].Clone();
                                                 trendPoint.Time = lastKLine.Time;
                                                 trendPoint.Data = 0;
                                             }

@@ -530,14 +530,14 @@ namespace Alnonex.Framework.Quote
                             if (maxPrice != minPrice)
                                 RSV = ((KLines[KLines.Count - 1].ClosePrice - minPrice) / (maxPrice - minPrice)) * 100;
                             // K = (N-1)/N times the previous K plus 1/N times RSV. The previous K
-                            // is the second-to-last point, so at least two points must exist.
+                            // is the second-to-last point; with fewer than two points K is 0.
                             // Example: N = 3, previous K 60, RSV 90 gives 70.
-                            decimal K = System.Convert.ToDecimal(chartPanels[trendSerie.OriginalPanelName].Periods[1] - 1) / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[1]
+                            decimal K = trendSerie.TrendLinePoints.Count < 2 ? 0 : System.Convert.ToDecimal(chartPanels[trendSerie.OriginalPanelName].Periods[1] - 1) / (decimal)chartPanels[trendSerie.OriginalPanelName].Periods[1]
                                 * trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 2].Data
                                 + 1 / System.Convert.ToDecimal(chartPanels[trendSerie.OriginalPanelName].Periods[1]) * RSV;
 
                             //判断是否需要增加新的数据点
-                            if (trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Time == lastKline.Time)
+                            if (trendSerie.TrendLinePoints.Count > 0 && trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Time == lastKline.Time)
                             {
                                 trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Data = K;
                             }
@@ -550,7 +550,6 @@ namespace Alnonex.Framework.Quote
                                     TrendLinePoint tlPoint = new TrendLinePoint();
                                     if (trendSerie.TrendLinePoints.Count == 0)
                                     {
-                                        tlPoint = trendSerie.TrendLinePoints[trendSerie.TrendLinePoints.Count - 1].Clone();
                                         tlPoint.Time = lastKline.Time;
                                         tlPoint.Data = 0;
                                     }
