@@ -276,6 +276,8 @@ namespace Alnonex.Framework.Quote
                 }
                 else
                 {
+                    // With no points the price panel keeps its range.
+                    if (maxValue == decimal.MinValue) continue;
                     //计算Y轴上下限以及y轴刻度，Y轴有最大值最小值，，建立分时图纵轴显示具体的数值与具体的象素行数的对应关系
                     decimal max_min = Math.Abs(preClosePrice - minValue) > Math.Abs(preClosePrice - maxValue) ? Math.Abs(preClosePrice - minValue) : Math.Abs(preClosePrice - maxValue);
                     if (max_min < preClosePrice * 0.1M)
@@ -466,15 +468,15 @@ namespace Alnonex.Framework.Quote
         }
 
         /// <summary>
-        /// The Y range is computed after the base refresh so draws use the freshly loaded points.
+        /// The Y range is computed before the base refresh so draws use the freshly loaded points.
         /// Focus is taken so that the arrow keys reach OnPreviewKeyDown.
         /// </summary>
         public override void Refresh()
         {
-            base.Refresh();
-
             //设置视图区域的最大值与最小值
             this.SetVisibleYAxisMaxAndMin();
+
+            base.Refresh();
 
             //设置为可响应键盘事件
             this.Focus();
@@ -490,9 +492,9 @@ namespace Alnonex.Framework.Quote
 
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             // Layout is skipped for a zero size, such as when minimised, so no panel gets a
             // zero-height rectangle.
-            base.OnSizeChanged(e);
             if (this.Size.Width == 0 || this.Size.Height == 0)
             {
                 return;
