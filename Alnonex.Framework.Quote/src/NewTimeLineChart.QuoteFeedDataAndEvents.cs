@@ -261,7 +261,8 @@ namespace Alnonex.Framework.Quote
                 return;
             }
             // count now changes from the daily bar count to the number of minute trend units
-            // received.
+            // received, with no bound of its own.
+            count = int.MaxValue;
             simpleTrend.GetTrend(ref count);
             currentMinuter = count - 1;
             int intervalNumber = 0;
@@ -736,8 +737,8 @@ namespace Alnonex.Framework.Quote
         }
         protected override void OnSizeChanged(EventArgs e)
         {
-            // A zero-sized control is skipped to avoid building zero-height panels.
             base.OnSizeChanged(e);
+            // A zero-sized control is skipped to avoid building zero-height panels.
             if (this.Size.Width == 0 || this.Size.Height == 0)
             {
                 return;

@@ -180,8 +180,8 @@ namespace Alnonex.Framework.Quote
         /// </summary>
         private void InitCommunication()
         {
-            // The same resultNum is reused as the capacity of the monthly K-line request and then
-            // as the in/out count for GetTrend, so its value changes meaning between calls.
+            // The same resultNum is the capacity of the monthly K-line request and, set again, the
+            // in/out count for GetTrend.
             int resultNum = 20000;
             int type = 0;
             IStockInfo pi =  this.h5.GetStockInfo(this.correspondingStockCodeInfo.MarketType, this.stockCode, false);
@@ -240,6 +240,7 @@ namespace Alnonex.Framework.Quote
             }
             // resultNum comes back as the number of minute units already traded; currentMinuter is
             // then the index of the last one, which live quotes compare against CurrentMinute.
+            resultNum = 20000;
             trend.GetTrend(ref resultNum);
             this.currentMinuter = resultNum - 1;
 
@@ -555,6 +556,8 @@ namespace Alnonex.Framework.Quote
                 }
                 else
                 {
+                    // With no points the price panel keeps its range.
+                    if (yMaxValue == decimal.MinValue) continue;
                     // The price axis is made symmetric around the previous close, so that close
                     // always sits on the middle gridline. The larger distance from the close to
                     // either extreme sets the half-range.
@@ -2205,10 +2208,10 @@ namespace Alnonex.Framework.Quote
         /// <param name="e">System.EventArgs对象</param>
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             // Resizes to zero width or height are skipped, avoiding layout of empty panels while
             // minimized.
             if (0 == this.Size.Width || 0 == this.Size.Height)
-            base.OnSizeChanged(e);
             {
                 return;
             }
