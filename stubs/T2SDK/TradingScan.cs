@@ -1,6 +1,7 @@
 // Stand-in for the T2 trading server: the register window's pictures (identity card, business
-// licence) uploaded for a new client and kept against it, and the check of the SMS verification
-// code against the code the SMS gateway stand-in sent (its outbox sms.txt beside the program).
+// licence) uploaded for a new client and kept against it with where they went (a confirm must
+// name that file), and the check of the SMS verification code against the code the SMS gateway
+// stand-in sent (its outbox sms.txt beside the program).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,6 +17,7 @@ namespace Alnonex.Framework.Communication
         {
             internal string ClientId, ImageNo;
             internal byte[] Data;            // the file as uploaded, null until then
+            internal string FilePath;        // where it went: the upload's Dir + FileName
         }
 
         private readonly Dictionary<string, Scan> scans = new Dictionary<string, Scan>();   // by scanimage_id
@@ -32,7 +34,7 @@ namespace Alnonex.Framework.Communication
                 new object[] { "/efile/", "scan/", id, a.ClientId + "-" + id, a.ClientId });
         }
 
-        /// <summary>709997: the file of a picture, into the client's folder; answers no record.</summary>
+        /// <summary>709997: the file of a picture, into the client's folder (kept as Dir + FileName); answers no record.</summary>
         private Answer ScanUpload(Dictionary<string, string> r)
         {
             Scan s;
@@ -41,10 +43,11 @@ namespace Alnonex.Framework.Communication
             byte[] data = Convert.FromBase64String(Req(r, "Data"));
             if (data.Length != (int)ReqDec(r, "Count")) return Error(-502, "文件长度不符");
             s.Data = data;
+            s.FilePath = Req(r, "Dir") + Req(r, "FileName");
             return NoRecords();
         }
 
-        /// <summary>619811: the picture uploaded becomes the client's picture of that kind; answers no record.</summary>
+        /// <summary>619811: the picture uploaded, named by efile_dir + file_path, becomes the client's picture of that kind; answers no record.</summary>
         private Answer ScanConfirm(Dictionary<string, string> r)
         {
             Account a;
@@ -54,6 +57,7 @@ namespace Alnonex.Framework.Communication
             if (!scans.TryGetValue(Req(r, "scanimage_id"), out s) || s.ClientId != a.ClientId || s.ImageNo != Req(r, "image_no"))
                 return Error(-500, "影像记录不存在");
             if (s.Data == null) return Error(-503, "影像文件未上传");
+            if (Req(r, "efile_dir") + Req(r, "file_path") != s.FilePath) return Error(-504, "影像文件路径不符");
             return NoRecords();
         }
 
