@@ -930,7 +930,7 @@ namespace Alnonex.Framework.Client
 
             string chnlnoDir = DateTime.Now.ToString("yyyyMMdd");
             string fileMD5 = GetMD5String(data);
-            string filePathFile = filePath + chnlnoDir + "/" + clientId + "/" + scanimageId + ".ipg";
+            string filePathFile = filePath + chnlnoDir + "/" + clientId + "/" + scanimageId + ".jpg";
             try
             {
                 List<string> keys = new List<string>() { "branch_no", "client_id", "fund_account", "password", "file_size ", "image_no", "position_str","scanimage_id","scantask_id",

@@ -147,6 +147,21 @@ namespace Alnonex.Tests
             }
         }
 
+        [Fact]
+        public void RegisterPicture_UploadedAndConfirmed_IsTakenByTheServer()
+        {
+            FormLogin login = LoginForm("100001", "111111");
+            // as the login window's 新用户注册 link makes it, on its trading link
+            using (FormRegister form = new FormRegister(((ICommunication)Field(login, "communication")).DBFactory.GetT2Data()))
+            {
+                byte[] data = { 0xFF, 0xD8, 0xFF, 0xD9 };
+                // the identity card's front picture (image_no 60), as OpenAccount2 sends it: the confirm names the uploaded file
+                Assert.True((bool)typeof(FormRegister).GetMethod("GetMultipartFile", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { "11", "100001", "111111", "60", (long)data.Length, data, "front.jpg" }));
+            }
+            Close(login);
+        }
+
         /// <summary>The remembered accounts read as the window's Load reads them (initPassword, on a worker thread).</summary>
         private static ComboBox ReadAccounts(FormLogin form)
         {
