@@ -1165,7 +1165,7 @@ namespace AddIns_Global_View
                     attribute.Value = changeBoolToStr(tradeSystemPara.isUseKeyBoard);
                 }
             }
-            xDoc.Save("SysTemParam.xml");
+            xDoc.Save(systemParamXMLPath);
         }
         /// <summary>
         /// 20130910
@@ -1193,7 +1193,7 @@ namespace AddIns_Global_View
                     attribute.Value = Convert.ToString(valueHide);
                 }
             }
-            xDoc.Save("SysTemParam.xml");
+            xDoc.Save(systemParamXMLPath);
         }
         /// <summary>
         /// 20130802
@@ -1434,7 +1434,7 @@ namespace AddIns_Global_View
                     }
                 }
             }
-            xDoc.Save("welcomeFileName.xml");
+            xDoc.Save(welcomeFileNamePath);
         }
         #endregion
 
@@ -1877,7 +1877,7 @@ namespace AddIns_Global_View
                         }
                     }
                 }
-                xDoc.Save("fileCRC.xml");
+                xDoc.Save(crcPath);
             });
         }
         #endregion
@@ -1940,7 +1940,7 @@ namespace AddIns_Global_View
 
 
                 rootNode.AppendChild(funcNode);
-                xDoc.Save("accountInfo.xml");
+                xDoc.Save(accountInfoPath);
 
             }
             });
@@ -2012,7 +2012,7 @@ namespace AddIns_Global_View
                         break;
                     }    
                 }
-                xDoc.Save("accountInfo.xml");
+                xDoc.Save(accountInfoPath);
             }
             });
         }
@@ -2062,7 +2062,7 @@ namespace AddIns_Global_View
                         }
                     }
                 }
-                xDoc.Save("accountInfo.xml");
+                xDoc.Save(accountInfoPath);
             }
             });
         }
@@ -2101,7 +2101,7 @@ namespace AddIns_Global_View
                     }
                 }
 
-                xDoc.Save("accountInfo.xml");
+                xDoc.Save(accountInfoPath);
 
             }
             });

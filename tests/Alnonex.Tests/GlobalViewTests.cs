@@ -78,6 +78,28 @@ namespace Alnonex.Tests
         }
 
         [Fact]
+        public void EditedSystemParamsAreSavedToTheStartupFolderTheyAreReadFrom()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SysTemParam.xml");
+            string work = Path.Combine(Path.GetTempPath(), "globalview-param-" + Guid.NewGuid().ToString("N"));
+            string oldDir = Directory.GetCurrentDirectory();
+            byte[] oldBytes = File.ReadAllBytes(file);
+            Directory.CreateDirectory(work);
+            try
+            {
+                Directory.SetCurrentDirectory(work);
+                tradeBizUnity.editSystemParamXML(1, 1);
+                Assert.Contains("isMinHide=\"1\"", File.ReadAllText(file));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(oldDir);
+                File.WriteAllBytes(file, oldBytes);
+                Directory.Delete(work, true);
+            }
+        }
+
+        [Fact]
         public void SubscribedQuoteComesBackThroughSdkCallbackIntoGlobalData()
         {
             QuoteLogin.Open();
