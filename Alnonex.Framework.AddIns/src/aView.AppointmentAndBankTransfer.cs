@@ -601,14 +601,9 @@ namespace Alnonex.Framework.AddIns
 
         private void tbInApplyAmount_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // 0x0d is Enter and submits. Only the digits 0x30–0x39, backspace 0x08 and '.' 0x2e
-            // are accepted. Everything else is swallowed.
+            // Enter (0x0d) submits in KeyDown, which comes first. Only the digits 0x30–0x39,
+            // backspace 0x08 and '.' 0x2e are accepted. Everything else is swallowed.
             int keyChar = e.KeyChar;
-            if (keyChar == 0x0d)
-            {
-                btnInOpr_Click(null, null);
-            }
-
             if ((keyChar < 0x30 || keyChar > 0x39) && keyChar != 0x08 && keyChar != 0x2e)
             {
                 e.Handled = true;
@@ -766,12 +761,8 @@ namespace Alnonex.Framework.AddIns
 
         private void tbOutAmount_KeyPress(object sender, KeyPressEventArgs e)
         {
+            // Enter (0x0d) submits in KeyDown, which comes first.
             int keyChar = e.KeyChar;
-            if (keyChar == 0x0d)
-            {
-                btnOutOpr_Click(null, null);
-            }
-
             if ((keyChar < 0x30 || keyChar > 0x39) && keyChar != 0x08 && keyChar != 0x2e)
             {
                 e.Handled = true;

@@ -100,6 +100,34 @@ namespace Alnonex.Tests
             }
         }
 
+        [Fact]
+        public void OneEnterInTheDepositAmountAsksForTheDepositOnce()
+        {
+            Form host;
+            aView view = OpenTradingView(out host);
+            try
+            {
+                BankList();
+                Call(view, "btnLeftBankToEx_Click");
+                ((hsLabelComboBox)Get(view, "cmbInMoneyType")).Value = "0";
+                Control amount = (Control)Get(view, "tbInApplyAmount");
+                amount.Text = "100";
+                ((Control)Get(view, "tbInFundPassword")).Text = "111111";
+                // one Enter as the window system delivers it: WM_KEYDOWN VK_RETURN, then WM_CHAR '\r'
+                MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+                List<string> messages = Answer(DialogResult.No, () =>
+                {
+                    wndProc.Invoke(amount, new object[] { Message.Create(amount.Handle, 0x100, (IntPtr)0x0d, IntPtr.Zero) });
+                    wndProc.Invoke(amount, new object[] { Message.Create(amount.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });
+                });
+                Assert.Equal(1, messages.Count(m => m.Contains("确定要入金吗？")));
+            }
+            finally
+            {
+                AddInsTests.CloseView(host);
+            }
+        }
+
         /// <summary>The login request of the login window (331100); its error_no.</summary>
         private static string Login(string account, string password)
         {
