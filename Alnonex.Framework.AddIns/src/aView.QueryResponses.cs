@@ -153,7 +153,7 @@ namespace Alnonex.Framework.AddIns
                                 // The income column is written with the same value computed here,
                                 // so the grid shows the change as soon as the DataSource is
                                 // rebound.
-                                dIncomeBalance = dCostBalance = dMarketValue - Convert.ToDecimal(dataT.Rows[rowIndex]["cost_price"]);
+                                dIncomeBalance = dCostBalance = dMarketValue - Convert.ToDecimal(dataT.Rows[rowIndex]["cost_price"]) * Convert.ToDecimal(dataT.Rows[rowIndex]["current_amount"]);
                                 dataT.Rows[rowIndex]["income_balance"] = dCostBalance;
                                 holdingUpdated = true;
                                 

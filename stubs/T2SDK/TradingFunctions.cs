@@ -270,10 +270,10 @@ namespace Alnonex.Framework.Communication
                 decimal market = h.CurrentAmount * last;
                 rows.Add(new object[] { a.FundAccount, a.OtcAccount, h.Code, p != null ? p.Name : "", p != null ? p.Fields["otcexch_type"] : "",
                     h.CurrentAmount, h.CurrentAmount - h.FrozenAmount, h.FrozenAmount,
-                    unitCost, h.CostBalance, unitCost, last, market, market - h.CostBalance,
+                    unitCost, unitCost, unitCost, last, market, market - h.CostBalance,
                     h.CostBalance == 0 ? 0m : Math.Round((market - h.CostBalance) / h.CostBalance * 100m, 2) });
             }
-            // cost_balance is the unit cost and cost_price the total cost, as the client reads them
+            // cost_balance and cost_price are both the unit cost, as the client reads them
             return Rows(new[] { "fund_account", "otc_account", "otc_code", "otc_name", "otcexch_type",
                 "current_amount", "enable_amount", "frozen_amount",
                 "cost_balance", "cost_price", "av_buy_price", "last_price", "market_value", "income_balance", "income_balance_ratio" }, rows);

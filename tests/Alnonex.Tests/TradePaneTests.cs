@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -91,6 +92,33 @@ namespace Alnonex.Tests
                 ((Control)AddInsTests.Get(view, "tbPassword")).Text = GlobalData.password;
                 AddInsTests.Call(view, "btnLogin_Click");
                 Assert.Equal(new List<string> { "闪电买入", "闪电买入" }, opened);
+            }
+            finally
+            {
+                AddInsTests.CloseView(host);
+            }
+        }
+
+        /// <summary>
+        /// A quote for a held stock revalues its row of the hold table (dw): the profit is the market
+        /// value less the unit cost (cost_price, 成本价) times the amount held.
+        /// </summary>
+        [Fact]
+        public void QuoteRevaluesAHoldingFromItsUnitCost()
+        {
+            Form host;
+            aView view = AddInsTests.OpenTradingView(out host);
+            try
+            {
+                AddInsTests.Call(view, "btnBuy_Click");
+                Func<DataRow> held = () => ((DataTable)AddInsTests.Get(view, "dataT")).Rows[((Dictionary<string, int>)AddInsTests.Get(view, "DictionaryHold"))["600100"]];
+                Assert.True(AddInsTests.WaitFor(() => AddInsTests.Get(view, "dataT") != null), "no holdings shown");
+                ((Queue<QuoteData>)AddInsTests.Get(view, "queue")).Enqueue(new QuoteData { StockID = "600100", last = 15.55m });
+                Assert.True(AddInsTests.WaitFor(() => Convert.ToDecimal(held()["last_price"]) == 15.55m), "the quote did not reach the row");
+
+                DataRow row = held();
+                Assert.Equal(Convert.ToDecimal(row["market_value"]) - Convert.ToDecimal(row["cost_price"]) * Convert.ToDecimal(row["current_amount"]),
+                    Convert.ToDecimal(row["income_balance"]));
             }
             finally
             {
