@@ -132,30 +132,35 @@ namespace Alnonex.Framework.AddIns
 
                            
 
-                                // These old values are read before the row is overwritten and are
-                                // kept only in locals.
-                                decimal oldLastPrice = Convert.ToDecimal(dataT.Rows[rowIndex]["last_price"]);
-                                decimal oldMarketValue = Convert.ToDecimal(dataT.Rows[rowIndex]["market_value"]);
-                                decimal oldIncomeBalance = Convert.ToDecimal(dataT.Rows[rowIndex]["income_balance"]);
+                                // The row is written on the UI thread, as the grids bound to dataT raise their
+                                // change events there; a quote that cannot be marshalled lands in the catch below.
+                                this.Invoke(new Action(() =>
+                                {
+                                    // These old values are read before the row is overwritten and are
+                                    // kept only in locals.
+                                    decimal oldLastPrice = Convert.ToDecimal(dataT.Rows[rowIndex]["last_price"]);
+                                    decimal oldMarketValue = Convert.ToDecimal(dataT.Rows[rowIndex]["market_value"]);
+                                    decimal oldIncomeBalance = Convert.ToDecimal(dataT.Rows[rowIndex]["income_balance"]);
 
-                                decimal dLastPrice = 0.0m;
-                                decimal dMarketValue = 0.0m;
-                                decimal dIncomeBalance = 0.0m;
-                                decimal dCostBalance;
-                                decimal dCostPrice = 0.0m;
+                                    decimal dLastPrice = 0.0m;
+                                    decimal dMarketValue = 0.0m;
+                                    decimal dIncomeBalance = 0.0m;
+                                    decimal dCostBalance;
+                                    decimal dCostPrice = 0.0m;
 
 
-                                dataT.Rows[rowIndex]["last_price"] = quoteData.last;
-                                // Market value is the last price times the amount held, for
-                                // example 12.50 × 400 = 5000.00.
-                                dMarketValue = quoteData.last * Convert.ToDecimal(dataT.Rows[rowIndex]["current_amount"]);
-                                dataT.Rows[rowIndex]["market_value"] = dMarketValue;
-                                // The income column is written with the same value computed here,
-                                // so the grid shows the change as soon as the DataSource is
-                                // rebound.
-                                dIncomeBalance = dCostBalance = dMarketValue - Convert.ToDecimal(dataT.Rows[rowIndex]["cost_price"]) * Convert.ToDecimal(dataT.Rows[rowIndex]["current_amount"]);
-                                dataT.Rows[rowIndex]["income_balance"] = dCostBalance;
-                                holdingUpdated = true;
+                                    dataT.Rows[rowIndex]["last_price"] = quoteData.last;
+                                    // Market value is the last price times the amount held, for
+                                    // example 12.50 × 400 = 5000.00.
+                                    dMarketValue = quoteData.last * Convert.ToDecimal(dataT.Rows[rowIndex]["current_amount"]);
+                                    dataT.Rows[rowIndex]["market_value"] = dMarketValue;
+                                    // The income column is written with the same value computed here,
+                                    // so the grid shows the change as soon as the DataSource is
+                                    // rebound.
+                                    dIncomeBalance = dCostBalance = dMarketValue - Convert.ToDecimal(dataT.Rows[rowIndex]["cost_price"]) * Convert.ToDecimal(dataT.Rows[rowIndex]["current_amount"]);
+                                    dataT.Rows[rowIndex]["income_balance"] = dCostBalance;
+                                    holdingUpdated = true;
+                                }));
                                 
                                  
                             }
