@@ -782,9 +782,11 @@ namespace Alnonex.Framework.Quote
         /// <param name="simpleQuote">简易行情信息</param>
         private void UpdateNewestDataToChart(ISimpleQuote simpleQuote)
         {
-            // Live quotes are ignored until the initial trend load has produced at least one unit.
+            // Until the trend load has produced a unit (as when loaded before the first traded
+            // minute), a live quote loads the day's trend again instead of extending it.
             if (null == this.trendUnits || this.trendUnits.Count == 0)
             {
+                this.LoadQuoteData();
                 return;
             }
 
