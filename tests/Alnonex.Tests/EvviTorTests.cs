@@ -70,6 +70,13 @@ namespace Alnonex.Tests
                 onClick.Invoke(keys.OfType<BackspaceKey>().Single(), new object[] { EventArgs.Empty });
                 Application.DoEvents();
                 Assert.Equal(alpha.KeyChar.ToString(), target.Text);
+
+                // a key raises its mouse events to whoever subscribes
+                bool pressed = false;
+                alpha.MouseDown += (sender, e) => pressed = true;
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(alpha, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                Assert.True(pressed);
                 keyboard.Close();
             }
         }

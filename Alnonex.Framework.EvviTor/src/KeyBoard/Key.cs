@@ -40,6 +40,7 @@ namespace Alnonex.Framework.EvviTor.KeyBoard
         /// </summary>
         protected override void OnMouseEnter(EventArgs e)
         {
+            base.OnMouseEnter(e);
             _isMouseHover = true;
             IntPtr hdc = Environment.OSVersion.Platform == PlatformID.Win32NT ? GetWindowDC(Handle) : IntPtr.Zero;
             // A zero handle means no device context was obtained, so the redraw is skipped and the
@@ -62,6 +63,7 @@ namespace Alnonex.Framework.EvviTor.KeyBoard
         /// </summary>
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             _isMouseHover = false;
             using (Graphics g = CreateGraphics())
             {
@@ -71,6 +73,7 @@ namespace Alnonex.Framework.EvviTor.KeyBoard
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            base.OnMouseDown(e);
             // The state must change before the redraw so the pressed gradient and sunken border
             // are what gets painted.
             OnMouseDownDeal(e);
@@ -82,6 +85,7 @@ namespace Alnonex.Framework.EvviTor.KeyBoard
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            base.OnMouseUp(e);
             // Clearing the pressed state first makes this redraw show hover or normal colours
             // again.
             OnMouseUpDeal(e);
