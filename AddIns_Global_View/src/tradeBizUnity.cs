@@ -1616,10 +1616,19 @@ namespace AddIns_Global_View
             int n = 4;//因为个位是元 所以个位before 为“元” 循环是看下一位是否是零什么的
             if (Convert.ToDouble(capValue) == 0)
                 return "";
+            int dot = capValue.IndexOf('.');
+            if (dot >= 0)
+            {
+                //有小数时从最末一位小数的单位（角、分、厘、毫）读起，末尾的零不读
+                n = 4 - (capValue.Length - 1 - dot);
+                ldxsz = 0;
+            }
 
             for (int i = capValue.Length - 1; i >= 0; --i)
             {
                 //一位一位地读数字
+                if (i == dot)
+                    continue;
                 x = Convert.ToInt16(capValue.Substring(i, 1));
                 if (n > 30)
                 {

@@ -132,6 +132,13 @@ namespace Alnonex.Tests
         }
 
         [Fact]
+        public void AmountWithFractionIsWrittenInChineseCapitals()
+        {
+            Assert.Equal("壹佰贰拾元", tradeBizUnity.ConvertIntToUppercaseAmount("120"));
+            Assert.Equal("壹拾贰元零伍分", tradeBizUnity.ConvertIntToUppercaseAmount("12.05"));
+        }
+
+        [Fact]
         public void UpdateCheckTellsUpToDateFromNewerVersion()
         {
             QuoteLogin.Open();
