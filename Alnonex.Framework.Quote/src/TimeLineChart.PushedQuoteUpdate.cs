@@ -469,13 +469,14 @@ namespace Alnonex.Framework.Quote
                                 //寻找推送过来的数据是否已经添加到数据集中
                                 for (int i = 0; i < intervalMinuterCapacity.Length - 1; ++i)
                                 {
-                                    // intervalMinuterCapacity is read as pairs: each even entry is
-                                    // a minute, and the entry after it is a count. A match fills
-                                    // gaps only when that count is below 30. The loop stops one
-                                    // short of the end so that i + 1 is always a valid index.
-                                    if (i % 2 == 0 && simpleQuote.CurrentMinute == intervalMinuterCapacity[i] && intervalMinuterCapacity[i + 1] < 30)
+                                    // intervalMinuterCapacity holds cumulative minute counts, as
+                                    // the load reads it. Minute intervalMinuterCapacity[i] + 1 is
+                                    // where the load pads break i, so a quote for it after a break
+                                    // shorter than 30 minutes first adds one filler minute per
+                                    // minute of that break.
+                                    if (simpleQuote.CurrentMinute == intervalMinuterCapacity[i] + 1 && breakTimes[i].Value.Subtract(breakTimes[i].Key).TotalMinutes < 30)
                                     {
-                                        j = i + 1;
+                                        j = i;
                                         break;
                                     }
                                 }
@@ -486,7 +487,7 @@ namespace Alnonex.Framework.Quote
                                     // Each gap minute repeats the last price and average with zero
                                     // volume, so the line stays flat instead of jumping across the
                                     // gap.
-                                    for (int i = 0; i < intervalMinuterCapacity[j]; ++i)
+                                    for (int i = 0; i < breakTimes[j].Value.Subtract(breakTimes[j].Key).TotalMinutes; ++i)
                                     {
                                         trendUnitsCollection[trendUnitsCollection.Count - 1].Add(new TrendUnitEx { LastPrice = trendUnitsToday[trendUnitsToday.Count - 1].LastPrice, AveragePrice = trendUnitsToday[trendUnitsToday.Count - 1].AveragePrice, DealVolume = 0 });
                                         trendlineseries.TrendLinePoints.Add(new TrendLinePoint { Data = trendUnitsCollection[trendUnitsCollection.Count - 1][trendUnitsCollection[trendUnitsCollection.Count - 1].Count - 1].LastPrice });
@@ -500,7 +501,7 @@ namespace Alnonex.Framework.Quote
 
                                         // Overlaid stocks receive the same number of filler points
                                         // so their lines stay index-aligned with the main line.
-                                        for (int i = 0; i < intervalMinuterCapacity[j]; ++i)
+                                        for (int i = 0; i < breakTimes[j].Value.Subtract(breakTimes[j].Key).TotalMinutes; ++i)
                                         {
                                             superposed.Value[superposed.Value.Count - 1].Add(new TrendUnitEx { LastPrice = trendUnitExs[trendUnitExs.Count - 1].LastPrice, DealVolume = 0, AveragePrice = trendUnitExs[trendUnitExs.Count - 1].AveragePrice });
 
