@@ -1589,13 +1589,14 @@ namespace Alnonex.Framework.Client
 
         #region MD5加码
         /// <summary>
-        /// 将字节数组转换为16进制字符串
+        /// 计算字节数组的MD5值，并转换为16进制字符串
         /// </summary>
-        /// <param name="bytes">需要转换的字节数组</param>
-        /// <returns>转换好的字符串</returns>
+        /// <param name="bytes">需要计算的字节数组</param>
+        /// <returns>MD5值的16进制字符串</returns>
         public string GetMD5String(byte[] bytes)
         {
-            return BufferToHex(bytes, 0, bytes.Length);
+            byte[] hash = MD5.Create().ComputeHash(bytes);
+            return BufferToHex(hash, 0, hash.Length);
         }
         /// <summary>
         /// 将字节数组转换位16进制字符串表示的字符串，并且返回

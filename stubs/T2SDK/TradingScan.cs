@@ -1,12 +1,13 @@
 // Stand-in for the T2 trading server: the register window's pictures (identity card, business
 // licence) uploaded for a new client and kept against it with where they went (a confirm must
-// name that file), and the check of the SMS verification code against the code the SMS gateway
+// name that file and carry its MD5), and the check of the SMS verification code against the code the SMS gateway
 // stand-in sent (its outbox sms.txt beside the program).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 
 namespace Alnonex.Framework.Communication
@@ -47,7 +48,7 @@ namespace Alnonex.Framework.Communication
             return NoRecords();
         }
 
-        /// <summary>619811: the picture uploaded, named by efile_dir + file_path, becomes the client's picture of that kind; answers no record.</summary>
+        /// <summary>619811: the picture uploaded, named by efile_dir + file_path and checked by file_md5 (its MD5 in lowercase hex), becomes the client's picture of that kind; answers no record.</summary>
         private Answer ScanConfirm(Dictionary<string, string> r)
         {
             Account a;
@@ -58,6 +59,7 @@ namespace Alnonex.Framework.Communication
                 return Error(-500, "影像记录不存在");
             if (s.Data == null) return Error(-503, "影像文件未上传");
             if (Req(r, "efile_dir") + Req(r, "file_path") != s.FilePath) return Error(-504, "影像文件路径不符");
+            if (Req(r, "file_md5") != string.Concat(MD5.Create().ComputeHash(s.Data).Select(b => b.ToString("x2")))) return Error(-505, "影像文件校验码不符");
             return NoRecords();
         }
 

@@ -155,7 +155,7 @@ namespace Alnonex.Tests
             using (FormRegister form = new FormRegister(((ICommunication)Field(login, "communication")).DBFactory.GetT2Data()))
             {
                 byte[] data = { 0xFF, 0xD8, 0xFF, 0xD9 };
-                // the identity card's front picture (image_no 60), as OpenAccount2 sends it: the confirm names the uploaded file
+                // the identity card's front picture (image_no 60), as OpenAccount2 sends it: the confirm names the uploaded file and carries its MD5
                 Assert.True((bool)typeof(FormRegister).GetMethod("GetMultipartFile", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(form, new object[] { "11", "100001", "111111", "60", (long)data.Length, data, "front.jpg" }));
             }
