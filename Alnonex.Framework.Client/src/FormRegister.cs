@@ -564,6 +564,7 @@ namespace Alnonex.Framework.Client
             requestDic.Add("mobile", mobileNo);
 
             string responseString = "";
+            string result = "";
             var webRequest = (HttpWebRequest)WebRequest.Create(GlobalData.messageURL);
             webRequest.Method = "POST";
             webRequest.ContentType = "application/x-www-form-urlencoded";
@@ -579,21 +580,29 @@ namespace Alnonex.Framework.Client
             }
             byte[] bytes = Encoding.UTF8.GetBytes(stringBuilder.ToString());
             webRequest.ContentLength = bytes.Length;
-            using (var stream = webRequest.GetRequestStream())
+            try
             {
-                stream.Write(bytes, 0, bytes.Length);
-                stream.Close();
+                using (var stream = webRequest.GetRequestStream())
+                {
+                    stream.Write(bytes, 0, bytes.Length);
+                    stream.Close();
+                }
+                using (var httpResponse = (HttpWebResponse)webRequest.GetResponse())
+                using (var streamResponse = httpResponse.GetResponseStream())
+                using (var streamRead = new StreamReader(streamResponse, Encoding.UTF8))
+                {
+                    responseString = streamRead.ReadToEnd();
+                }
             }
-            using (var httpResponse = (HttpWebResponse)webRequest.GetResponse())
-            using (var streamResponse = httpResponse.GetResponseStream())
-            using (var streamRead = new StreamReader(streamResponse, Encoding.UTF8))
+            catch (WebException ex)
             {
-                responseString = streamRead.ReadToEnd();
+                result = ex.Message;
             }
 
             JObject json = (JObject)JsonConvert.DeserializeObject(responseString);
 
-            string result = json["msg"].ToString();
+            if (json != null)
+                result = Convert.ToString(json["msg"]);
 
             if (result != "" && result.Equals("OK"))
             {

@@ -256,7 +256,7 @@ namespace Alnonex.Tests
         /// Answers and closes the modal windows the view opens (from inside their modal loops, as a user
         /// would), keeping the texts of the message boxes.
         /// </summary>
-        private static void AnswerDialogs(object sender, EventArgs e)
+        internal static void AnswerDialogs(object sender, EventArgs e)
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {

@@ -162,6 +162,32 @@ namespace Alnonex.Tests
             Close(login);
         }
 
+        [Fact]
+        public void VerifyCode_WithTheSmsGatewayUnreachable_ShowsThatTheCodeWasNotSent()
+        {
+            FormLogin login = LoginForm("100001", "111111");
+            string url = GlobalData.messageURL;
+            GlobalData.messageURL = "http://127.0.0.1:1/sms/send"; // nothing listens there
+            try
+            {
+                using (FormRegister form = new FormRegister(((ICommunication)Field(login, "communication")).DBFactory.GetT2Data()))
+                using (System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    watch.Tick += AnswerDialogs;
+                    watch.Start();
+                    form.Show(); // on the person's page
+                    ((TextBox)Field(form, "tbMobileTelPerson")).Text = "13800000000";
+                    var messages = Answer(DialogResult.OK, () => Click(form, "btnVerifyCode_Click")); // 获取验证码
+                    Assert.Contains("验证码发送失败！", messages);
+                }
+            }
+            finally
+            {
+                GlobalData.messageURL = url;
+            }
+            Close(login);
+        }
+
         /// <summary>The remembered accounts read as the window's Load reads them (initPassword, on a worker thread).</summary>
         private static ComboBox ReadAccounts(FormLogin form)
         {
