@@ -32,8 +32,8 @@ namespace Alnonex.Framework.Quote
                 // The quote carries a cumulative day volume, so the traded amount for this tick is
                 // the difference from the total stored at the end of the previous main-stock tick.
                 // Example: cumulative 125000 after 120000 gives 5000. A cumulative value below
-                // currentVolume makes Convert.ToUInt64 throw OverflowException.
-                UInt64 volume = Convert.ToUInt64(simpleQuote.Volume - Convert.ToInt64(currentVolume));
+                // currentVolume (as after a feed reset) gives 0 and becomes the new baseline below.
+                UInt64 volume = Convert.ToUInt64(Math.Max(0, simpleQuote.Volume - Convert.ToInt64(currentVolume)));
 
                 // These three series are looked up by the fixed names they were created under.
                 // Renaming a series elsewhere breaks these lookups.

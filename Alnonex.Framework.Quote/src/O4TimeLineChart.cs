@@ -793,8 +793,9 @@ namespace Alnonex.Framework.Quote
             try
             {
                 // Quote volume is cumulative, so the increment since the last quote is added;
-                // Convert.ToInt32 throws if that increment exceeds int range.
-                int currentVolume = Convert.ToInt32(simpleQuote.Volume - Convert.ToInt64(this.currentVolume));
+                // Convert.ToInt32 throws if that increment exceeds int range. A volume below the
+                // stored one (as after a feed reset) adds nothing and becomes the new baseline below.
+                int currentVolume = Convert.ToInt32(Math.Max(0, simpleQuote.Volume - Convert.ToInt64(this.currentVolume)));
 
                 int index = this.trendUnits.Count - 1;
                 TrendLineSeries lineSeries = this.chartPanels["TimeLine"].FindTrendLineSeries("最新");
