@@ -686,9 +686,10 @@ namespace Alnonex.Framework.Quote
             {
                 BufferedGraphicsContext currentContext = BufferedGraphicsManager.Current;
                 // Everything is drawn into an off-screen buffer and shown in one Render call to
-                // avoid flicker. The buffer is disposed right after, because it is allocated again
-                // on every draw.
-                BufferedGraphics bufferedGraphics = currentContext.Allocate(this.CreateGraphics(), this.ClientRectangle);
+                // avoid flicker. The buffer and the window Graphics are disposed at the end of this
+                // block, also when a draw step throws, because they are allocated again on every draw.
+                using Graphics targetGraphics = this.CreateGraphics();
+                using BufferedGraphics bufferedGraphics = currentContext.Allocate(targetGraphics, this.ClientRectangle);
                 Graphics g = bufferedGraphics.Graphics;
 
                 // The order sets the layering: later calls paint over earlier ones, so the series
@@ -714,7 +715,6 @@ namespace Alnonex.Framework.Quote
                 this.DrawLeftAnnotation(g);
 
                 bufferedGraphics.Render();
-                bufferedGraphics.Dispose();
             }
         }
 

@@ -557,7 +557,8 @@ namespace Alnonex.Framework.Quote
                         // it, so no handle is held between paints.
                         _graphics = CreateGraphics();
                     }
-                    BufferedGraphics mybuffer = currentContext.Allocate(_graphics, this.ClientRectangle);
+                    // The buffer is disposed at the end of this block, also when a draw step throws.
+                    using BufferedGraphics mybuffer = currentContext.Allocate(_graphics, this.ClientRectangle);
                     Graphics graphics = mybuffer.Graphics;
 
                     BackColor = Color.FromArgb(18, 18, 18);
@@ -570,7 +571,6 @@ namespace Alnonex.Framework.Quote
                     DrawSeries(graphics);
                     DrawSeriesTip(graphics);
                     mybuffer.Render();
-                    mybuffer.Dispose();
                     if (_graphics != null)
                     {
                         _graphics.Dispose();

@@ -234,11 +234,11 @@ namespace Alnonex.Framework.Quote
             SizeF menuItemSizeF = new SizeF();
             // Measures a sample string first so the tabs can be centred vertically in the panel by
             // the text height.
-            menuItemSizeF = CreateGraphics().MeasureString("Alnonex", indicatorMenuFont);
+            using (Graphics measureGraphics = CreateGraphics()) menuItemSizeF = measureGraphics.MeasureString("Alnonex", indicatorMenuFont);
             var baseY = targetChartPanel.RectPanel.Top + (targetChartPanel.RectPanel.Height - menuItemSizeF.Height) / 2;
             foreach (var indicatorMenuItem in indicatorMenuItems)
             {
-                menuItemSizeF = CreateGraphics().MeasureString(indicatorMenuItem.MenuItemName, indicatorMenuFont);
+                using (Graphics measureGraphics = CreateGraphics()) menuItemSizeF = measureGraphics.MeasureString(indicatorMenuItem.MenuItemName, indicatorMenuFont);
                 // Each tab is a trapezoid whose top edge is wider by 2 * overlapWidth; the next
                 // tab starts overlapWidth plus the text width to the right, so neighbouring tabs
                 // overlap.

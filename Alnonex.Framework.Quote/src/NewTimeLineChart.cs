@@ -243,7 +243,8 @@ namespace Alnonex.Framework.Quote
                 BufferedGraphicsContext current = BufferedGraphicsManager.Current;
                 // Everything is drawn into an off-screen buffer and shown at once by Render, so
                 // the control does not flicker.
-                BufferedGraphics buffGraphics = current.Allocate(this.CreateGraphics(), this.ClientRectangle);
+                using Graphics targetGraphics = this.CreateGraphics();
+                using BufferedGraphics buffGraphics = current.Allocate(targetGraphics, this.ClientRectangle);
                 Graphics graphics = buffGraphics.Graphics;
 
                 this.DrawBackgroud(graphics);
@@ -260,9 +261,9 @@ namespace Alnonex.Framework.Quote
                 this.DrawLeftAnnotation(graphics);
 
                 buffGraphics.Render();
-                // The buffer is allocated on every redraw, so it must be disposed each time.
+                // The buffer and the window Graphics are allocated on every redraw, so both are
+                // disposed at the end of this block each time, also when a draw step throws.
                 // Otherwise the graphics resources build up.
-                buffGraphics.Dispose();
             }
         }
 

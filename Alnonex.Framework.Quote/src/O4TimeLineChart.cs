@@ -925,8 +925,10 @@ namespace Alnonex.Framework.Quote
                 System.Threading.Monitor.Enter(refresh_lock);
                 BufferedGraphicsContext context = BufferedGraphicsManager.Current;
                 // Drawing goes to a double buffer and is copied to the screen in one step to avoid
-                // flicker. The Graphics from CreateGraphics is never disposed here.
-                BufferedGraphics graphicsTemp = context.Allocate(this.CreateGraphics(), this.ClientRectangle);
+                // flicker. The Graphics from CreateGraphics and the buffer are disposed at the end of
+                // this block, also when a draw step throws.
+                using Graphics targetGraphics = this.CreateGraphics();
+                using BufferedGraphics graphicsTemp = context.Allocate(targetGraphics, this.ClientRectangle);
                 Graphics graphics = graphicsTemp.Graphics;
                 graphics.Clear(this.BackColor);
                 DrawBackgroud(graphics);
@@ -940,10 +942,9 @@ namespace Alnonex.Framework.Quote
                 DrawOrderInfoMark(graphics);
                 DrawDealInfoMark(graphics);
                 DrawLeftAnnotation(graphics);
-                // Render must come before Dispose. It is skipped if any draw step throws, though
-                // the lock is still released.
+                // Render is skipped if any draw step throws, though the buffer is still disposed
+                // and the lock released.
                 graphicsTemp.Render();
-                graphicsTemp.Dispose();
             }
             finally
             {
