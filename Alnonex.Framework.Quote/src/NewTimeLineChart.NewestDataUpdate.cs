@@ -350,32 +350,30 @@ namespace Alnonex.Framework.Quote
                 else
                 {
                     #region 把segments分为几部分
-                    // intervalMinuterCapacity holds pairs: at even indices a minute that starts
-                    // after a break, at the following odd index the number of filler minutes.
-                    // Example: a pair (780, 5) inserts 5 flat minutes when the first quote of
-                    // minute 780 arrives.
+                    // intervalMinuterCapacity holds cumulative minute counts, as the initial load
+                    // reads it. Minute intervalMinuterCapacity[i] + 1 is where the load pads break
+                    // i, so a quote for it inserts one flat minute per minute of that break first.
+                    // Example: a 15-minute break inserts 15 flat minutes.
                     int tmp_index = -1;
 
                     for (int i = 0; i < intervalMinuterCapacity.Length - 1; i++)
                     {
-                        if (i % 2 == 0)
+                        // Only gaps shorter than 30 minutes are filled. A longer break gets no
+                        // filler points.
+                        if (simpleQuote.CurrentMinute == intervalMinuterCapacity[i] + 1 && breakTimes[i].Value.Subtract(breakTimes[i].Key).TotalMinutes < 30)
                         {
-                            // Only gaps shorter than 30 minutes are filled. A longer break gets no
-                            // filler points.
-                            if (simpleQuote.CurrentMinute == intervalMinuterCapacity[i] && intervalMinuterCapacity[i + 1] < 30)
-                            {
-                                tmp_index = i + 1;
-                                break;
-                            }
+                            tmp_index = i;
+                            break;
                         }
                     }
 
                     if (tmp_index != -1)
                     {
+                        int tmp_breakMinutes = Convert.ToInt32(breakTimes[tmp_index].Value.Subtract(breakTimes[tmp_index].Key).TotalMinutes);
                         // Filler minutes repeat the last price and average with zero volume, so
                         // the lines stay flat and all series keep equal lengths. Filler points
                         // carry no Time.
-                        for (int i = 0; i < intervalMinuterCapacity[tmp_index]; i++)
+                        for (int i = 0; i < tmp_breakMinutes; i++)
                         {
                             TrendUnit tmp_trendUnit = new TrendUnit();
                             tmp_trendUnit.LastPrice = trendUnitsToday[trendUnitsToday.Count - 1].LastPrice;
@@ -403,7 +401,7 @@ namespace Alnonex.Framework.Quote
                         {
                             List<TrendUnit> tmp_list = comparisonStockTrendUnits.Value[comparisonStockTrendUnits.Value.Count - 1];
 
-                            for (int i = 0; i < intervalMinuterCapacity[tmp_index]; i++)
+                            for (int i = 0; i < tmp_breakMinutes; i++)
                             {
                                 TrendUnit tmp_trendUnit = new TrendUnit();
                                 tmp_trendUnit.LastPrice = tmp_list[tmp_list.Count - 1].LastPrice;

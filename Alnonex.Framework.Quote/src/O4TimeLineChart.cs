@@ -828,19 +828,20 @@ namespace Alnonex.Framework.Quote
                     int catalog = -1;
                     for (int item = 0; item < this.intervalMinuterCapacity.Length - 1; ++item)
                     {
-                        // Even positions that exactly match the incoming minute and have a
-                        // following entry under 30 are taken as a short break to pad; the
-                        // following entry gives the number of filler minutes.
-                        if ((item % 2) == 0 && simpleQuote.CurrentMinute == this.intervalMinuterCapacity[item] && this.intervalMinuterCapacity[item + 1] < 30)
+                        // intervalMinuterCapacity holds cumulative minute counts, as the initial
+                        // load reads it. Minute intervalMinuterCapacity[item] + 1 is where the load
+                        // pads break item, so a quote for it after a break shorter than 30 minutes
+                        // first adds one filler minute per minute of that break.
+                        if (simpleQuote.CurrentMinute == this.intervalMinuterCapacity[item] + 1 && this.breakTimes[item].Value.Subtract(this.breakTimes[item].Key).TotalMinutes < 30)
                         {
-                            catalog = item + 1;
+                            catalog = item;
                             break;
                         }
                     }
 
                     if (-1 != catalog)
                     {
-                        int skipMinutes = this.intervalMinuterCapacity[catalog];
+                        int skipMinutes = Convert.ToInt32(this.breakTimes[catalog].Value.Subtract(this.breakTimes[catalog].Key).TotalMinutes);
                         for (int item = 0; item < skipMinutes; ++item)
                         {
                             TrendUnit unit = new TrendUnit();
