@@ -500,12 +500,12 @@ namespace Alnonex.Framework.Quote
                 return;
             }
 
-            int top = this.Location.Y;
+            int top = 0;
             foreach (ChartPanel panel in chartPanels.Values)
             {
                 // Panels are stacked from top to bottom in dictionary order. Each height is
                 // rounded separately, so the total can differ from the control height by a pixel.
-                panel.RectPanel = new Rectangle(new Point(this.Location.X, top),
+                panel.RectPanel = new Rectangle(new Point(0, top),
                     new Size(this.Width, Convert.ToInt32(((double)panel.VerticalPercent) / 100 * this.Height)));
 
                 top = top + Convert.ToInt32(((double)panel.VerticalPercent) / 100 * this.Height);
@@ -1471,7 +1471,7 @@ namespace Alnonex.Framework.Quote
             // of the five fields.
             height = singleHeight * 11;
 
-            Rectangle rect = new Rectangle(this.Location, new Size(chartPanels["TimeLine"].LeftSpace, Convert.ToInt32(height)));
+            Rectangle rect = new Rectangle(new Point(0, 0), new Size(chartPanels["TimeLine"].LeftSpace, Convert.ToInt32(height)));
             graphics.FillRectangle(new SolidBrush(Color.Black), rect);
             graphics.DrawRectangle(new Pen(Color.Red, 0.1F), rect);
 
