@@ -632,9 +632,9 @@ namespace Alnonex.Framework.Quote
                     if (targetChartPanel.PanelName == "Volume")
                     {
                         targetChartPanel.YMinValue = 0 * 10000;
-                        // Volume is shown in units of 10^4 on this axis. A raw maximum of
-                        // 1,250,000 becomes 125.
-                        targetChartPanel.YMaxValue = tMax / Convert.ToDecimal(Math.Pow(10, 4));
+                        // The bars hold the raw volume, so the top is the raw maximum, as the
+                        // all-panel overload above sets it.
+                        targetChartPanel.YMaxValue = tMax;
                     }
                     else
                     {

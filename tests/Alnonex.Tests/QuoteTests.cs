@@ -365,6 +365,11 @@ namespace Alnonex.Tests
                 Assert.Equal(closes.Count, shown.Count);
                 Assert.Equal(diff.Skip(1), shown.Skip(1));
                 Assert.Equal(shown.Zip(dea, (d, e) => 2 * (d - e)).Skip(1), bars.Skip(1));
+
+                // back to Volume: the axis reaches the tallest bar
+                ClickIndicator(chart, "Volume");
+                ChartPanel volume = chart.ChartPanels["Volume"];
+                Assert.True(volume.YMaxValue >= volume.FindColumnSeries("Vol").ColumnPoints.Max(p => p.Data), "the volume axis is below its bars");
             }
         }
 
