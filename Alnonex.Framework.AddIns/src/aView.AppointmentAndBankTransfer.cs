@@ -613,10 +613,10 @@ namespace Alnonex.Framework.AddIns
         private void tbInApplyAmount_TextChanged(object sender, EventArgs e)
         {
             decimal applyAmount = 0;
-            // Empty text or text starting with '.' leaves the converted amount blank.
-            if (tbInApplyAmount.Text != "" && !tbInApplyAmount.Text.StartsWith("."))
+            // Empty text, text starting with '.' or text that is no number (a second '.') leaves
+            // the converted amount blank.
+            if (tbInApplyAmount.Text != "" && !tbInApplyAmount.Text.StartsWith(".") && decimal.TryParse(tbInApplyAmount.Text, out applyAmount))
             {
-                applyAmount = Convert.ToDecimal(tbInApplyAmount.Text);
                 // For currency "0" the amount is divided by exchangeRate. For example, 100 at a
                 // rate of 2 gives 50. A zero rate leaves the amount unchanged.
                 if (cmbInMoneyType.GetValueToString(0).Equals("0"))

@@ -441,9 +441,9 @@ namespace Alnonex.Framework.AddIns
         //申请金额按汇率折算为入金金额
         private void tbInApplyAmountHK_TextChanged(object sender, EventArgs e)
         {
-            if (tbInApplyAmountHK.Text != "" && !tbInApplyAmountHK.Text.StartsWith("."))
+            decimal applyAmount;
+            if (tbInApplyAmountHK.Text != "" && !tbInApplyAmountHK.Text.StartsWith(".") && decimal.TryParse(tbInApplyAmountHK.Text, out applyAmount))
             {
-                decimal applyAmount = Convert.ToDecimal(tbInApplyAmountHK.Text);
                 if (exchangeRate != 0)
                 {
                     applyAmount = applyAmount / exchangeRate;

@@ -111,6 +111,11 @@ namespace Alnonex.Tests
                 Call(view, "btnLeftBankToEx_Click");
                 ((hsLabelComboBox)Get(view, "cmbInMoneyType")).Value = "0";
                 Control amount = (Control)Get(view, "tbInApplyAmount");
+                // a second '.' (the key filter lets it through) is no amount
+                amount.Text = "1..5";
+                Assert.Equal("", ((Control)Get(view, "tbInAmount")).Text);
+                ((Control)Get(view, "tbInApplyAmountHK")).Text = "1.2.3";
+                Assert.Equal("", ((Control)Get(view, "tbInAmountHK")).Text);
                 amount.Text = "100";
                 ((Control)Get(view, "tbInFundPassword")).Text = "111111";
                 // one Enter as the window system delivers it: WM_KEYDOWN VK_RETURN, then WM_CHAR '\r'
