@@ -502,7 +502,7 @@ namespace Alnonex.Framework.AddIns
             string type = "";
             string no = "";
             // Each ticked type-6 or type-7 record asks for confirmation. Declining any one aborts
-            // the whole batch before any request is sent.
+            // the whole batch before any request is sent; going on leaves that record out.
             for (int i = 0; i < selectedCount; i++)
             {
                 type = dgvAppointmentHosting.Rows[indexList[i]].Cells["apply_type"].Value.ToString();
@@ -524,7 +524,7 @@ namespace Alnonex.Framework.AddIns
             }
 
             // The request count is set and the response count reset before sending, so replies can
-            // be tallied against selectedCount.
+            // be tallied against selectedCount, less each type-6/7 row the loop below leaves out.
             maiDanRequestRemoveCount = selectedCount;
             maiDanResponseRemoveCount = 0;
 
@@ -536,7 +536,7 @@ namespace Alnonex.Framework.AddIns
             decimal approval_count = 0;
             string cancel_operator = "";
             decimal cancel_date = 0;
-            // One cancel request is sent per ticked row, in grid order.
+            // One cancel request is sent per ticked row other than type 6 or 7, in grid order.
             for (int i = 0; i < selectedCount; i++)
             {
                 client_name = dgvAppointmentHosting.Rows[indexList[i]].Cells["client_name"].Value.ToString();
@@ -550,6 +550,11 @@ namespace Alnonex.Framework.AddIns
 
                 type = dgvAppointmentHosting.Rows[indexList[i]].Cells["apply_type"].Value.ToString();
                 no = dgvAppointmentHosting.Rows[indexList[i]].Cells["apply_no"].Value.ToString();
+                if (type.Equals("6") || type.Equals("7"))
+                {
+                    maiDanRequestRemoveCount--;
+                    continue;
+                }
 
                 CancleAppointmentHostingCode(client_name, curr_date, curr_time, back_amount, apply_count, approval_count, cancel_operator, cancel_date, type, no);
             }

@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using AddIns_Global_View;
 using Alnonex.Framework.AddIns;
+using Alnonex.Framework.Communication;
 using Alnonex.Framework.EvviTor;
 using Xunit;
 using static Alnonex.Tests.AddInsTests;
@@ -26,6 +30,18 @@ namespace Alnonex.Tests
         private static string Text(DataRow row, string field)
         {
             return Convert.ToString(row[field]);
+        }
+
+        /// <summary>The trading link that keeps the apply_no of each appointment cancel (619513) it sends.</summary>
+        private class CancelsSent : T2DataHandler, IT2DataHandler
+        {
+            internal readonly List<string> ApplyNos = new List<string>();
+
+            public new void AsyGetDataTable(IT2ESBMessage esbmsg, OnReceivedDataTableDelegate onReceived, List<string> keys, List<object> values)
+            {
+                if (esbmsg.FunctionID == FunctionID.FUNC_CANCLE_YYOPR_QUERY) ApplyNos.Add(Convert.ToString(values[keys.IndexOf("apply_no")]));
+                base.AsyGetDataTable(esbmsg, onReceived, keys, values);
+            }
         }
 
         [Fact]
@@ -113,6 +129,20 @@ namespace Alnonex.Tests
                 var grid = (DataGridView)Get(view, "dgvAppointmentHosting");
                 Assert.True(WaitFor(() => grid.DataSource is DataTable && ((DataTable)grid.DataSource).Rows.Cast<DataRow>()
                     .Any(r => Text(r, "otc_code") == "800100" && Convert.ToDecimal(r["apply_count"]) == 20 && Text(r, "apply_type") == "0")), "the appointment is not shown");
+
+                // ticked and cancelled it turns to 7 (cancel applied); ticked again, going on sends no cancel for it
+                CancelsSent sent = new CancelsSent();
+                sent.Init(Path.Combine(Path.GetTempPath(), "t2sdk-addins.ini"));
+                sent.Connect(3000);
+                view.T2 = sent;
+                MethodInfo tick = typeof(aView).GetMethod("dgvAppointmentHosting_CellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                tick.Invoke(view, new object[] { grid, new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                Answer(DialogResult.Yes, () => Call(view, "btnCPCancle_Click"));
+                Assert.True(WaitFor(() => Text(((DataTable)grid.DataSource).Rows[0], "apply_type") == "7"), "the appointment was not cancelled");
+                tick.Invoke(view, new object[] { grid, new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                Assert.Contains(Answer(DialogResult.Yes, () => Call(view, "btnCPCancle_Click")), m => m.Contains("申请取消的托管记录，不能删除"));
+                WaitFor(() => false, 1000);
+                Assert.Single(sent.ApplyNos);
             }
             finally
             {
