@@ -560,7 +560,7 @@ namespace Alnonex.Framework.AddIns
                         }
                         // The grid itself is bound only while shenGouPanelGrid is set, but the
                         // combo above is refreshed either way.
-                        if (shenGouPanelGrid)
+                        if (shenGouPanelGrid && dtb != null)
                         {
                             this.dgvShenGou.DataSource = dtb;
                             if (dtb.Rows.Count > indexCount)
