@@ -164,13 +164,14 @@ namespace Alnonex.Framework.AddIns
                     if (this.IsDisposed) return;
 
                     // Works on a copy so the table handed to the callback is not read while the
-                    // thread pool item runs.
-                    DataTable data = dt.Copy();
-                    // An empty reply leaves the previous GlobalData.exchangeRate in place; only
-                    // the first row's gusettable_ratio is used, and decimal.Parse throws if it is
-                    // blank or not a number.
-                    if (data.Rows.Count > 0)
-                        GlobalData.exchangeRate = decimal.Parse(Convert.ToString(data.Rows[0]["gusettable_ratio"]));
+                    // thread pool item runs. A reply with no rate (no table, or an error record)
+                    // goes on as null, which exchangeRateResponse reports as a failed query.
+                    DataTable data = dt == null || !dt.Columns.Contains("gusettable_ratio") ? null : dt.Copy();
+                    // An empty reply, or a ratio that is blank or not a number, leaves the previous
+                    // GlobalData.exchangeRate in place; only the first row's gusettable_ratio is used.
+                    decimal ratio;
+                    if (data != null && data.Rows.Count > 0 && decimal.TryParse(Convert.ToString(data.Rows[0]["gusettable_ratio"]), out ratio))
+                        GlobalData.exchangeRate = ratio;
                     exchangeRateResponse(data);
 
                 });

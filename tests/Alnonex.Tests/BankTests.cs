@@ -133,6 +133,32 @@ namespace Alnonex.Tests
             }
         }
 
+        [Fact]
+        public void ARefusedExchangeRateLeavesThePreviousRate()
+        {
+            Form host;
+            aView view = OpenTradingView(out host);
+            try
+            {
+                // logged in as the login window does; the start-up has chosen the HK transfer (the last one listed)
+                Assert.Equal("0", Login("100001", "111111"));
+                Assert.True(WaitFor(() => (int)Get(view, "payMentFlag") == 2), "no HK transfer");
+                // its deposit asks for the account's currency, then its rate, which the server refuses
+                // (the password was changed elsewhere)
+                GlobalData.exchangeRate = 7m;
+                GlobalData.password = "000000";
+                Call(view, "btnLeftBankToExHK_Click");
+                Assert.True(WaitFor(() => (bool)Get(view, "isGetMoneyType")), "no currency");
+                WaitFor(() => false, 1500);
+                Assert.Equal(7m, GlobalData.exchangeRate);
+            }
+            finally
+            {
+                AddInsTests.CloseView(host);
+                TradingSession();
+            }
+        }
+
         /// <summary>The login request of the login window (331100); its error_no.</summary>
         private static string Login(string account, string password)
         {
