@@ -252,16 +252,16 @@ namespace Alnonex.Framework.Quote
             }
             else if (count <= this.allowVisibleRowCount)
             {
-                // With no more rows than fit on screen, the end index is downMoveCount + count.
-                // This can run past the collection when downMoveCount is above 0.
-                SubStrCodeList(downMoveCount, downMoveCount + count);
+                // With no more rows than fit on screen, the rows from downMoveCount to the last
+                // one are subscribed.
+                SubStrCodeList(downMoveCount, count);
             }
             else
             {
                 // One row beyond the visible count is subscribed as well, so a partly shown last
                 // row also gets live data. For example, with 20 visible rows and downMoveCount 5,
-                // rows 5 to 25 are requested.
-                SubStrCodeList(downMoveCount, downMoveCount + this.allowVisibleRowCount + 1);
+                // rows 5 to 25 are requested. Near the bottom the end stops at the row count.
+                SubStrCodeList(downMoveCount, Math.Min(count, downMoveCount + this.allowVisibleRowCount + 1));
             }
         }
 

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using AddIns_Global_View;
 using Alnonex.Framework.Communication;
 using Alnonex.Framework.Quote;
+using Alnonex.H5.SDK;
 using Xunit;
 using static Alnonex.Tests.AddInsTests;
 
@@ -71,6 +72,35 @@ namespace Alnonex.Tests
 
                 // the quote server's next minute comes with a push
                 Assert.True(WaitFor(() => rows() != first, 12000), "no push changed the board");
+            }
+        }
+
+        [Fact]
+        public void ARefusedSubscriptionWhileTheBoardIsScrolledDownSubscribesItsRowsAgain()
+        {
+            QuoteLogin.Open();
+            using (Form form = new Form { Size = new Size(900, 150) })
+            {
+                QuotePanel board = new QuotePanel { Dock = DockStyle.Fill };
+                board.quoteCodeChangeBJP += (sender, e) => { };
+                form.Controls.Add(board);
+                form.Show();
+                GlobalData.initCodeType = GlobalData.MarketType + ".00";
+                board.LoadQuoteData();
+                Assert.True(WaitFor(() => board.RowCollection.Count > 0, 10000), "the board got no rows");
+                // the wheel scrolls the short window to its last row
+                typeof(QuotePanel).GetMethod("OnMouseWheel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(board, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 60, -1200) });
+                Assert.True(board.DownMoveCount > 0, "the wheel did not scroll the board");
+                // the window made one row taller, then tall enough for every row; each time the quote
+                // server refuses the subscription (4001 with an error in its head), and the board asks
+                // again for the rows it shows
+                foreach (int height in new[] { 180, 300 })
+                {
+                    form.Height = height;
+                    IHsCommMessage refused = GlobalData.session.CreateMessage(RequestNo.BIZ_H5PROTO, RequestNo.H5SDK_MSG_SUBSCRIBE, 1);
+                    refused.GetHead().GetItem(RequestNo.H5PROTO_TAG_HEAD_ERROR_NO).SetInt32(1, 0);
+                    SdkCallback.session_OnReceivedEvent(GlobalData.session, refused);
+                }
             }
         }
     }
