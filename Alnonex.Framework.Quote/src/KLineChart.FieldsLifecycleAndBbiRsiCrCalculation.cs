@@ -671,7 +671,10 @@ namespace Alnonex.Framework.Quote
         protected override void OnHandleDestroyed(EventArgs e)
         {
             base.OnHandleDestroyed(e);
-            disPoseAllR();
+            if (RecreatingHandle)
+                _graphics.Dispose();
+            else
+                disPoseAllR();
         }
 
         /// <summary>

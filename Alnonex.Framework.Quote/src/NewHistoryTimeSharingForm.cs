@@ -512,9 +512,10 @@ namespace Alnonex.Framework.Quote
         {
             base.OnHandleDestroyed(e);
             // The form owns these pens and brushes and only lends them to the chart. They are
-            // disposed when the window handle goes away, so the chart must not draw after that
-            // point.
-            this.disPoseAllR();
+            // disposed when the window handle goes away for good (not while it is made again), so
+            // the chart must not draw after that point.
+            if (!this.RecreatingHandle)
+                this.disPoseAllR();
         }
 
         /// <summary>

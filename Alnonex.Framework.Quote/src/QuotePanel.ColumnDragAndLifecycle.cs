@@ -412,7 +412,8 @@ namespace Alnonex.Framework.Quote
 
         /// <summary>
         /// Creates one Graphics per window handle. disPoseAllR releases it, together with the
-        /// shared pens and brushes, when the handle is destroyed.
+        /// shared pens and brushes, when the handle is destroyed for good; a handle made again
+        /// releases only the Graphics.
         /// </summary>
         protected override void OnHandleCreated(EventArgs e)
         {
@@ -423,7 +424,10 @@ namespace Alnonex.Framework.Quote
         protected override void OnHandleDestroyed(EventArgs e)
         {
             base.OnHandleDestroyed(e);
-            disPoseAllR();
+            if (this.RecreatingHandle)
+                _graphics.Dispose();
+            else
+                disPoseAllR();
         }
 
         /// <summary>

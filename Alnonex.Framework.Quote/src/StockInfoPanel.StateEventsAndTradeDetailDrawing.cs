@@ -103,9 +103,13 @@ namespace Alnonex.Framework.Quote
         protected override void OnHandleDestroyed(EventArgs e)
         {
             base.OnHandleDestroyed(e);
-            // Pens, brushes and the cached Graphics are released here, when the handle goes away,
-            // rather than in Dispose.
-            disPoseAllR();
+            // The cached Graphics goes with the handle. Pens and brushes are released only when the
+            // handle goes for good, rather than in Dispose; a handle made again (after a style or
+            // parent change) paints with them.
+            if (this.RecreatingHandle)
+                _graphics.Dispose();
+            else
+                disPoseAllR();
         }
         void disPoseAllR()
         {

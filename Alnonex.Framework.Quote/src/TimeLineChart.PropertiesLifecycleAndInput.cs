@@ -129,8 +129,11 @@ namespace Alnonex.Framework.Quote
         {
             base.OnHandleDestroyed(e);
             // Drawing resources are released after the base class has handled destruction of the
-            // handle.
-            disPoseAllR();
+            // handle; a handle made again (after a style or parent change) keeps all but _graphics.
+            if (this.RecreatingHandle)
+                _graphics.Dispose();
+            else
+                disPoseAllR();
         }
 
         /// <summary>

@@ -311,10 +311,33 @@ namespace Alnonex.Tests
                 Assert.Equal(quote.bidList.Take(5).Select(v => (long)v), panel.buyLevels.Select(l => l.Volume));
                 Assert.All(deals, d => Assert.InRange(d.TradePrice, quote.low, quote.high));
 
+                // a style change makes the window's handles again (ShowInTaskbar does under Mono): the
+                // panel and the chart still paint
+                form.ShowInTaskbar = false;
+                panel.Refresh();
+                chart.Refresh();
+                Assert.True(LitPixels(panel) > 0, "the info panel painted nothing after its handle was made again");
+                Assert.True(LitPixels(chart) > 0, "the time-line chart painted nothing after its handle was made again");
+
                 bool resized = false;
                 panel.Resize += (sender, e) => resized = true;
                 panel.Width = 300;
                 Assert.True(resized, "the panel's resize raised no Resize event");
+            }
+        }
+
+        /// <summary>The pixels of the control as the screen shows it that are brighter than its dark background.</summary>
+        private static int LitPixels(Control control)
+        {
+            using (Bitmap shot = new Bitmap(control.Width, control.Height))
+            {
+                using (Graphics g = Graphics.FromImage(shot))
+                    g.CopyFromScreen(control.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+                int lit = 0;
+                for (int x = 0; x < shot.Width; x++)
+                    for (int y = 0; y < shot.Height; y++)
+                        if (shot.GetPixel(x, y).GetBrightness() > 0.3f) lit++;
+                return lit;
             }
         }
 
