@@ -484,10 +484,11 @@ namespace Alnonex.Framework.Quote
                                 //叠加时间序列比较长才执行	//如果长时间的  分钟数没在里面 就补另外的分钟  往前补  如果短 也需要补
                                 if (-1 != j)
                                 {
+                                    int breakMinutes = Convert.ToInt32(breakTimes[j].Value.Subtract(breakTimes[j].Key).TotalMinutes);
                                     // Each gap minute repeats the last price and average with zero
                                     // volume, so the line stays flat instead of jumping across the
                                     // gap.
-                                    for (int i = 0; i < breakTimes[j].Value.Subtract(breakTimes[j].Key).TotalMinutes; ++i)
+                                    for (int i = 0; i < breakMinutes; ++i)
                                     {
                                         trendUnitsCollection[trendUnitsCollection.Count - 1].Add(new TrendUnitEx { LastPrice = trendUnitsToday[trendUnitsToday.Count - 1].LastPrice, AveragePrice = trendUnitsToday[trendUnitsToday.Count - 1].AveragePrice, DealVolume = 0 });
                                         trendlineseries.TrendLinePoints.Add(new TrendLinePoint { Data = trendUnitsCollection[trendUnitsCollection.Count - 1][trendUnitsCollection[trendUnitsCollection.Count - 1].Count - 1].LastPrice });
@@ -501,7 +502,7 @@ namespace Alnonex.Framework.Quote
 
                                         // Overlaid stocks receive the same number of filler points
                                         // so their lines stay index-aligned with the main line.
-                                        for (int i = 0; i < breakTimes[j].Value.Subtract(breakTimes[j].Key).TotalMinutes; ++i)
+                                        for (int i = 0; i < breakMinutes; ++i)
                                         {
                                             superposed.Value[superposed.Value.Count - 1].Add(new TrendUnitEx { LastPrice = trendUnitExs[trendUnitExs.Count - 1].LastPrice, DealVolume = 0, AveragePrice = trendUnitExs[trendUnitExs.Count - 1].AveragePrice });
 
