@@ -24,6 +24,18 @@ namespace Alnonex.Tests
             return board.RowCollection.Select(r => r.MainIndex).ToList();
         }
 
+        /// <summary>The board filling the form as the main window shows it, loading the list of the code type.</summary>
+        private static QuotePanel ShowBoard(Form form, string codeType)
+        {
+            QuotePanel board = new QuotePanel { Dock = DockStyle.Fill };
+            board.quoteCodeChangeBJP += (sender, e) => { };
+            form.Controls.Add(board);
+            form.Show();
+            GlobalData.initCodeType = codeType;
+            board.LoadQuoteData();
+            return board;
+        }
+
         [Fact]
         public void TheBoardsTabsAreTheSupportedMarketsAndTheOwnListIsTheStoredOne()
         {
@@ -37,12 +49,7 @@ namespace Alnonex.Tests
             string shares = GlobalData.codeTypeCNameList.First(kv => kv.Value == "A股").Key;
             using (Form form = new Form { Size = new Size(900, 300) })
             {
-                QuotePanel board = new QuotePanel { Dock = DockStyle.Fill };
-                board.quoteCodeChangeBJP += (sender, e) => { };
-                form.Controls.Add(board);
-                form.Show();
-                GlobalData.initCodeType = shares;
-                board.LoadQuoteData();
+                QuotePanel board = ShowBoard(form, shares);
                 Assert.True(WaitFor(() => board.RowCollection.Count > 0, 10000), "the board got no rows");
                 Assert.Equal(GlobalData.getStockInitDt().Rows.Cast<DataRow>().Where(r => Convert.ToString(r["CodeType"]) == shares).Select(r => Convert.ToString(r["StockID"])), Shown(board));
                 GlobalData.initCodeType = GlobalData.MarketType + ".ZX";
@@ -57,12 +64,7 @@ namespace Alnonex.Tests
             QuoteLogin.Open();
             using (Form form = new Form { Size = new Size(900, 300) })
             {
-                QuotePanel board = new QuotePanel { Dock = DockStyle.Fill };
-                board.quoteCodeChangeBJP += (sender, e) => { };
-                form.Controls.Add(board);
-                form.Show();
-                GlobalData.initCodeType = GlobalData.MarketType + ".00";
-                board.LoadQuoteData();
+                QuotePanel board = ShowBoard(form, GlobalData.MarketType + ".00");
                 // copies: the pushes change the rows while they are read
                 Func<string> rows = () => string.Join("|", board.RowCollection.ToArray().Select(r => string.Join(",", r.Contents.Values.ToArray())));
                 Assert.True(WaitFor(() => board.RowCollection.Count > 0, 10000), "the board got no rows");
@@ -81,12 +83,7 @@ namespace Alnonex.Tests
             QuoteLogin.Open();
             using (Form form = new Form { Size = new Size(900, 150) })
             {
-                QuotePanel board = new QuotePanel { Dock = DockStyle.Fill };
-                board.quoteCodeChangeBJP += (sender, e) => { };
-                form.Controls.Add(board);
-                form.Show();
-                GlobalData.initCodeType = GlobalData.MarketType + ".00";
-                board.LoadQuoteData();
+                QuotePanel board = ShowBoard(form, GlobalData.MarketType + ".00");
                 Assert.True(WaitFor(() => board.RowCollection.Count > 0, 10000), "the board got no rows");
                 // the wheel scrolls the short window to its last row
                 typeof(QuotePanel).GetMethod("OnMouseWheel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(board, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 60, -1200) });
